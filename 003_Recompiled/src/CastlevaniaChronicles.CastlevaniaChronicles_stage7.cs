@@ -5,12 +5,11 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using Unsafe = System.Runtime.CompilerServices.Unsafe;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Runs once per frame. The caller supplies V0 (the new counter value), S0 (the base used for

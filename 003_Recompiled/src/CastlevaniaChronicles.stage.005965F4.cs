@@ -1,4 +1,3 @@
-using RecompOne.Runtime.RspEmu;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;

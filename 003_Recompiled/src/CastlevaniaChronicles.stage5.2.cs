@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Sets two words from the byte pair at base-19490, where base is 0x80120000. The low byte
         /// sets the word at base-19544: 0 gives -1792, 1 gives -1216, 2 gives -768, and any other

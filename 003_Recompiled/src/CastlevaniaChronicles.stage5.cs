@@ -10,7 +10,7 @@ namespace Recompiled {
     using Pgxp = RecompOne.Runtime.Pgxp.Pgxp;
     using PgxpCpu = RecompOne.Runtime.Pgxp.PgxpCpu;
 
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801023B8(Context c, IMemory m) {
             // The cast throws InvalidCastException when m is not a PSMemory.

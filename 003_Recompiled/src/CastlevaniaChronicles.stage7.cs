@@ -8,19 +8,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
-using static CastlevaniaChronicles_recomp;
-using static CastlevaniaChronicles_libc;
-using static CastlevaniaChronicles_psn00a;
 using static CastlevaniaChronicles_main;
-using static CastlevaniaChronicles_bin0;
-using static CastlevaniaChronicles_bin5;
-using static CastlevaniaChronicles_bin4;
-using static CastlevaniaChronicles_bin9;
-using static CastlevaniaChronicles_bin8;
-using static CastlevaniaChronicles_bin7;
-using static CastlevaniaChronicles_bin6;
-using static CastlevaniaChronicles_user_main;
-using static CastlevaniaChronicles_unlinked;
 public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>

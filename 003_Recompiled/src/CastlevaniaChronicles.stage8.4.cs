@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 #pragma warning disable CA1720
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>
     /// Builds a sprite for the entity passed in A1 and queues it with GsSortFastSprite. The

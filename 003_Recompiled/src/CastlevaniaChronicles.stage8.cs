@@ -12,7 +12,7 @@ namespace Recompiled;
 /// MIPS register numbers (2 = V0, 4 = A0, 16–23 = S0–S7, 29 = SP, 30 = FP, 31 = RA). Keep each one
 /// paired with its step and with matching numbers.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80101268_stage8(CpuContext c, IMemory m) {
     PSMemory mem = (PSMemory)m;

@@ -10,7 +10,7 @@ namespace Recompiled
     /// <summary>
     /// Recompiled MIPS code for the ending. Object fields are reached as fixed offsets from S0.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Advances the object at S0 by one step. A nonzero V0 leaves the object unchanged. V1 ==

@@ -12,7 +12,7 @@ namespace Recompiled
     /// through PSMemory; when tracking is on, each step is mirrored to the PGXP tracker so geometry
     /// precision stays in step.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801012E0_ending(CpuContext c, IMemory m)

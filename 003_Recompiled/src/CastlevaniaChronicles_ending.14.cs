@@ -14,7 +14,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 /// slot in an 80-entry table of 48-byte records at 0x80112BC0 and pass the object to the routine at
 /// 0x80100B48.
 /// </summary>
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     /// <summary>
     /// Runs with S0 pointing at the object record. Every call bumps the 16-bit counter at +84. The
     /// jitter and slot claim run only when the low three bits of the word at +124 are all zero.

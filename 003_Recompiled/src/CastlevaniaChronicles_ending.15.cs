@@ -10,7 +10,7 @@ namespace Recompiled {
     /// Ending-sequence routines that run against emulated console memory. The object pointer is in
     /// S0, and RA and S0 are reloaded from a 0x18-byte stack frame before each routine returns.
     /// </summary>
-    public static class CastlevaniaChronicles_ending {
+    public static partial class CastlevaniaChronicles_ending {
         /// <summary>
         /// Ticks the object's timer at S0+0x56. Once every 8 ticks it rolls a new position and
         /// speed and claims a free display entry. If the word at S0+0x5C is 0x7000 or more, it

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Runs once per frame for the actor whose pointer arrives in A0. Nothing happens while the

@@ -4,9 +4,6 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
-using LauncherCore.Recomp;
-using LauncherCore.Recomp.Config;
-using LauncherCore.Recomp.SaveState;
 
 namespace Recompiled
 {

@@ -1,13 +1,12 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.State;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     /// <summary>
     /// Takes an actor pointer in A0 and reads the global timer at 0x8005_92F8. While the timer is
     /// below 0x220 nothing else happens. At exactly 0x220 the actor is reset once, and past that
@@ -32,7 +31,7 @@ public static class CastlevaniaChronicles_ending {
         c.S0 = c.A0;
         if (Pgxp.CpuTracking) PgxpCpu.Move(16, 4, c.S0);
         uint tmp_1 = c.V1;
-        c.V0 = ((int)c.V1 < 0x220).ToUInt();
+        c.V0 = (((int)c.V1 < 0x220) ? 1u : 0u);
         if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 3, 0x220, c.V0, tmp_1);
         if (c.V0 != 0u) {
             // RA is stored on both branches because the common exit reloads it.
@@ -89,7 +88,7 @@ public static class CastlevaniaChronicles_ending {
                 uint tmp_3 = c.V0;
                 // Signed compare. A field 0x5C value at or above 0x5800 hands the actor to
                 // func_80029720 instead of counting down.
-                c.V0 = ((int)c.V0 < 0x5800).ToUInt();
+                c.V0 = (((int)c.V0 < 0x5800) ? 1u : 0u);
                 if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 0x5800, c.V0, tmp_3);
                 if (c.V0 == 0u) {
                     c.A0 = c.S0;
@@ -213,7 +212,7 @@ public static class CastlevaniaChronicles_ending {
                                 c.A1 = c.A1 + 1u;
                                 if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 5, 1, c.A1, tmp_20);
                                 uint tmp_21 = c.A1;
-                                c.V0 = ((int)c.A1 < 0x50).ToUInt();
+                                c.V0 = (((int)c.A1 < 0x50) ? 1u : 0u);
                                 if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 5, 0x50, c.V0, tmp_21);
                                 // All 80 entries are taken, and V0 is left at 0.
                                 if (c.V0 == 0u) {

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Pgxp call mirrors the instruction just before it for the precision tracker, so the two must
     /// stay in step.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Advances the ending-scene object passed in A0. At timer 512 it runs a one-shot setup,

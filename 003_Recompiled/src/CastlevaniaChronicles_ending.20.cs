@@ -2,11 +2,8 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Exceptions;
-using RecompOne.Runtime.Device;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
-using static RecompOne.Runtime.Semantics;
 namespace Recompiled
 {
     /// <summary>
@@ -14,7 +11,7 @@ namespace Recompiled
     /// func_80101B04, with S0 at SP+16 and RA at SP+20. Every path must end in exactly one pop,
     /// done by func_80101C54, func_80101C28 or the tail of func_80101C14.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80101B04(CpuContext c, IMemory m)

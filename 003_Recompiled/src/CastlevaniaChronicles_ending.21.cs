@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101C64(CpuContext c, IMemory m) {
         PSMemory e = (PSMemory)m;

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101D24_ending(CpuContext c, IMemory m) {
         PSMemory e = (PSMemory) m;

@@ -10,7 +10,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     /// <summary>
     /// One tick for the object in S0. It either hands the object to func_80029720, or counts down
     /// its timer at +86 and, every eighth tick, places two effects.

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Audio;
 using RecompOne.Runtime.Pgxp;
 
 

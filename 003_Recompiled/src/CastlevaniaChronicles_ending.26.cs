@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Recompiled routines from the ending sequence. Each one takes the CPU register context and
 /// memory, and mirrors register writes into PGXP tracking when it is on.
 /// </summary>
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     /// <summary>
     /// Per-frame handler for one actor, passed in A0. The progress word picks the path: below 528
     /// nothing happens, exactly 528 runs one-time setup, and above 528 runs a two-stage timer and

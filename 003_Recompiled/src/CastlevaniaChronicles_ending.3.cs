@@ -10,7 +10,7 @@ namespace Recompiled {
     /// Ending sequence. It works directly on the registers in CpuContext and on game memory through
     /// PSMemory.
     /// </summary>
-    public static class CastlevaniaChronicles_ending {
+    public static partial class CastlevaniaChronicles_ending {
         /// <summary>
         /// Saves RA, S1 and S0, then calls func_80100748 once. After that it loops once per frame:
         /// poll interrupts, get the active buffer, run the scene routines. It stops when the state
@@ -187,7 +187,7 @@ namespace Recompiled {
                     if (Pgxp.CpuTracking) {
                         PgxpCpu.Const(31, c.RA);
                     }
-                    func_801055DC(c, m);
+                    Dispatcher.Call(c, m, 0x801055DCu);
                     c.V0 = 2147876864U;
                     if (Pgxp.CpuTracking) {
                         PgxpCpu.Lui(2, c.V0);
@@ -411,7 +411,7 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Const(31, c.RA);
                 }
-                func_801055DC(c, m);
+                Dispatcher.Call(c, m, 0x801055DCu);
                 c.V0 = 2147876864U;
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lui(2, c.V0);

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Routines that drive the ending actor. Each takes the CPU context and memory. The actor
     /// pointer arrives in A0 and is kept in S0 for the whole routine.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80102524(CpuContext c, IMemory m)

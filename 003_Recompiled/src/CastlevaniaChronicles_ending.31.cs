@@ -9,7 +9,7 @@ namespace Recompiled {
     /// Each emulated register or memory change is mirrored into PgxpCpu when tracking is on. Byte
     /// stores invalidate tracked precision at that address instead of carrying a value.
     /// </summary>
-    public static class CastlevaniaChronicles_ending {
+    public static partial class CastlevaniaChronicles_ending {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801026C4(CpuContext c, IMemory m) {
             PSMemory e = (PSMemory)m;

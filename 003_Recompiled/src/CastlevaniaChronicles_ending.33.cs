@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Holds the ending-screen drawing routine. It exchanges values through the shared CpuContext
 /// registers and emulated memory, not through C# parameters or return values.
 /// </summary>
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801028F0_ending(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     /// <summary>
     /// Queues one sprite for every stage, then more sprites picked by the stage byte at S4+2. All

@@ -12,7 +12,7 @@ namespace Recompiled
     /// Code translated from the console program for the ending sequence. It works on emulated CPU
     /// registers in CpuContext and on console memory through IMemory.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Draws the sprite pieces for the current ending stage, then runs the console epilogue. SP

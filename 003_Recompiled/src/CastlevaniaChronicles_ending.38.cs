@@ -2,9 +2,6 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.Dsl;
-using CpuFn = RecompOne.Runtime.CpuFn;
-using static RecompOne.Runtime.OpHandlers;
 #pragma warning disable CS0164
 
 namespace Recompiled
@@ -14,7 +11,7 @@ namespace Recompiled
     /// convention in CpuContext, and all object fields are addressed as offsets from the pointer
     /// passed in A1.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Runs the state handler picked by the byte at +2, then the shared tail: it adds +0x64 to

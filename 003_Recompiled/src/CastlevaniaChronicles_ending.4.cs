@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801009DC(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;
@@ -233,7 +233,7 @@ public static class CastlevaniaChronicles_ending {
             if (Pgxp.CpuTracking) PgxpCpu.Sw(31, c.SP + 0x10, c.RA);
             c.RA = 0x80100B28;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-            func_801055DC(c, m);
+            RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801055DCu);
         }
         c.RA = mem.ReadU32(c.SP + 0x10);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(31, c.SP + 0x10, c.RA);

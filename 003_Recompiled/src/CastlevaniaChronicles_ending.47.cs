@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010371C_ending(CpuContext c, IMemory m) {
@@ -19,7 +19,7 @@ public static class CastlevaniaChronicles_ending
         c.V0 = c.V0 << 5;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Sll(dstReg: 2, srcReg: 2, sa: 5, result: c.V0, firstValue: __v0);
+            PgxpCpu.Sll( 2,  2,  5,  c.V0,  __v0);
         }
         __v0 = c.V0;
         // V0 becomes V0*32+80, e.g. 2 -> 144. Only the low byte is stored, so 6 -> 272 lands as
@@ -27,7 +27,7 @@ public static class CastlevaniaChronicles_ending
         c.V0 = c.V0 + 0x50U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 2, rs: 2, imm: 0x50, result: c.V0, firstValue: __v0);
+            PgxpCpu.Addi( 2,  2,  0x50,  c.V0,  __v0);
         }
         var __v1 = c.V1;
         // Keeps the low nibble and scales it by 16, giving 0..240 in steps of 16, e.g. 0x2B ->
@@ -35,13 +35,13 @@ public static class CastlevaniaChronicles_ending
         c.V1 = c.V1 & 15U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Andi(rt: 3, rs: 3, imm: 15, result: c.V1, firstValue: __v1);
+            PgxpCpu.Andi( 3,  3,  15,  c.V1,  __v1);
         }
         __v1 = c.V1;
         c.V1 = c.V1 << 4;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Sll(dstReg: 3, srcReg: 3, sa: 4, result: c.V1, firstValue: __v1);
+            PgxpCpu.Sll( 3,  3,  4,  c.V1,  __v1);
         }
 
 
@@ -63,12 +63,12 @@ public static class CastlevaniaChronicles_ending
         c.A0 = c.S5;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Move(rd: 4, rs: 21, result: c.A0);
+            PgxpCpu.Move( 4,  21,  c.A0);
         }
         c.A1 = 0x19U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(rt: 5, result: c.A1);
+            PgxpCpu.Const( 5,  c.A1);
         }
 
 
@@ -77,7 +77,7 @@ public static class CastlevaniaChronicles_ending
         mem.WriteU32(c.S3 + 15120, c.S1);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(rt: 17, addr: c.S3 + 15120, result: c.S1);
+            PgxpCpu.Sw( 17,  c.S3 + 15120,  c.S1);
         }
 
         // RA holds the guest return address for the callee's tracking; the C# call returns here
@@ -85,7 +85,7 @@ public static class CastlevaniaChronicles_ending
         c.RA = 0x80103758U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(rt: 31, result: c.RA);
+            PgxpCpu.Const( 31,  c.RA);
         }
 
 
@@ -97,20 +97,20 @@ public static class CastlevaniaChronicles_ending
         c.V0 = mem.ReadU8(c.S2 + 11184);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Invalidate(rt: 2);
+            PgxpCpu.Invalidate( 2);
         }
         var __s0 = c.S0;
         c.S0 = c.S0 + 1U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 16, rs: 16, imm: 1, result: c.S0, firstValue: __s0);
+            PgxpCpu.Addi( 16,  16,  1,  c.S0,  __s0);
         }
         __v0 = c.V0;
         // Adds 16 but only one byte is stored back, so the value wraps: 0xF0 -> 0x00.
         c.V0 = c.V0 + 0x10U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 2, rs: 2, imm: 16, result: c.V0, firstValue: __v0);
+            PgxpCpu.Addi( 2,  2,  16,  c.V0,  __v0);
         }
         mem.WriteU8(c.S2 + 11184, (byte)c.V0);
         if (Pgxp.CpuTracking)
@@ -127,7 +127,7 @@ public static class CastlevaniaChronicles_ending
         c.V0 = ((int)c.S0 < 10 ? 1U : 0U);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Slti(rt: 2, rs: 16, imm: 10, result: c.V0, firstValue: __s0);
+            PgxpCpu.Slti( 2,  16,  10,  c.V0,  __s0);
         }
 
         // The next step runs in func_801036E0, and this frame stays in place for a later epilogue
@@ -179,7 +179,7 @@ public static class CastlevaniaChronicles_ending
         c.SP = c.SP + 0x00000030U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 29, rs: 29, imm: 0x30, result: c.SP, firstValue: __sp);
+            PgxpCpu.Addi( 29,  29,  0x30,  c.SP,  __sp);
         }
     }
 
@@ -190,7 +190,7 @@ public static class CastlevaniaChronicles_ending
         c.V0 = 160;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(rt: 2, result: c.V0);
+            PgxpCpu.Const( 2,  c.V0);
         }
         mem.WriteU8(c.S1 + 2, (byte)c.V0);
         if (Pgxp.CpuTracking)
@@ -201,7 +201,7 @@ public static class CastlevaniaChronicles_ending
         c.V0 = 176;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(rt: 2, result: c.V0);
+            PgxpCpu.Const( 2,  c.V0);
         }
         mem.WriteU8(c.S1 + 3, (byte)c.V0);
         if (Pgxp.CpuTracking)
@@ -215,20 +215,20 @@ public static class CastlevaniaChronicles_ending
         c.A0 = c.S5;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Move(rd: 4, rs: 21, result: c.A0);
+            PgxpCpu.Move( 4,  21,  c.A0);
         }
 
         c.A1 = 0x19U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(rt: 5, result: c.A1);
+            PgxpCpu.Const( 5,  c.A1);
         }
 
 
         mem.WriteU32(c.S3 + 15120, c.S1);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(rt: 17, addr: c.S3 + 15120, result: c.S1);
+            PgxpCpu.Sw( 17,  c.S3 + 15120,  c.S1);
         }
 
 
@@ -238,7 +238,7 @@ public static class CastlevaniaChronicles_ending
         c.RA = 0x80103758U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(rt: 31, result: c.RA);
+            PgxpCpu.Const( 31,  c.RA);
         }
 
         func_801034A0(c, m);
@@ -250,19 +250,19 @@ public static class CastlevaniaChronicles_ending
         c.V0 = mem.ReadU8(c.S2 + 11184);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Invalidate(rt: 2);
+            PgxpCpu.Invalidate( 2);
         }
         var __s0 = c.S0;
         c.S0 = c.S0 + 1U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 16, rs: 16, imm: 1, result: c.S0, firstValue: __s0);
+            PgxpCpu.Addi( 16,  16,  1,  c.S0,  __s0);
         }
         var __v0 = c.V0;
         c.V0 = c.V0 + 0x10U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 2, rs: 2, imm: 16, result: c.V0, firstValue: __v0);
+            PgxpCpu.Addi( 2,  2,  16,  c.V0,  __v0);
         }
 
         // V0 still holds the incremented byte that the code at 0x80103764 stores, so V0 must not
@@ -285,7 +285,7 @@ public static class CastlevaniaChronicles_ending
         c.V0 = ((int)c.S0 < 10 ? 1U : 0U);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Slti(rt: 2, rs: 16, imm: 10, result: c.V0, firstValue: __s0);
+            PgxpCpu.Slti( 2,  16,  10,  c.V0,  __s0);
         }
         
         if (c.V0 != 0)
@@ -333,7 +333,7 @@ public static class CastlevaniaChronicles_ending
         c.SP = c.SP + 0x00000030U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 29, rs: 29, imm: 0x30, result: c.SP, firstValue: __sp);
+            PgxpCpu.Addi( 29,  29,  0x30,  c.SP,  __sp);
         }
     }
 
@@ -381,7 +381,7 @@ public static class CastlevaniaChronicles_ending
         c.SP = c.SP + 0x00000030U;
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Addi(rt: 29, rs: 29, imm: 0x30, result: c.SP, firstValue: __sp);
+            PgxpCpu.Addi( 29,  29,  0x30,  c.SP,  __sp);
         }
     }
 }

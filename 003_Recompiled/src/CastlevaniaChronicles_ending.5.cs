@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80100B48_ending(CpuContext c, IMemory m)

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// register number (2=V0, 3=V1, 4=A0, 5=A1, 6=A2, 16=S0, 17=S1, 29=SP, 31=RA), and must stay paired
 /// with that write.
 /// </summary>
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     /// <summary>
     /// Branches on A0 minus 0x60. For example, A0=0x60 gives 0 and runs the setup path. A0=0x70
     /// gives 0x10, then 0 after the second subtraction, and runs the counter path. Any other value

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 using Pgxp = RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
 
     /// <summary>
     /// One tick of the ending scene for the object passed in A1. The 16-bit counter at +86 drives

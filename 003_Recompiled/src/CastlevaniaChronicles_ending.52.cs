@@ -10,7 +10,7 @@ namespace Recompiled
     /// changes a register or memory. Keep each tracking call directly after the step it mirrors, or
     /// the precision data drifts from the real values.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80104D18_ending(CpuContext c, IMemory m)

@@ -8,7 +8,7 @@ namespace Recompiled {
 /// <summary>
 /// Per-frame update for one ending-sequence object whose fields are addressed from S0.
 /// </summary>
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80104E1C_ending(CpuContext c, IMemory m) {
         // Throws InvalidCastException for any IMemory that is not a PSMemory.

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Recompiled routines for the ending sequence. Each method works directly on the guest CPU
     /// registers in c and guest memory in m.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80104EDC_ending(CpuContext c, IMemory m)

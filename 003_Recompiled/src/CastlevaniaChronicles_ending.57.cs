@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010526C(CpuContext c, IMemory m)

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Ending-scene code that runs on the shared CPU context and guest memory. Register and stack
 /// effects are part of the contract with callers, so they must stay exactly as written.
 /// </summary>
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     /// <summary>
     /// Per-frame step. It copies four small byte tables onto the stack, advances the scroll and two

@@ -5,7 +5,7 @@ using RPgxp = RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Runs one frame of the ending. It advances the scroll position and two animation counters

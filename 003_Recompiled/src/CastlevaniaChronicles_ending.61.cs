@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.JumpTable.JumpTable;
-using static Recompiled.CastlevaniaChronicles_data;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;

@@ -14,7 +14,7 @@ namespace Recompiled
     /// keeps S0 and RA in a 24-byte stack frame. When CPU tracking is on, every register or memory
     /// step is paired with a matching PgxpCpu call.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Gives the object in A0 two offset positions, then claims the first free 48-byte slot of

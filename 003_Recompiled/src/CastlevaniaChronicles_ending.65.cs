@@ -11,7 +11,7 @@ namespace Recompiled {
     /// geometry-precision tracker when it is on, so a changed value needs its tracker call changed
     /// with it, or the two drift apart.
     /// </summary>
-    public static class CastlevaniaChronicles_ending {
+    public static partial class CastlevaniaChronicles_ending {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80106438(CpuContext c, IMemory m) {
             PSMemory e = (PSMemory)m;

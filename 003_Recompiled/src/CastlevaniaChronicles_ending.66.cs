@@ -11,7 +11,7 @@ namespace Recompiled;
 /// register or memory change into PGXP when CPU tracking is on, so the tracked state stays in step
 /// with the real values.
 /// </summary>
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     /// <summary>
     /// Claims an entry through func_80029768 and initialises it. Returns -1 in V0 if no entry was

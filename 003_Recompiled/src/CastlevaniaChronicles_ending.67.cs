@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace Recompiled
 {
     // Ending functions
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Reads the halfword at A0+4 and stores a sign flag at A0+2. When the magnitude passes a

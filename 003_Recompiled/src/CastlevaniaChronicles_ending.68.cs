@@ -6,7 +6,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     // .globl func_80106B6C
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// slot's 180-byte entry in a table, sets byte +4 to 1, writes a type byte at +1 and writes a
 /// 16-bit timer at +86. func_80106DEC then counts that timer down once per frame.
 /// </summary>
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     /// <summary>
     /// Claims a slot with type 6 and timer 0. It also clears byte +5 and the words from +116 to
     /// +172.

@@ -2,13 +2,7 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Call;
-using RecompOne.Runtime.Global;
-using RecompOne.Runtime.Loader;
-using RecompOne.Runtime.Native;
-using RecompOne.Runtime.Jump;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.Call.Funcs;
 using CastlevaniaChronicles_main = Recompiled.CastlevaniaChronicles_main;
 namespace Recompiled {
 public static partial class CastlevaniaChronicles_ending {

@@ -2,14 +2,13 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 using System.Buffers.Binary;
 
 using RecompOne.Runtime;
-using RecompOne.Runtime.Bytes;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80106F1C(CpuContext c, IMemory m_) {

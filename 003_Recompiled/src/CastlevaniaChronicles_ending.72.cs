@@ -10,7 +10,7 @@ using static RecompOne.Runtime.Pgxp.PgxpCpu;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_ending
+public static partial class CastlevaniaChronicles_ending
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80107218_ending(RuntimeContext c, RuntimeMemory m) { unchecked { var mem = (PS)m;

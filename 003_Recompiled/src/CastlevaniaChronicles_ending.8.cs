@@ -11,7 +11,7 @@ namespace Recompiled
     /// Managed forms of two closing-sequence routines. Each takes the shared CPU context and
     /// memory, and leaves SP, S0 and RA as it found them.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Takes an object pointer in A0 and keeps it in S0 across calls. It acts on the signed

@@ -8,7 +8,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static unsafe class CastlevaniaChronicles_ending
+    public static unsafe partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Ending routine for the actor whose address arrives in A0. It branches on a signed word

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Routine for one ending-sequence object. Its pointer arrives in A0, and every field is
     /// reached as a byte offset from it.
     /// </summary>
-    public static class CastlevaniaChronicles_ending
+    public static partial class CastlevaniaChronicles_ending
     {
         /// <summary>
         /// Branches on a global counter. Below 640 it does nothing. At exactly 640 it sets up the

@@ -9,7 +9,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 /// Holds one step of the ending sequence. Its method works only through the register context and
 /// emulated memory, so every value moves through c's registers and stack slots.
 /// </summary>
-public static class CastlevaniaChronicles_ending {
+public static partial class CastlevaniaChronicles_ending {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80100228(CpuContext c, IMemory m) {
         PSMemory PSMemory = (PSMemory)m;

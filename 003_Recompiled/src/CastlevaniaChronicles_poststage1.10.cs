@@ -4,7 +4,6 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Rsp;
 
 namespace Recompiled {
     public static partial class CastlevaniaChronicles_poststage1 {

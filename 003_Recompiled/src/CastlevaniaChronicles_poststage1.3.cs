@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Second stage of func_801008D4: advances the frame counters and queues
 /// the screen's sprites and polygon for drawing.
 /// </summary>
-public static class CastlevaniaChronicles_poststage1
+public static partial class CastlevaniaChronicles_poststage1
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801008D4_poststage1(CpuContext c, IMemory m)

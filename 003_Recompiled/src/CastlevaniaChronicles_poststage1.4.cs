@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_poststage1 {
+public static partial class CastlevaniaChronicles_poststage1 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_80100904_poststage1(CpuContext c, IMemory m) {
 		PSMemory em = (PSMemory) m;

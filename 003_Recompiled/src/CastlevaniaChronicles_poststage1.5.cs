@@ -1,7 +1,6 @@
 using System.Runtime;
 using Microsoft.VisualBasic;
 using System.Runtime.CompilerServices;
-using static Recompiled.CastlevaniaChronicles_funcs;
 using static Recompiled.CastlevaniaChronicles_main;
 using Recompiled;
 using RecompOne.Runtime.Context;
@@ -13,7 +12,7 @@ namespace Recompiled {
   /// Each method mirrors one guest routine, working on the registers in CpuContext and on guest
   /// memory.
   /// </summary>
-  public static class CastlevaniaChronicles_poststage1 {
+  public static partial class CastlevaniaChronicles_poststage1 {
     /// <summary>
     /// Fills the block at SP+56 and queues it with GsSortPoly, then builds two sprites at SP+16 and
     /// queues each with GsSortFastSprite. Afterwards it restores the saved registers and pops the

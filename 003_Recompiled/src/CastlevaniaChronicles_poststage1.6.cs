@@ -4,7 +4,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-public static class CastlevaniaChronicles_poststage1 {
+public static partial class CastlevaniaChronicles_poststage1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80100C78_poststage1(CpuContext c, IMemory m) {
         PSMemory cm = (PSMemory)m;

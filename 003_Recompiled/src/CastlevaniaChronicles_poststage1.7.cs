@@ -9,7 +9,7 @@ namespace Recompiled
     /// Recompiled routines that operate on the emulated registers in the CPU context and on
     /// emulated memory directly.
     /// </summary>
-    public static class CastlevaniaChronicles_poststage1
+    public static partial class CastlevaniaChronicles_poststage1
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80100C90_poststage1(CpuContext c, IMemory m)

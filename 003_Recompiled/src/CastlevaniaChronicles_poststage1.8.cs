@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Jit;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled;

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_poststage1
+public static partial class CastlevaniaChronicles_poststage1
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80100250(CpuContext c, IMemory m)

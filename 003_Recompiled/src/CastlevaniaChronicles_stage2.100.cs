@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 using static Recompiled.CastlevaniaChronicles_main;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         /// <summary>
         /// Movement step for the object at A0. The byte at A0+8 picks one of two paths. Each path

@@ -7,7 +7,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Draws sprites for one object. A0 is handed to every GsSortFastSprite call as the ordering
     /// table, and A1 points to the object. Sprite offsets come from rsin/rcos of the halfword at

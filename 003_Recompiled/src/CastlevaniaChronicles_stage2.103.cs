@@ -7,7 +7,7 @@ using RecompOne.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         /// <summary>
         /// Draws one sprite offset by a cosine term, then either jumps through a five-entry handler

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Every third call it rotates four halfwords in the table at 0x8011EB48 and uploads a 16x1
     /// image from that table. It then advances the object's frame counter at +0x54, which stays in

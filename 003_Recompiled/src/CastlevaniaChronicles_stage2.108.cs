@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         /// <summary>
         /// Takes A0, kept in S2 only to be passed on to GsSortFastSprite, and the object record in

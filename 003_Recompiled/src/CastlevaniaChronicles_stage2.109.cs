@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Copies a 12-byte table to the stack, asks two helpers for a position, and if the object's
     /// counter at 0x84 is at least 104, queues a 15x15 sprite whose texture column steps with that

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     /// <summary>
     /// Copies a 12-byte table into the frame and calls func_80028638 with the words at offsets 88

@@ -11,7 +11,7 @@ using RecompOne.Runtime.Pgxp;
 /// Stage-specific routines. Each method works on a CpuContext register file and PSMemory. When CPU
 /// tracking is on, it mirrors every register operation to the Pgxp tracker.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static void func_8010B394_stage2(CpuContext c, IMemory m) {
     PSMemory mem = (PSMemory)m;

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Per-slot sprite loop. Bit S2 of the word at S6+128 marks a slot to skip; S3 walks 8-byte
 /// entries, S4 counts slots 0..3 and S5 steps by 4 alongside it.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010BEBC(CpuContext c, IMemory m) { PSMemory pm = (PSMemory)m;
     // The skip mask is loaded again before every slot, so the test below always sees the current

@@ -6,9 +6,8 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
 using static RecompOne.Runtime.Pgxp.Pgxp;
-using MethodType = RecompOne.Runtime.Program.Method;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
 
     // 0x8010C2B0
     [MethodImpl(MethodImplOptions.NoInlining)]

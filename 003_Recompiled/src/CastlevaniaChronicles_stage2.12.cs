@@ -1,6 +1,5 @@
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Drc;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
@@ -12,7 +11,7 @@ namespace Recompiled;
 /// Translated routines for this stage. Each method keeps the original routine's register and stack
 /// layout in CpuContext, so offsets and register numbers must stay exactly as they are.
 /// </summary>
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     /// <summary>
     /// One pass of a 16-byte copy loop from V0 to V1 that ends at A0, followed by the stage set-up

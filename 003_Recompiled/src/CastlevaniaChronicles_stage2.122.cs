@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Tlb;
-using RecompOne.Runtime.Rsp;
 using static RecompOne.Runtime.Interrupts;
-using RecompOne.Runtime.Rdp;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;

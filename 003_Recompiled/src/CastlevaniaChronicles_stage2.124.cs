@@ -6,7 +6,7 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// This draws one element: a 48x64 sprite, then four 16x16 flipped sprites, all sorted into the
     /// table passed in A0. A1 points to the object that supplies positions and frame values. Both

@@ -4,17 +4,8 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Lib;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Profiler;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Rsp;
-using RecompOne.Runtime.Stack;
-using RecompOne.Runtime.Text;
-using RecompOne.Runtime.Tlb;
-using RecompOne.Runtime.Util;
-using RecompOne.Runtime.Vu;
-using RecompOne.Runtime.Vu2;
 namespace Recompiled
 {
     public static partial class CastlevaniaChronicles_stage2 {

@@ -3,21 +3,9 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Vec;
-using RecompOne.Runtime.Sched;
 using RecompOne.Runtime.Pgxp;
-using BITS = RecompOne.Runtime.MathUtils.BITS;
 using RECOMP_FUNC = System.Runtime.CompilerServices.MethodImplAttribute;
 using RECOMP_ALWAYS_INLINE = System.Runtime.CompilerServices.MethodImplOptions;
-using SWL = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.SWL;
-using LWL = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.LWL;
-using SWR = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.SWR;
-using LWR = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.LWR;
-using SDL = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.SDL;
-using LDL = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.LDL;
-using SDR = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.SDR;
-using LDR = RecompOne.Runtime.MathUtils.MemoryHelpers.Little.LDR;
-using MFC0 = RecompOne.Runtime.MathUtils.Cop0.MFC0;
 
 namespace Recompiled {
     public static partial class CastlevaniaChronicles_stage2 {

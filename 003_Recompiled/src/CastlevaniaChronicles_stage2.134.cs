@@ -2,7 +2,6 @@ using Recompiled;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Modding;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {

@@ -10,7 +10,7 @@ namespace Recompiled
     /// A1, 16 = S0, 17 = S1, 29 = SP, 31 = RA), so keep each pair in step when editing. Byte loads
     /// and stores invalidate tracking instead of recording a value.
     /// </summary>
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         /// <summary>
         /// Bumps the 32-bit word at 0x80060000 - 27912 = 0x800592F8, then unwinds a 24-byte frame.

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101840_stage2(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Holds routines for this stage. Each one works on the shared registers in CpuContext and on guest
 /// memory rather than on C# parameters and return values.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101AD8(CpuContext c, IMemory m) {
         // The cast throws InvalidCastException if the memory passed in is not a PSMemory.

@@ -9,7 +9,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-   public static class CastlevaniaChronicles_stage2
+   public static partial class CastlevaniaChronicles_stage2
    {
         /// <summary>
         /// Draws up to eight 16x16 sprites around a centre point. On entry V0 chooses whether to

@@ -4,11 +4,10 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Sdl;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage2 {
+    public static partial class CastlevaniaChronicles_stage2 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80101D24_stage2(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;

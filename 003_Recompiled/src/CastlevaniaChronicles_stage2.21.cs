@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Queues two sprites from the block at SP+16: x at +4, y at +6, and w and h at +8 and +10,
     /// both from the low half of S1. V0 on entry feeds the first x. The second x reloads the size
@@ -54,7 +54,7 @@ public static class CastlevaniaChronicles_stage2 {
             // below.
             long _r = (long)(int)_rs * (int)_rt;
             c.LO = (uint)_r; c.HI = (uint)(_r >> 32);
-            if (Pgxp.CpuTracking) PgxpCpu.Mult(2, 2, c.HI, c.LO, _rs, _rt, signed: true);
+            if (Pgxp.CpuTracking) PgxpCpu.Mult(2, 2, c.HI, c.LO, _rs, _rt,  true);
         }
         // mflo r2
         c.V0 = c.LO;
@@ -169,7 +169,7 @@ public static class CastlevaniaChronicles_stage2 {
             var _rt = c.V0;
             long _r = (long)(int)_rs * (int)_rt;
             c.LO = (uint)_r; c.HI = (uint)(_r >> 32);
-            if (Pgxp.CpuTracking) PgxpCpu.Mult(2, 2, c.HI, c.LO, _rs, _rt, signed: true);
+            if (Pgxp.CpuTracking) PgxpCpu.Mult(2, 2, c.HI, c.LO, _rs, _rt,  true);
         }
         // mflo r2
         c.V0 = c.LO;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     /// <summary>
     /// Fills the GsSPRITE record at SP+0x28 and queues four 31x32 sprites through GsSortSprite at

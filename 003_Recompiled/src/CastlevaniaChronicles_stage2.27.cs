@@ -2,7 +2,6 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.JitAbi;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Context;
 

@@ -7,7 +7,7 @@ namespace Recompiled {
     /// Called with the object pointer in S3 and a 136-byte stack frame whose saved registers sit at
     /// SP+112..132; every path ends by restoring them.
     /// </summary>
-    public static class CastlevaniaChronicles_stage2 {
+    public static partial class CastlevaniaChronicles_stage2 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801025DC_stage2(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;

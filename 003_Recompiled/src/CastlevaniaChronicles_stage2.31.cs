@@ -14,7 +14,7 @@ using RecompOne.Runtime.Pgxp;
 /// <summary>Recompiled functions</summary>
 [SuppressMessage("CodeQuality", "IDE0051:Remove unused private members", Justification = "Unused recompiled functions")]
 [SuppressMessage("Style", "IDE1006:Naming Styles", Justification = "Preserve original function and variable names")]
-public static unsafe class CastlevaniaChronicles_stage2 {
+public static unsafe partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Moves the object whose address is in A0 along a wave, unless func_80027134 returns -1 in V0.
     /// In that case only the stack frame is built and torn down. S0 and S1 are saved in the 32-byte

@@ -6,10 +6,6 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.References;
-using RecompOne.Runtime.RegionTracking;
-using static RecompOne.Runtime.PS1;
-using static RecompOne.Runtime.References.References;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;
@@ -20,7 +16,7 @@ namespace Recompiled;
 /// precision tracker, using MIPS register numbers (2 = v0, 3 = v1, 4 = a0, 29 = sp, 31 = ra), and
 /// must stay paired with that operation.
 /// </summary>
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     /// <summary>
     /// Writes fixed values into the block at A0: -8 to the halfwords at 0x12 and 0x14, 16 to those

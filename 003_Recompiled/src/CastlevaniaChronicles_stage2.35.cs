@@ -9,7 +9,7 @@ namespace Recompiled {
     /// Each routine works on the emulated MIPS registers and stack, and returns with SP and any
     /// saved registers restored by its own epilogue.
     /// </summary>
-    public static class CastlevaniaChronicles_stage2 {
+    public static partial class CastlevaniaChronicles_stage2 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80102C44_stage2(CpuContext c, IMemory m) {
             // The cast throws if the memory is not a PSMemory.

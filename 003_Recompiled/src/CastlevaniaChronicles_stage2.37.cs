@@ -2,12 +2,9 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Video;
 using CpuContext = RecompOne.Runtime.Context.CpuContext;
-using LoadMode = RecompOne.Runtime.Pgxp.LoadMode;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 

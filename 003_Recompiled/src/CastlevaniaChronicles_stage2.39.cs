@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
 /// <summary>
 /// Per-object entry. S2 points at the current 180-byte record. Only records whose byte at offset 3
 /// equals 1 go on to the type handler at 0x8010311C; any other value skips straight to the advance

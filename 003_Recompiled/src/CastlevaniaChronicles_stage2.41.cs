@@ -1,14 +1,9 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Error;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
-using static CastlevaniaChronicles.MipsHelper;
-using static CastlevaniaChronicles.Funcs;
-using static CastlevaniaChronicles.Overlays;
 
-using CastlevaniaChronicles;
 namespace Recompiled
 {
     public static partial class CastlevaniaChronicles_stage2 // stage2

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// Recompiled routines that work on the register file in c and on emulated memory in m, keeping the
 /// MIPS register roles (A0 argument, V0 result, S0-S2 preserved across calls).
 /// </summary>
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
 
     /// <summary>

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 #pragma warning disable CS9077
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Spawns up to eight linked objects for the owner record in S4. Each object goes in a 180-byte
     /// record of the shared table, and the owner keeps each object's slot index. A full group sets

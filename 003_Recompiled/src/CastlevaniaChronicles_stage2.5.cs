@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Each guest instruction is followed by a tracking call that runs only while Pgxp.CpuTracking is
 /// on, so register and memory results are the same with tracking off.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Relies on registers and a 40-byte stack frame set up by the caller (S1 to S4 are read as
     /// inputs), and pops that frame on every path.

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// <summary>
 /// Holds recompiled routines; each takes the guest CPU state and guest memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// For i = 0..6, pairs the record at A0 + 8*i with the next one, builds a point from two
     /// 180-byte table entries, and stores two scaled results back into record i. S0–S6 and RA are

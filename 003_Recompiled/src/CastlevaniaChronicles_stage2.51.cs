@@ -1,14 +1,12 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.RSP;
 using System;
 using System.Runtime.CompilerServices;
 
 using Dispatch = RecompOne.Runtime.Dispatch;
 using MathF = System.MathF;
 using MathDouble = System.Math;
-using Ps1Hle = RecompOne.Runtime.Ps1Hle;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 
 namespace Recompiled {

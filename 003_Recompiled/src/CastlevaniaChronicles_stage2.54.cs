@@ -1,10 +1,7 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Bootstrap;
 using RecompOne.Runtime;
-using RecompOne.Runtime.Loader;
-using LauncherCore.Machines.PSX;
 using ImGuiNET;
 using System.Runtime.CompilerServices;
 

@@ -14,7 +14,7 @@ namespace Recompiled
     /// register or memory step is followed by a matching PgxpCpu call, so keep each pair together
     /// when editing.
     /// </summary>
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80104E1C_stage2(RecompOne.Runtime.Context.CpuContext c, RecompOne.Runtime.Memory.IMemory m)

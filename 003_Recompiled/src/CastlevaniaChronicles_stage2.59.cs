@@ -8,7 +8,7 @@
       /// <summary>
       /// Stage-specific routines for this stage, each taking the emulated CPU registers and memory.
       /// </summary>
-      public static class CastlevaniaChronicles_stage2 {
+      public static partial class CastlevaniaChronicles_stage2 {
           /// <summary>
           /// Queues three flipped sprites from the sprite record at SP+88, then pops the 168-byte
           /// frame. S3, S4 and S5 are read before they are written here, so the caller must have

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         /// <summary>
         /// Draws status sprites from the state at A1 (kept in S3) and passes A0 (kept in S5) to

@@ -1,12 +1,9 @@
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Debug;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 
-using static RecompOne.Runtime.Debug.DebugSignals;
 using static RecompOne.Runtime.Interrupts;
-using static Recompiled.CastlevaniaChronicles_data;
 using static Recompiled.CastlevaniaChronicles_main;
 using static Recompiled.CastlevaniaChronicles_stage2;
 using static Recompiled.CastlevaniaChronicles_stage5;

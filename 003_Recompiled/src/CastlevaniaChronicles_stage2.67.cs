@@ -7,7 +7,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80106BE8_stage2(CpuContext c, IMemory m)

@@ -3,7 +3,6 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Utils;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
 namespace Recompiled {

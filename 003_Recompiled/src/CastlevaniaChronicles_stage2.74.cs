@@ -11,7 +11,7 @@ namespace Recompiled {
 /// Routines for this stage that operate on a CpuContext register file and the emulated memory
 /// behind IMemory.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80107424_stage2(CpuContext c, IMemory m) {
         PSMemory e = (PSMemory)m;

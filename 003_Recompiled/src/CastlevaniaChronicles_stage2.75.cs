@@ -3,6 +3,7 @@ using RecompOne.Runtime.Memory;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
+using Pgxp = RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 

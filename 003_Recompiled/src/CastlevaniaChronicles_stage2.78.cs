@@ -10,7 +10,7 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80107C44(CpuContext c, IMemory m)

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Memory;
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     /// <summary>
     /// Builds a 120-byte frame. Saved registers sit at SP+104..115, the table copies at SP+56..91

@@ -11,7 +11,7 @@ namespace Recompiled
     /// has func_80028638 write two halfword coordinates into the stack slots at SP+0x38 and
     /// SP+0x3C, and then passes the description to a sort routine.
     /// </summary>
-    public static class CastlevaniaChronicles_stage2
+    public static partial class CastlevaniaChronicles_stage2
     {
         /// <summary>
         /// Draws a flipped sprite for the object at A1, sorted into A0 with 0xF as the third

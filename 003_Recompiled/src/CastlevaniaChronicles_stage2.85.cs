@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     /// <summary>
     /// Resets the object at A0 and then calls 0x80103990. The call can overwrite RA, so RA is saved

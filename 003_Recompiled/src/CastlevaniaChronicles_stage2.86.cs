@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Holds one routine plus two entry points into the middle of its loop. All three share register
 /// state through CpuContext instead of parameters.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
 
     // ====== Function 0 (8010902C) ======
     [MethodImpl(MethodImplOptions.NoInlining)]

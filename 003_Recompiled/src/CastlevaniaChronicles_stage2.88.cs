@@ -12,7 +12,7 @@ using Recompiled;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage2 {
+    public static partial class CastlevaniaChronicles_stage2 {
         /// <summary>
         /// Per-frame update of the object at A0. It adds the word at +124 into +120 and calls
         /// func_80027134 with the object still in A0. It then steps the 16-bit counter at +86 and

@@ -3,8 +3,6 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
-using static RecompOne.Runtime.Overlay.OverlayManager;
-using static RecompOne.Runtime.Dispatch.FunctionDispatch;
 
 namespace Recompiled{
 

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Routines of the stage2 module. Each step mirrors the processor's register and memory state and
 /// reports it to Pgxp only while CpuTracking is on.
 /// </summary>
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101184_stage2(CpuContext c, IMemory m)

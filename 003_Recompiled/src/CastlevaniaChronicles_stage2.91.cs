@@ -6,12 +6,10 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Icalls;
-using static RecompOne.Runtime.C;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801099F4(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

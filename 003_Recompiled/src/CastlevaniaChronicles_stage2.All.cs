@@ -8,7 +8,7 @@ namespace Recompiled;
 /// Routines of the stage2 module. Each works on guest registers held in the CpuContext and on guest
 /// memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage2 {
+public static partial class CastlevaniaChronicles_stage2 {
     /// <summary>
     /// Updates the object at S1 in four steps: a distance check on V1 and V0, a tick counter that
     /// flips bit 0 of word +136, and, when bit 7 of word +128 is set, four position entries. The

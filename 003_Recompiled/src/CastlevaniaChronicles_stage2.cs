@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage2
+public static partial class CastlevaniaChronicles_stage2
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80100000(CpuContext c, IMemory m)

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-	public static class CastlevaniaChronicles_stage3 {
+	public static partial class CastlevaniaChronicles_stage3 {
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_80101268_stage3(CpuContext c, IMemory m) {
 			var mem = (PSMemory)m;

@@ -1,11 +1,8 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Game;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Native;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Renderer;
 
 namespace Recompiled;
 

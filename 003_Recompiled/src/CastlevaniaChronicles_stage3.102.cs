@@ -2,6 +2,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime;
 using static Recompiled.CastlevaniaChronicles_main;
+using Pgxp = RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 

@@ -16,7 +16,7 @@ namespace Recompiled
     /// Each one leaves SP where it found it on return, except the tail entry below, which frees a
     /// frame it did not open.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Adds the words at +96 and +100 to the words at +88 and +92. It then adds 8 to +100 and

@@ -8,7 +8,7 @@ namespace Recompiled;
 /// Routines for one stage. Each takes the CPU state in c and reads and writes game memory through
 /// m.
 /// </summary>
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Draws one sprite for the object in A1 into the ordering table in A0, at a position from

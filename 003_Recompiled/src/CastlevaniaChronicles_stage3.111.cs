@@ -5,7 +5,7 @@ using static RecompOne.Runtime.Pgxp.PgxpCpu;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// Per-call update of one object. A0 is kept in S1 and later passed to GsSortFastSprite as the
     /// ordering table; A1, the object, is kept in S0. The 80-byte frame holds a GsSPRITE at SP+16,

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage3 {
+    public static partial class CastlevaniaChronicles_stage3 {
         /// <summary>
         /// Updates every active entry of an 84-entry table of 180-byte records whose base is in A0:
         /// 84 * 180 = 15120 bytes are visited. Each active entry's timer is counted down, then the
@@ -182,7 +182,7 @@ namespace Recompiled {
                                     if (Pgxp.CpuTracking)
                                         PgxpCpu.Const(0x1F, c.RA);
                                 }
-                                func_8010853C(c, m);
+                                RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, 0x8010853Cu);
                             } else {
                                 {
                                     uint prev = c.V1;

@@ -1,23 +1,13 @@
 using System.Runtime.CompilerServices;
 using ImGuiNET;
-using RecompOne.Events;
-using RecompOne.Frontend.ImGui;
-using RecompOne.Recomps;
-using RecompOne.Runtime.Api;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Profiling;
-using RecompOne.Runtime.VirtualBlockDevices;
-using RecompOne.Utility;
-using RecompOne.Vfs;
 
-using CpuFunc = RecompOne.Runtime.Context.CpuFunctionAttribute;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Fills three 180-byte entries of a table based at A1 and fields of the object at S2, then

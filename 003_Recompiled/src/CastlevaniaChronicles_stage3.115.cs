@@ -8,7 +8,7 @@ using RecompOne.Runtime.Pgxp;
 using static RecompOne.Runtime.Interrupts;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage3{
+    public static partial class CastlevaniaChronicles_stage3{
 
     /// <summary>
     /// Fills record S0 (180 bytes each) of the table at A1, stores V0 at S2+0x88, then reloads the

@@ -6,14 +6,13 @@ namespace Recompiled
     
     using RecompOne.Runtime;
     using RecompOne.Runtime.Pgxp;
-    using RecompOne.Runtime.Pgxp.Vec;
     using RecompOne.Runtime.Context;
     using RecompOne.Runtime.Memory;
     
     /// <summary>
     /// Each routine works on the registers in c directly, so callers see every register it changes.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Places collision rectangles in 180-byte records based at V0 - 22456. Each rectangle is

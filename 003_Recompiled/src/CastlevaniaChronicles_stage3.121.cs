@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Picks a band from the word at A0+136 and fills the record at A2. Offsets go in +18 and +20,

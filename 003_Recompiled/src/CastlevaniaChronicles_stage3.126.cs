@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// Per-frame update for a chain of four parts. S2 is the owner record; the four part indices
     /// sit as words at S2+116, +120, +124 and +128. Every index is turned into a 180-byte record in

@@ -4,7 +4,7 @@ using Dispatch = RecompOne.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8010AD38(RecompOne.Runtime.Context.CpuContext c, RecompOne.Runtime.Memory.IMemory m)

@@ -7,7 +7,7 @@ namespace Recompiled {
     /// <summary>
     /// Stage 3 routines. Each takes the CPU register context and memory and changes them in place.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3 {
+    public static partial class CastlevaniaChronicles_stage3 {
         /// <summary>
         /// Updates the four part records tied to the record at S2. Part records are 180 bytes
         /// apart. They are named by the index slots at S2+0x74, S2+0x78, S2+0x7C and S2+0x80.

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801015D8(CpuContext c, IMemory m) {
         PSMemory e = (PSMemory)m;

@@ -32,9 +32,9 @@ public static unsafe partial class CastlevaniaChronicles_stage3
     if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 144u, c.V0);
     uint tmp142=c.S1; c.S1 = c.S1 + 1;
     if (Pgxp.CpuTracking) PgxpCpu.Addi(17, 17, (short)1, c.S1, tmp142);
-    env.WriteU8(c.S0 + 5u, (byte)(c.Zero & 0xFF));
+    env.WriteU8(c.S0 + 5u, (byte)(0u & 0xFF));
     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 5u, 0);
-    env.WriteU8(c.S0 + 8u, (byte)(c.Zero & 0xFF));
+    env.WriteU8(c.S0 + 8u, (byte)(0u & 0xFF));
     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 8u, 0);
     // Andi zero-extends its mask, so this clears bit 5 and also every bit above bit 7 of the flag
     // word.
@@ -80,7 +80,7 @@ public static unsafe partial class CastlevaniaChronicles_stage3
         env.WriteU8(c.S2 + 6u, (byte)(c.A2 & 0xFF));
         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S2 + 6u, c.A2);
     } else {
-        env.WriteU8(c.S2 + 6u, (byte)(c.Zero & 0xFF));
+        env.WriteU8(c.S2 + 6u, (byte)(0u & 0xFF));
         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S2 + 6u, 0);
     }
     uint tmp147=c.S1; c.S1 = c.S1 + 1;
@@ -97,7 +97,7 @@ public static unsafe partial class CastlevaniaChronicles_stage3
     }
     c.V0 = c.S1 << 2;
     if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 17, 2, c.V0, c.S1);
-    c.A2 = c.Zero;
+    c.A2 = 0u;
     if (Pgxp.CpuTracking) PgxpCpu.Move(6, 0, c.A2);
     // The lui/addi pair forms the table base 0x80060000 - 22456 = 0x8005A848. The same base is
     // rebuilt before each loop below.
@@ -168,7 +168,7 @@ public static unsafe partial class CastlevaniaChronicles_stage3
     // follows the branch.
     uint tmp158=c.A1; c.A1 = c.A1 + 4;
     if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 5, (short)4, c.A1, tmp158);
-    c.S3 = c.Zero;
+    c.S3 = 0u;
     if (Pgxp.CpuTracking) PgxpCpu.Move(19, 0, c.S3);
     c.V0 = 2147876864u;
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
@@ -227,8 +227,8 @@ public static unsafe partial class CastlevaniaChronicles_stage3
                 c.V0 = (uint)(short)env.ReadU16(c.SP + 32u);
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 32u, c.V0);
                 if ((int)c.V0 < 0) {
-                    uint tmp163=c.V0; c.V0 = c.Zero - c.V0;
-                    if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 0, 2, c.V0, c.Zero, tmp163);
+                    uint tmp163=c.V0; c.V0 = 0u - c.V0;
+                    if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 0, 2, c.V0, 0u, tmp163);
                 }
                 env.WriteU16(c.SP + 32u, (ushort)(c.V0 & 0xFFFF));
                 if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 32u, c.V0);
@@ -239,11 +239,11 @@ public static unsafe partial class CastlevaniaChronicles_stage3
                 // therefore ends non-positive, and the register result on this path is overwritten
                 // at the reload below.
                 if ((int)c.V0 <= 0) {
-                    uint tmp165=c.V0; c.V0 = c.Zero - c.V0;
-                    if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 0, 2, c.V0, c.Zero, tmp165);
+                    uint tmp165=c.V0; c.V0 = 0u - c.V0;
+                    if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 0, 2, c.V0, 0u, tmp165);
                 } else {
-                    uint tmp164=c.V0; c.V0 = c.Zero - c.V0;
-                    if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 0, 2, c.V0, c.Zero, tmp164);
+                    uint tmp164=c.V0; c.V0 = 0u - c.V0;
+                    if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 0, 2, c.V0, 0u, tmp164);
                     env.WriteU16(c.SP + 32u, (ushort)(c.V0 & 0xFFFF));
                     if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 32u, c.V0);
                 }
@@ -270,7 +270,7 @@ public static unsafe partial class CastlevaniaChronicles_stage3
     c.RA = 0x8010B4F8;
     if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
     func_8010A1B8(c, m);
-    c.A2 = c.Zero;
+    c.A2 = 0u;
     if (Pgxp.CpuTracking) PgxpCpu.Move(6, 0, c.A2);
     c.V0 = 2147876864u;
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
@@ -358,7 +358,7 @@ public static unsafe partial class CastlevaniaChronicles_stage3
     func_8010A774(c, m);
     // Here the counter is incremented before the compare, so the loop still runs exactly four
     // passes.
-    c.A1 = c.Zero;
+    c.A1 = 0u;
     if (Pgxp.CpuTracking) PgxpCpu.Move(5, 0, c.A1);
     c.V0 = 2147876864u;
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Copies three 8-byte tables from 0x80100918, 0x80100920 and 0x80100928 into a 24-byte frame

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Runs one update of the object whose record address arrives in A0; S1 holds that address

@@ -12,7 +12,7 @@ namespace Recompiled
     /// overwrites it, so the tracker gets the inputs the guest operation saw, even when source and
     /// destination are the same register, as in SP = SP - 112.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010CA38_stage3(CpuContext c, IMemory m)

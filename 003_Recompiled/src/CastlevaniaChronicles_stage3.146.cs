@@ -6,7 +6,7 @@ namespace Recompiled;
 /// Holds the per-frame update routines for this stage, each working on the shared memory image
 /// through CpuContext registers.
 /// </summary>
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_8010D4B0(CpuContext c, IMemory m) {
         var _seg7 = (PSMemory)m;

@@ -7,7 +7,7 @@ using static RecompOne.Runtime.Pgxp.PgxpCpu;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// This resets byte fields of the S1 object, steps its countdown at +0x74 and, on expiry,
     /// advances its table index at +8. A nonzero V0 also resets the S0 object and sets its +0x0A to

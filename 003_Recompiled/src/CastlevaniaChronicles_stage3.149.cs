@@ -2,9 +2,10 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
+using Pgxp = RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
 // Address: 0x8010DA9C
 // Stack: 0
 //   uses: a0, a1, a2, a3, t0, v0, v1

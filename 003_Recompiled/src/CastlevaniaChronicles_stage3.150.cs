@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     // .func func_8010DB04
     [MethodImpl(MethodImplOptions.NoInlining)]

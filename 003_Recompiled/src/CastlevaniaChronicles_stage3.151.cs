@@ -4,7 +4,7 @@ namespace Recompiled
     /// Holds this stage's routines. Each one takes the CPU context and memory and passes values
     /// through registers and the emulated stack.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Draws an 18-row by 32-column tile grid. A0 is forwarded to every GsSortPoly call, and A1

@@ -3,24 +3,8 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
-using static Recompiled.CastlevaniaChronicles_bios;
 using static Recompiled.CastlevaniaChronicles_main;
-using static Recompiled.CastlevaniaChronicles_switcher;
-using static Recompiled.CastlevaniaChronicles_data;
 using static Recompiled.CastlevaniaChronicles_stage3;
-using static Recompiled.CastlevaniaChronicles_stage15;
-using static Recompiled.CastlevaniaChronicles_stage6;
-using static Recompiled.CastlevaniaChronicles_chara;
-using static Recompiled.CastlevaniaChronicles_gfxData_dra;
-using static Recompiled.CastlevaniaChronicles_mapData_dra;
-using static Recompiled.CastlevaniaChronicles_initStage;
-using static Recompiled.CastlevaniaChronicles_paletteAndTile;
-using static Recompiled.CastlevaniaChronicles_menu;
-using static Recompiled.CastlevaniaChronicles_cutSceneRet;
-using static Recompiled.CastlevaniaChronicles_stage13;
-using static Recompiled.CastlevaniaChronicles_gmOver;
-using static Recompiled.CastlevaniaChronicles_samMap;
-using static Recompiled.stage0;
 
 namespace Recompiled {
     public static partial class CastlevaniaChronicles_stage3 {

@@ -1,11 +1,8 @@
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Util;
-using RecompOne.Runtime.Frame;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.PsxHle;
 
 
 namespace Recompiled
@@ -15,7 +12,7 @@ namespace Recompiled
 /// Each PGXP call repeats the operation just before it, so tracking stays in step with memory and
 /// registers.
 /// </summary>
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Per-frame update for the object at A0. It counts down the halfword timer at +84 and, when

@@ -100,34 +100,34 @@ public static partial class CastlevaniaChronicles_stage3
         if (Pgxp.CpuTracking) {
             // Tracker calls run only when CpuTracking is set. Registers and memory get the same
             // values either way.
-            PgxpCpu.Addi(GprRegister.Sp, GprRegister.Sp, -40, c.SP, t);
+            PgxpCpu.Addi(29, 29, -40, c.SP, t);
         }
         // %2 = SW $s0, 0x18($sp)
         e.WriteU32(c.SP + 24u, c.S0);
         // The caller's S0 is saved before S0 is overwritten with the object base. S0 keeps that
         // base across every call below.
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.S0, c.SP + 24u, c.S0);
+            PgxpCpu.Sw(16, c.SP + 24u, c.S0);
         }
         // %3 = OR $s0, $a0, $zero
         c.S0 = c.A0;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Move(GprRegister.S0, GprRegister.A0, c.S0);
+            PgxpCpu.Move(16, 4, c.S0);
         }
         // %4 = LUI $v0, (0x80100000 >> 16)
         c.V0 = 0x80100000u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lui(GprRegister.V0, c.V0);
+            PgxpCpu.Lui(2, c.V0);
         }
         // %5 = SW $ra, 0x20($sp)
         e.WriteU32(c.SP + 32u, c.RA);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.Ra, c.SP + 32u, c.RA);
+            PgxpCpu.Sw(31, c.SP + 32u, c.RA);
         }
         // %6 = SW $s1, 0x1C($sp)
         e.WriteU32(c.SP + 28u, c.S1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.S1, c.SP + 28u, c.S1);
+            PgxpCpu.Sw(17, c.SP + 28u, c.S1);
         }
         // %7 = ADDIU $t3, $v0, 0x9A8
         uint __pin_8 = c.V0;
@@ -136,7 +136,7 @@ public static partial class CastlevaniaChronicles_stage3
         // reads SP+16+index.
         c.T3 = (uint)((int)c.V0 + 2472);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Addi(GprRegister.T3, GprRegister.V0, 2472, c.T3, __pin_8);
+            PgxpCpu.Addi(11, 2, 2472, c.T3, __pin_8);
         }
         // %8 = LWL $t0, 0x3($t3)
         c.T0 = e.ReadWordLeft(c.T0, c.T3 + 3u);
@@ -144,14 +144,14 @@ public static partial class CastlevaniaChronicles_stage3
             if (Pgxp.CpuTracking) {
                 // Byte and partial-word loads are reported only as an Invalidate of the target
                 // register, not as tracked loads.
-                PgxpCpu.Invalidate(GprRegister.T0);
+                PgxpCpu.Invalidate(8);
             }
         }
         // %9 = LWR $t0, 0x0($t3)
         c.T0 = e.ReadWordRight(c.T0, c.T3 + 0u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.T0);
+                PgxpCpu.Invalidate(8);
             }
         }
         // %10 = SWL $t0, 0x13($sp)
@@ -168,7 +168,7 @@ public static partial class CastlevaniaChronicles_stage3
         c.V0 = e.ReadU8(c.S0 + 2u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V0);
+                PgxpCpu.Invalidate(2);
             }
         }
         // Byte +2 at zero takes a separate path. It calls func_80015C88 with 0, then func_80027CFC
@@ -178,12 +178,12 @@ public static partial class CastlevaniaChronicles_stage3
             // %15 = LUI $v0, (0x800E0000 >> 16)
             c.V0 = 0x800E0000u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(GprRegister.V0, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
             // %16 = OR $a0, $zero, $zero
             c.A0 = (uint)(0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Move(GprRegister.A0, GprRegister.Zero, c.A0);
+                PgxpCpu.Move(4, 0, c.A0);
             }
             // %17 = JAL 0x80015C88
             // %18 = RA_SETUP $ra
@@ -192,31 +192,31 @@ public static partial class CastlevaniaChronicles_stage3
                 if (Pgxp.CpuTracking) {
                     // Each call setup overwrites RA. The caller's return address survives only at
                     // SP+32 and is reloaded at exit.
-                    PgxpCpu.Const(GprRegister.Ra, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
             }
             CastlevaniaChronicles_main.func_80015C88(c, m);
             // %19 = LW $a1, 0x58($s0)
             c.A1 = e.ReadU32(c.S0 + 88u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.A1, c.S0 + 88u, c.A1);
+                PgxpCpu.Lw(5, c.S0 + 88u, c.A1);
             }
             // %20 = LW $a2, 0x5C($s0)
             c.A2 = e.ReadU32(c.S0 + 92u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.A2, c.S0 + 92u, c.A2);
+                PgxpCpu.Lw(6, c.S0 + 92u, c.A2);
             }
             // %21 = OR $a0, $s0, $zero
             c.A0 = c.S0;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Move(GprRegister.A0, GprRegister.S0, c.A0);
+                PgxpCpu.Move(4, 16, c.A0);
             }
             // %22 = JAL 0x80027CFC
             // %23 = RA_SETUP $ra
             c.RA = 0x8010E5E0u;
             {
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(GprRegister.Ra, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
             }
             // A1/A2 carry +0x58/+0x5C and A0 the object base into func_80027CFC.
@@ -232,12 +232,12 @@ public static partial class CastlevaniaChronicles_stage3
         // %27 = LUI $v0, (0x800E0000 >> 16)
         c.V0 = 0x800E0000u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lui(GprRegister.V0, c.V0);
+            PgxpCpu.Lui(2, c.V0);
         }
         // %28 = LH $v0, -0x6CE4($v0)
         c.V0 = e.ReadU16(c.V0 - 27876u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(GprRegister.V0, c.V0 - 27876u, c.V0);
+            PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
         }
         // A nonzero halfword at 0x800D931C skips the whole update, leaving the state and timers
         // unchanged. The frame is still unwound at L_8010EDBC.
@@ -246,13 +246,13 @@ public static partial class CastlevaniaChronicles_stage3
         c.V0 = e.ReadU8(c.S0 + 5u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V0);
+                PgxpCpu.Invalidate(2);
             }
         }
         // %34 = ORI $v1, $zero, 0x1
         c.V1 = (uint)(1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V1, c.V1);
+            PgxpCpu.Const(3, c.V1);
         }
         // State 0 initialises and ends by writing 5 to +5. The earlier 0 written to the same byte
         // is superseded, so init always leaves the object in state 5.
@@ -275,17 +275,17 @@ public static partial class CastlevaniaChronicles_stage3
             // %38 = LW $v1, 0x68($s0)
             c.V1 = e.ReadU32(c.S0 + 104u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V1, c.S0 + 104u, c.V1);
+                PgxpCpu.Lw(3, c.S0 + 104u, c.V1);
             }
             // %39 = LW $a0, 0x6C($s0)
             c.A0 = e.ReadU32(c.S0 + 108u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.A0, c.S0 + 108u, c.A0);
+                PgxpCpu.Lw(4, c.S0 + 108u, c.A0);
             }
             // %40 = ORI $v0, $zero, 0x3
             c.V0 = (uint)(3);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %41 = SB $v0, 0x3($s0)
             e.WriteU8(c.S0 + 3u, (byte)c.V0);
@@ -296,37 +296,37 @@ public static partial class CastlevaniaChronicles_stage3
             c.V0 = (uint)(4294967288);
             // -8 is stored as the halfword 0xFFF8 at +0x12 and +0x14.
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %43 = SH $v0, 0x12($s0)
             e.WriteU16(c.S0 + 18u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 18u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 18u, c.V0);
             }
             // %44 = SH $v0, 0x14($s0)
             e.WriteU16(c.S0 + 20u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 20u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 20u, c.V0);
             }
             // %45 = ORI $v0, $zero, 0x10
             c.V0 = (uint)(16);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %46 = SH $v0, 0x16($s0)
             e.WriteU16(c.S0 + 22u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 22u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 22u, c.V0);
             }
             // %47 = SH $v0, 0x18($s0)
             e.WriteU16(c.S0 + 24u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 24u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 24u, c.V0);
             }
             // %48 = ORI $v0, $zero, 0x60
             c.V0 = (uint)(96);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %49 = SB $v0, 0x9($s0)
             e.WriteU8(c.S0 + 9u, (byte)c.V0);
@@ -337,12 +337,12 @@ public static partial class CastlevaniaChronicles_stage3
             // %50 = ORI $v0, $zero, 0x5
             c.V0 = (uint)(5);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %51 = SH $zero, 0x54($s0)
             e.WriteU16(c.S0 + 84u, (ushort)0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.Zero, c.S0 + 84u, 0u);
+                PgxpCpu.Sh(0, c.S0 + 84u, 0u);
             }
             // %52 = SB $zero, 0x5($s0)
             e.WriteU8(c.S0 + 5u, (byte)0);
@@ -362,52 +362,52 @@ public static partial class CastlevaniaChronicles_stage3
             // %55 = SW $zero, 0x74($s0)
             e.WriteU32(c.S0 + 116u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 116u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 116u, 0u);
             }
             // %56 = SW $zero, 0x78($s0)
             e.WriteU32(c.S0 + 120u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 120u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 120u, 0u);
             }
             // %57 = SW $zero, 0x7C($s0)
             e.WriteU32(c.S0 + 124u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 124u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 124u, 0u);
             }
             // %58 = SW $zero, 0x80($s0)
             e.WriteU32(c.S0 + 128u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 128u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 128u, 0u);
             }
             // %59 = SW $zero, 0x9C($s0)
             e.WriteU32(c.S0 + 156u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 156u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 156u, 0u);
             }
             // %60 = SW $zero, 0xA0($s0)
             e.WriteU32(c.S0 + 160u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 160u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 160u, 0u);
             }
             // %61 = SW $zero, 0xA4($s0)
             e.WriteU32(c.S0 + 164u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 164u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 164u, 0u);
             }
             // %62 = SW $zero, 0xA8($s0)
             e.WriteU32(c.S0 + 168u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 168u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 168u, 0u);
             }
             // %63 = SW $zero, 0xAC($s0)
             e.WriteU32(c.S0 + 172u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 172u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 172u, 0u);
             }
             // %64 = SW $zero, 0xB0($s0)
             e.WriteU32(c.S0 + 176u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 176u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 176u, 0u);
             }
             // %65 = SB $v0, 0x5($s0)
             e.WriteU8(c.S0 + 5u, (byte)c.V0);
@@ -419,25 +419,25 @@ public static partial class CastlevaniaChronicles_stage3
             // +0x58/+0x5C receive the +0x68/+0x6C values loaded at the top of this block. V1 and
             // A0 must not be reused in between.
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 88u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 88u, c.V1);
             }
             // %67 = SW $a0, 0x5C($s0)
             e.WriteU32(c.S0 + 92u, c.A0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.A0, c.S0 + 92u, c.A0);
+                PgxpCpu.Sw(4, c.S0 + 92u, c.A0);
             }
         }
         // %68 = LBU $v1, 0x5($s0)
         c.V1 = e.ReadU8(c.S0 + 5u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V1);
+                PgxpCpu.Invalidate(3);
             }
         }
         // %69 = ORI $v0, $zero, 0x5
         c.V0 = (uint)(5);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // State 5 skips the +0xA / +0x54 step. +0xA stays at the value init or the state-5 trigger
         // gave it.
@@ -445,23 +445,23 @@ public static partial class CastlevaniaChronicles_stage3
             // %72 = LUI $v0, (0x800E0000 >> 16)
             c.V0 = 0x800E0000u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(GprRegister.V0, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
         } else {
             // %72 = LUI $v0, (0x800E0000 >> 16)
             c.V0 = 0x800E0000u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(GprRegister.V0, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
             // %73 = LHU $v0, 0x54($s0)
             c.V0 = e.ReadU16(c.S0 + 84u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(GprRegister.V0, c.S0 + 84u, c.V0);
+                PgxpCpu.Lh(2, c.S0 + 84u, c.V0);
             }
             // %74 = LHU $v1, 0x54($s0)
             c.V1 = e.ReadU16(c.S0 + 84u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(GprRegister.V1, c.S0 + 84u, c.V1);
+                PgxpCpu.Lh(3, c.S0 + 84u, c.V1);
             }
             // %75 = ANDI $v0, $v0, 0xF
             u = c.V0;
@@ -471,19 +471,19 @@ public static partial class CastlevaniaChronicles_stage3
             // stays even across the wrap.
             c.V0 = c.V0 & 15u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Andi(GprRegister.V0, GprRegister.V0, 15, c.V0, u);
+                PgxpCpu.Andi(2, 2, 15, c.V0, u);
             }
             // %76 = SRL $v0, $v0, 2
             v = c.V0;
             c.V0 = c.V0 >> 2;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Srl(GprRegister.V0, GprRegister.V0, 2, c.V0, v);
+                PgxpCpu.Srl(2, 2, 2, c.V0, v);
             }
             // %77 = ADDIU $v0, $v0, 0x2
             x = c.V0;
             c.V0 = (uint)((int)c.V0 + 2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, 2, c.V0, x);
+                PgxpCpu.Addi(2, 2, 2, c.V0, x);
             }
             // %78 = ADDIU $v1, $v1, 0x1
             y = c.V1;
@@ -491,7 +491,7 @@ public static partial class CastlevaniaChronicles_stage3
             // this call.
             c.V1 = (uint)((int)c.V1 + 1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(GprRegister.V1, GprRegister.V1, 1, c.V1, y);
+                PgxpCpu.Addi(3, 3, 1, c.V1, y);
             }
             // %79 = SB $v0, 0xA($s0)
             e.WriteU8(c.S0 + 10u, (byte)c.V0);
@@ -501,23 +501,23 @@ public static partial class CastlevaniaChronicles_stage3
             // %80 = SH $v1, 0x54($s0)
             e.WriteU16(c.S0 + 84u, (ushort)c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V1, c.S0 + 84u, c.V1);
+                PgxpCpu.Sh(3, c.S0 + 84u, c.V1);
             }
             // %81 = LUI $v0, (0x800E0000 >> 16)
             c.V0 = 0x800E0000u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(GprRegister.V0, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
         }
         // %83 = LW $v1, 0x58($s0)
         c.V1 = e.ReadU32(c.S0 + 88u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 88u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 88u, c.V1);
         }
         // %84 = LW $v0, -0x57F8($v0)
         c.V0 = e.ReadU32(c.V0 - 22520u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V0, c.V0 - 22520u, c.V0);
+            PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
         }
         // %85 = SUBU $v1, $v1, $v0
         @as = c.V1;
@@ -526,25 +526,25 @@ public static partial class CastlevaniaChronicles_stage3
         // the difference is >= 0, 1 when it is negative. The subtraction wraps at 32 bits.
         c.V1 = (uint)((int)@as - (int)by);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sub(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, @as, by);
+            PgxpCpu.Sub(3, 3, 2, c.V1, @as, by);
         }
         // %88 = ORI $v0, $zero, 0x1
         c.V0 = (uint)(1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         if ((int)c.V1 >= 0) {
             // %92 = LBU $v1, 0x5($s0)
             c.V1 = e.ReadU8(c.S0 + 5u);
             {
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(GprRegister.V1);
+                    PgxpCpu.Invalidate(3);
                 }
             }
             // %93 = ORI $v0, $zero, 0x2
             c.V0 = (uint)(2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // SB $zero, 0x6($s0)
             e.WriteU8(c.S0 + 6u, (byte)0);
@@ -556,7 +556,7 @@ public static partial class CastlevaniaChronicles_stage3
             c.V1 = e.ReadU8(c.S0 + 5u);
             {
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(GprRegister.V1);
+                    PgxpCpu.Invalidate(3);
                 }
             }
             // %97 = SB $v0, 0x6($s0)
@@ -567,7 +567,7 @@ public static partial class CastlevaniaChronicles_stage3
             // %101 = ORI $v0, $zero, 0x2
             c.V0 = (uint)(2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
         }
         // Both branches load 1 into V0. State 2 stores it to +0xB0 on every call, and the
@@ -576,24 +576,24 @@ public static partial class CastlevaniaChronicles_stage3
             // %104 = ORI $v0, $zero, 0x1
             c.V0 = (uint)(1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
         } else {
             // %104 = ORI $v0, $zero, 0x1
             c.V0 = (uint)(1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %105 = SW $v0, 0xB0($s0)
             e.WriteU32(c.S0 + 176u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 176u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 176u, c.V0);
             }
         }
         // %107 = LW $v1, 0x9C($s0)
         c.V1 = e.ReadU32(c.S0 + 156u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 156u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 156u, c.V1);
         }
         // %108 = SLL $v0, $v1, 1
         @do = c.V1;
@@ -601,44 +601,44 @@ public static partial class CastlevaniaChronicles_stage3
         // +0x58 and -16 subtracts 400. Arithmetic wraps at 32 bits.
         c.V0 = c.V1 << 1;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sll(GprRegister.V0, GprRegister.V1, 1, c.V0, @do);
+            PgxpCpu.Sll(2, 3, 1, c.V0, @do);
         }
         // %109 = ADDU $v0, $v0, $v1
         id = c.V0;
         @if = c.V1;
         c.V0 = (uint)((int)id + (int)@if);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V0, GprRegister.V0, GprRegister.V1, c.V0, id, @if);
+            PgxpCpu.Add(2, 2, 3, c.V0, id, @if);
         }
         // %110 = SLL $v0, $v0, 3
         @in = c.V0;
         c.V0 = c.V0 << 3;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sll(GprRegister.V0, GprRegister.V0, 3, c.V0, @in);
+            PgxpCpu.Sll(2, 2, 3, c.V0, @in);
         }
         // %112 = ADDU $v0, $v0, $v1
         @is = c.V0;
         on = c.V1;
         c.V0 = (uint)((int)@is + (int)on);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V0, GprRegister.V0, GprRegister.V1, c.V0, @is, on);
+            PgxpCpu.Add(2, 2, 3, c.V0, @is, on);
         }
         // %113 = LW $v1, 0x58($s0)
         c.V1 = e.ReadU32(c.S0 + 88u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 88u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 88u, c.V1);
         }
         // %114 = LW $a0, 0xA0($s0)
         c.A0 = e.ReadU32(c.S0 + 160u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.A0, c.S0 + 160u, c.A0);
+            PgxpCpu.Lw(4, c.S0 + 160u, c.A0);
         }
         // %115 = ADDU $v1, $v1, $v0
         @or = c.V1;
         @add = c.V0;
         c.V1 = (uint)((int)@or + (int)@add);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, @or, @add);
+            PgxpCpu.Add(3, 3, 2, c.V1, @or, @add);
         }
         // %116 = SLL $v0, $a0, 1
         @and = c.A0;
@@ -646,44 +646,44 @@ public static partial class CastlevaniaChronicles_stage3
         // reaches here, including 5, where init left both speeds at zero.
         c.V0 = c.A0 << 1;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sll(GprRegister.V0, GprRegister.A0, 1, c.V0, @and);
+            PgxpCpu.Sll(2, 4, 1, c.V0, @and);
         }
         // %117 = ADDU $v0, $v0, $a0
         cpu = c.V0;
         dzi = c.A0;
         c.V0 = (uint)((int)cpu + (int)dzi);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V0, GprRegister.V0, GprRegister.A0, c.V0, cpu, dzi);
+            PgxpCpu.Add(2, 2, 4, c.V0, cpu, dzi);
         }
         // %118 = SLL $v0, $v0, 3
         dzj = c.V0;
         c.V0 = c.V0 << 3;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sll(GprRegister.V0, GprRegister.V0, 3, c.V0, dzj);
+            PgxpCpu.Sll(2, 2, 3, c.V0, dzj);
         }
         // %119 = SW $v1, 0x58($s0)
         e.WriteU32(c.S0 + 88u, c.V1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V1, c.S0 + 88u, c.V1);
+            PgxpCpu.Sw(3, c.S0 + 88u, c.V1);
         }
         // %120 = LW $v1, 0x5C($s0)
         c.V1 = e.ReadU32(c.S0 + 92u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 92u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 92u, c.V1);
         }
         // %121 = ADDU $v0, $v0, $a0
         dzk = c.V0;
         dzl = c.A0;
         c.V0 = (uint)((int)dzk + (int)dzl);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V0, GprRegister.V0, GprRegister.A0, c.V0, dzk, dzl);
+            PgxpCpu.Add(2, 2, 4, c.V0, dzk, dzl);
         }
         // %122 = ADDU $v1, $v1, $v0
         dzm = c.V1;
         dzn = c.V0;
         c.V1 = (uint)((int)dzm + (int)dzn);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, dzm, dzn);
+            PgxpCpu.Add(3, 3, 2, c.V1, dzm, dzn);
         }
         // %123 = ORI $v0, $zero, 0xB700
         dzo = 0u;
@@ -691,43 +691,43 @@ public static partial class CastlevaniaChronicles_stage3
         // values pass through unchanged. The unclamped sum is stored first and then replaced.
         c.V0 = (uint)(46848);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Ori(GprRegister.V0, GprRegister.Zero, 46848, c.V0, dzo);
+            PgxpCpu.Ori(2, 0, 46848, c.V0, dzo);
         }
         // %124 = SW $v1, 0x5C($s0)
         e.WriteU32(c.S0 + 92u, c.V1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V1, c.S0 + 92u, c.V1);
+            PgxpCpu.Sw(3, c.S0 + 92u, c.V1);
         }
         // %125 = SLT $v1, $v1, $v0
         dzp = c.V1;
         dzq = c.V0;
         c.V1 = (uint)((int)dzp < (int)dzq ? 1 : 0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Slt(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, dzp, dzq);
+            PgxpCpu.Slt(3, 3, 2, c.V1, dzp, dzq);
         }
         if (c.V1 == 0u) {
             // %128 = SW $v0, 0x5C($s0)
             e.WriteU32(c.S0 + 92u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 92u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 92u, c.V0);
             }
         }
         // %130 = LBU $v1, 0x5($s0)
         c.V1 = e.ReadU8(c.S0 + 5u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V1);
+                PgxpCpu.Invalidate(3);
             }
         }
         // %131 = ORI $s1, $zero, 0x1
         c.S1 = (uint)(1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.S1, c.S1);
+            PgxpCpu.Const(17, c.S1);
         }
         // %133 = ORI $v0, $zero, 0x2
         c.V0 = (uint)(2);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // Only state 1 runs the block below. Other states jump with V1 = state and V0 = 2, which
         // the code at L_8010EC70 compares against.
@@ -735,7 +735,7 @@ public static partial class CastlevaniaChronicles_stage3
         // %134 = LW $v0, 0xB0($s0)
         c.V0 = e.ReadU32(c.S0 + 176u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V0, c.S0 + 176u, c.V0);
+            PgxpCpu.Lw(2, c.S0 + 176u, c.V0);
         }
         // A positive +0xB0 in state 1 skips the countdown and goes straight to the state-3 setup.
         if ((int)c.V0 > 0) goto L_8010E888;
@@ -743,7 +743,7 @@ public static partial class CastlevaniaChronicles_stage3
         c.V0 = e.ReadU8(c.S0 + 9u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V0);
+                PgxpCpu.Invalidate(2);
             }
         }
         // %138 = ADDIU $v0, $v0, -0x1
@@ -752,7 +752,7 @@ public static partial class CastlevaniaChronicles_stage3
         // entry wraps to 255 and runs 255 more calls.
         c.V0 = (uint)((int)c.V0 + -1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, -1, c.V0, dzr);
+            PgxpCpu.Addi(2, 2, -1, c.V0, dzr);
         }
         // %139 = SB $v0, 0x9($s0)
         e.WriteU8(c.S0 + 9u, (byte)c.V0);
@@ -763,56 +763,56 @@ public static partial class CastlevaniaChronicles_stage3
         dzs = c.V0;
         c.V0 = c.V0 & 255u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Andi(GprRegister.V0, GprRegister.V0, 255, c.V0, dzs);
+            PgxpCpu.Andi(2, 2, 255, c.V0, dzs);
         }
         // The countdown has not reached zero, so the routine exits with no state change.
         if (c.V0 != 0u) {
             // %143 = LUI $v0, (0x800E0000 >> 16)
             c.V0 = 0x800E0000u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(GprRegister.V0, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
             goto L_8010EDBC;
         }
         // %143 = LUI $v0, (0x800E0000 >> 16)
         c.V0 = 0x800E0000u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lui(GprRegister.V0, c.V0);
+            PgxpCpu.Lui(2, c.V0);
         }
         // %144 = LW $a2, -0x57F8($v0)
         c.A2 = e.ReadU32(c.V0 - 22520u);
         // Call arguments: A0/A1 are +0x58/+0x5C and A2/A3 are the words at 0x800DA808 and
         // 0x800DA80C. V0 is moved to 0x800DA808 so A3 can be read at +4.
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.A2, c.V0 - 22520u, c.A2);
+            PgxpCpu.Lw(6, c.V0 - 22520u, c.A2);
         }
         // %145 = ADDIU $v0, $v0, -0x57F8
         dzt = c.V0;
         c.V0 = (uint)((int)c.V0 + -22520);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, -22520, c.V0, dzt);
+            PgxpCpu.Addi(2, 2, -22520, c.V0, dzt);
         }
         // %146 = LW $a0, 0x58($s0)
         c.A0 = e.ReadU32(c.S0 + 88u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.A0, c.S0 + 88u, c.A0);
+            PgxpCpu.Lw(4, c.S0 + 88u, c.A0);
         }
         // %147 = LW $a1, 0x5C($s0)
         c.A1 = e.ReadU32(c.S0 + 92u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.A1, c.S0 + 92u, c.A1);
+            PgxpCpu.Lw(5, c.S0 + 92u, c.A1);
         }
         // %148 = LW $a3, 0x4($v0)
         c.A3 = e.ReadU32(c.V0 + 4u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.A3, c.V0 + 4u, c.A3);
+            PgxpCpu.Lw(7, c.V0 + 4u, c.A3);
         }
         // %149 = JAL 0x80012B8C
         // %151 = RA_SETUP $ra
         c.RA = 0x8010E7B0u;
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.Ra, c.RA);
+                PgxpCpu.Const(31, c.RA);
             }
         }
         CastlevaniaChronicles_main.func_80012B8C(c, m);
@@ -822,18 +822,18 @@ public static partial class CastlevaniaChronicles_stage3
         // 0x40 stays 64. Higher bits of the result are discarded.
         c.V0 = c.V0 << 24;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sll(GprRegister.V0, GprRegister.V0, 24, c.V0, dzu);
+            PgxpCpu.Sll(2, 2, 24, c.V0, dzu);
         }
         // %153 = SRA $v0, $v0, 24
         dzv = c.V0;
         c.V0 = (uint)((int)c.V0 >> 24);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sra(GprRegister.V0, GprRegister.V0, 24, c.V0, dzv);
+            PgxpCpu.Sra(2, 2, 24, c.V0, dzv);
         }
         // %154 = SW $v0, 0x74($s0)
         e.WriteU32(c.S0 + 116u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 116u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 116u, c.V0);
         }
         // |result| goes to +0x78. The widest byte value, -128, becomes 128, so the negation cannot
         // overflow here.
@@ -843,40 +843,40 @@ public static partial class CastlevaniaChronicles_stage3
             dzx = c.V0;
             c.V0 = (uint)((int)dzw - (int)dzx);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sub(GprRegister.V0, GprRegister.Zero, GprRegister.V0, c.V0, dzw, dzx);
+                PgxpCpu.Sub(2, 0, 2, c.V0, dzw, dzx);
             }
         }
         // %159 = SW $v0, 0x78($s0)
         e.WriteU32(c.S0 + 120u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 120u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 120u, c.V0);
         }
         // %160 = LW $v0, 0x74($s0)
         c.V0 = e.ReadU32(c.S0 + 116u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V0, c.S0 + 116u, c.V0);
+            PgxpCpu.Lw(2, c.S0 + 116u, c.V0);
         }
         // %161 = LW $v1, 0x78($s0)
         c.V1 = e.ReadU32(c.S0 + 120u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 120u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 120u, c.V1);
         }
         // %162 = LW $a0, 0xB0($s0)
         c.A0 = e.ReadU32(c.S0 + 176u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.A0, c.S0 + 176u, c.A0);
+            PgxpCpu.Lw(4, c.S0 + 176u, c.A0);
         }
         // %163 = SW $v0, 0x80($s0)
         e.WriteU32(c.S0 + 128u, c.V0);
         // +0x80 keeps the signed result and +0x7C its magnitude, because +0x74 and +0x78 are
         // overwritten on the paths below. The direction and the 65 test read these copies.
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 128u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 128u, c.V0);
         }
         // %165 = SW $v1, 0x7C($s0)
         e.WriteU32(c.S0 + 124u, c.V1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V1, c.S0 + 124u, c.V1);
+            PgxpCpu.Sw(3, c.S0 + 124u, c.V1);
         }
         // A negative +0xB0, set to -1 when state 3 finishes, skips the distance test and always
         // goes to L_8010E808. It is cleared first so the forcing happens only once.
@@ -884,14 +884,14 @@ public static partial class CastlevaniaChronicles_stage3
             // SW $zero, 0xB0($s0)
             e.WriteU32(c.S0 + 176u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 176u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 176u, 0u);
             }
             goto L_8010E808;
         }
         // %166 = LW $v0, 0x78($s0)
         c.V0 = e.ReadU32(c.S0 + 120u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V0, c.S0 + 120u, c.V0);
+            PgxpCpu.Lw(2, c.S0 + 120u, c.V0);
         }
         // %168 = ADDIU $v0, $v0, -0x30
         dzy = c.V0;
@@ -900,18 +900,18 @@ public static partial class CastlevaniaChronicles_stage3
         // L_8010E808.
         c.V0 = (uint)((int)c.V0 + -48);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, -48, c.V0, dzy);
+            PgxpCpu.Addi(2, 2, -48, c.V0, dzy);
         }
         // %169 = SW $v0, 0x78($s0)
         e.WriteU32(c.S0 + 120u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 120u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 120u, c.V0);
         }
         // %170 = SLTI $v0, $v0, 0x20
         dzz = c.V0;
         c.V0 = (uint)((int)c.V0 < 32 ? 1 : 0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Slti(GprRegister.V0, GprRegister.V0, 32, c.V0, dzz);
+            PgxpCpu.Slti(2, 2, 32, c.V0, dzz);
         }
         if (c.V0 != 0u) goto L_8010E888;
         L_8010E808:
@@ -920,7 +920,7 @@ public static partial class CastlevaniaChronicles_stage3
         c.RA = 0x8010E810u;
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.Ra, c.RA);
+                PgxpCpu.Const(31, c.RA);
             }
         }
         // func_80014754's result & 3 selects one of the four bytes copied to SP+16..19; index 2
@@ -930,74 +930,74 @@ public static partial class CastlevaniaChronicles_stage3
         eaa = c.V0;
         c.V0 = c.V0 & 3u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Andi(GprRegister.V0, GprRegister.V0, 3, c.V0, eaa);
+            PgxpCpu.Andi(2, 2, 3, c.V0, eaa);
         }
         // %177 = SW $v0, 0x74($s0)
         e.WriteU32(c.S0 + 116u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 116u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 116u, c.V0);
         }
         // %178 = ADDU $v0, $sp, $v0
         eab = c.SP;
         eac = c.V0;
         c.V0 = (uint)((int)eab + (int)eac);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V0, GprRegister.Sp, GprRegister.V0, c.V0, eab, eac);
+            PgxpCpu.Add(2, 29, 2, c.V0, eab, eac);
         }
         // %179 = LBU $a0, 0x10($v0)
         c.A0 = e.ReadU8(c.V0 + 16u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.A0);
+                PgxpCpu.Invalidate(4);
             }
         }
         // %180 = LW $v1, 0x80($s0)
         c.V1 = e.ReadU32(c.S0 + 128u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 128u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 128u, c.V1);
         }
         // %181 = ADDIU $v0, $zero, -0x1
         c.V0 = 0xFFFFFFFFu;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // %182 = SW $v0, 0xA4($s0)
         e.WriteU32(c.S0 + 164u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 164u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 164u, c.V0);
         }
         // %183 = ORI $v0, $zero, 0x10
         c.V0 = (uint)(16);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // %184 = SW $v0, 0x9C($s0)
         e.WriteU32(c.S0 + 156u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 156u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 156u, c.V0);
         }
         // %186 = SW $a0, 0xA0($s0)
         e.WriteU32(c.S0 + 160u, c.A0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.A0, c.S0 + 160u, c.A0);
+            PgxpCpu.Sw(4, c.S0 + 160u, c.A0);
         }
         // A negative signed result from func_80012B8C flips +0x9C to -16.
         if ((int)c.V1 < 0) {
             // %187 = ADDIU $v0, $zero, -0x10
             c.V0 = (uint)(4294967280);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %188 = SW $v0, 0x9C($s0)
             e.WriteU32(c.S0 + 156u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 156u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 156u, c.V0);
             }
         }
         // %190 = LW $v0, 0x7C($s0)
         c.V0 = e.ReadU32(c.S0 + 124u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V0, c.S0 + 124u, c.V0);
+            PgxpCpu.Lw(2, c.S0 + 124u, c.V0);
         }
         // %191 = SLTI $v0, $v0, 0x41
         ead = c.V0;
@@ -1006,58 +1006,58 @@ public static partial class CastlevaniaChronicles_stage3
         // 2, and both branches leave V0 = 2 for the state store.
         c.V0 = (uint)((int)c.V0 < 65 ? 1 : 0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Slti(GprRegister.V0, GprRegister.V0, 65, c.V0, ead);
+            PgxpCpu.Slti(2, 2, 65, c.V0, ead);
         }
         if (c.V0 == 0u) {
             // %194 = ORI $v0, $zero, 0x2
             c.V0 = (uint)(2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
         } else {
             // %194 = ORI $v0, $zero, 0x2
             c.V0 = (uint)(2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %195 = LW $v0, 0xA0($s0)
             c.V0 = e.ReadU32(c.S0 + 160u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.S0 + 160u, c.V0);
+                PgxpCpu.Lw(2, c.S0 + 160u, c.V0);
             }
             // %196 = LW $v1, 0xA4($s0)
             c.V1 = e.ReadU32(c.S0 + 164u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V1, c.S0 + 164u, c.V1);
+                PgxpCpu.Lw(3, c.S0 + 164u, c.V1);
             }
             // %197 = NEGU $v0, $v0
             eae = 0u;
             eaf = c.V0;
             c.V0 = (uint)((int)eae - (int)eaf);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sub(GprRegister.V0, GprRegister.Zero, GprRegister.V0, c.V0, eae, eaf);
+                PgxpCpu.Sub(2, 0, 2, c.V0, eae, eaf);
             }
             // %198 = NEGU $v1, $v1
             eag = 0u;
             eah = c.V1;
             c.V1 = (uint)((int)eag - (int)eah);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sub(GprRegister.V1, GprRegister.Zero, GprRegister.V1, c.V1, eag, eah);
+                PgxpCpu.Sub(3, 0, 3, c.V1, eag, eah);
             }
             // %199 = SW $v0, 0xA0($s0)
             e.WriteU32(c.S0 + 160u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 160u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 160u, c.V0);
             }
             // %200 = SW $v1, 0xA4($s0)
             e.WriteU32(c.S0 + 164u, c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 164u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 164u, c.V1);
             }
             // %201 = ORI $v0, $zero, 0x2
             c.V0 = (uint)(2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
         }
         // %202 = SB $v0, 0x5($s0)
@@ -1068,14 +1068,14 @@ public static partial class CastlevaniaChronicles_stage3
         // ORI $a0, $zero, 0xD
         c.A0 = (uint)(13);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.A0, c.A0);
+            PgxpCpu.Const(4, c.A0);
         }
         // %203 = JAL 0x80015C88
         // %205 = RA_SETUP $ra
         c.RA = 0x8010E880u;
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.Ra, c.RA);
+                PgxpCpu.Const(31, c.RA);
             }
         }
         CastlevaniaChronicles_main.func_80015C88(c, m);
@@ -1086,12 +1086,12 @@ public static partial class CastlevaniaChronicles_stage3
         // %214 = LW $v1, 0xB0($s0)
         c.V1 = e.ReadU32(c.S0 + 176u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 176u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 176u, c.V1);
         }
         // %215 = ORI $v0, $zero, 0x3
         c.V0 = (uint)(3);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // %216 = SB $v0, 0x5($s0)
         e.WriteU8(c.S0 + 5u, (byte)c.V0);
@@ -1101,76 +1101,76 @@ public static partial class CastlevaniaChronicles_stage3
         // %217 = ORI $v0, $zero, 0x30
         c.V0 = (uint)(48);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // %218 = SW $v0, 0xA8($s0)
         e.WriteU32(c.S0 + 168u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 168u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 168u, c.V0);
         }
         // %219 = ORI $v0, $zero, 0x1
         c.V0 = (uint)(1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // %221 = SW $v0, 0xAC($s0)
         e.WriteU32(c.S0 + 172u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 172u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 172u, c.V0);
         }
         if (c.V1 != 0u) {
             // %222 = LW $v0, 0xA8($s0)
             c.V0 = e.ReadU32(c.S0 + 168u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.S0 + 168u, c.V0);
+                PgxpCpu.Lw(2, c.S0 + 168u, c.V0);
             }
             // %223 = SW $zero, 0xB0($s0)
             e.WriteU32(c.S0 + 176u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 176u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 176u, 0u);
             }
             // %224 = ADDIU $v0, $v0, 0x1
             eai = c.V0;
             c.V0 = (uint)((int)c.V0 + 1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, 1, c.V0, eai);
+                PgxpCpu.Addi(2, 2, 1, c.V0, eai);
             }
             // %225 = SW $v0, 0xA8($s0)
             e.WriteU32(c.S0 + 168u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 168u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 168u, c.V0);
             }
         }
         // %227 = LBU $v0, 0x6($s0)
         c.V0 = e.ReadU8(c.S0 + 6u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V0);
+                PgxpCpu.Invalidate(2);
             }
         }
         if (c.V0 == 0u) {
             // %230 = LW $v0, 0xAC($s0)
             c.V0 = e.ReadU32(c.S0 + 172u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.S0 + 172u, c.V0);
+                PgxpCpu.Lw(2, c.S0 + 172u, c.V0);
             }
             // %231 = SUBU $v0, $zero, $v0
             eaj = 0u;
             eak = c.V0;
             c.V0 = (uint)((int)eaj - (int)eak);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sub(GprRegister.V0, GprRegister.Zero, GprRegister.V0, c.V0, eaj, eak);
+                PgxpCpu.Sub(2, 0, 2, c.V0, eaj, eak);
             }
             // %232 = SW $v0, 0xAC($s0)
             e.WriteU32(c.S0 + 172u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 172u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 172u, c.V0);
             }
         }
         // %234 = SW $zero, 0x9C($s0)
         e.WriteU32(c.S0 + 156u, 0u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.Zero, c.S0 + 156u, 0u);
+            PgxpCpu.Sw(0, c.S0 + 156u, 0u);
         }
         goto L_8010EDBC;
         // Expects V1 = state and V0 = 2. States 2 and 4 share the block below. Any other state
@@ -1180,24 +1180,24 @@ public static partial class CastlevaniaChronicles_stage3
             // %239 = ORI $a0, $zero, 0x4
             c.A0 = (uint)(4);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.A0, c.A0);
+                PgxpCpu.Const(4, c.A0);
             }
             // %243 = ORI $v0, $zero, 0x3
             c.V0 = (uint)(3);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             if (c.V1 != c.A0) goto L_8010EC38;
         }
         // LW $v0, 0xA4($s0)
         c.V0 = e.ReadU32(c.S0 + 164u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V0, c.S0 + 164u, c.V0);
+            PgxpCpu.Lw(2, c.S0 + 164u, c.V0);
         }
         // LW $v1, 0xA0($s0)
         c.V1 = e.ReadU32(c.S0 + 160u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 160u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 160u, c.V1);
         }
         // %253 = ADDU $v1, $v1, $v0
         eal = c.V1;
@@ -1205,17 +1205,17 @@ public static partial class CastlevaniaChronicles_stage3
         // Steps +0xA0 by +0xA4, the -1 or +1 set at launch. +0x74 records the step.
         c.V1 = (uint)((int)eal + (int)eam);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Add(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, eal, eam);
+            PgxpCpu.Add(3, 3, 2, c.V1, eal, eam);
         }
         // %254 = SW $v0, 0x74($s0)
         e.WriteU32(c.S0 + 116u, c.V0);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V0, c.S0 + 116u, c.V0);
+            PgxpCpu.Sw(2, c.S0 + 116u, c.V0);
         }
         // SW $v1, 0xA0($s0)
         e.WriteU32(c.S0 + 160u, c.V1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V1, c.S0 + 160u, c.V1);
+            PgxpCpu.Sw(3, c.S0 + 160u, c.V1);
         }
         // Sign test on the new +0xA0 value. The XOR with the step is negative only when the value
         // and the step have opposite signs, so the value is still short of zero and the routine
@@ -1228,39 +1228,39 @@ public static partial class CastlevaniaChronicles_stage3
             eao = c.V0;
             c.V0 = ean ^ eao;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Bitwise(GprRegister.V0, GprRegister.V1, GprRegister.V0, c.V0, ean, eao);
+                PgxpCpu.Bitwise(2, 3, 2, c.V0, ean, eao);
             }
             // %259 = SW $v1, 0x78($s0)
             e.WriteU32(c.S0 + 120u, c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 120u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 120u, c.V1);
             }
             // %260 = SW $v0, 0x78($s0)
             e.WriteU32(c.S0 + 120u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 120u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 120u, c.V0);
             }
             if ((int)c.V0 < 0) goto L_8010EDBC;
         }
         // %262 = SW $zero, 0x74($s0)
         e.WriteU32(c.S0 + 116u, 0u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.Zero, c.S0 + 116u, 0u);
+            PgxpCpu.Sw(0, c.S0 + 116u, 0u);
         }
         // %263 = LW $v1, 0x74($s0)
         c.V1 = e.ReadU32(c.S0 + 116u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.V1, c.S0 + 116u, c.V1);
+            PgxpCpu.Lw(3, c.S0 + 116u, c.V1);
         }
         // %264 = ORI $v0, $zero, 0x30
         c.V0 = (uint)(48);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // %265 = SW $zero, 0x9C($s0)
         e.WriteU32(c.S0 + 156u, 0u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.Zero, c.S0 + 156u, 0u);
+            PgxpCpu.Sw(0, c.S0 + 156u, 0u);
         }
         // %266 = SB $s1, 0x5($s0)
         e.WriteU8(c.S0 + 5u, (byte)c.S1);
@@ -1275,12 +1275,12 @@ public static partial class CastlevaniaChronicles_stage3
         // %268 = SW $zero, 0xB0($s0)
         e.WriteU32(c.S0 + 176u, 0u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.Zero, c.S0 + 176u, 0u);
+            PgxpCpu.Sw(0, c.S0 + 176u, 0u);
         }
         // %269 = SW $v1, 0xA0($s0)
         e.WriteU32(c.S0 + 160u, c.V1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Sw(GprRegister.V1, c.S0 + 160u, c.V1);
+            PgxpCpu.Sw(3, c.S0 + 160u, c.V1);
         }
         goto L_8010EDBC;
         // Expects V1 = state and V0 = 3 on entry; state 3 runs the ramp block.
@@ -1289,17 +1289,17 @@ public static partial class CastlevaniaChronicles_stage3
             // %276 = ORI $v0, $zero, 0x5
             c.V0 = (uint)(5);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %279 = LW $v0, 0xAC($s0)
             c.V0 = e.ReadU32(c.S0 + 172u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.S0 + 172u, c.V0);
+                PgxpCpu.Lw(2, c.S0 + 172u, c.V0);
             }
             // %280 = LW $v1, 0x9C($s0)
             c.V1 = e.ReadU32(c.S0 + 156u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V1, c.S0 + 156u, c.V1);
+                PgxpCpu.Lw(3, c.S0 + 156u, c.V1);
             }
             // %281 = ADDU $v1, $v1, $v0
             eap = c.V1;
@@ -1310,22 +1310,22 @@ public static partial class CastlevaniaChronicles_stage3
             // +9 down to 0 at once and takes the forced path at L_8010E808.
             c.V1 = (uint)((int)eap + (int)eaq);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Add(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, eap, eaq);
+                PgxpCpu.Add(3, 3, 2, c.V1, eap, eaq);
             }
             // %282 = SW $v0, 0x74($s0)
             e.WriteU32(c.S0 + 116u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 116u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 116u, c.V0);
             }
             // %283 = LW $v0, 0xA8($s0)
             c.V0 = e.ReadU32(c.S0 + 168u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.S0 + 168u, c.V0);
+                PgxpCpu.Lw(2, c.S0 + 168u, c.V0);
             }
             // %284 = SW $v1, 0x9C($s0)
             e.WriteU32(c.S0 + 156u, c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 156u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 156u, c.V1);
             }
             if ((int)c.V1 < 0) {
                 // %287 = NEGU $v1, $v1
@@ -1333,41 +1333,41 @@ public static partial class CastlevaniaChronicles_stage3
                 eas = c.V1;
                 c.V1 = (uint)((int)ear - (int)eas);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sub(GprRegister.V1, GprRegister.Zero, GprRegister.V1, c.V1, ear, eas);
+                    PgxpCpu.Sub(3, 0, 3, c.V1, ear, eas);
                 }
             }
             // %289 = SW $v1, 0x74($s0)
             e.WriteU32(c.S0 + 116u, c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 116u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 116u, c.V1);
             }
             // %292 = SLT $v1, $v1, $v0
             eat = c.V1;
             eau = c.V0;
             c.V1 = (uint)((int)eat < (int)eau ? 1 : 0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Slt(GprRegister.V1, GprRegister.V1, GprRegister.V0, c.V1, eat, eau);
+                PgxpCpu.Slt(3, 3, 2, c.V1, eat, eau);
             }
             // %294 = ADDIU $v0, $zero, -0x1
             c.V0 = 0xFFFFFFFFu;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             if (c.V1 != 0u) goto L_8010EDBC;
             // %299 = SW $zero, 0x74($s0)
             e.WriteU32(c.S0 + 116u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 116u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 116u, 0u);
             }
             // %300 = LW $v1, 0x74($s0)
             c.V1 = e.ReadU32(c.S0 + 116u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V1, c.S0 + 116u, c.V1);
+                PgxpCpu.Lw(3, c.S0 + 116u, c.V1);
             }
             // %301 = SW $zero, 0x9C($s0)
             e.WriteU32(c.S0 + 156u, 0u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.Zero, c.S0 + 156u, 0u);
+                PgxpCpu.Sw(0, c.S0 + 156u, 0u);
             }
             // %302 = SB $s1, 0x5($s0)
             e.WriteU8(c.S0 + 5u, (byte)c.S1);
@@ -1382,19 +1382,19 @@ public static partial class CastlevaniaChronicles_stage3
             // %304 = SW $v0, 0xB0($s0)
             e.WriteU32(c.S0 + 176u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 176u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 176u, c.V0);
             }
             // %305 = SW $v1, 0xA0($s0)
             e.WriteU32(c.S0 + 160u, c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 160u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 160u, c.V1);
             }
             goto L_8010EDBC;
         }
         // %276 = ORI $v0, $zero, 0x5
         c.V0 = (uint)(5);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Const(GprRegister.V0, c.V0);
+            PgxpCpu.Const(2, c.V0);
         }
         // Only state 5 continues. State 0 never reaches this point, and states above 5 exit after
         // the shared steps.
@@ -1403,7 +1403,7 @@ public static partial class CastlevaniaChronicles_stage3
         c.V0 = e.ReadU8(c.S0 + 8u);
         {
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Invalidate(GprRegister.V0);
+                PgxpCpu.Invalidate(2);
             }
         }
         // +8 at zero means the distance test has not yet passed. It repeats on every call until it
@@ -1413,12 +1413,12 @@ public static partial class CastlevaniaChronicles_stage3
             eaw = c.V0;
             c.V0 = (uint)((int)c.V0 + -1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, -1, c.V0, eaw);
+                PgxpCpu.Addi(2, 2, -1, c.V0, eaw);
             }
             // %320 = LW $v0, 0x58($s0)
             c.V0 = e.ReadU32(c.S0 + 88u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.S0 + 88u, c.V0);
+                PgxpCpu.Lw(2, c.S0 + 88u, c.V0);
             }
             if ((int)c.V0 >= 0) {
                 // %322 = SRA $v1, $v0, 8
@@ -1428,42 +1428,42 @@ public static partial class CastlevaniaChronicles_stage3
                 // gives 1.
                 c.V1 = (uint)((int)c.V0 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(GprRegister.V1, GprRegister.V0, 8, c.V1, eax);
+                    PgxpCpu.Sra(3, 2, 8, c.V1, eax);
                 }
             } else {
                 // %322 = SRA $v1, $v0, 8
                 eay = c.V0;
                 c.V1 = (uint)((int)c.V0 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(GprRegister.V1, GprRegister.V0, 8, c.V1, eay);
+                    PgxpCpu.Sra(3, 2, 8, c.V1, eay);
                 }
                 // %323 = ADDIU $v0, $v0, 0xFF
                 eaz = c.V0;
                 c.V0 = (uint)((int)c.V0 + 255);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, 255, c.V0, eaz);
+                    PgxpCpu.Addi(2, 2, 255, c.V0, eaz);
                 }
                 // %324 = SRA $v1, $v0, 8
                 eba = c.V0;
                 c.V1 = (uint)((int)c.V0 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(GprRegister.V1, GprRegister.V0, 8, c.V1, eba);
+                    PgxpCpu.Sra(3, 2, 8, c.V1, eba);
                 }
             }
             // %326 = LUI $v0, (0x800E0000 >> 16)
             c.V0 = 0x800E0000u;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(GprRegister.V0, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
             // %327 = SW $v1, 0x74($s0)
             e.WriteU32(c.S0 + 116u, c.V1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V1, c.S0 + 116u, c.V1);
+                PgxpCpu.Sw(3, c.S0 + 116u, c.V1);
             }
             // %328 = LW $v0, -0x57F8($v0)
             c.V0 = e.ReadU32(c.V0 - 22520u);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(GprRegister.V0, c.V0 - 22520u, c.V0);
+                PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
             }
             // The word at 0x800DA808 gets the same toward-zero division before the difference is
             // taken.
@@ -1472,21 +1472,21 @@ public static partial class CastlevaniaChronicles_stage3
                 ebb = c.V0;
                 c.V0 = (uint)((int)c.V0 + 255);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, 255, c.V0, ebb);
+                    PgxpCpu.Addi(2, 2, 255, c.V0, ebb);
                 }
             }
             // %333 = SRA $v0, $v0, 8
             ebc = c.V0;
             c.V0 = (uint)((int)c.V0 >> 8);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sra(GprRegister.V0, GprRegister.V0, 8, c.V0, ebc);
+                PgxpCpu.Sra(2, 2, 8, c.V0, ebc);
             }
             // %334 = SUBU $v0, $v1, $v0
             ebd = c.V1;
             ebe = c.V0;
             c.V0 = (uint)((int)ebd - (int)ebe);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sub(GprRegister.V0, GprRegister.V1, GprRegister.V0, c.V0, ebd, ebe);
+                PgxpCpu.Sub(2, 3, 2, c.V0, ebd, ebe);
             }
             // The state-5 trigger needs the absolute difference of the two quotients to be below
             // 89. For example, 12288/256 = 48 against 32768/256 = 128 gives 80, which passes. On
@@ -1497,39 +1497,39 @@ public static partial class CastlevaniaChronicles_stage3
                 ebg = c.V0;
                 c.V0 = (uint)((int)ebf - (int)ebg);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sub(GprRegister.V0, GprRegister.Zero, GprRegister.V0, c.V0, ebf, ebg);
+                    PgxpCpu.Sub(2, 0, 2, c.V0, ebf, ebg);
                 }
             }
             // %339 = SW $v0, 0x74($s0)
             e.WriteU32(c.S0 + 116u, c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sw(GprRegister.V0, c.S0 + 116u, c.V0);
+                PgxpCpu.Sw(2, c.S0 + 116u, c.V0);
             }
             // %340 = SLTI $v0, $v0, 0x59
             ebh = c.V0;
             c.V0 = (uint)((int)c.V0 < 89 ? 1 : 0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Slti(GprRegister.V0, GprRegister.V0, 89, c.V0, ebh);
+                PgxpCpu.Slti(2, 2, 89, c.V0, ebh);
             }
             if (c.V0 == 0u) goto L_8010EDBC;
             // %343 = ORI $a0, $zero, 0xD
             c.A0 = (uint)(13);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.A0, c.A0);
+                PgxpCpu.Const(4, c.A0);
             }
             // %344 = JAL 0x80015C88
             // %346 = RA_SETUP $ra
             c.RA = 0x8010EA1Cu;
             {
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(GprRegister.Ra, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
             }
             CastlevaniaChronicles_main.func_80015C88(c, m);
             // %347 = ORI $v0, $zero, 0x10
             c.V0 = (uint)(16);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %348 = SB $v0, 0x8($s0)
             e.WriteU8(c.S0 + 8u, (byte)c.V0);
@@ -1550,7 +1550,7 @@ public static partial class CastlevaniaChronicles_stage3
         // loaded it for any state other than 2.
         c.V0 = c.V0 - 1u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Addi(GprRegister.V0, GprRegister.V0, -1, c.V0, eav);
+            PgxpCpu.Addi(2, 2, -1, c.V0, eav);
         }
         // SB $v0, 0x8($s0)
         e.WriteU8(c.S0 + 8u, (byte)c.V0);
@@ -1561,35 +1561,35 @@ public static partial class CastlevaniaChronicles_stage3
         ebi = c.V0;
         c.V0 = c.V0 & 255u;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Andi(GprRegister.V0, GprRegister.V0, 255, c.V0, ebi);
+            PgxpCpu.Andi(2, 2, 255, c.V0, ebi);
         }
         // +8 still nonzero means the countdown continues and the routine exits.
         if (c.V0 != 0u) {
             // %357 = ADDIU $v0, $zero, -0x8
             c.V0 = (uint)(4294967288);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
         } else {
             // %357 = ADDIU $v0, $zero, -0x8
             c.V0 = (uint)(4294967288);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %358 = SH $v0, 0x12($s0)
             e.WriteU16(c.S0 + 18u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 18u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 18u, c.V0);
             }
             // %359 = SH $v0, 0x14($s0)
             e.WriteU16(c.S0 + 20u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 20u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 20u, c.V0);
             }
             // %360 = ORI $v0, $zero, 0x10
             c.V0 = (uint)(16);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(GprRegister.V0, c.V0);
+                PgxpCpu.Const(2, c.V0);
             }
             // %361 = SB $a0, 0x8($s0)
             e.WriteU8(c.S0 + 8u, (byte)c.A0);
@@ -1604,12 +1604,12 @@ public static partial class CastlevaniaChronicles_stage3
             // %363 = SH $v0, 0x16($s0)
             e.WriteU16(c.S0 + 22u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 22u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 22u, c.V0);
             }
             // %364 = SH $v0, 0x18($s0)
             e.WriteU16(c.S0 + 24u, (ushort)c.V0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Sh(GprRegister.V0, c.S0 + 24u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 24u, c.V0);
             }
         }
         // Common exit: reloads RA, S1 and S0 from the frame before SP is raised, because the
@@ -1618,23 +1618,23 @@ public static partial class CastlevaniaChronicles_stage3
         // %365 = LW $ra, 0x20($sp)
         c.RA = e.ReadU32(c.SP + 32u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.Ra, c.SP + 32u, c.RA);
+            PgxpCpu.Lw(31, c.SP + 32u, c.RA);
         }
         // %366 = LW $s1, 0x1C($sp)
         c.S1 = e.ReadU32(c.SP + 28u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.S1, c.SP + 28u, c.S1);
+            PgxpCpu.Lw(17, c.SP + 28u, c.S1);
         }
         // %367 = LW $s0, 0x18($sp)
         c.S0 = e.ReadU32(c.SP + 24u);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(GprRegister.S0, c.SP + 24u, c.S0);
+            PgxpCpu.Lw(16, c.SP + 24u, c.S0);
         }
         // %368 = ADDIU $sp, $sp, 0x28
         ebj = c.SP;
         c.SP = (uint)((int)c.SP + 40);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Addi(GprRegister.Sp, GprRegister.Sp, 40, c.SP, ebj);
+            PgxpCpu.Addi(29, 29, 40, c.SP, ebj);
         }
         // %369 = RETURN ""
         return;

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010E9FC_stage3(CpuContext c, IMemory m) {
         PSMemory memory = (PSMemory)m;

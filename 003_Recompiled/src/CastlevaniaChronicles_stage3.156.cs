@@ -1,15 +1,10 @@
 using System.Runtime.CompilerServices;
-using RecompOne.Compat.Pcsx;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Patching;
-using RecompOne.Runtime.PatchApi;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Renderer;
-using RecompOne.Runtime.Shims;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010EA6C(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;

@@ -1,16 +1,9 @@
 #pragma warning disable CS0105
 using System.Runtime.CompilerServices;
-using LauncherCore;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.HLE.Bios;
-using RecompOne.Runtime.HLE.Bios.PsyQ;
-using RecompOne.Runtime.HLE.Dma;
-using RecompOne.Runtime.HLE.Gpu;
-using RecompOne.Runtime.HLE.Spu;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Register;
 
 namespace Recompiled;
 

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Each method works on the emulated CPU registers in c and the memory in m. Arguments, results and
 /// the stack all live there.
 /// </summary>
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// Draws one character's status overlay. A0, kept in S1, is passed through to GsSortFastSprite.
     /// A1, kept in S0, points to the character state, from which the byte at +2, the halfword at

@@ -1,8 +1,6 @@
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.Constants.Reg;
-using static RecompOne.Runtime.Constants.Cp0;
 
 namespace Recompiled;
 
@@ -11,7 +9,7 @@ namespace Recompiled;
 /// mirrored sprite pairs and a final gauge. All sprites share one GsSPRITE-style block at SP+16
 /// that is patched between draws.
 /// </summary>
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// A0 is passed through to every sort call. A1 points at the element record: byte +2 enables
     /// drawing and byte +5 selects the variant. The half at +84, the words at +88 and +92, and the

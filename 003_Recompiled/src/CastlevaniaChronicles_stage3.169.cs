@@ -5,11 +5,8 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Math;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Executable;
-using RecompOne.Runtime.Tlb;
 using static Recompiled.CastlevaniaChronicles_main;
 
 public static partial class CastlevaniaChronicles_stage3 {

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Per-frame animation step for two image areas, each described by an 8-byte block copied onto the
 /// stack. It uses a 48-byte frame and preserves RA, S0, S1 and S2.
 /// </summary>
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80100A4C(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

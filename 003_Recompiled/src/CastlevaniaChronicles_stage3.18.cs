@@ -11,7 +11,7 @@ namespace Recompiled
     /// calls take MIPS register numbers (2 v0, 16 s0, 29 sp, 31 ra), and each one mirrors the step
     /// above it.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         // .text:0x80101AF8 - 0x80101B1C (0x00000024 bytes)
         /// Called from game for function: func_80101AF8

@@ -31,7 +31,7 @@ if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(4, 4, 2, c.A0, _pgxp_00000008_11236,
 uint _pgxp_0000000A_120943 = c.A0;
 c.A0 = c.A0 << 2;
 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Sll(4, 4, 2, c.A0, _pgxp_0000000A_120943);
-RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, (ulong)0x80101C10u);
+RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)0x80101C10u);
 return;
 }
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -254,7 +254,7 @@ if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Move(4, 16, c.A0);
 c.RA = 0x80101D58u;
 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Const(31, c.RA);
 // JAL: == 0x80100D18
-RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, (ulong)0x80100D18u);
+RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)0x80100D18u);
 c.A0 = c.S0;
 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Move(4, 16, c.A0);
 c.A1 = 16u;
@@ -321,7 +321,7 @@ if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Move(4, 16, c.A0);
 c.RA = 0x80101D58u;
 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Const(31, c.RA);
 // JAL: == 0x80100D18
-RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, (ulong)0x80100D18u);
+RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)0x80100D18u);
 c.A0 = c.S0;
 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Move(4, 16, c.A0);
 c.A1 = 16u;

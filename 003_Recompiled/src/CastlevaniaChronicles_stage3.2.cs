@@ -8,7 +8,7 @@ namespace Recompiled;
 /// Recompiled stage routine that draws two 256-wide background strips side by side. Both are placed
 /// from the same signed 16-bit scroll value.
 /// </summary>
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Draws two strips from one sprite block built in this frame. For scroll s, strip one sits at

@@ -1,9 +1,6 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Interpreter;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Stubs;
-using RecompOne.Runtime.Syscall;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;

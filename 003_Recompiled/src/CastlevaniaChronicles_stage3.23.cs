@@ -1,13 +1,8 @@
 using System;
 using RecompOne.Runtime;
-using RecompOne.Runtime.Blobs;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Interpreter;
-using RecompOne.Runtime.Launcher;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Metrics;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Saving;
 
 namespace Recompiled;
 
@@ -15,7 +10,7 @@ namespace Recompiled;
 /// Each routine expects the registers and the 40-byte stack frame that its caller set up, and
 /// unwinds that frame itself before returning.
 /// </summary>
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80102030_stage3(CpuContext c, IMemory m)

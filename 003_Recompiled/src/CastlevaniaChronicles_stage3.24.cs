@@ -7,7 +7,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80102124_stage3(CpuContext c, IMemory m)

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Dispatch;
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801022C4(CpuContext c, IMemory m) {

@@ -5,7 +5,6 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Context;
-using static RecompOne.Runtime.Helpers.Intrinsics;
 
 
 namespace Recompiled {

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Register;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Dispatch;
 

@@ -4,13 +4,10 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Pgxp.Classification;
-using RecompOne.Runtime.Recompilation;
-using RecompOne.Runtime.Utility;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80100C20_stage3(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m; uint global_temp, global_temp2;

@@ -1,11 +1,7 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Recompiler;
-using RecompOne.Runtime.Emulator;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Switch;
 using static RecompOne.Runtime.Interrupts;
 
 namespace Recompiled;

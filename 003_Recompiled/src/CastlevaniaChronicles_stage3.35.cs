@@ -3,7 +3,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80102C44_stage3(CpuContext c, IMemory m)

@@ -18,7 +18,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
             /// <summary>
             /// Runs one step of the stage event whose object is passed in A0. The state byte at +5

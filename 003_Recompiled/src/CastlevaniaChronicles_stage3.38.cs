@@ -8,7 +8,7 @@ using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage3 {
+    public static partial class CastlevaniaChronicles_stage3 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80102E84(CpuContext c, IMemory m) {
             var psm = (PSMemory)m;

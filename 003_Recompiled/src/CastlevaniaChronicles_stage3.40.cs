@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
   public static void func_80102EA4_stage3(CpuContext c, IMemory m)

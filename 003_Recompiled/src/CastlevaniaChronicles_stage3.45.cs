@@ -3,7 +3,6 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Rsp;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {

@@ -8,7 +8,7 @@ namespace Recompiled
     /// <summary>
     /// Holds this stage's routines as static methods over the CPU context and memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3 
+    public static partial class CastlevaniaChronicles_stage3 
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801034B8_stage3(CpuContext c, IMemory m) {

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 using static RecompOne.Runtime.Interrupts;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Draws one sprite row from the 6-byte tables. After the last row it moves, draws and

@@ -1,14 +1,12 @@
 using System.Buffers.Binary;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Recomp;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Launcher;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Steps one tick of a sequence for the object passed in A0. A halfword state value picks the

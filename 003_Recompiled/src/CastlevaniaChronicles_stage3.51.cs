@@ -7,7 +7,7 @@ namespace Recompiled;
 /// memory, not on C# state, so callers and callees pass values only through registers and the
 /// stack.
 /// </summary>
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
 /// <summary>
 /// Draws four 16x16 sprites around a point, using the size halfword at S0+84. If V0 is nonzero on

@@ -1,8 +1,6 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.Bits.BitHelpers;
-using static RecompOne.Runtime.Memory.BigEndianHelpers;
 
 namespace Recompiled;
 

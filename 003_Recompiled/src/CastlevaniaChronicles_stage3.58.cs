@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80103EC4(CpuContext c, IMemory m) {

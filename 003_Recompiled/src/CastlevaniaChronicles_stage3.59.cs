@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Handles one stage object passed in A0. It counts a timer while byte 5 is 1 and otherwise

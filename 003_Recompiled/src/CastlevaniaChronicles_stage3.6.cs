@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 using static RecompOne.Runtime.Interrupts;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80100E88_stage3(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;

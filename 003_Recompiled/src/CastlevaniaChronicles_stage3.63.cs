@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Status-panel drawing routines; each method takes the shared CPU register context and the console
 /// memory view.
 /// </summary>
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// Draws up to two flipped sprites for the record passed in A1 (kept in S0), sorted into A0
     /// (kept in S4) at priority 13. The frame is 144 bytes. SP+16..43 holds the sprite record,

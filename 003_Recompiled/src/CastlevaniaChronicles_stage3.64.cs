@@ -6,7 +6,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.ExceptionServices;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
 	/// <summary>
 	/// Spawns a child object from the parent passed in A0. It copies a 64-byte table of eight

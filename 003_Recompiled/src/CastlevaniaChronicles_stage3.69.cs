@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     // func_80104EDC @ 0x80104EDC
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,12 +3,10 @@ using System.Buffers.Binary;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Symbols;
-using RecompOne.Runtime.Lifecycle;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// Builds a sprite record at SP+16 inside a 72-byte frame and passes it to GsSortFlipSprite. A1
     /// points to the object: its counter is at +86, a flag byte at +6 and two words at +88 and +92.

@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Recompiler;
-using RecompOne.Runtime.Util;
 using static RecompOne.Runtime.Interrupts;
 using static Recompiled.CastlevaniaChronicles_main;
 namespace Recompiled;
@@ -12,7 +10,7 @@ namespace Recompiled;
 /// CpuContext and guest memory in PSMemory. An instruction in a branch delay slot is copied into
 /// every path it runs on.
 /// </summary>
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     /// <summary>
     /// Expects v1, s0, s2 and the 0x30-byte stack frame to be set on entry. It updates counters and
     /// tables, then finishes through the three shared routines and the frame release.

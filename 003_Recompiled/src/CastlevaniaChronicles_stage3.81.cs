@@ -7,7 +7,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_stage3 {
+public static partial class CastlevaniaChronicles_stage3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801069A0(CpuContext c, IMemory m) {
         PSMemory e = (PSMemory)(object)m;

@@ -3,15 +3,13 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.R3000A;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Bios;
 using MemoryUnit = RecompOne.Runtime.Memory.IMemory;
 using Recompiled;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80101184_stage3(CpuContext c, MemoryUnit m)

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Queues two sprites for the record in A1 into the table passed in A0, then calls

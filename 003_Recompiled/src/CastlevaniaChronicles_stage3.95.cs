@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// Draws a ring of line segments on a circle centred at (128, 112). Each pass queues one

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Stage overlay routine that works only through CpuContext registers and PSMemory. Addresses
     /// and offsets are those of the emulated memory map.
     /// </summary>
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         /// <summary>
         /// Draws the twelve-cell block for one frame. It first updates the angle and step words

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Stage 3 object routines. Each works on the emulated registers and memory and restores S0–S5, RA
 /// and SP from its 96-byte frame before returning.
 /// </summary>
-public static class CastlevaniaChronicles_stage3
+public static partial class CastlevaniaChronicles_stage3
 {
     /// <summary>
     /// A1 points to the object. Its halfword at +86 is a timer and its words at +88/+92 go to

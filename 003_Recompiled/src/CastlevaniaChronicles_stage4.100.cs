@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         // Function: func_8010BE90
         [MethodImpl(MethodImplOptions.NoInlining)]

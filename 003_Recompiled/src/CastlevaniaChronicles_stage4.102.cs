@@ -2,17 +2,14 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Native;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Rsp;
-using RecompOne.Runtime.Overlay;
 namespace Recompiled;
 /// <summary>
 /// Per-object routines for stage 4. Each one takes its working values in CPU registers through the
 /// CpuContext. It exits either by jumping through a state table or by unwinding the caller's
 /// 0x40-byte stack frame.
 /// </summary>
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// Steps one 24-byte record at A1 and bumps the counter in S1. The update finishes in

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static unsafe class CastlevaniaChronicles_stage4
+    public static unsafe partial class CastlevaniaChronicles_stage4
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010D9F8(CpuContext c, IMemory m)

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801015E4_stage4(CpuContext c, IMemory m) {
             // Throws InvalidCastException if m is not a PSMemory.

@@ -6,7 +6,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled {
 
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     /// <summary>
     /// Draws the object passed in A1 into the ordering table passed in A0, using an 80-byte frame
     /// that holds the sprite block and the projected position.

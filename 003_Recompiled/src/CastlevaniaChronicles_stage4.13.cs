@@ -1,9 +1,6 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Renderer;
-using static RecompOne.Runtime.Cop0.Cp0;
 using static RecompOne.Runtime.Dispatch.Dispatcher;
-using static RecompOne.Runtime.FPU.FpuState;
 
 namespace Recompiled
 {

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Routines for one stage. Each reads and writes the shared CPU register context and memory
 /// directly, and values pass only through registers and memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
 
     /// <summary>
     /// Stores the table addresses 0x80130000, 0x8018FEF4, 0x801916F8, 0x801917FC and 0x80192400,

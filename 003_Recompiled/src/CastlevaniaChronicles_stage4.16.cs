@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101AF8_stage4(CpuContext c, IMemory m)

@@ -2,7 +2,6 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using LauncherCore.RecompiledGlue;
 using RecompOne.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 using static Recompiled.CastlevaniaChronicles_main;
@@ -13,7 +12,7 @@ namespace Recompiled;
 /// Translated routines of the fourth stage; each one works on the shared CPU context and guest
 /// memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80101C20(CpuContext c, IMemory m) {
         // The memory must be a PSMemory; any other IMemory throws InvalidCastException here.

@@ -1,6 +1,5 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Math32;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80100C78_stage4(CpuContext c, IMemory m) {
     // The cast throws InvalidCastException unless m is a PSMemory; the same m is also passed on to

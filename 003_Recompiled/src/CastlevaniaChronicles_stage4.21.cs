@@ -2,6 +2,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
+using RecompOne.Runtime;
 
 namespace Recompiled
 {
@@ -9,7 +10,7 @@ namespace Recompiled
 	/// Recompiled stage code. Each method works on the emulated registers in CpuContext and on
 	/// emulated memory, which must be a PSMemory.
 	/// </summary>
-	public static class CastlevaniaChronicles_stage4
+	public static partial class CastlevaniaChronicles_stage4
 	{
 		/// <summary>
 		/// Per call, this copies four tables onto the stack and looks up a base position for the

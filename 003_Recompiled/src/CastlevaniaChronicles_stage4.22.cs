@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     /// <summary>
     /// Copies four tables into this stack frame, builds a sprite packet at SP+16, steps the
     /// animation counter kept in the halfwords at S0+84 and S0+86, then draws two sprites for the

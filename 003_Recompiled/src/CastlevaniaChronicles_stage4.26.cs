@@ -9,7 +9,7 @@ namespace Recompiled {
     /// <summary>
     /// Holds translated stage routines that work directly on the shared register file and memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Copies sprite records to the stack, fills the drawing block at SP+16, steps the
         /// animation counter at S0+84 and sorts two flipped sprites.

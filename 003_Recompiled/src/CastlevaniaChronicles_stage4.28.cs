@@ -2,7 +2,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Draws two 32x16 frame pieces, then up to five 16x16 fill segments clipped at the first

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801025DC_stage4(CpuContext c, IMemory m)

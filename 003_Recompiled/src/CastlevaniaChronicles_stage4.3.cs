@@ -9,7 +9,7 @@ namespace Recompiled
     /// <summary>
     /// Translated routines for this stage, each working on the shared CPU context and memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Stores the incoming V0, sets two display values from the mode byte and the position

@@ -9,7 +9,7 @@ using RecompOne.Runtime.Pgxp;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Queues six sprites that form one vertical strip. The strip is placed relative to a point
         /// computed from the words at +0x58 and +0x5C of the object in A1. The incoming A0 is

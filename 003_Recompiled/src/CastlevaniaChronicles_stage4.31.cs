@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801027EC_stage4(CpuContext c, IMemory m) {

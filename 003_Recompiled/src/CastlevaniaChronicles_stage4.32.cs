@@ -11,7 +11,7 @@ namespace Recompiled
     /// Holds native routines that work on a shared CPU context and memory. Registers live in the
     /// context, and the stack lives in memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Queues four sprites in one column, 80 rows apart. It must be entered with a 104-byte

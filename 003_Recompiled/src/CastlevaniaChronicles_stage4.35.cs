@@ -7,7 +7,7 @@ namespace Recompiled;
 /// <summary>
 /// Holds the recompiled stage 4 routines, each operating on a shared CpuContext and memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// Draws four sprites through GsSortFastSprite. Each one's halfwords at SP+20 and SP+22 are

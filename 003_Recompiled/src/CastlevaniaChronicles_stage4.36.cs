@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     /// <summary>
     /// Draws three sprites around the object at S0. The routine is entered partway through: the
     /// 80-byte frame, the sprite record at SP+0x10 with its X at SP+0x14, and S1 and S2 must

@@ -10,7 +10,7 @@ namespace Recompiled
     /// Recompiled routines for this stage. Each method works on the shared CpuContext and memory
     /// the way the matching machine code does, including stack slots and saved registers.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Per-frame routine with the object in A0. It uploads a 16x1 block once, as long as the

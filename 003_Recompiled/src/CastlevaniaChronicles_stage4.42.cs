@@ -3,7 +3,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80103438_stage4(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
 	/// <summary>
 	/// States 12 and 11 run a 32-frame timer that calls func_8001CC04 each frame. On expiry, and in
 	/// any other state, byte 15 is stored near the state. The shared routines run on every path,

@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     /// <summary>
     /// Hands control to the routine registered for the address in V0; the routine itself only
     /// forwards and returns.

@@ -667,7 +667,7 @@ public static partial class CastlevaniaChronicles_stage4 {
         c.RA = 0x80104CB0u;
         if (Pgxp.CpuTracking)
             PgxpCpu.Const(31, c.RA);
-        func_80108694(c, m);
+        Dispatcher.Call(c, m, 0x80108694u);
         tv_eak = c.S3;
         c.S3 = c.S3 + 2u;
         if (Pgxp.CpuTracking)

@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Holds the recompiled guest routines for this stage. Each method works only on the CPU
     /// context and emulated memory passed in.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Queues four flipped sprites from one sprite record at SP+16, reusing the record between
         /// calls. It then restores RA and S0-S7 and releases 104 bytes of stack. Every register or

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// Per-call update of one stage, run against CpuContext registers and emulated memory. The

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.NativeFunctions;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
@@ -11,7 +10,7 @@ namespace Recompiled;
 /// Stage-four routines run on the host runtime. Each Pgxp call mirrors the operation just before
 /// it, so geometry precision follows the value when tracking is on.
 /// </summary>
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// This is an epilogue. It restores RA and S0 to S4 from the frame and releases 0x28 bytes of

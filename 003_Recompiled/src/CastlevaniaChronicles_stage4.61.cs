@@ -1,4 +1,3 @@
-using RecompOne.Runtime.FunctionTable;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
@@ -6,7 +5,7 @@ using RecompOne.Runtime;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
 
     /// <summary>
     /// Computes two 32-bit offsets for each of twelve 36-byte records. It does this from three

@@ -5,7 +5,7 @@ namespace Recompiled;
 /// Each method works on the shared register context and memory. Register values left at exit stay
 /// visible to the caller, just like memory writes.
 /// </summary>
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801057F0(RecompOne.Runtime.Context.CpuContext c, RecompOne.Runtime.Memory.IMemory m) {

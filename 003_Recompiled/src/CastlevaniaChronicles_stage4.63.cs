@@ -12,7 +12,7 @@ namespace Recompiled
     /// Stage routine that copies one seven-halfword table row into seven consecutive halfwords of
     /// shared state, lowering each value first when a mode flag byte is set.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// On entry A0 holds the row index. A0, A1, A2, V0 and V1 are all left changed on return,

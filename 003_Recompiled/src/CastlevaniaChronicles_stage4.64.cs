@@ -1236,7 +1236,7 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Move(4, 16, c.A0);
                     c.RA = 2148557232u;
                     if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-                    func_8010705C(c, m);
+                    Dispatcher.Call(c, m, 0x8010705Cu);
                     c.RA = 2148557240u;
                     if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
                     func_801057F0(c, m);

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// on, each step is mirrored to PgxpCpu with the same register numbers and values as the operation
 /// just above it, so an edit to one must be matched in the other.
 /// </summary>
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     /// <summary>
     /// Advances two 16.16 values at 0x8011B780 (+0 and +4) by the steps stored 8 bytes after each.
     /// Only the first is clamped, to 0x100000..0xF00000. The top 16 bits of each, times 256, go to

@@ -12,7 +12,7 @@ namespace Recompiled
     /// bases 0x80120000 and 0x80060000, and register changes are mirrored to the Pgxp tracker when
     /// tracking is on.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Chooses one behaviour for the object whose address arrives in A0 and writes its

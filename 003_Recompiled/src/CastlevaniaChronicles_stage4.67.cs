@@ -9,7 +9,7 @@ namespace Recompiled {
 /// change is mirrored to Pgxp only while CpuTracking is on, so the values written are the same
 /// either way.
 /// </summary>
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     /// <summary>
     /// Writes stage status values, computes a direction value into S1+156 from four scaled inputs,
     /// clears the twelve-entry table and returns through the caller's frame. V1 must hold the base

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// <summary>
 /// Stage 4 routines. Each takes the CPU context and memory and changes them in place.
 /// </summary>
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// Stage routine working on the MIPS register context c, with S1 as the object base. V0 picks

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Runs one frame of the stage's timed sequence. The word at S0 - 4108 is the frame

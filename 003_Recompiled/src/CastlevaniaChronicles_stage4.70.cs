@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Expects A1 at the first entry to clear, A2 as the entry counter, S1 at the object, and
         /// SP at a 0x20-byte frame holding saved S0, S1, S2 and RA at 0x10 to 0x1C.

@@ -9,7 +9,7 @@ namespace Recompiled
     /// V1, 4 A0, 5 A1, 6 A2, 8 T0, 16 S0, 17 S1, 18 S2, 29 SP, 31 RA). Moving or dropping a step
     /// without its twin puts the tracking layer out of step with the registers.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4
+    public static partial class CastlevaniaChronicles_stage4
     {
         /// <summary>
         /// Runs once per call and expects S1 to point at the object record used throughout. It also

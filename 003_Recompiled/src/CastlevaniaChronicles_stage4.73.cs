@@ -4,7 +4,7 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
 	/// <summary>
 	/// Builds 13 running totals from a signed halfword table, sorts them in descending order along
 	/// with their indices, and, unless the slot word at 0x80120000-19000 is -1, fills six 8-byte

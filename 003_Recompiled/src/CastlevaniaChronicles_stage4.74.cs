@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Each method reads and writes only the emulated CPU state and memory it is given. Register
 /// numbers passed to PgxpCpu follow the MIPS numbering of the fields they mirror.
 /// </summary>
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// Draws three flipped sprites from one record at SP+16, then reloads S0–S7 and RA from

@@ -1,13 +1,8 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Events;
-using RecompOne.Runtime.ExceptionHandling;
-using RecompOne.Runtime.Helpers;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Rsp;
-using RecompOne.Runtime.Runtime;
 
 namespace Recompiled
 {

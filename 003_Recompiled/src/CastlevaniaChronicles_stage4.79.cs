@@ -4,19 +4,14 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Cop0;
-using RecompOne.Runtime.Trace;
-using RecompOne.Runtime.Exceptions;
-using RecompOne.Runtime.IO;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.Lifting.LiftHelpers;
 
 namespace Recompiled {
     /// <summary>
     /// Stage-level routines that operate on a CpuContext and emulated memory through register and
     /// stack conventions.
     /// </summary>
-    public unsafe static class CastlevaniaChronicles_stage4 {
+    public unsafe static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Converts the position in A0 to coarse units and gets a second value from
         /// func_800285D4(A1). It returns 0 in V0 when both values lie inside the window around the

@@ -5,10 +5,9 @@ using System.Runtime.CompilerServices;
 using static RecompOne.Runtime.Context.CpuContext;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
-using static RecompOne.Runtime.Executor;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Draws one marker: a 16x16 icon centred on the projected position and, when the level
         /// word at A1+176 is 3 or more, a row of further sprites spaced by the step derived from
@@ -50,8 +49,8 @@ namespace Recompiled {
             // callee's argument spill area under the MIPS calling convention. The halfwords at
             // SP+28, SP+32, SP+34, SP+40 and SP+42 are written only here, so every sprite drawn
             // below shares them.
-            e.WriteU16(c.SP + 28, (ushort)CpuContext.Low32(c.V0));
-            if (CpuTracking) Sh(2, c.SP + 28, CpuContext.Low32(c.V0));
+            e.WriteU16(c.SP + 28, (ushort)(c.V0));
+            if (CpuTracking) Sh(2, c.SP + 28, (c.V0));
             e.WriteU16(c.SP + 42, (ushort)0);
             if (CpuTracking) Sh(0, c.SP + 42, 0);
             e.WriteU16(c.SP + 40, (ushort)0);
@@ -80,14 +79,14 @@ namespace Recompiled {
             if (CpuTracking) Addi(6, 29, unchecked((short)56), c.A2, SP);
             c.V0 = 0x340;
             if (CpuTracking) Const(2, c.V0);
-            e.WriteU16(c.SP + 32, (ushort)CpuContext.Low32(c.V0));
-            if (CpuTracking) Sh(2, c.SP + 32, CpuContext.Low32(c.V0));
+            e.WriteU16(c.SP + 32, (ushort)(c.V0));
+            if (CpuTracking) Sh(2, c.SP + 32, (c.V0));
             c.V0 = 0x1F4;
             if (CpuTracking) Const(2, c.V0);
             e.WriteU32(c.SP + 16, c.V1);
             if (CpuTracking) Sw(3, c.SP + 16, c.V1);
-            e.WriteU16(c.SP + 34, (ushort)CpuContext.Low32(c.V0));
-            if (CpuTracking) Sh(2, c.SP + 34, CpuContext.Low32(c.V0));
+            e.WriteU16(c.SP + 34, (ushort)(c.V0));
+            if (CpuTracking) Sh(2, c.SP + 34, (c.V0));
             c.A0 = e.ReadU32(c.S1 + 88);
             if (CpuTracking) Lw(4, c.S1 + 88, c.A0);
             c.A1 = e.ReadU32(c.S1 + 92);
@@ -121,10 +120,10 @@ namespace Recompiled {
             // varies between sprites.
             e.WriteU8(c.SP + 31, (byte)c.S3);
             if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-            e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-            if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-            e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-            if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+            e.WriteU16(c.SP + 24, (ushort)(c.S2));
+            if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+            e.WriteU16(c.SP + 26, (ushort)(c.S2));
+            if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
             // Image byte = level * 16 + 0x40, stored as a single byte. For example, level 2 gives
             // 0x60, and level 12 gives 0x100, which wraps to 0x00.
             uint SB = c.V0;
@@ -142,13 +141,13 @@ namespace Recompiled {
             // the projected point. A point at (100, 60) gives a sprite corner at (92, 52).
             c.V1 = c.V1 - 8;
             if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SD);
-            e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V1));
-            if (CpuTracking) Sh(3, c.SP + 22, CpuContext.Low32(c.V1));
+            e.WriteU16(c.SP + 22, (ushort)(c.V1));
+            if (CpuTracking) Sh(3, c.SP + 22, (c.V1));
             uint SE = c.V0;
             c.V0 = c.V0 - 8;
             if (CpuTracking) Addi(2, 2, unchecked((short)-8), c.V0, SE);
-            e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V0));
-            if (CpuTracking) Sh(2, c.SP + 20, CpuContext.Low32(c.V0));
+            e.WriteU16(c.SP + 20, (ushort)(c.V0));
+            if (CpuTracking) Sh(2, c.SP + 20, (c.V0));
             c.RA = 0x8010A288;
             if (CpuTracking) Const(31, c.RA);
             CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -199,20 +198,20 @@ namespace Recompiled {
                 if (CpuTracking) Sra(17, 17, 8, c.S1, SLT);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint S3 = c.V0;
                 c.V0 = c.V0 - 8;
                 if (CpuTracking) Addi(2, 2, unchecked((short)-8), c.V0, S3);
                 uint S4 = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, S4);
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 20, CpuContext.Low32(c.V0));
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 22, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 20, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 20, (c.V0));
+                e.WriteU16(c.SP + 22, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 22, (c.V1));
                 c.RA = 0x8010A2F0;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -241,10 +240,10 @@ namespace Recompiled {
                 if (CpuTracking) Const(6, c.A2);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint S8 = c.V1;
                 uint S9 = c.S1;
                 c.V1 = S8 + S9;
@@ -256,13 +255,13 @@ namespace Recompiled {
                 uint SSA = c.V0;
                 c.V0 = c.V0 - 8;
                 if (CpuTracking) Addi(2, 2, unchecked((short)-8), c.V0, SSA);
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 22, CpuContext.Low32(c.V0));
+                e.WriteU16(c.SP + 22, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 22, (c.V0));
                 uint SS = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SS);
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 20, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 20, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 20, (c.V1));
                 c.RA = 0x8010A338;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -283,10 +282,10 @@ namespace Recompiled {
                 if (CpuTracking) Const(6, c.A2);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint S11 = c.V1;
                 uint SS0 = c.S1;
                 c.V1 = S11 + SS0;
@@ -298,13 +297,13 @@ namespace Recompiled {
                 uint SSB = c.V0;
                 c.V0 = c.V0 - 8;
                 if (CpuTracking) Addi(2, 2, unchecked((short)-8), c.V0, SSB);
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 22, CpuContext.Low32(c.V0));
+                e.WriteU16(c.SP + 22, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 22, (c.V0));
                 uint SSC = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SSC);
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 20, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 20, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 20, (c.V1));
                 c.RA = 0x8010A380;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -325,10 +324,10 @@ namespace Recompiled {
                 if (CpuTracking) InvalidateMem(c.SP + 30, c.S0);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint SSD = c.V0;
                 uint SSE = c.S1;
                 c.V0 = SSD + SSE;
@@ -345,10 +344,10 @@ namespace Recompiled {
                 uint SSG = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SSG);
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 22, CpuContext.Low32(c.V0));
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 20, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 22, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 22, (c.V0));
+                e.WriteU16(c.SP + 20, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 20, (c.V1));
                 c.RA = 0x8010A3C8;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -365,10 +364,10 @@ namespace Recompiled {
                 if (CpuTracking) InvalidateMem(c.SP + 30, c.S0);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint SSI = c.V0;
                 uint SSJ = c.S1;
                 c.V0 = SSI + SSJ;
@@ -385,10 +384,10 @@ namespace Recompiled {
                 uint SL = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SL);
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 22, CpuContext.Low32(c.V0));
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 20, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 22, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 22, (c.V0));
+                e.WriteU16(c.SP + 20, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 20, (c.V1));
                 c.RA = 0x8010A40C;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -405,10 +404,10 @@ namespace Recompiled {
                 if (CpuTracking) InvalidateMem(c.SP + 30, c.S3);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint SN = c.V0;
                 uint SO = c.S1;
                 c.V0 = SN + SO;
@@ -425,10 +424,10 @@ namespace Recompiled {
                 uint SR = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SR);
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 22, CpuContext.Low32(c.V0));
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 20, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 22, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 22, (c.V0));
+                e.WriteU16(c.SP + 20, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 20, (c.V1));
                 c.RA = 0x8010A450;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
@@ -445,10 +444,10 @@ namespace Recompiled {
                 if (CpuTracking) InvalidateMem(c.SP + 30, c.S3);
                 e.WriteU8(c.SP + 31, (byte)c.S3);
                 if (CpuTracking) InvalidateMem(c.SP + 31, c.S3);
-                e.WriteU16(c.SP + 24, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 24, CpuContext.Low32(c.S2));
-                e.WriteU16(c.SP + 26, (ushort)CpuContext.Low32(c.S2));
-                if (CpuTracking) Sh(18, c.SP + 26, CpuContext.Low32(c.S2));
+                e.WriteU16(c.SP + 24, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 24, (c.S2));
+                e.WriteU16(c.SP + 26, (ushort)(c.S2));
+                if (CpuTracking) Sh(18, c.SP + 26, (c.S2));
                 uint SV = c.V0;
                 uint SW = c.S1;
                 c.V0 = SV + SW;
@@ -465,10 +464,10 @@ namespace Recompiled {
                 uint SY = c.V1;
                 c.V1 = c.V1 - 8;
                 if (CpuTracking) Addi(3, 3, unchecked((short)-8), c.V1, SY);
-                e.WriteU16(c.SP + 22, (ushort)CpuContext.Low32(c.V0));
-                if (CpuTracking) Sh(2, c.SP + 22, CpuContext.Low32(c.V0));
-                e.WriteU16(c.SP + 20, (ushort)CpuContext.Low32(c.V1));
-                if (CpuTracking) Sh(3, c.SP + 20, CpuContext.Low32(c.V1));
+                e.WriteU16(c.SP + 22, (ushort)(c.V0));
+                if (CpuTracking) Sh(2, c.SP + 22, (c.V0));
+                e.WriteU16(c.SP + 20, (ushort)(c.V1));
+                if (CpuTracking) Sh(3, c.SP + 20, (c.V1));
                 c.RA = 0x8010A494;
                 if (CpuTracking) Const(31, c.RA);
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);

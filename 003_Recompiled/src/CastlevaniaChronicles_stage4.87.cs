@@ -441,7 +441,7 @@ public static partial class CastlevaniaChronicles_stage4 {
                 // The fifth and sixth arguments go on the stack at sp+16 and sp+20 under the MIPS
                 // calling convention; both are 509, taken from s2 and s6. a0 is the copy at sp+64,
                 // a1 is the first argument, and a2 and a3 are the results just read back.
-                func_80108694(c, mem);
+                Dispatcher.Call(c, mem, 0x80108694u);
                 // daddiu	$s0, $s0, $00002
                 eaq = c.S0; c.S0 = c.S0 + 2; if(Pgxp.CpuTracking) PgxpCpu.Addi(16, 16, 2, c.S0, eaq);
             } else {

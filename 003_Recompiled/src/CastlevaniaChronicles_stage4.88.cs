@@ -581,7 +581,7 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) {
                         PgxpCpu.Const(31, c.RA);
                     }
-                    func_80108694(c, m);
+                    Dispatcher.Call(c, m, 0x80108694u);
                     uint prevS0 = c.S0;
                     c.S0 = c.S0 + 2u;
                     if (Pgxp.CpuTracking) {

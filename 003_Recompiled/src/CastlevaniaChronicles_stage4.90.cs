@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Dispatch;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010A94C_stage4(CpuContext c, IMemory m) {
             PSMemory e = (PSMemory)m;
@@ -292,7 +292,7 @@ namespace Recompiled {
                     if (Pgxp.CpuTracking) {
                         PgxpCpu.Const(31, c.RA);
                     }
-                    func_80108694(c, m);
+                    Dispatcher.Call(c, m, 0x80108694u);
                     // S0 steps one halfword per pass in both branches so it stays in step with S1;
                     // 13 passes walk 0x8011B558 through 0x8011B570.
                     c.S0 = c.S0 + 2u;

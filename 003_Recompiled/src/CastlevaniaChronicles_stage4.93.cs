@@ -4,9 +4,6 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Pgxp.Mods;
-using RecompOne.Runtime.SelfHosting;
-using RecompOne.Runtime.Symbols;
 
 namespace Recompiled;
 
@@ -15,7 +12,7 @@ namespace Recompiled;
 /// PgxpCpu only when Pgxp.CpuTracking is on, along with the MIPS register numbers and the source
 /// value captured before it was overwritten.
 /// </summary>
-public static class CastlevaniaChronicles_stage4
+public static partial class CastlevaniaChronicles_stage4
 {
     /// <summary>
     /// Restores RA and S3 to S0 from the frame and pops 40 bytes. The loads are based on the old

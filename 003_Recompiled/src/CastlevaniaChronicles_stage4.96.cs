@@ -14,11 +14,6 @@ using uint8 = System.Byte;
 using int8 = System.SByte;
 using float32 = System.Single;
 using float64 = System.Double;
-using quadword = RecompOne.Runtime.quadword;
-using doubleword = RecompOne.Runtime.doubleword;
-using word = RecompOne.Runtime.word;
-using halfword = RecompOne.Runtime.halfword;
-using singleword = RecompOne.Runtime.singleword;
 
 namespace Recompiled {
     /// <summary>
@@ -26,7 +21,7 @@ namespace Recompiled {
     /// memory in m exactly as the guest instructions do, so callers and callees pass data through
     /// those registers and the guest stack.
     /// </summary>
-    public static class CastlevaniaChronicles_stage4 {
+    public static partial class CastlevaniaChronicles_stage4 {
         /// <summary>
         /// Draws one sprite for the object in A1 and passes the caller's A0 to GsSortFlipSprite as
         /// its second argument. func_80028638 turns the object's words at +88 and +92 into two

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-public static class CastlevaniaChronicles_stage4 {
+public static partial class CastlevaniaChronicles_stage4 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80100C20_stage4(CpuContext c, IMemory m) {
         // The routine needs the memory to be a PSMemory; any other IMemory makes this cast fail.

@@ -1,9 +1,5 @@
 using RecompOne.Runtime.Memory;
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Bios;
-using RecompOne.Runtime.Spu;
-using RecompOne.Runtime.Gpu;
-using RecompOne.Runtime.Gpu.Software;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;

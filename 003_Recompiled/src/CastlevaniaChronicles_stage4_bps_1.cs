@@ -208,7 +208,7 @@ namespace Recompiled {
                             if (CpuTracking) { Move(4, 16, c.A0); }
                             c.RA = 0x800836BCu;
                             if (CpuTracking) { Const(31, c.RA); }
-                            func_8010C008(c, m);
+                            Dispatcher.Call(c, m, 0x8010C008u);
                             uint __sp_s1_2aad = c.S1;
                             c.S1 = c.S1 + 0xB4;
                             if (CpuTracking) { Addi(17, 17, 180, c.S1, __sp_s1_2aad); }

@@ -1,9 +1,7 @@
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Functions;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Tlb;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {

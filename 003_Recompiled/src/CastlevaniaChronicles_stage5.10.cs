@@ -2,10 +2,7 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Math;
-using RecompOne.Runtime.Math.Simd;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Comparison;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled {
@@ -13,7 +10,7 @@ namespace Recompiled {
     /// Holds one level's setup step. It works on the emulated registers in CpuContext and on
     /// emulated memory, and keeps the register and stack layout that the translated callees expect.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Loads graphics and palettes for the mode passed in A0, then resets each layer record.
         /// Modes 0 to 3 each have their own load sequence, and mode 3 also starts extra effects and

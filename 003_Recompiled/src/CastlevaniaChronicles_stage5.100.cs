@@ -2,14 +2,7 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.F3DEX2;
-using RecompOne.Runtime.F3DEX2.Microcode;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.OpenGL;
-using RecompOne.Runtime.Mailbox;
-using RecompOne.Runtime.VirtualFilesystem;
-using RecompOne.Runtime.Bitmap;
-using RecompOne.Runtime.Thread;
 
 namespace Recompiled;
     public static partial class CastlevaniaChronicles_stage5{

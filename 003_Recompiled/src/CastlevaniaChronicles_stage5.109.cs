@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Fills four 16-bit fields in two 180-byte entries, then acts on the halfword at A2 - 19466,

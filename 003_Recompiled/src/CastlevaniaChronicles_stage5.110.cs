@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Core;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Log;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 

@@ -1,5 +1,4 @@
 using System;
-using Vector128 = System.Numerics.Vector128<float>;
 using s8 = System.SByte;
 using u8 = System.Byte;
 using s16 = System.Int16;
@@ -12,13 +11,11 @@ using f32 = System.Single;
 using f64 = System.Double;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using static RecompOne.Runtime.Extensions;
-using static RecompOne.Runtime.Safety;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 using System.Runtime.CompilerServices;
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Writes three four-halfword records into a table of 180-byte entries chosen by the word
         /// at S1+0xA0, then acts on the state halfword at 0x80120000-0x4C0A (state 5 and state 2 do

@@ -164,7 +164,7 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Move(4, 16, c.A0);
             c.RA = 0x8010A794;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-            func_80107EB8(c, m);
+            RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, 0x80107EB8u);
             c.A0 = c.S0;
             if (Pgxp.CpuTracking) PgxpCpu.Move(4, 16, c.A0);
             c.RA = 0x8010A79C;

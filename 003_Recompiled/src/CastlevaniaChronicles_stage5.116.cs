@@ -123,7 +123,7 @@ namespace Recompiled {
                 func_8010AC5C(c, m);
                 return;
             }
-            CastlevaniaChronicles_boot.func_8010AC50(c, m);
+            RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, 0x8010AC50u);
         }
         
         /// <summary>

@@ -12,7 +12,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 /// Entry points into one sprite loop. S0 indexes a 22-byte entry table at S2, S1 counts submitted
 /// sprites, and the frame is 112 bytes with S0..S4 and RA saved at SP+88..108.
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// Loop body entered with V0 pointing at a record whose signed halfword at +4 offsets the first
     /// coordinate.

@@ -7,7 +7,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010AE68_stage5(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;

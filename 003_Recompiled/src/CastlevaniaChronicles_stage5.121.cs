@@ -1,6 +1,5 @@
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Executable;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
@@ -13,7 +12,7 @@ namespace Recompiled
     /// writes emulated registers and RAM, and mirrors every register or memory change to PgxpCpu
     /// when tracking is on.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
 
         /// <summary>

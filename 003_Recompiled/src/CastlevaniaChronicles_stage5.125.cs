@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010BA30(CpuContext c, IMemory m)

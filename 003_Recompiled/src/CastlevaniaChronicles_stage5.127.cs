@@ -7,7 +7,7 @@ namespace Recompiled;
 /// Each step updates the emulated registers and memory. When Pgxp.CpuTracking is on, it also
 /// reports the same change to PgxpCpu, and the two must stay paired.
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010C078(CpuContext c, IMemory m) {
         var p = (PSMemory)m;
@@ -24,7 +24,7 @@ public static class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 29, unchecked((short)(16)), c.A1, sp_);
         }
         c.A0 = p.ReadU16((uint)(c.V0 + (-19560)));
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.V0 + -19560u, c.A0);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.V0 - 19560u, c.A0);
         // RA must be saved before it is overwritten for the call, and restored before returning.
         p.WriteU32((uint)(c.SP + 24), c.RA);
         if (Pgxp.CpuTracking) PgxpCpu.Sw(31, c.SP + 24u, c.RA);
@@ -64,7 +64,7 @@ public static class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, unchecked((short)(128)), c.V0, imm_);
         }
         p.WriteU16((uint)(c.V1 + (-19538)), (ushort)c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.V1 + -19538u, c.V0);
+        if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.V1 - 19538u, c.V0);
         c.V0 = p.ReadU16((uint)(c.SP + 18));
         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 18u, c.V0);
         c.V1 = 2148663296u;
@@ -87,7 +87,7 @@ public static class CastlevaniaChronicles_stage5 {
         // The second result uses the same divide-by-512 conversion as the first but is centred on
         // 112 instead of 128.
         p.WriteU16((uint)(c.V1 + (-19536)), (ushort)c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.V1 + -19536u, c.V0);
+        if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.V1 - 19536u, c.V0);
         {
             uint sp_ = c.SP;
             c.SP = c.SP + 32u;
@@ -102,7 +102,7 @@ public static class CastlevaniaChronicles_stage5 {
         c.V0 = 2148663296u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         c.A0 = p.ReadU16((uint)(c.V0 + (-19530)));
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.V0 + -19530u, c.A0);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.V0 - 19530u, c.A0);
         c.V0 = 3u;
         if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
         if (c.A0 != c.V0) {
@@ -119,12 +119,12 @@ public static class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) PgxpCpu.Move(2, 6, c.V0);
             // A2 is 1 from here on. It is stored as a byte flag, a halfword and the return value.
             p.WriteU8((uint)(c.V1 + (-19484)), (byte)c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V1 + -19484u, c.V0);
+            if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V1 - 19484u, c.V0);
             c.V0 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // A0 still holds the mode, which is always 3 on this path.
             p.WriteU8((uint)(c.V0 + (-19483)), (byte)c.A0);
-            if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V0 + -19483u, c.A0);
+            if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V0 - 19483u, c.A0);
             c.V0 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.A0 = 2148597760u;
@@ -137,17 +137,17 @@ public static class CastlevaniaChronicles_stage5 {
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 4, unchecked((short)(-6836)), c.A1, imm_);
             }
             p.WriteU32((uint)(c.V0 + (-19524)), (uint)c.A1);
-            if (Pgxp.CpuTracking) PgxpCpu.Sw(5, c.V0 + -19524u, c.A1);
+            if (Pgxp.CpuTracking) PgxpCpu.Sw(5, c.V0 - 19524u, c.A1);
             c.V0 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             p.WriteU16((uint)(c.V0 + (-19466)), 0);
-            if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.V0 + -19466u, 0u);
+            if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.V0 - 19466u, 0u);
             c.V0 = c.A2;
             if (Pgxp.CpuTracking) PgxpCpu.Move(2, 6, c.V0);
             p.WriteU16((uint)(c.V1 + (-19516)), (ushort)c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.V1 + -19516u, c.V0);
+            if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.V1 - 19516u, c.V0);
             c.V1 = p.ReadU8((uint)(c.A0 + unchecked((uint)(-6836))));
             if (Pgxp.CpuTracking) PgxpCpu.Invalidate(3);
             c.V0 = 2148663296u;
@@ -155,7 +155,7 @@ public static class CastlevaniaChronicles_stage5 {
             // This halfword is read back sign-extended by func_8010C150 as the handler argument
             // for kind 0.
             p.WriteU16((uint)(c.V0 + (-19532)), (ushort)c.V1);
-            if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.V0 + -19532u, c.V1);
+            if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.V0 - 19532u, c.V1);
             c.V1 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             c.V0 = p.ReadU32((uint)(c.A3 + 116));
@@ -169,7 +169,7 @@ public static class CastlevaniaChronicles_stage5 {
                 if (Pgxp.CpuTracking) PgxpCpu.Ori(2, 2, unchecked((ushort)(32768)), c.V0, imm_);
             }
             p.WriteU16((uint)(c.V1 + (-19518)), (ushort)c.A0);
-            if (Pgxp.CpuTracking) PgxpCpu.Sh(4, c.V1 + -19518u, c.A0);
+            if (Pgxp.CpuTracking) PgxpCpu.Sh(4, c.V1 - 19518u, c.A0);
             p.WriteU32((uint)(c.A3 + 116), (uint)c.V0);
             if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.A3 + 116u, c.V0);
         }
@@ -228,7 +228,7 @@ public static class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // This read is sign-extended because the handler receives a signed value.
             c.A2 = (uint)(short)p.ReadU16((uint)(c.V0 + (-19532)));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(6, c.V0 + -19532u, c.A2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(6, c.V0 - 19532u, c.A2);
             callHandler = true;
         } else {
             c.V0 = 1u;

@@ -7,7 +7,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// Runs one stage step for the object whose pointer arrives in A0. Unless the byte at
     /// 0x80059286 equals 10, it calls the update routines in order and then increments the word at

@@ -13,7 +13,7 @@ namespace Recompiled
     /// Stage routines that share one 80-byte stack frame. Each entry point expects c.SP to already
     /// point at that frame, and pops it with SP += 80 on exit.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// MIPS 0x801015E4
@@ -59,7 +59,7 @@ namespace Recompiled
             var __pgxp__2 = c.V0;
             c.V0 |= 21846u; if (Pgxp.CpuTracking) PgxpCpu.Ori(2, 2, (ushort)21846u, c.V0, __pgxp__2);
             var __pgxp__3 = c.V1;
-            c.A0 = (uint)((int)c.V1 >> 2); if (Pgxp.CpuTracking) PgxpCpu.Sra(4, 3, 2u, c.A0, __pgxp__3);
+            c.A0 = (uint)((int)c.V1 >> 2); if (Pgxp.CpuTracking) PgxpCpu.Sra(4, 3, 2, c.A0, __pgxp__3);
             {
                 var __src1 = c.A0; var __src2 = c.V0;
                 var __product = (long)(int)__src1 * (long)(int)__src2;
@@ -78,20 +78,20 @@ namespace Recompiled
             var __pgxp__4 = c.V1;
             // V1 becomes 0 or 0xFFFFFFFF. Subtracting it from HI adds 1 for negative dividends, so
             // the quotient truncates toward zero.
-            c.V1 = (uint)((int)c.V1 >> 31); if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 31u, c.V1, __pgxp__4);
+            c.V1 = (uint)((int)c.V1 >> 31); if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 31, c.V1, __pgxp__4);
             ps.WriteU16(c.SP + 0x22u, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 0x22u, c.V0);
             c.A3 = c.HI; if (Pgxp.CpuTracking) PgxpCpu.Mfhi(7, c.A3, c.HI);
             var __pgxp__5 = c.A3; var __pgxp__5b = c.V1;
             c.V1 = __pgxp__5 - __pgxp__5b; if (Pgxp.CpuTracking) PgxpCpu.Sub(3, 7, 3, c.V1, __pgxp__5, __pgxp__5b);
             var __pgxp__6 = c.V1;
-            c.V0 = c.V1 << 1; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 3, 1u, c.V0, __pgxp__6);
+            c.V0 = c.V1 << 1; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 3, 1, c.V0, __pgxp__6);
             var __pgxp__7 = c.V0; var __pgxp__7b = c.V1;
             c.V0 = __pgxp__7 + __pgxp__7b; if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 3, c.V0, __pgxp__7, __pgxp__7b);
             var __pgxp__8 = c.A0; var __pgxp__8b = c.V0;
             // A0 = (value / 4) mod 3, keeping the dividend's sign.
             c.A0 = __pgxp__8 - __pgxp__8b; if (Pgxp.CpuTracking) PgxpCpu.Sub(4, 4, 2, c.A0, __pgxp__8, __pgxp__8b);
             var __pgxp__9 = c.A0;
-            c.A0 = c.A0 << 5; if (Pgxp.CpuTracking) PgxpCpu.Sll(4, 4, 5u, c.A0, __pgxp__9);
+            c.A0 = c.A0 << 5; if (Pgxp.CpuTracking) PgxpCpu.Sll(4, 4, 5, c.A0, __pgxp__9);
             var __pgxp__10 = c.A0;
             // The byte at +0x0E is remainder*32 - 96, wrapped to 8 bits. Remainders 0, 1 and 2
             // give 160, 192 and 224. For example, 20 / 4 = 5, 5 mod 3 = 2, and 64 - 96 = -32 is
@@ -104,7 +104,7 @@ namespace Recompiled
             {
                 // Pending interrupts are polled once per pass.
                 Interrupts.Poll(c, m);
-                c.V0 = c.S0 << 5; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 16, 5u, c.V0, c.S0);
+                c.V0 = c.S0 << 5; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 16, 5, c.V0, c.S0);
                 c.A0 = c.SP + 0x10u; if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 29, (short)16u, c.A0, c.SP);
                 c.A1 = c.S3; if (Pgxp.CpuTracking) PgxpCpu.Move(5, 19, c.A1);
                 c.A2 = 16u; if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
@@ -139,7 +139,7 @@ namespace Recompiled
         {
             // Mid-loop entry. It sets the call arguments from the current S0 and S3, then
             // continues at 0x80101684 through the dispatcher.
-            c.V0 = c.S0 << 5; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 16, 5u, c.V0, c.S0);
+            c.V0 = c.S0 << 5; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 16, 5, c.V0, c.S0);
             c.A0 = c.SP + 0x10u; if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 29, (short)16u, c.A0, c.SP);
             c.A1 = c.S3; if (Pgxp.CpuTracking) PgxpCpu.Move(5, 19, c.A1);
             c.A2 = 16u; if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Pgxp.CpuTracking is on. Any edited step needs its matching tracking call to keep the tracked
 /// values in step with the registers.
 /// </summary>
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Saves S0, S1 and RA in a 32-byte frame and keeps the first argument in S1 across every call.

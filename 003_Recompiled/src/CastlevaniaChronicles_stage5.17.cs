@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-	public static class CastlevaniaChronicles_stage5 {
+	public static partial class CastlevaniaChronicles_stage5 {
 
 		/// <summary>
 		/// Sets up the object passed in A0 and, when its byte +8 is 1, spawns seven children from

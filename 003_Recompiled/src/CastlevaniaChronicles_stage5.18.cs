@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Sets up the game object at S4 from three 12-byte tables copied to the stack at

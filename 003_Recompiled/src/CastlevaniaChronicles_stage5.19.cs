@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 using static Recompiled.CastlevaniaChronicles_main;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Draws this stage's backdrop: three strips of two tiles, a column of up to 50 tiles

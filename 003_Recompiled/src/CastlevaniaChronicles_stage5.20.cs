@@ -1,26 +1,19 @@
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.RspCp2;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
-using static RecompOne.Runtime.Pgxp.PgxpCop2;
-using static RecompOne.Runtime.Pgxp.PgxpF32;
-using static RecompOne.Runtime.Pgxp.PgxpLikelyF32;
-using static RecompOne.Runtime.Pgxp.PgxpFormat;
 using static Recompiled.CastlevaniaChronicles_main;
-using static Recompiled.CastlevaniaChronicles_table;
 using static Recompiled.CastlevaniaChronicles_stage5;
-using static Recompiled.CastlevaniaChronicles_stage9;
 using static RecompOne.Runtime.Interrupts;
 namespace Recompiled {
     /// <summary>
     /// Holds a stage-specific overlay routine that runs over guest CPU state. Every guest register
     /// lives in CpuContext and every guest memory access goes through PSMemory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Draws the overlay from a frame the caller has already set up. On entry, S3 is the first
         /// tile index and S4 the base that gets 0xDFFF OR-ed in. S6 goes to every sort call as A1,

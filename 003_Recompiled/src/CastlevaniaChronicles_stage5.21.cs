@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Draws the whole panel: two flipped sprites, a row of tiles, two more tile rows, and three

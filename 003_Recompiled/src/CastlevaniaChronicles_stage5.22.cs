@@ -5,6 +5,7 @@ using RecompOne.Runtime.Memory;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 using static RecompOne.Runtime.Interrupts;
+using RecompOne.Runtime.Pgxp;
 #pragma warning disable CS0414
 namespace Recompiled;
 public static partial class CastlevaniaChronicles_stage5 {
@@ -32,12 +33,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     uint __pgxp_tmp_0 = c.V0;
     // With V0 = 200 and V1 = 1000 this piece lands at 152 and 244. The stores keep only 16 bits,
     // so results outside that range wrap.
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-48)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-48)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -48, c.V0, __pgxp_tmp_0);
     }
     uint __pgxp_tmp_1 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-756)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-756)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -756, c.V1, __pgxp_tmp_1);
     }
@@ -57,7 +58,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     }
     CastlevaniaChronicles_main.GsSortFastSprite(c, m);
     uint __pgxp_tmp_2 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_2);
     }
@@ -88,12 +89,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(16, c.SP + 26u, c.S0);
     }
     uint __pgxp_tmp_3 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-24)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-24)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -24, c.V0, __pgxp_tmp_3);
     }
     uint __pgxp_tmp_4 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-756)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-756)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -756, c.V1, __pgxp_tmp_4);
     }
@@ -116,7 +117,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     while (true) {
         Poll(c, m);
     uint __pgxp_tmp_5 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_5);
     }
@@ -137,7 +138,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Lh(3, c.SP + 76u, c.V1);
     }
     uint __pgxp_tmp_6 = c.S3;
-    c.S3 = ((uint)((int)(c.S3) + (new Reg32((short)(1)))));
+    c.S3 = ((uint)((int)(c.S3) + (((short)(1)))));
     if (CpuTracking) {
     PgxpCpu.Addi(19, 19, 1, c.S3, __pgxp_tmp_6);
     }
@@ -156,7 +157,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Add(2, 2, 20, c.V0, __pgxp_tmp_7, __pgxp_tmp_8);
     }
     uint __pgxp_tmp_9 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-756)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-756)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -756, c.V1, __pgxp_tmp_9);
     }
@@ -174,7 +175,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     }
     CastlevaniaChronicles_main.GsSortFastSprite(c, m);
     uint __pgxp_tmp_10 = c.S3;
-    c.V0 = (uint)((((int)(c.S3) < (int)(new Reg32((short)(3))))) ? 1 : 0);
+    c.V0 = (uint)((((int)(c.S3) < (int)(((short)(3))))) ? 1 : 0);
     if (CpuTracking) {
     PgxpCpu.Slti(2, 19, 3, c.V0, __pgxp_tmp_10);
     }
@@ -182,7 +183,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
         break;
     } else {
     uint __pgxp_tmp_11 = c.S4;
-    c.S4 = ((uint)((int)(c.S4) + (new Reg32((short)(16)))));
+    c.S4 = ((uint)((int)(c.S4) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(20, 20, 16, c.S4, __pgxp_tmp_11);
     }
@@ -192,12 +193,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     uint __pgxp_tmp_12 = c.S4;
     // This also runs after the loop ends, so S4 finishes 16 past the last piece's offset. The
     // epilogue restores S4 from the frame.
-    c.S4 = ((uint)((int)(c.S4) + (new Reg32((short)(16)))));
+    c.S4 = ((uint)((int)(c.S4) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(20, 20, 16, c.S4, __pgxp_tmp_12);
     }
     uint __pgxp_tmp_13 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_13);
     }
@@ -231,12 +232,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(18, c.SP + 26u, c.S2);
     }
     uint __pgxp_tmp_14 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-48)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-48)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -48, c.V0, __pgxp_tmp_14);
     }
     uint __pgxp_tmp_15 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-52)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-52)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -52, c.V1, __pgxp_tmp_15);
     }
@@ -254,7 +255,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     }
     CastlevaniaChronicles_main.GsSortFastSprite(c, m);
     uint __pgxp_tmp_16 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_16);
     }
@@ -283,12 +284,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(18, c.SP + 26u, c.S2);
     }
     uint __pgxp_tmp_17 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-24)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-24)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -24, c.V0, __pgxp_tmp_17);
     }
     uint __pgxp_tmp_18 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-52)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-52)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -52, c.V1, __pgxp_tmp_18);
     }
@@ -314,12 +315,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Lui(2, c.V0);
     }
     uint __pgxp_tmp_19 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) | (int)(new Reg32((ushort)(0x6667)))));
+    c.V0 = ((uint)((int)(c.V0) | (int)(((ushort)(0x6667)))));
     if (CpuTracking) {
     PgxpCpu.Ori(2, 2, 0x6667, c.V0, __pgxp_tmp_19);
     }
     uint __pgxp_tmp_20 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_20);
     }
@@ -375,7 +376,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(17, c.SP + 26u, c.S1);
     }
     uint __pgxp_tmp_23 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-768)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-768)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -768, c.V1, __pgxp_tmp_23);
     }
@@ -395,7 +396,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(3, c.SP + 22u, c.V1);
     }
     uint __pgxp_tmp_25 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-8)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-8)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -8, c.V0, __pgxp_tmp_25);
     }
@@ -466,7 +467,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     }
     CastlevaniaChronicles_main.GsSortFastSprite(c, m);
     uint __pgxp_tmp_39 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_39);
     }
@@ -497,12 +498,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(17, c.SP + 26u, c.S1);
     }
     uint __pgxp_tmp_40 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-8)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-8)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -8, c.V0, __pgxp_tmp_40);
     }
     uint __pgxp_tmp_41 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-64)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-64)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -64, c.V1, __pgxp_tmp_41);
     }
@@ -561,7 +562,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sra(3, 2, 9, c.V1, __pgxp_tmp_54);
     }
     uint __pgxp_tmp_43 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(511)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(511)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, 511, c.V0, __pgxp_tmp_43);
     }
@@ -585,13 +586,13 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Move(2, 3, c.V0);
     }
     uint __pgxp_tmp_55 = c.V1;
-    c.V0 = ((uint)((int)(c.V1) + (new Reg32((short)(7)))));
+    c.V0 = ((uint)((int)(c.V1) + (((short)(7)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 3, 7, c.V0, __pgxp_tmp_55);
     }
     }
     uint __pgxp_tmp_45 = c.SP;
-    c.A0 = ((uint)((int)(c.SP) + (new Reg32((short)(16)))));
+    c.A0 = ((uint)((int)(c.SP) + (((short)(16)))));
     if (CpuTracking) {
     PgxpCpu.Addi(4, 29, 16, c.A0, __pgxp_tmp_45);
     }
@@ -654,12 +655,12 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Sh(18, c.SP + 26u, c.S2);
     }
     uint __pgxp_tmp_51 = c.V0;
-    c.V0 = ((uint)((int)(c.V0) + (new Reg32((short)(-8)))));
+    c.V0 = ((uint)((int)(c.V0) + (((short)(-8)))));
     if (CpuTracking) {
     PgxpCpu.Addi(2, 2, -8, c.V0, __pgxp_tmp_51);
     }
     uint __pgxp_tmp_52 = c.V1;
-    c.V1 = ((uint)((int)(c.V1) + (new Reg32((short)(-48)))));
+    c.V1 = ((uint)((int)(c.V1) + (((short)(-48)))));
     if (CpuTracking) {
     PgxpCpu.Addi(3, 3, -48, c.V1, __pgxp_tmp_52);
     }
@@ -714,7 +715,7 @@ public static void func_80101D24_stage5(CpuContext c, IMemory m) {
     PgxpCpu.Lw(16, c.SP + 80u, c.S0);
     }
     uint __pgxp_tmp_53 = c.SP;
-    c.SP = ((uint)((int)(c.SP) + (new Reg32((short)(120)))));
+    c.SP = ((uint)((int)(c.SP) + (((short)(120)))));
     if (CpuTracking) {
     PgxpCpu.Addi(29, 29, 120, c.SP, __pgxp_tmp_53);
     }

@@ -1,9 +1,7 @@
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Interpreter;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Delegates;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;

@@ -6,7 +6,7 @@ using Runtime = RecompOne.Runtime;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Builds a 16x16 sprite pair on a 184-byte stack frame and sorts both halves with

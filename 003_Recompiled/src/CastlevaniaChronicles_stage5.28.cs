@@ -4,13 +4,12 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Intrinsics;
 using f32 = float;
 using f64 = double;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801020EC(CpuContext c, IMemory m)

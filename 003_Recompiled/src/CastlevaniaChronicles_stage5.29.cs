@@ -11,7 +11,7 @@ using RecompOne.Runtime.Context;
 /// and on emulated memory. The numbers passed to the Pgxp calls are MIPS register numbers (4 = A0,
 /// 29 = SP, 31 = RA and so on).
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// Draws a 4×4 sprite grid when byte +8 of the A1 structure is 0x81, and a 3×3 grid when it is
     /// 0x80. A0 is kept in S7 and handed to GsSortSprite as its second argument. A1 is kept in S6,

@@ -1,11 +1,10 @@
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Alloc;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static void func_80100B48_stage5(CpuContext c, IMemory m) {

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Stage-five routines. Each takes the CPU context and memory and works on registers and
     /// emulated RAM as the console code would.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Draws an effect as a grid of GsSortSprite calls, then unwinds the frame. On entry, V0 of

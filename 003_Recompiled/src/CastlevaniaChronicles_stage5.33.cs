@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Walks a list of 10-byte entries at A2 until an entry whose first halfword is 255, and queues

@@ -13,7 +13,7 @@ namespace Recompiled;
 /// is the MIPS register index (2 = V0, 3 = V1, 29 = SP, 31 = RA), so it must change whenever the
 /// written register changes.
 /// </summary>
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Walks the marker table at S2 and queues a sprite for each marker on screen, using

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Memory;
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Draws the marker list that starts at A2. Each 10-byte record holds a type halfword at +0
         /// (255 ends the list), a flip flag at +2, a position at +4/+6 and a repeat count at +8. A

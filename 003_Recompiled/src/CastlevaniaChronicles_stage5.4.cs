@@ -9,7 +9,7 @@ namespace Recompiled
     /// Stage routines that work on the shared CpuContext registers and emulated memory instead of
     /// C# parameters and return values.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80100C20_stage5(CpuContext c, IMemory m) {

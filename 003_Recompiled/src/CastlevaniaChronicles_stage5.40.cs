@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Stage routines for one level. Each method works on the emulated register file c and the
     /// emulated memory m.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Draws a column of 16x16 tiles for the object that S0 points at. It does not allocate its
         /// own frame: SP must already point at an 88-byte frame whose saved RA and S0–S4 sit at

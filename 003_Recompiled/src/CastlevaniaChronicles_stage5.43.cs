@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// Queues a row of 16x16 sprites, then one 48x48 sprite centred on a projected point, into the
     /// ordering table held in S6. S5 points at the object record. RA and S0 to S6 are reloaded from

@@ -10,7 +10,7 @@ namespace Recompiled
     /// Holds routines of the stage 5 code run natively; each method works on the shared CPU context
     /// and emulated memory instead of locals.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Draws the object at S2 as a single sprite and then three groups of 16x16 sprites. Inputs

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Psx;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled

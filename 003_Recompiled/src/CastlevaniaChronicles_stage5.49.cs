@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801033C4(CpuContext c, IMemory m) {
             PSMemory e = (PSMemory)m;

@@ -3,6 +3,8 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
+using u32 = System.UInt32;
+using i32 = System.Int32;
 namespace Recompiled;
 
 public static partial class CastlevaniaChronicles_stage5

@@ -11,7 +11,7 @@ namespace Recompiled
     /// and emulated memory, so register and stack-slot use must stay the same as in the routine it
     /// stands in for.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010360C(CpuContext c, IMemory m)

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Each step updates CpuContext registers and memory as the matching console instruction did, so
 /// callers see the same register and stack state.
 /// </summary>
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Draws three groups of sprites into the ordering table passed in S7: nine 16x16, two 32x16,

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// Stage 5 routines that replay the game's processor code. Registers live in CpuContext and
     /// memory is reached through PSMemory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Expects SP to already point at a 0x88-byte frame, with S0–S7 and RA saved at
         /// SP+0x60..0x80. It also expects base halfwords at SP+0x58 and SP+0x5C, five words at

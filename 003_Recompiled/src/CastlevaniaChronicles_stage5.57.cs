@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Draws three groups of sprites from one sprite record at SP+16, which is passed in A0
         /// each time. On entry, HI, V0, S0 to S7 and the 136-byte frame must already be set; the

@@ -1,12 +1,7 @@
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Abi;
-using RecompOne.Runtime.Cop;
-using RecompOne.Runtime.Cop.Fpu;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Profiling;
-using RecompOne.Runtime.Stubs;
 
 namespace Recompiled;
 

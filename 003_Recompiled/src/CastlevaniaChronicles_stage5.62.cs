@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     /// <summary>
     /// Queues up to four 16x16 sprites into the ordering table passed in A0, placed around a base

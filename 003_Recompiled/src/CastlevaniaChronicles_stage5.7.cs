@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80100D18_stage5(CpuContext c, IMemory m) {
     var ps = (PSMemory)m;

@@ -8,7 +8,7 @@ namespace Recompiled
     /// Holds stage routines that run on a CpuContext and IMemory, keeping registers and the stack
     /// in the MIPS calling layout.
     /// </summary>
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Per-frame update for the object whose address arrives in A0 and is kept in S0
@@ -85,7 +85,7 @@ namespace Recompiled
             lhs = c.A0;
             rhs = c.V0;
             product = (long)(int)lhs * (long)(int)rhs; c.LO = (uint)product; c.HI = (uint)(product >> 32);
-            if (Pgxp.CpuTracking) { PgxpCpu.Mult(4, 2, c.HI, c.LO, lhs, rhs, signed: true); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Mult(4, 2, c.HI, c.LO, lhs, rhs,  true); }
             src = c.A1;
             c.V0 = (uint)((int)c.A1 >> 31);
             if (Pgxp.CpuTracking) { PgxpCpu.Sra(2, 5, (int)31, c.V0, src); }
@@ -146,7 +146,7 @@ namespace Recompiled
             lhs = c.A0;
             rhs = c.V0;
             product = (long)(int)lhs * (long)(int)rhs; c.LO = (uint)product; c.HI = (uint)(product >> 32);
-            if (Pgxp.CpuTracking) { PgxpCpu.Mult(4, 2, c.HI, c.LO, lhs, rhs, signed: true); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Mult(4, 2, c.HI, c.LO, lhs, rhs,  true); }
             src = c.A1;
             c.V0 = (uint)((int)c.A1 >> 31);
             if (Pgxp.CpuTracking) { PgxpCpu.Sra(2, 5, (int)31, c.V0, src); }

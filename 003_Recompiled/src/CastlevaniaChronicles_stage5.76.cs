@@ -10,7 +10,7 @@ namespace Recompiled;
 /// These are routines that run on the shared CPU context and emulated memory, with optional
 /// precision tracking.
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// This routine sets up or advances the object whose address arrives in A0, according to its
     /// mode byte at +8. Mode 0 resets the object and many shared halfwords, spawns five helpers

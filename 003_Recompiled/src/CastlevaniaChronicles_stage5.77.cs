@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Fills up to four 8-byte records for one row. A1 selects the row and is kept in S5. Each
         /// entry's byte n picks the record at S6 + 8n + 52, and the entry's signed halfword x gives

@@ -1,9 +1,7 @@
 using RecompOne.Runtime;
-using RecompOne.Runtime.Registers;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Exceptions;
 
 namespace Recompiled;
 

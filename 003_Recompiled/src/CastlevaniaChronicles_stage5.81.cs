@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage5 {
+    public static partial class CastlevaniaChronicles_stage5 {
         /// <summary>
         /// Reads the halfword at 0x8011B3C2 and the signed halfword at 0x8011B3F6, then runs the
         /// matching branches. S0 must address the object whose fields from +3 to +0x5c are read and

@@ -10,7 +10,7 @@ using RecompOne.Runtime.Pgxp;
 /// PSMemory. Guest stack and register conventions are kept, so callers see the same SP, S0 and RA
 /// as before the call.
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80106CF8(CpuContext c, IMemory m) {
         PSMemory e = (PSMemory)m;

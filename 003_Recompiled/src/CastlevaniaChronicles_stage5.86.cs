@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage5
+    public static partial class CastlevaniaChronicles_stage5
     {
         /// <summary>
         /// Builds the action flags for one computer-controlled character. On entry V0 and V1 must

@@ -7,7 +7,7 @@ namespace Recompiled;
 /// Holds one stage routine. All state lives in CpuContext registers and emulated memory; the class
 /// keeps no fields.
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80107424_stage5(CpuContext c, IMemory m) {
         // The cast throws InvalidCastException if m is not a PSMemory. Reads and writes here go

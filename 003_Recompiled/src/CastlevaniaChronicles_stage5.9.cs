@@ -2,7 +2,6 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Dispatch;
-using static Recompiled.CastlevaniaChronicles_data;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// Read at every step. Register numbers passed to PgxpCpu follow MIPS numbering: 2 V0, 3 V1, 4
     /// A0, 5 A1, 6 A2, 16 S0, 17 S1, 18 S2, 29 SP, 31 RA.

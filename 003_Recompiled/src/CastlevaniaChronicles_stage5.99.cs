@@ -3,7 +3,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage5
+public static partial class CastlevaniaChronicles_stage5
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80108B94(CpuContext c, IMemory m)

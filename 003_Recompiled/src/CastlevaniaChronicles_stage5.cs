@@ -1,11 +1,8 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Coprocessor;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Helpers;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Platform;
 
 namespace Recompiled;
 public unsafe static partial class CastlevaniaChronicles_stage5

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
    [MethodImpl(MethodImplOptions.NoInlining)]
    public static void func_80102030_stage7(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Updates 14 records of 272 bytes each, starting 512 bytes below the base loaded into V0. The

@@ -7,7 +7,7 @@ namespace Recompiled
     /// <summary>
     /// Routines of stage 7, each working on the CPU context registers and emulated memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Per-frame update for the object whose address arrives in A0. The state byte at 5 means:

@@ -51,7 +51,7 @@ namespace Recompiled {
         public static void func_8010A94C_stage7(CpuContext c, IMemory m) {
             { var _pgxp_old = c.SP; c.SP = c.SP + 48u;                    if (Pgxp.CpuTracking) PgxpCpu.Addi(29, 29, 48, c.SP, _pgxp_old); }
             // This pops the same 48-byte frame, then continues into func_8010A950.
-            Recompiled.CastlevaniaChronicles_stage7.    func_8010A950(c, m);
+            RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, 0x8010A950u);
         }
     }
 }

@@ -6,11 +6,10 @@ using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using static RecompOne.Runtime.Dispatch.Dispatcher;
-using static Recompiled.Funcs;
 
 namespace Recompiled;
 
-public static unsafe class CastlevaniaChronicles_stage7 {
+public static unsafe partial class CastlevaniaChronicles_stage7 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8010B324(CpuContext c, IMemory m) {
         var e = (PSMemory)m;

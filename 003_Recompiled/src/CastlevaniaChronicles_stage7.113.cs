@@ -2,17 +2,11 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using static RecompOne.Runtime.Pgxp.Pgxp;
-using static RecompOne.Runtime.Interpreter.Interpreter;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 // DISABLE_AUTO_USING_BEGIN
 using ImGuiNET;
-using RecompOne.Runtime.Interpreter;
-using RecompOne.Runtime.Logging;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.PsxKernel;
-using RecompOne.Runtime.Ps1Unsafe;
 using RecompOne.Runtime;
-using RecompOne.Runtime.Xxh;
 // DISABLE_AUTO_USING_END
 
 namespace Recompiled;

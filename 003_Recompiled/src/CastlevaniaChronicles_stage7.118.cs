@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 using static RecompOne.Runtime.Interrupts;
-namespace Recompiled{public static class CastlevaniaChronicles_stage7
+namespace Recompiled{public static partial class CastlevaniaChronicles_stage7
 {[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static void func_8010BEC0_stage7(CpuContext c, IMemory m){PSMemory e = (PSMemory)m;
 uint src, lhs, rhs;
 c.V0 = 0x80100000u;

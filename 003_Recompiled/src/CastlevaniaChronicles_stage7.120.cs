@@ -771,7 +771,7 @@ namespace Recompiled
                             {
                                 PgxpCpu.Const(31, c.RA);
                             }
-                            func_8010A950(c, m);
+                            RecompOne.Runtime.Dispatch.Dispatcher.Call(c, m, 0x8010A950u);
                             break;
                         case 2148584740:
                             c.A0 = c.S0;

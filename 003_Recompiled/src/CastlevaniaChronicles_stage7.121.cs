@@ -1,11 +1,10 @@
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage7 {
+public static partial class CastlevaniaChronicles_stage7 {
 /// <summary>
 /// Resets the object at A0, then fills 14 entries of 0x110 bytes starting at 0x8011FE00 with
 /// jittered coordinate pairs. Saves RA, S0 and S1 because S0 and S1 carry the entry pointer and

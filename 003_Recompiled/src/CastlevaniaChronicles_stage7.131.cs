@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Finishes the object at S3, then returns through the shared epilogue of a 1280-byte frame.

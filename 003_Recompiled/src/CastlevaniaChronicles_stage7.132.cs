@@ -47,7 +47,7 @@ public static partial class CastlevaniaChronicles_stage7
             if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
             // Byte +5 zero means the record is not set up yet. The reset stores 1 there, so it
             // runs once until something clears the byte.
-            if (c.V0 != c.ZERO)
+            if (c.V0 != 0u)
             {
                 c.V0 = 0xFF;
                 if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
@@ -69,21 +69,21 @@ public static partial class CastlevaniaChronicles_stage7
                 if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 5, c.V0);
                 c.V0 = 0x2;
                 if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
-                m.WriteU8(c.S0 + 3, (byte)c.ZERO);
-                if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 3, c.ZERO);
-                m.WriteU32(c.S0 + 116, c.ZERO);
-                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 116, c.ZERO);
+                m.WriteU8(c.S0 + 3, (byte)0u);
+                if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 3, 0u);
+                m.WriteU32(c.S0 + 116, 0u);
+                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 116, 0u);
                 bool clearOffset = true;
                 // Byte +8 equal to 2 always clears the offset at +120.
                 if (c.A0 == c.V0)
                 {
-                    m.WriteU16(c.S0 + 84, (ushort)c.ZERO);
-                    if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.S0 + 84, c.ZERO);
+                    m.WriteU16(c.S0 + 84, (ushort)0u);
+                    if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.S0 + 84, 0u);
                 }
                 else
                 {
-                    m.WriteU16(c.S0 + 84, (ushort)c.ZERO);
-                    if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.S0 + 84, c.ZERO);
+                    m.WriteU16(c.S0 + 84, (ushort)0u);
+                    if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.S0 + 84, 0u);
                     c.V0 = 0x80060000;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V1 = m.ReadU8(c.V0 - 0x6D30);
@@ -97,7 +97,7 @@ public static partial class CastlevaniaChronicles_stage7
                     {
                         clearOffset = false;
                     }
-                    else if (c.A0 != c.ZERO)
+                    else if (c.A0 != 0u)
                     {
                         clearOffset = false;
                         skipFlagCheck = true;
@@ -105,8 +105,8 @@ public static partial class CastlevaniaChronicles_stage7
                 }
                 if (clearOffset)
                 {
-                    m.WriteU32(c.S0 + 120, c.ZERO);
-                    if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 120, c.ZERO);
+                    m.WriteU32(c.S0 + 120, 0u);
+                    if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 120, 0u);
                 }
             }
             bool running = true;
@@ -116,7 +116,7 @@ public static partial class CastlevaniaChronicles_stage7
             {
                 c.V0 = m.ReadU8(c.S0 + 8);
                 if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
-                if (c.V0 != c.ZERO)
+                if (c.V0 != 0u)
                 {
                     c.V0 = 0x80060000;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
@@ -127,7 +127,7 @@ public static partial class CastlevaniaChronicles_stage7
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = m.ReadU8(c.V0 - 0x6D30);
                     if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
-                    running = c.V0 != c.ZERO;
+                    running = c.V0 != 0u;
                 }
             }
             if (running)
@@ -168,7 +168,7 @@ public static partial class CastlevaniaChronicles_stage7
                             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                             c.V0 = m.ReadU8(c.V0 - 0x6D30);
                             if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
-                            timerOnly = c.V0 == c.ZERO;
+                            timerOnly = c.V0 == 0u;
                             c.V0 = 0x2;
                             if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
                         }
@@ -242,7 +242,7 @@ public static partial class CastlevaniaChronicles_stage7
             // Every 8th frame count (low three bits zero) advances +116, which wraps to 0 on
             // reaching 4. The count is read before this frame's increment, so right after a reset
             // the first tick fires at once.
-            if (c.V0 == c.ZERO)
+            if (c.V0 == 0u)
             {
                 c.V0 = m.ReadU32(c.S0 + 116);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 116, c.V0);
@@ -258,10 +258,10 @@ public static partial class CastlevaniaChronicles_stage7
             // Signed compare: a negative value passes and is not reset.
             c.V0 = ((int)c.V0 < 0x4) ? 1u : 0u;
             if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 4, c.V0, before);
-            if (c.V0 == c.ZERO)
+            if (c.V0 == 0u)
             {
-                m.WriteU32(c.S0 + 116, c.ZERO);
-                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 116, c.ZERO);
+                m.WriteU32(c.S0 + 116, 0u);
+                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 116, 0u);
             }
         }
 
@@ -278,7 +278,7 @@ public static partial class CastlevaniaChronicles_stage7
             uint before = c.V0;
             c.V0 = c.V0 & 0x7;
             if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, 0x7, c.V0, before);
-            if (c.V0 == c.ZERO)
+            if (c.V0 == 0u)
             {
                 // Same 8-frame cycle as TickFrameCounter, but on the separate counter at +124.
                 // StepScroll afterwards still uses +116.
@@ -295,10 +295,10 @@ public static partial class CastlevaniaChronicles_stage7
             before = c.V0;
             c.V0 = ((int)c.V0 < 0x4) ? 1u : 0u;
             if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 4, c.V0, before);
-            if (c.V0 == c.ZERO)
+            if (c.V0 == 0u)
             {
-                m.WriteU32(c.S0 + 124, c.ZERO);
-                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 124, c.ZERO);
+                m.WriteU32(c.S0 + 124, 0u);
+                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 124, 0u);
             }
             StepScroll();
         }
@@ -336,7 +336,7 @@ public static partial class CastlevaniaChronicles_stage7
             if (Pgxp.CpuTracking) PgxpCpu.Andi(3, 3, 0xFFFF, c.V1, before);
             // On this path +116 advances only when the frame count is a multiple of 20. It then
             // wraps at 4, so it holds each of 0..3 for 20 frames.
-            if (c.V1 == c.ZERO)
+            if (c.V1 == 0u)
             {
                 c.V0 = m.ReadU32(c.S0 + 116);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 116, c.V0);
@@ -351,10 +351,10 @@ public static partial class CastlevaniaChronicles_stage7
             before = c.V0;
             c.V0 = ((int)c.V0 < 0x4) ? 1u : 0u;
             if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 4, c.V0, before);
-            if (c.V0 == c.ZERO)
+            if (c.V0 == 0u)
             {
-                m.WriteU32(c.S0 + 116, c.ZERO);
-                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 116, c.ZERO);
+                m.WriteU32(c.S0 + 116, 0u);
+                if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 116, 0u);
             }
             c.V0 = m.ReadU32(c.S0 + 116);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 116, c.V0);
@@ -381,7 +381,7 @@ public static partial class CastlevaniaChronicles_stage7
             if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
             // Byte +6 is the direction: nonzero steps the offset up, zero steps it down. Each step
             // function flips it at its bound.
-            if (c.V0 != c.ZERO) StepUp();
+            if (c.V0 != 0u) StepUp();
             else StepDown();
         }
 
@@ -419,7 +419,7 @@ public static partial class CastlevaniaChronicles_stage7
             // either way.
             c.A0 = ((int)c.A0 < (int)c.V1) ? 1u : 0u;
             if (Pgxp.CpuTracking) PgxpCpu.Slt(4, 4, 3, c.A0, before, c.V1);
-            if (c.A0 != c.ZERO)
+            if (c.A0 != 0u)
             {
                 m.WriteU32(c.S0 + 120, c.V0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 + 120, c.V0);
@@ -466,7 +466,7 @@ public static partial class CastlevaniaChronicles_stage7
             // is stored either way, so it ends one step beyond the threshold before turning back.
             c.V1 = ((int)c.V1 < (int)c.A0) ? 1u : 0u;
             if (Pgxp.CpuTracking) PgxpCpu.Slt(3, 3, 4, c.V1, before, c.A0);
-            if (c.V1 != c.ZERO)
+            if (c.V1 != 0u)
             {
                 m.WriteU32(c.S0 + 120, c.V0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 + 120, c.V0);
@@ -475,8 +475,8 @@ public static partial class CastlevaniaChronicles_stage7
             {
                 m.WriteU32(c.S0 + 120, c.V0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 + 120, c.V0);
-                m.WriteU8(c.S0 + 6, (byte)c.ZERO);
-                if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 6, c.ZERO);
+                m.WriteU8(c.S0 + 6, (byte)0u);
+                if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 6, 0u);
             }
         }
     }

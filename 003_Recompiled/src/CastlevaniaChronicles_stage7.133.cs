@@ -6,7 +6,7 @@ using RecompOne.Runtime;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Draws the overlay for the object whose pointer arrives in A1, queuing sprites into the

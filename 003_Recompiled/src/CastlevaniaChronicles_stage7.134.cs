@@ -7,7 +7,7 @@ namespace Recompiled;
 /// <summary>
 /// Every routine writes fields relative to the object base in A0, which it never changes.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80113190(CpuContext c, IMemory m)

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 namespace Recompiled
 {
     /// <summary>Recompiled functions of this PSX overlay.</summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Entry <c>0x80113214</c> — <c>func_80113214</c>.

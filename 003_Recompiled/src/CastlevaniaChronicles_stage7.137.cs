@@ -4,7 +4,7 @@ namespace Recompiled;
 /// Static holder for recompiled routines. Each routine works only through the shared CPU context
 /// and guest memory it is given.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Advances one stage object's timed sequence by one call. A0 holds the object's base address.

@@ -3,7 +3,7 @@ namespace Recompiled {
     /// Holds this stage's routines. Each method takes the CPU context and guest memory, and passes
     /// values through guest registers and the guest stack rather than C# parameters or returns.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7 {
+    public static partial class CastlevaniaChronicles_stage7 {
         /// <summary>
         /// Draws a group of sprites around the object whose pointer arrives in A1 and is kept in
         /// S6. A0 is passed as the ordering-table argument of every GsSort call. Nothing is drawn

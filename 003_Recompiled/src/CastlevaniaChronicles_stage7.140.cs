@@ -3,7 +3,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled{
-public static class CastlevaniaChronicles_stage7{
+public static partial class CastlevaniaChronicles_stage7{
 [MethodImpl(MethodImplOptions.NoInlining)]
 /// <summary>
 /// Recompiled function at 0x801158c8

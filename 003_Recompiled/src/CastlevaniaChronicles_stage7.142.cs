@@ -10,7 +10,7 @@ namespace Recompiled
     /// <summary>
     /// Recompiled routines for one stage, each working on the shared CPU context and memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Draws one object whose fields are read through S2, the incoming A1. Two helper calls

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Each emulated register or memory change is followed by a tracking call that uses MIPS register
 /// numbers. Byte stores only invalidate tracked memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80116964_stage7(CpuContext c, IMemory m)

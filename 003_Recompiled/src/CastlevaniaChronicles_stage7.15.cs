@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Per-frame handler for one stage. It works on the object whose pointer arrives in A0, and on an
 /// 84-slot object table that starts at 0x8005A848.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// The object keeps its stage phase in byte +5, a countdown in halfword +86 and a signed word

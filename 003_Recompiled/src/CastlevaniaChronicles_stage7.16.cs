@@ -10,7 +10,7 @@ namespace Recompiled {
 /// Each register write is mirrored to PgxpCpu when tracking is on, using MIPS register numbers: 2
 /// is V0, 3 is V1, 4 is A0, 16 to 19 are S0 to S3, and 31 is RA.
 /// </summary>
-public static class CastlevaniaChronicles_stage7 {
+public static partial class CastlevaniaChronicles_stage7 {
 
 /// <summary>
 /// Checks one 180-byte entry. The byte at A0 is zeroed when the byte three before it equals A1 or

@@ -1,8 +1,6 @@
-using static Recompiled.CastlevaniaChronicles_funcs;
 using PGXP = RecompOne.Runtime.Pgxp.Pgxp;
 using PgxpCpu = RecompOne.Runtime.Pgxp.PgxpCpu;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
-using static RecompOne.Runtime.Mips.MipsOps;
 using static RecompOne.Runtime.Memory.PSMemory;
 
 namespace Recompiled;

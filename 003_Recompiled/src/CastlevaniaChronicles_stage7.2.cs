@@ -10,7 +10,7 @@ namespace Recompiled {
     /// Per-frame routine. S0 keeps the caller's A0 so that each call below receives the same first
     /// argument.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7 {
+    public static partial class CastlevaniaChronicles_stage7 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801018D4(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

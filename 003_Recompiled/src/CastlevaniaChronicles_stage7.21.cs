@@ -2,12 +2,11 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
-using static RecompOne.Runtime.Environment;
 using static RecompOne.Runtime.Interrupts;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
 	/// <summary>
 	/// Draws a vertical panel from a top cap at the first anchor, a bottom cap at the second anchor

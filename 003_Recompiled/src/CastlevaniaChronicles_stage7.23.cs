@@ -10,7 +10,7 @@ namespace Recompiled
     /// Stage routines for this stage. Each method works in place on the CPU register context and
     /// guest memory it is given.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// rebuilt at SP+16 and then drawn. The stack frame is 104 bytes and holds the saved RA and S0..S6
 /// at SP+72..SP+100.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Start of one tile pass. It computes the tile value S0 and sorts it into one of three cases

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// register context and memory directly, so register values carry across calls just as they do on
 /// the console.
 /// </summary>
-public static class CastlevaniaChronicles_stage7 {
+public static partial class CastlevaniaChronicles_stage7 {
 
   /* 80102ea4 func_80102EA4_stage7 */
   [MethodImpl(MethodImplOptions.NoInlining)]

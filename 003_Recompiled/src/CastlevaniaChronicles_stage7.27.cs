@@ -11,7 +11,7 @@ namespace Recompiled;
 /// Translated stage routines; each one runs emulated instructions against the registers in c and
 /// the memory in m.
 /// </summary>
-public static class CastlevaniaChronicles_stage7 {
+public static partial class CastlevaniaChronicles_stage7 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801030BC(CpuContext c, IMemory m) {
         var e = (PSMemory)m;

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Draws four 16x16 sprites for the object at A1 into the ordering table passed in A0, unless

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// V1, 4 = A0, 16–18 = S0–S2, 29 = SP, 31 = RA) and the new value. Keep each write paired with its
 /// hook and index.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
 
     /// <summary>

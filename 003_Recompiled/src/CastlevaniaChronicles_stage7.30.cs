@@ -266,7 +266,7 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Move(4, 16, c.A0);
             c.RA = 2148546004;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-            func_8010FDA8(c, m);
+            Dispatcher.Call(c, m, 0x8010FDA8u);
             uint prev_19 = c.S1;
             c.S1 = c.S1 + 180;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(17, 17, 180, c.S1, prev_19);
@@ -376,7 +376,7 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Move(4, 16, c.A0);
             c.RA = 2148546180;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-            func_80103C58(c, m);
+            Dispatcher.Call(c, m, 0x80103C58u);
             uint prev_30 = c.S1;
             c.S1 = c.S1 + 180;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(17, 17, 180, c.S1, prev_30);
@@ -652,7 +652,7 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Move(5, 16, c.A1);
             c.RA = 2148546608;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-            func_80110E5C(c, m);
+            Dispatcher.Call(c, m, 0x80110E5Cu);
             uint prev_56 = c.S2;
             c.S2 = c.S2 + 180;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(18, 18, 180, c.S2, prev_56);
@@ -772,7 +772,7 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Move(5, 16, c.A1);
             c.RA = 2148546808;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-            func_80104868(c, m);
+            Dispatcher.Call(c, m, 0x80104868u);
             uint prev_66 = c.S2;
             c.S2 = c.S2 + 180;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(18, 18, 180, c.S2, prev_66);

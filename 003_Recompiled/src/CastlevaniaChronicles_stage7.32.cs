@@ -252,7 +252,7 @@ public static partial class CastlevaniaChronicles_stage7
         if (Pgxp.CpuTracking) PgxpCpu.Move(5, 16, c.A1);
         c.RA = 2148546608u;
         if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-        func_80110E5C(c, m);
+        Dispatcher.Call(c, m, 0x80110E5Cu);
         uint temp_s2_9 = (uint)(c.S2);
         c.S2 = c.S2 + 180;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(18, 18, (short)180, c.S2, temp_s2_9);
@@ -372,7 +372,7 @@ public static partial class CastlevaniaChronicles_stage7
         if (Pgxp.CpuTracking) PgxpCpu.Move(5, 16, c.A1);
         c.RA = 2148546808u;
         if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
-        func_80104868(c, m);
+        Dispatcher.Call(c, m, 0x80104868u);
         uint temp_s2_19 = (uint)(c.S2);
         c.S2 = c.S2 + 180;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(18, 18, (short)180, c.S2, temp_s2_19);

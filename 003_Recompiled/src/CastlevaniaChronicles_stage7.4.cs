@@ -15,7 +15,7 @@ namespace Recompiled
     /// Per-frame step routines for this stage. Each one works on guest CPU registers and guest
     /// memory through the shared runtime.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Steps one frame of a timed sequence. The halfword at 0x8005927E selects the active

@@ -193,7 +193,7 @@ namespace Recompiled
             { uint _t = c.V0; c.T5 = c.V0 + 3136U; if (Pgxp.CpuTracking) { PgxpCpu.Addi(13, 2, (short)unchecked((short)3136), c.T5, _t); } }
             // The next routine gets T5 = source +3136, A2 = SP+1848, and T2/T3 still holding the
             // last 8 bytes copied.
-            func_80104EA0(c, m);
+            Dispatcher.Call(c, m, 0x80104EA0u);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

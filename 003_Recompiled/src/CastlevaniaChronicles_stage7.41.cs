@@ -530,7 +530,7 @@ public static partial class CastlevaniaChronicles_stage7
 
         // This is called directly rather than through the dispatcher. It receives A0 = SP+1792, A2
         // = SP+1848 and T5 as set above.
-        func_80104EA0(c, m);
+        Dispatcher.Call(c, m, 0x80104EA0u);
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Memory.Stacks;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 
@@ -53,7 +52,7 @@ namespace Recompiled
 	c.V0 = 2148532224; if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 	// T5 leaves pointing 8 bytes past the source, at 0x80100C40.
 	c.T5 = c.V0 + 3136; if(Pgxp.CpuTracking) PgxpCpu.Addi(13, 2, (short)3136, c.T5, c.V0);
-	func_80104EA0(c, m);
+	Dispatcher.Call(c, m, 0x80104EA0u);
 	return;
 }}
     }

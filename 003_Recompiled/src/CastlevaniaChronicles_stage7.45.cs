@@ -3,10 +3,11 @@ using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
+using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7 {
+public static partial class CastlevaniaChronicles_stage7 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801052B0(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

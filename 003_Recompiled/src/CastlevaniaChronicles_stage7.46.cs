@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Stage drawing routines. All state lives in CpuContext registers and in memory at fixed offsets
 /// from SP.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Draws the sprite left pending by the caller, then draws one more from the record at S0.

@@ -32,17 +32,17 @@ namespace Recompiled {
                 // mirror call must stay next to its write, so the tracker sees the same order of
                 // changes.
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V1, c.V1);
+                    PgxpCpu.Const(3, c.V1);
                 }
                 // 8192 is bit 13. Shifted by S3 it selects this marker's bit in the word at
                 // S4-1236, so marker 0 tests bit 13 and marker 3 tests bit 16.
                 c.V0 = 8192;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 c.V1 = (e.ReadU32(c.S4 - 1236));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.V1, c.S4 - 1236, c.V1);
+                    PgxpCpu.Lw(3, c.S4 - 1236, c.V1);
                 }
                 uint ead = c.S3;
                 uint eae = c.V0;
@@ -51,25 +51,25 @@ namespace Recompiled {
                 // the 32-bit word, the mask is 0, and no bit of the word at S4-1236 is tested.
                 c.V0 = eae << (int)((int)ead & 31);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, (int)((int)ead & 31), c.V0, eae);
+                    PgxpCpu.Sll(2, 2, (int)((int)ead & 31), c.V0, eae);
                 }
                 uint eaf = c.V1;
                 uint eag = c.V0;
                 c.V1 = eaf & eag;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Bitwise(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.V1, eaf, eag);
+                    PgxpCpu.Bitwise(3, 3, 2, c.V1, eaf, eag);
                 }
                 // With the bit clear the record is left as it was. With it set, byte 0 becomes 1.
                 // V0 ends as 1 on both arms.
                 if (c.V1 == 0) {
                     c.V0 = 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                 } else {
                     c.V0 = 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                     e.WriteU8(c.S0, (byte)c.V0);
                     if (Pgxp.CpuTracking) {
@@ -81,24 +81,24 @@ namespace Recompiled {
                 uint eah = c.S0;
                 c.S0 = c.S0 + 3;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.S0, CpuRegister.Index.S0, 3, c.S0, eah);
+                    PgxpCpu.Addi(16, 16, 3, c.S0, eah);
                 }
             } else {
                 // 3 is the tick limit. Each frame lasts three passes with V0 nonzero.
                 c.V1 = 3;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V1, c.V1);
+                    PgxpCpu.Const(3, c.V1);
                 }
                 // Byte 2 is the tick. It is written back as a byte, so 255 + 1 stores 0, and the
                 // test below uses the low 8 bits to match the stored value.
                 c.V0 = (e.ReadU8(c.S0 + 2));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                    PgxpCpu.Invalidate(2);
                 }
                 p = c.V0;
                 c.V0 = c.V0 + 1;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, p);
+                    PgxpCpu.Addi(2, 2, 1, c.V0, p);
                 }
                 // The incremented tick is stored before the test, so it persists on passes that do
                 // not roll over.
@@ -109,7 +109,7 @@ namespace Recompiled {
                 s = c.V0;
                 c.V0 = c.V0 & 255;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Andi(CpuRegister.Index.V0, CpuRegister.Index.V0, 255, c.V0, s);
+                    PgxpCpu.Andi(2, 2, 255, c.V0, s);
                 }
                 // Only a tick of exactly 3 rolls over. A tick already above 3 runs up through 255
                 // and wraps to 0 before it can match again, which takes up to 256 passes.
@@ -117,19 +117,19 @@ namespace Recompiled {
                     u = c.SP;
                     c.A2 = c.SP + 1848;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, u);
+                        PgxpCpu.Addi(6, 29, 1848, c.A2, u);
                     }
                 } else {
                     v = c.SP;
                     c.A2 = c.SP + 1848;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, v);
+                        PgxpCpu.Addi(6, 29, 1848, c.A2, v);
                     }
                     // On rollover the tick goes back to 0 and byte 1, the frame, steps by one. One
                     // frame therefore lasts 3 passes.
                     c.V0 = (e.ReadU8(c.S0 + 1));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                        PgxpCpu.Invalidate(2);
                     }
                     e.WriteU8(c.S0 + 2, (byte)0);
                     if (Pgxp.CpuTracking) {
@@ -138,7 +138,7 @@ namespace Recompiled {
                     x = c.V0;
                     c.V0 = c.V0 + 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, x);
+                        PgxpCpu.Addi(2, 2, 1, c.V0, x);
                     }
                     // The frame is stored as a byte, and the &255 copy compared below is that
                     // stored value.
@@ -149,11 +149,11 @@ namespace Recompiled {
                     y = c.V0;
                     c.V1 = c.V0 & 255;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Andi(CpuRegister.Index.V1, CpuRegister.Index.V0, 255, c.V1, y);
+                        PgxpCpu.Andi(3, 2, 255, c.V1, y);
                     }
                     c.V0 = 8;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                     // Frame 8 ends the cycle: byte 1 goes back to 0 and byte 0 is cleared. A full
                     // cycle is 3 x 8 = 24 passes with V0 nonzero. A frame byte that starts above 8
@@ -161,18 +161,18 @@ namespace Recompiled {
                     if (c.V1 != c.V0) {
                         c.V0 = 8192;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                     } else {
                         c.V0 = 8192;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         @as = c.S3;
                         by = c.V0;
                         c.V0 = by << (int)((int)@as & 31);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, (int)((int)@as & 31), c.V0, by);
+                            PgxpCpu.Sll(2, 2, (int)((int)@as & 31), c.V0, by);
                         }
                         e.WriteU8(c.S0 + 1, (byte)0);
                         if (Pgxp.CpuTracking) {
@@ -188,12 +188,12 @@ namespace Recompiled {
                             }
                             e.WriteU32(c.S4 - 1236, 0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sw(CpuRegister.Index.ZERO, c.S4 - 1236, 0);
+                                PgxpCpu.Sw(0, c.S4 - 1236, 0);
                             }
                             id = c.SP;
                             c.A2 = c.SP + 1848;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, id);
+                                PgxpCpu.Addi(6, 29, 1848, c.A2, id);
                             }
                         } else {
                             e.WriteU8(c.S0 + 0, (byte)0);
@@ -204,16 +204,16 @@ namespace Recompiled {
                             // bit from bit 1 up is cleared.
                             c.V0 = (e.ReadU32(c.S4 - 1236));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lw(CpuRegister.Index.V0, c.S4 - 1236, c.V0);
+                                PgxpCpu.Lw(2, c.S4 - 1236, c.V0);
                             }
                             @do = c.V0;
                             c.V0 = c.V0 & 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Andi(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, @do);
+                                PgxpCpu.Andi(2, 2, 1, c.V0, @do);
                             }
                             e.WriteU32(c.S4 - 1236, c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sw(CpuRegister.Index.V0, c.S4 - 1236, c.V0);
+                                PgxpCpu.Sw(2, c.S4 - 1236, c.V0);
                             }
                         }
                     }
@@ -223,22 +223,22 @@ namespace Recompiled {
                 // and y for this marker's sprites.
                 c.A0 = (e.ReadU32(c.S7 + 88));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A0, c.S7 + 88, c.A0);
+                    PgxpCpu.Lw(4, c.S7 + 88, c.A0);
                 }
                 c.A1 = (e.ReadU32(c.S7 + 92));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A1, c.S7 + 92, c.A1);
+                    PgxpCpu.Lw(5, c.S7 + 92, c.A1);
                 }
                 @if = c.SP;
                 c.A3 = c.SP + 1852;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A3, CpuRegister.Index.SP, 1852, c.A3, @if);
+                    PgxpCpu.Addi(7, 29, 1852, c.A3, @if);
                 }
                 // RA is set to the address after the call, as the emulated jump-and-link would
                 // leave it.
                 c.RA = 0x80105B8C;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.func_80028638(c, m);
                 // SP+16 onward is filled in GsSPRITE layout: attribute word at +16, x +20, y +22,
@@ -246,94 +246,94 @@ namespace Recompiled {
                 // calls take A0 = SP+16, A1 = S6 and A2 = 13 as the priority.
                 c.V0 = 64;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU32(c.SP + 16, c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                    PgxpCpu.Sw(2, c.SP + 16, c.V0);
                 }
                 c.V0 = 27;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 28, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 28, c.V0);
                 }
                 // The marker sprites use cx 48, cy 496. The fixed icons below use cy 500, and the
                 // counter uses 498 and 499.
                 c.V0 = 48;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 32, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 32, c.V0);
                 }
                 c.V0 = 496;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 // mx and my are zeroed before every draw in this routine.
                 e.WriteU16(c.SP + 42, (ushort)0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                    PgxpCpu.Sh(0, c.SP + 42, 0);
                 }
                 e.WriteU16(c.SP + 40, (ushort)0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                    PgxpCpu.Sh(0, c.SP + 40, 0);
                 }
                 e.WriteU16(c.SP + 34, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 34, c.V0);
                 }
                 // The frame is read after the timer update, so the sprite drawn is the new frame.
                 // On the pass that ends a cycle that frame is 0.
                 c.V1 = (e.ReadU8(c.S0 + 1));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.V1);
+                    PgxpCpu.Invalidate(3);
                 }
                 // Entry index S1 = frame + 16 * S3, with entries 12 bytes apart in the table at
                 // S5. Marker S3 = 2 at frame 5 gives S1 = 37 and the address S5 + 444.
                 @in = c.S3;
                 c.V0 = c.S3 << 4;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.S3, 4, c.V0, @in);
+                    PgxpCpu.Sll(2, 19, 4, c.V0, @in);
                 }
                 @is = c.V1;
                 on = c.V0;
                 c.S1 = @is + on;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.S1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.S1, @is, on);
+                    PgxpCpu.Add(17, 3, 2, c.S1, @is, on);
                 }
                 @or = c.S1;
                 // S1 * 2 + S1, then << 2, is S1 * 12 done with shifts and adds.
                 c.A2 = c.S1 << 1;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sll(CpuRegister.Index.A2, CpuRegister.Index.S1, 1, c.A2, @or);
+                    PgxpCpu.Sll(6, 17, 1, c.A2, @or);
                 }
                 @add = c.A2;
                 @and = c.S1;
                 c.A2 = @add + @and;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.A2, CpuRegister.Index.S1, c.A2, @add, @and);
+                    PgxpCpu.Add(6, 6, 17, c.A2, @add, @and);
                 }
                 cpu = c.A2;
                 c.A2 = c.A2 << 2;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sll(CpuRegister.Index.A2, CpuRegister.Index.A2, 2, c.A2, cpu);
+                    PgxpCpu.Sll(6, 6, 2, c.A2, cpu);
                 }
                 dzi = c.S5;
                 dzj = c.A2;
                 c.A2 = dzi + dzj;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.S5, CpuRegister.Index.A2, c.A2, dzi, dzj);
+                    PgxpCpu.Add(6, 21, 6, c.A2, dzi, dzj);
                 }
                 // Entry layout: the low bytes at +0 and +2 become u and v, the halfwords at +4 and
                 // +6 become w and h, and +8 and +10 are offsets added to the base x and y.
                 c.V0 = (e.ReadU8(c.A2));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                    PgxpCpu.Invalidate(2);
                 }
                 e.WriteU8(c.SP + 30, (byte)c.V0);
                 if (Pgxp.CpuTracking) {
@@ -341,7 +341,7 @@ namespace Recompiled {
                 }
                 c.V0 = (e.ReadU8(c.A2 + 2));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                    PgxpCpu.Invalidate(2);
                 }
                 e.WriteU8(c.SP + 31, (byte)c.V0);
                 if (Pgxp.CpuTracking) {
@@ -349,11 +349,11 @@ namespace Recompiled {
                 }
                 c.V0 = (e.ReadU16(c.SP + 1848));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                    PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                 }
                 c.V1 = (e.ReadU16(c.A2 + 8));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A2 + 8, c.V1);
+                    PgxpCpu.Lh(3, c.A2 + 8, c.V1);
                 }
                 // The sum is stored as 16 bits, so the sign of an offset does not matter. Base 256
                 // plus offset 0xFFF0 stores 240, the same as 256 - 16.
@@ -361,64 +361,64 @@ namespace Recompiled {
                 dzl = c.V1;
                 c.V0 = dzk + dzl;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, dzk, dzl);
+                    PgxpCpu.Add(2, 2, 3, c.V0, dzk, dzl);
                 }
                 e.WriteU16(c.SP + 20, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 20, c.V0);
                 }
                 c.V0 = (e.ReadU16(c.SP + 1852));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1852, c.V0);
+                    PgxpCpu.Lh(2, c.SP + 1852, c.V0);
                 }
                 c.V1 = (e.ReadU16(c.A2 + 10));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A2 + 10, c.V1);
+                    PgxpCpu.Lh(3, c.A2 + 10, c.V1);
                 }
                 dzm = c.SP;
                 c.A0 = c.SP + 16;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, dzm);
+                    PgxpCpu.Addi(4, 29, 16, c.A0, dzm);
                 }
                 dzn = c.V0;
                 dzo = c.V1;
                 c.V0 = dzn + dzo;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, dzn, dzo);
+                    PgxpCpu.Add(2, 2, 3, c.V0, dzn, dzo);
                 }
                 e.WriteU16(c.SP + 22, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 22, c.V0);
                 }
                 c.V0 = (e.ReadU16(c.A2 + 4));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 4, c.V0);
+                    PgxpCpu.Lh(2, c.A2 + 4, c.V0);
                 }
                 c.A1 = c.S6;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                    PgxpCpu.Move(5, 22, c.A1);
                 }
                 e.WriteU16(c.SP + 24, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 24, c.V0);
                 }
                 // This read of +6 has to come before A2 is overwritten with the priority argument;
                 // after that A2 no longer points at the entry.
                 c.V0 = (e.ReadU16(c.A2 + 6));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 6, c.V0);
+                    PgxpCpu.Lh(2, c.A2 + 6, c.V0);
                 }
                 c.A2 = 13;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                    PgxpCpu.Const(6, c.A2);
                 }
                 e.WriteU16(c.SP + 26, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 26, c.V0);
                 }
                 c.RA = 0x80105C2C;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.GsSortFastSprite(c, m);
                 // Entry S1 + 1, 12 bytes further on, is a second sprite for the same frame. It is
@@ -426,40 +426,40 @@ namespace Recompiled {
                 dzp = c.S1;
                 c.V1 = c.S1 + 1;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.S1, 1, c.V1, dzp);
+                    PgxpCpu.Addi(3, 17, 1, c.V1, dzp);
                 }
                 dzq = c.V1;
                 c.V0 = c.V1 << 1;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V1, 1, c.V0, dzq);
+                    PgxpCpu.Sll(2, 3, 1, c.V0, dzq);
                 }
                 dzr = c.V0;
                 dzs = c.V1;
                 c.V0 = dzr + dzs;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, dzr, dzs);
+                    PgxpCpu.Add(2, 2, 3, c.V0, dzr, dzs);
                 }
                 dzt = c.V0;
                 c.V0 = c.V0 << 2;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 2, c.V0, dzt);
+                    PgxpCpu.Sll(2, 2, 2, c.V0, dzt);
                 }
                 dzu = c.S5;
                 dzv = c.V0;
                 c.A2 = dzu + dzv;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.S5, CpuRegister.Index.V0, c.A2, dzu, dzv);
+                    PgxpCpu.Add(6, 21, 2, c.A2, dzu, dzv);
                 }
                 // Sign-extended so that 0xFFFF becomes 4294967295 and matches the -1 in V0. A
                 // zero-extended read here would give 65535 and never match, so the second sprite
                 // would always be drawn.
                 c.V1 = (uint)(short)(e.ReadU16(c.A2));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A2, c.V1);
+                    PgxpCpu.Lh(3, c.A2, c.V1);
                 }
                 c.V0 = 4294967295;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 // Both arms step S0 by 3, so the record advances whether or not the second sprite
                 // is drawn.
@@ -467,12 +467,12 @@ namespace Recompiled {
                     dzw = c.SP;
                     c.A0 = c.SP + 16;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, dzw);
+                        PgxpCpu.Addi(4, 29, 16, c.A0, dzw);
                     }
                     uint eah = c.S0;
                     c.S0 = c.S0 + 3;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.S0, CpuRegister.Index.S0, 3, c.S0, eah);
+                        PgxpCpu.Addi(16, 16, 3, c.S0, eah);
                     }
                 } else {
                     // The attribute, tpage, cx, cy and mx/my at SP+16..SP+43 are not rewritten for
@@ -481,11 +481,11 @@ namespace Recompiled {
                     dzx = c.SP;
                     c.A0 = c.SP + 16;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, dzx);
+                        PgxpCpu.Addi(4, 29, 16, c.A0, dzx);
                     }
                     c.V0 = (e.ReadU8(c.A2));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                        PgxpCpu.Invalidate(2);
                     }
                     e.WriteU8(c.SP + 30, (byte)c.V0);
                     if (Pgxp.CpuTracking) {
@@ -493,7 +493,7 @@ namespace Recompiled {
                     }
                     c.V0 = (e.ReadU8(c.A2 + 2));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                        PgxpCpu.Invalidate(2);
                     }
                     e.WriteU8(c.SP + 31, (byte)c.V0);
                     if (Pgxp.CpuTracking) {
@@ -501,73 +501,73 @@ namespace Recompiled {
                     }
                     c.V0 = (e.ReadU16(c.SP + 1848));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                        PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                     }
                     c.V1 = (e.ReadU16(c.A2 + 8));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V1, c.A2 + 8, c.V1);
+                        PgxpCpu.Lh(3, c.A2 + 8, c.V1);
                     }
                     dzy = c.V0;
                     dzz = c.V1;
                     c.V0 = dzy + dzz;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, dzy, dzz);
+                        PgxpCpu.Add(2, 2, 3, c.V0, dzy, dzz);
                     }
                     e.WriteU16(c.SP + 20, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 20, c.V0);
                     }
                     c.V0 = (e.ReadU16(c.SP + 1852));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1852, c.V0);
+                        PgxpCpu.Lh(2, c.SP + 1852, c.V0);
                     }
                     c.V1 = (e.ReadU16(c.A2 + 10));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V1, c.A2 + 10, c.V1);
+                        PgxpCpu.Lh(3, c.A2 + 10, c.V1);
                     }
                     eaa = c.V0;
                     eab = c.V1;
                     c.V0 = eaa + eab;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, eaa, eab);
+                        PgxpCpu.Add(2, 2, 3, c.V0, eaa, eab);
                     }
                     e.WriteU16(c.SP + 22, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 22, c.V0);
                     }
                     c.V0 = (e.ReadU16(c.A2 + 4));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 4, c.V0);
+                        PgxpCpu.Lh(2, c.A2 + 4, c.V0);
                     }
                     c.A1 = c.S6;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                        PgxpCpu.Move(5, 22, c.A1);
                     }
                     e.WriteU16(c.SP + 24, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 24, c.V0);
                     }
                     c.V0 = (e.ReadU16(c.A2 + 6));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 6, c.V0);
+                        PgxpCpu.Lh(2, c.A2 + 6, c.V0);
                     }
                     c.A2 = 13;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                        PgxpCpu.Const(6, c.A2);
                     }
                     e.WriteU16(c.SP + 26, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 26, c.V0);
                     }
                     c.RA = 0x80105CAC;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                        PgxpCpu.Const(31, c.RA);
                     }
                     CastlevaniaChronicles_main.GsSortFastSprite(c, m);
                     eac = c.S0;
                     c.S0 = c.S0 + 3;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.S0, CpuRegister.Index.S0, 3, c.S0, eac);
+                        PgxpCpu.Addi(16, 16, 3, c.S0, eac);
                     }
                 }
             }
@@ -575,12 +575,12 @@ namespace Recompiled {
             uint eai = c.S2;
             c.S2 = c.S2 + 1;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(CpuRegister.Index.S2, CpuRegister.Index.S2, 1, c.S2, eai);
+                PgxpCpu.Addi(18, 18, 1, c.S2, eai);
             }
             uint eaj = c.S2;
             c.V0 = (uint)((int)c.S2 < (int)4 ? 1 : 0);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Slti(CpuRegister.Index.V0, CpuRegister.Index.S2, 4, c.V0, eaj);
+                PgxpCpu.Slti(2, 18, 4, c.V0, eaj);
             }
             uint eak;
             // While S2 < 4, the pass ends here: S3 steps to the next marker, func_80105B04 is
@@ -591,7 +591,7 @@ namespace Recompiled {
                 eak = c.S3;
                 c.S3 = c.S3 + 1;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.S3, CpuRegister.Index.S3, 1, c.S3, eak);
+                    PgxpCpu.Addi(19, 19, 1, c.S3, eak);
                 }
                 func_80105B04(c, m);
                 return;
@@ -601,58 +601,58 @@ namespace Recompiled {
             uint eal = c.S3;
             c.S3 = c.S3 + 1;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(CpuRegister.Index.S3, CpuRegister.Index.S3, 1, c.S3, eal);
+                PgxpCpu.Addi(19, 19, 1, c.S3, eal);
             }
             // Lui plus a negative offset: 0x80120000 - 1208 = 0x8011FB48. S0 now points at two
             // 40-byte records whose fields sit at +0, +4 and +18 (first) and +40, +44 and +58
             // (second).
             c.V1 = 2148663296;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lui(CpuRegister.Index.V1, c.V1);
+                PgxpCpu.Lui(3, c.V1);
             }
             uint eam = c.V1;
             c.S0 = c.V1 - 1208;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(CpuRegister.Index.S0, CpuRegister.Index.V1, -1208, c.S0, eam);
+                PgxpCpu.Addi(16, 3, -1208, c.S0, eam);
             }
             // The first icon is drawn only when this sign-extended halfword at +18 equals -1. Any
             // other value, including 0xFFFE, skips it.
             c.V0 = (uint)(short)(e.ReadU16(c.S0 + 18));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(CpuRegister.Index.V0, c.S0 + 18, c.V0);
+                PgxpCpu.Lh(2, c.S0 + 18, c.V0);
             }
             // S1 = -1 is kept for the test of the second record's +58 halfword further down. The
             // sort and func_80028638 calls in between must leave S1 (a saved register) unchanged.
             c.S1 = 4294967295;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Const(CpuRegister.Index.S1, c.S1);
+                PgxpCpu.Const(17, c.S1);
             }
             uint ean, eao, eap, eaq, ear, eas;
             if (c.V0 != c.S1) {
                 ean = c.SP;
                 c.A2 = c.SP + 1848;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, ean);
+                    PgxpCpu.Addi(6, 29, 1848, c.A2, ean);
                 }
             } else {
                 eao = c.SP;
                 c.A2 = c.SP + 1848;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, eao);
+                    PgxpCpu.Addi(6, 29, 1848, c.A2, eao);
                 }
                 eap = c.SP;
                 c.A3 = c.SP + 1852;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A3, CpuRegister.Index.SP, 1852, c.A3, eap);
+                    PgxpCpu.Addi(7, 29, 1852, c.A3, eap);
                 }
                 // V1 - 1208 is the same address as S0, so A0 gets the record's word at +0.
                 c.A0 = (e.ReadU32(c.V1 - 1208));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A0, c.V1 - 1208, c.A0);
+                    PgxpCpu.Lw(4, c.V1 - 1208, c.A0);
                 }
                 c.A1 = (e.ReadU32(c.S0 + 4));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A1, c.S0 + 4, c.A1);
+                    PgxpCpu.Lw(5, c.S0 + 4, c.A1);
                 }
                 // Arithmetic shifts drop 8 fraction bits and keep the sign: 0x00012380 gives 291,
                 // and -256 (0xFFFFFF00) gives -1. These icons pass whole values to func_80028638,
@@ -660,104 +660,104 @@ namespace Recompiled {
                 eaq = c.A0;
                 c.A0 = (uint)((int)c.A0 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(CpuRegister.Index.A0, CpuRegister.Index.A0, 8, c.A0, eaq);
+                    PgxpCpu.Sra(4, 4, 8, c.A0, eaq);
                 }
                 ear = c.A1;
                 c.A1 = (uint)((int)c.A1 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(CpuRegister.Index.A1, CpuRegister.Index.A1, 8, c.A1, ear);
+                    PgxpCpu.Sra(5, 5, 8, c.A1, ear);
                 }
                 c.RA = 0x80105D14;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.func_80028638(c, m);
                 eas = c.SP;
                 c.A0 = c.SP + 16;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, eas);
+                    PgxpCpu.Addi(4, 29, 16, c.A0, eas);
                 }
                 c.A1 = c.S6;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                    PgxpCpu.Move(5, 22, c.A1);
                 }
                 c.A2 = 13;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                    PgxpCpu.Const(6, c.A2);
                 }
                 // Both fixed icons take u and v from the bytes at SP+784 and SP+786. Their x and y
                 // are the base from func_80028638 with no offset, and w = h = 16.
                 c.V1 = (e.ReadU8(c.SP + 784));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.V1);
+                    PgxpCpu.Invalidate(3);
                 }
                 c.A3 = (e.ReadU8(c.SP + 786));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.A3);
+                    PgxpCpu.Invalidate(7);
                 }
                 // Base x and y go into T0 and T1 first and are stored after the fixed fields. Each
                 // store targets its own field, so the order only has to keep each load before its
                 // store.
                 c.T0 = (e.ReadU16(c.SP + 1848));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.T0, c.SP + 1848, c.T0);
+                    PgxpCpu.Lh(8, c.SP + 1848, c.T0);
                 }
                 c.T1 = (e.ReadU16(c.SP + 1852));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.T1, c.SP + 1852, c.T1);
+                    PgxpCpu.Lh(9, c.SP + 1852, c.T1);
                 }
                 c.V0 = 64;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU32(c.SP + 16, c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                    PgxpCpu.Sw(2, c.SP + 16, c.V0);
                 }
                 c.V0 = 27;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 28, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 28, c.V0);
                 }
                 c.V0 = 48;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 32, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 32, c.V0);
                 }
                 c.V0 = 500;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 34, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 34, c.V0);
                 }
                 // V0 = 16 is stored as both w and h after mx and my are zeroed.
                 c.V0 = 16;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 42, (ushort)0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                    PgxpCpu.Sh(0, c.SP + 42, 0);
                 }
                 e.WriteU16(c.SP + 40, (ushort)0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                    PgxpCpu.Sh(0, c.SP + 40, 0);
                 }
                 e.WriteU16(c.SP + 24, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 24, c.V0);
                 }
                 e.WriteU16(c.SP + 26, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 26, c.V0);
                 }
                 e.WriteU8(c.SP + 30, (byte)c.V1);
                 if (Pgxp.CpuTracking) {
@@ -769,15 +769,15 @@ namespace Recompiled {
                 }
                 e.WriteU16(c.SP + 20, (ushort)c.T0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.T0, c.SP + 20, c.T0);
+                    PgxpCpu.Sh(8, c.SP + 20, c.T0);
                 }
                 e.WriteU16(c.SP + 22, (ushort)c.T1);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.T1, c.SP + 22, c.T1);
+                    PgxpCpu.Sh(9, c.SP + 22, c.T1);
                 }
                 c.RA = 0x80105D78;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
             }
@@ -785,138 +785,138 @@ namespace Recompiled {
             // when the halfword at +58 equals S1, which is still -1.
             c.V0 = (uint)(short)(e.ReadU16(c.S0 + 58));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(CpuRegister.Index.V0, c.S0 + 58, c.V0);
+                PgxpCpu.Lh(2, c.S0 + 58, c.V0);
             }
             uint eat, eau, eav, eaw, eax, eay, eaz;
             if (c.V0 != c.S1) {
                 eat = c.SP;
                 c.A2 = c.SP + 1848;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, eat);
+                    PgxpCpu.Addi(6, 29, 1848, c.A2, eat);
                 }
             } else {
                 eau = c.SP;
                 c.A2 = c.SP + 1848;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, eau);
+                    PgxpCpu.Addi(6, 29, 1848, c.A2, eau);
                 }
                 eav = c.SP;
                 c.A3 = c.SP + 1852;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A3, CpuRegister.Index.SP, 1852, c.A3, eav);
+                    PgxpCpu.Addi(7, 29, 1852, c.A3, eav);
                 }
                 // +40 and +44 are the second record's words at +0 and +4, shifted the same way as
                 // the first record's.
                 c.A0 = (e.ReadU32(c.S0 + 40));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A0, c.S0 + 40, c.A0);
+                    PgxpCpu.Lw(4, c.S0 + 40, c.A0);
                 }
                 c.A1 = (e.ReadU32(c.S0 + 44));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A1, c.S0 + 44, c.A1);
+                    PgxpCpu.Lw(5, c.S0 + 44, c.A1);
                 }
                 eaw = c.A0;
                 c.A0 = (uint)((int)c.A0 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(CpuRegister.Index.A0, CpuRegister.Index.A0, 8, c.A0, eaw);
+                    PgxpCpu.Sra(4, 4, 8, c.A0, eaw);
                 }
                 eax = c.A1;
                 c.A1 = (uint)((int)c.A1 >> 8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sra(CpuRegister.Index.A1, CpuRegister.Index.A1, 8, c.A1, eax);
+                    PgxpCpu.Sra(5, 5, 8, c.A1, eax);
                 }
                 c.RA = 0x80105DA0;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.func_80028638(c, m);
                 // This draw is the same as the first icon's except for the record it reads and the
                 // attribute 0x00800040 (bit 23 set) in place of 64.
                 c.V0 = 8388608;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lui(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Lui(2, c.V0);
                 }
                 eay = c.V0;
                 c.V0 = c.V0 | 64;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Ori(CpuRegister.Index.V0, CpuRegister.Index.V0, 64, c.V0, eay);
+                    PgxpCpu.Ori(2, 2, 64, c.V0, eay);
                 }
                 eaz = c.SP;
                 c.A0 = c.SP + 16;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, eaz);
+                    PgxpCpu.Addi(4, 29, 16, c.A0, eaz);
                 }
                 c.A1 = c.S6;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                    PgxpCpu.Move(5, 22, c.A1);
                 }
                 c.V1 = (e.ReadU8(c.SP + 784));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.V1);
+                    PgxpCpu.Invalidate(3);
                 }
                 c.A3 = (e.ReadU8(c.SP + 786));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Invalidate(CpuRegister.Index.A3);
+                    PgxpCpu.Invalidate(7);
                 }
                 c.T0 = (e.ReadU16(c.SP + 1848));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.T0, c.SP + 1848, c.T0);
+                    PgxpCpu.Lh(8, c.SP + 1848, c.T0);
                 }
                 c.T1 = (e.ReadU16(c.SP + 1852));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.T1, c.SP + 1852, c.T1);
+                    PgxpCpu.Lh(9, c.SP + 1852, c.T1);
                 }
                 c.A2 = 13;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                    PgxpCpu.Const(6, c.A2);
                 }
                 e.WriteU32(c.SP + 16, c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                    PgxpCpu.Sw(2, c.SP + 16, c.V0);
                 }
                 c.V0 = 27;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 28, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 28, c.V0);
                 }
                 c.V0 = 48;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 32, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 32, c.V0);
                 }
                 c.V0 = 500;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 34, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 34, c.V0);
                 }
                 c.V0 = 16;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.SP + 42, (ushort)0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                    PgxpCpu.Sh(0, c.SP + 42, 0);
                 }
                 e.WriteU16(c.SP + 40, (ushort)0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                    PgxpCpu.Sh(0, c.SP + 40, 0);
                 }
                 e.WriteU16(c.SP + 24, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 24, c.V0);
                 }
                 e.WriteU16(c.SP + 26, (ushort)c.V0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                    PgxpCpu.Sh(2, c.SP + 26, c.V0);
                 }
                 e.WriteU8(c.SP + 30, (byte)c.V1);
                 if (Pgxp.CpuTracking) {
@@ -928,29 +928,29 @@ namespace Recompiled {
                 }
                 e.WriteU16(c.SP + 20, (ushort)c.T0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.T0, c.SP + 20, c.T0);
+                    PgxpCpu.Sh(8, c.SP + 20, c.T0);
                 }
                 e.WriteU16(c.SP + 22, (ushort)c.T1);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sh(CpuRegister.Index.T1, c.SP + 22, c.T1);
+                    PgxpCpu.Sh(9, c.SP + 22, c.T1);
                 }
                 c.RA = 0x80105E08;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
             }
             // A nonzero word at S7+172 skips all counter drawing and goes straight to the restore.
             c.V0 = (e.ReadU32(c.S7 + 172));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.V0, c.S7 + 172, c.V0);
+                PgxpCpu.Lw(2, c.S7 + 172, c.V0);
             }
             uint eba, ebb, ebc, ebd, ebe, ebf, ebg, ebh, ebi, ebj, ebk, ebl, ebm, ebn, ebo, ebp, ebq, ebr, ebs, ebt, ebu, ebv, ebw, ebx, eby, ebz, eca, ecb, ecc, ecd, ece, ecf, ecg, ech, eci, ecj, eck, ecl, ecm, ecn, eco, ecp, ecq, ecr, ecs, ect, ecu, ecv, ecw, ecx, ecy, ecz, eda, edb, edc, edd, ede, edf, edg, edh, edi, edj, edk, edl, edm, edn, edo, edp, edq, edr, eds, edt, edu, edv, edw, edx, edy, edz, eea, eeb, eec, eed, eee, eef, eeg, eeh, eei, eej, eek, eel, eem, een, eeo, eep, eeq, eer, ees, eet, eeu, eev, eew, eex, eey, eez, efa, efb, efc, efd, efe, eff, efg, efh, efi, efj, efk, efl, efm, efn, efo, efp, efq, efr, efs, eft, efu, efv, efw, efx, efy, efz, ega, egb, egc, egd, ege, egf, egg, egh, egi, egj, egk, egl, egm, egn, ego, egp, egq, egr, egs, egt, egu, egv, egw, egx, egy, egz, eha, ehb, ehc, ehd, ehe, ehf, ehg, ehh, ehi;
             if (c.V0 == 0) {
                 eba = c.SP;
                 c.A2 = c.SP + 1848;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A2, CpuRegister.Index.SP, 1848, c.A2, eba);
+                    PgxpCpu.Addi(6, 29, 1848, c.A2, eba);
                 }
                 // The two icon sorts above may have left their own positions in SP+1848/SP+1852.
                 // func_80028638 is called again with S7+88 and S7+92 so the counter sprites start
@@ -958,34 +958,34 @@ namespace Recompiled {
                 // would place every digit at an icon's position.
                 c.A0 = (e.ReadU32(c.S7 + 88));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A0, c.S7 + 88, c.A0);
+                    PgxpCpu.Lw(4, c.S7 + 88, c.A0);
                 }
                 c.A1 = (e.ReadU32(c.S7 + 92));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(CpuRegister.Index.A1, c.S7 + 92, c.A1);
+                    PgxpCpu.Lw(5, c.S7 + 92, c.A1);
                 }
                 ebb = c.SP;
                 c.A3 = c.SP + 1852;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Addi(CpuRegister.Index.A3, CpuRegister.Index.SP, 1852, c.A3, ebb);
+                    PgxpCpu.Addi(7, 29, 1852, c.A3, ebb);
                 }
                 c.RA = 0x80105E2C;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 CastlevaniaChronicles_main.func_80028638(c, m);
                 // S3 is reused as the 0x80120000 base; 0x80120000 - 1254 = 0x8011FB1A holds the
                 // counter value.
                 c.S3 = 2148663296;
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lui(CpuRegister.Index.S3, c.S3);
+                    PgxpCpu.Lui(19, c.S3);
                 }
                 // Read zero-extended, so every range test below is unsigned. A stored -1 reads as
                 // 65535 and takes the 20-and-up path. A stored 5 goes to the below-12 arm and
                 // skips the two small icons.
                 c.A1 = (e.ReadU16(c.S3 - 1254));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(CpuRegister.Index.A1, c.S3 - 1254, c.A1);
+                    PgxpCpu.Lh(5, c.S3 - 1254, c.A1);
                 }
                 ebc = c.A1;
                 // Values below 12 take the else arm. There 0..2 first draw two small icons, then
@@ -993,71 +993,71 @@ namespace Recompiled {
                 // 16..19 and 20 and up each draw two 14-byte entries from their own table.
                 c.V0 = (uint)(c.A1 < 12 ? 1 : 0);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Sltiu(CpuRegister.Index.V0, CpuRegister.Index.A1, 12, c.V0, ebc);
+                    PgxpCpu.Sltiu(2, 5, 12, c.V0, ebc);
                 }
                 if (c.V0 == 0) {
                     ebd = c.A1;
                     c.V0 = (uint)(c.A1 < 3 ? 1 : 0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sltiu(CpuRegister.Index.V0, CpuRegister.Index.A1, 3, c.V0, ebd);
+                        PgxpCpu.Sltiu(2, 5, 3, c.V0, ebd);
                     }
                     edl = c.A1;
                     c.V0 = (uint)(c.A1 < 16 ? 1 : 0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sltiu(CpuRegister.Index.V0, CpuRegister.Index.A1, 16, c.V0, edl);
+                        PgxpCpu.Sltiu(2, 5, 16, c.V0, edl);
                     }
                     if (c.V0 == 0) {
                         c.V0 = 28;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         eew = c.A1;
                         c.V0 = (uint)(c.A1 < 20 ? 1 : 0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sltiu(CpuRegister.Index.V0, CpuRegister.Index.A1, 20, c.V0, eew);
+                            PgxpCpu.Sltiu(2, 5, 20, c.V0, eew);
                         }
                         if (c.V0 == 0) {
                             c.V0 = 28;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             // For 20 and up, k = value - 20 picks entries 2k and 2k+1 of the table
                             // at SP+1456.
                             c.V1 = (e.ReadU16(c.S3 - 1254));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.S3 - 1254, c.V1);
+                                PgxpCpu.Lh(3, c.S3 - 1254, c.V1);
                             }
                             e.WriteU16(c.SP + 28, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 28, c.V0);
                             }
                             c.V0 = 48;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             e.WriteU16(c.SP + 32, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 32, c.V0);
                             }
                             c.V0 = 498;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             e.WriteU16(c.SP + 42, (ushort)0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                                PgxpCpu.Sh(0, c.SP + 42, 0);
                             }
                             e.WriteU16(c.SP + 40, (ushort)0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                                PgxpCpu.Sh(0, c.SP + 40, 0);
                             }
                             e.WriteU16(c.SP + 34, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 34, c.V0);
                             }
                             c.V0 = (e.ReadU8(c.S7 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             // The entry offset is (16k - 2k) * 2 = 28k, which is entry 2k at 14
                             // bytes each. S2 keeps 2k for the second entry. Value 23 gives k = 3,
@@ -1065,59 +1065,59 @@ namespace Recompiled {
                             ega = c.V1;
                             c.V1 = c.V1 - 20;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.V1, -20, c.V1, ega);
+                                PgxpCpu.Addi(3, 3, -20, c.V1, ega);
                             }
                             egb = c.V1;
                             c.S2 = c.V1 << 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.S2, CpuRegister.Index.V1, 1, c.S2, egb);
+                                PgxpCpu.Sll(18, 3, 1, c.S2, egb);
                             }
                             // Attribute = the byte at S7+6 placed at bit 23, plus 64, so byte 1
                             // gives 0x00800040. A byte above 1 also sets bits from 24 upward.
                             egc = c.V0;
                             c.V0 = c.V0 << 23;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 23, c.V0, egc);
+                                PgxpCpu.Sll(2, 2, 23, c.V0, egc);
                             }
                             egd = c.V0;
                             c.V0 = c.V0 | 64;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Ori(CpuRegister.Index.V0, CpuRegister.Index.V0, 64, c.V0, egd);
+                                PgxpCpu.Ori(2, 2, 64, c.V0, egd);
                             }
                             ege = c.V1;
                             c.V1 = c.V1 << 4;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V1, CpuRegister.Index.V1, 4, c.V1, ege);
+                                PgxpCpu.Sll(3, 3, 4, c.V1, ege);
                             }
                             egf = c.V1;
                             egg = c.S2;
                             c.V1 = egf - egg;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sub(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.S2, c.V1, egf, egg);
+                                PgxpCpu.Sub(3, 3, 18, c.V1, egf, egg);
                             }
                             egh = c.V1;
                             c.V1 = c.V1 << 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V1, CpuRegister.Index.V1, 1, c.V1, egh);
+                                PgxpCpu.Sll(3, 3, 1, c.V1, egh);
                             }
                             e.WriteU32(c.SP + 16, c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                                PgxpCpu.Sw(2, c.SP + 16, c.V0);
                             }
                             egi = c.SP;
                             c.V0 = c.SP + 1456;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.SP, 1456, c.V0, egi);
+                                PgxpCpu.Addi(2, 29, 1456, c.V0, egi);
                             }
                             egj = c.V0;
                             egk = c.V1;
                             c.A0 = egj + egk;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.A0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.A0, egj, egk);
+                                PgxpCpu.Add(4, 2, 3, c.A0, egj, egk);
                             }
                             c.V0 = (e.ReadU8(c.A0));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 30, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1125,7 +1125,7 @@ namespace Recompiled {
                             }
                             c.V0 = (e.ReadU8(c.A0 + 2));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 31, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1135,93 +1135,93 @@ namespace Recompiled {
                             // zero, +12 otherwise. The same byte set bit 23 of the attribute.
                             c.V0 = (e.ReadU8(c.S7 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             if (c.V0 == 0) {
                                 c.V0 = (e.ReadU16(c.SP + 1848));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                                    PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                                 }
                                 c.V1 = (e.ReadU16(c.A0 + 8));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A0 + 8, c.V1);
+                                    PgxpCpu.Lh(3, c.A0 + 8, c.V1);
                                 }
                                 egl = c.V0;
                                 egm = c.V1;
                                 c.V0 = egl + egm;
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, egl, egm);
+                                    PgxpCpu.Add(2, 2, 3, c.V0, egl, egm);
                                 }
                             } else {
                                 c.V0 = (e.ReadU16(c.SP + 1848));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                                    PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                                 }
                                 c.V1 = (e.ReadU16(c.A0 + 12));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A0 + 12, c.V1);
+                                    PgxpCpu.Lh(3, c.A0 + 12, c.V1);
                                 }
                                 egn = c.V0;
                                 ego = c.V1;
                                 c.V0 = egn + ego;
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, egn, ego);
+                                    PgxpCpu.Add(2, 2, 3, c.V0, egn, ego);
                                 }
                             }
                             e.WriteU16(c.SP + 20, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 20, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.SP + 1852));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1852, c.V0);
+                                PgxpCpu.Lh(2, c.SP + 1852, c.V0);
                             }
                             c.V1 = (e.ReadU16(c.A0 + 10));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.A0 + 10, c.V1);
+                                PgxpCpu.Lh(3, c.A0 + 10, c.V1);
                             }
                             egp = c.V0;
                             egq = c.V1;
                             c.V0 = egp + egq;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, egp, egq);
+                                PgxpCpu.Add(2, 2, 3, c.V0, egp, egq);
                             }
                             e.WriteU16(c.SP + 22, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 22, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.A0 + 4));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 4, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 4, c.V0);
                             }
                             e.WriteU16(c.SP + 24, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 24, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.A0 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 6, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 6, c.V0);
                             }
                             e.WriteU16(c.SP + 26, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 26, c.V0);
                             }
                             egr = c.SP;
                             c.A0 = c.SP + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, egr);
+                                PgxpCpu.Addi(4, 29, 16, c.A0, egr);
                             }
                             c.A1 = c.S6;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                                PgxpCpu.Move(5, 22, c.A1);
                             }
                             c.A2 = 13;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                                PgxpCpu.Const(6, c.A2);
                             }
                             c.RA = 0x801064A0;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                                PgxpCpu.Const(31, c.RA);
                             }
                             CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
                             // For values of 20 and up, the second entry gets a fresh tpage, cx,
@@ -1230,92 +1230,92 @@ namespace Recompiled {
                             // and tpage at SP+28 stored before their first call.
                             c.V0 = 28;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             e.WriteU16(c.SP + 28, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 28, c.V0);
                             }
                             c.V0 = 48;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             e.WriteU16(c.SP + 32, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 32, c.V0);
                             }
                             // The second entry draws with cy 499, one above the first entry's 498.
                             c.V0 = 499;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             e.WriteU16(c.SP + 42, (ushort)0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                                PgxpCpu.Sh(0, c.SP + 42, 0);
                             }
                             e.WriteU16(c.SP + 40, (ushort)0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                                PgxpCpu.Sh(0, c.SP + 40, 0);
                             }
                             e.WriteU16(c.SP + 34, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 34, c.V0);
                             }
                             c.V0 = (e.ReadU8(c.S7 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             egs = c.S2;
                             // Entry 2k+1: (S2+1) * 8 - (S2+1) = 7(S2+1), doubled to 14(S2+1). S2 =
                             // 6 gives 98 bytes into the table.
                             c.V1 = c.S2 + 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.S2, 1, c.V1, egs);
+                                PgxpCpu.Addi(3, 18, 1, c.V1, egs);
                             }
                             egt = c.V0;
                             c.V0 = c.V0 << 23;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 23, c.V0, egt);
+                                PgxpCpu.Sll(2, 2, 23, c.V0, egt);
                             }
                             egu = c.V0;
                             c.V0 = c.V0 | 64;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Ori(CpuRegister.Index.V0, CpuRegister.Index.V0, 64, c.V0, egu);
+                                PgxpCpu.Ori(2, 2, 64, c.V0, egu);
                             }
                             e.WriteU32(c.SP + 16, c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                                PgxpCpu.Sw(2, c.SP + 16, c.V0);
                             }
                             egv = c.V1;
                             c.V0 = c.V1 << 3;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V1, 3, c.V0, egv);
+                                PgxpCpu.Sll(2, 3, 3, c.V0, egv);
                             }
                             egw = c.V0;
                             egx = c.V1;
                             c.V0 = egw - egx;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sub(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, egw, egx);
+                                PgxpCpu.Sub(2, 2, 3, c.V0, egw, egx);
                             }
                             egy = c.V0;
                             c.V0 = c.V0 << 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, egy);
+                                PgxpCpu.Sll(2, 2, 1, c.V0, egy);
                             }
                             egz = c.SP;
                             c.V1 = c.SP + 1456;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.SP, 1456, c.V1, egz);
+                                PgxpCpu.Addi(3, 29, 1456, c.V1, egz);
                             }
                             eha = c.V1;
                             ehb = c.V0;
                             c.A0 = eha + ehb;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.A0, CpuRegister.Index.V1, CpuRegister.Index.V0, c.A0, eha, ehb);
+                                PgxpCpu.Add(4, 3, 2, c.A0, eha, ehb);
                             }
                             c.V0 = (e.ReadU8(c.A0));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 30, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1323,7 +1323,7 @@ namespace Recompiled {
                             }
                             c.V0 = (e.ReadU8(c.A0 + 2));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 31, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1331,76 +1331,76 @@ namespace Recompiled {
                             }
                             c.V0 = (e.ReadU8(c.S7 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             if (c.V0 == 0) {
                                 c.V0 = (e.ReadU16(c.SP + 1848));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                                    PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                                 }
                                 c.V1 = (e.ReadU16(c.A0 + 8));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A0 + 8, c.V1);
+                                    PgxpCpu.Lh(3, c.A0 + 8, c.V1);
                                 }
                                 ehc = c.V0;
                                 ehd = c.V1;
                                 c.V0 = ehc + ehd;
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ehc, ehd);
+                                    PgxpCpu.Add(2, 2, 3, c.V0, ehc, ehd);
                                 }
                             } else {
                                 c.V0 = (e.ReadU16(c.SP + 1848));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                                    PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                                 }
                                 c.V1 = (e.ReadU16(c.A0 + 12));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V1, c.A0 + 12, c.V1);
+                                    PgxpCpu.Lh(3, c.A0 + 12, c.V1);
                                 }
                                 ehe = c.V0;
                                 ehf = c.V1;
                                 c.V0 = ehe + ehf;
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ehe, ehf);
+                                    PgxpCpu.Add(2, 2, 3, c.V0, ehe, ehf);
                                 }
                             }
                             e.WriteU16(c.SP + 20, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 20, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.SP + 1852));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1852, c.V0);
+                                PgxpCpu.Lh(2, c.SP + 1852, c.V0);
                             }
                             c.V1 = (e.ReadU16(c.A0 + 10));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.A0 + 10, c.V1);
+                                PgxpCpu.Lh(3, c.A0 + 10, c.V1);
                             }
                             ehg = c.V0;
                             ehh = c.V1;
                             c.V0 = ehg + ehh;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ehg, ehh);
+                                PgxpCpu.Add(2, 2, 3, c.V0, ehg, ehh);
                             }
                             e.WriteU16(c.SP + 22, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 22, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.A0 + 4));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 4, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 4, c.V0);
                             }
                             e.WriteU16(c.SP + 24, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 24, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.A0 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 6, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 6, c.V0);
                             }
                             e.WriteU16(c.SP + 26, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 26, c.V0);
                             }
                         } else {
                             // For 16..19 the table is at SP+1568 with k = value - 16. The tables
@@ -1408,101 +1408,101 @@ namespace Recompiled {
                             // 14-byte entries, two per value.
                             c.V0 = 28;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             c.A0 = (e.ReadU8(c.S7 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.A0);
+                                PgxpCpu.Invalidate(4);
                             }
                             // S1 = 48 is kept so the second entry can rewrite cx from it after the
                             // first sort call.
                             c.S1 = 48;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S1, c.S1);
+                                PgxpCpu.Const(17, c.S1);
                             }
                             e.WriteU16(c.SP + 28, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 28, c.V0);
                             }
                             c.V0 = 498;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             c.V1 = (e.ReadU16(c.S3 - 1254));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.S3 - 1254, c.V1);
+                                PgxpCpu.Lh(3, c.S3 - 1254, c.V1);
                             }
                             eex = c.SP;
                             c.S0 = c.SP + 1568;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.S0, CpuRegister.Index.SP, 1568, c.S0, eex);
+                                PgxpCpu.Addi(16, 29, 1568, c.S0, eex);
                             }
                             e.WriteU16(c.SP + 42, (ushort)0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                                PgxpCpu.Sh(0, c.SP + 42, 0);
                             }
                             e.WriteU16(c.SP + 40, (ushort)0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                                PgxpCpu.Sh(0, c.SP + 40, 0);
                             }
                             e.WriteU16(c.SP + 32, (ushort)c.S1);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.S1, c.SP + 32, c.S1);
+                                PgxpCpu.Sh(17, c.SP + 32, c.S1);
                             }
                             e.WriteU16(c.SP + 34, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 34, c.V0);
                             }
                             eey = c.V1;
                             c.V1 = c.V1 - 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.V1, -16, c.V1, eey);
+                                PgxpCpu.Addi(3, 3, -16, c.V1, eey);
                             }
                             eez = c.V1;
                             c.S2 = c.V1 << 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.S2, CpuRegister.Index.V1, 1, c.S2, eez);
+                                PgxpCpu.Sll(18, 3, 1, c.S2, eez);
                             }
                             efa = c.A0;
                             c.A0 = c.A0 << 23;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.A0, CpuRegister.Index.A0, 23, c.A0, efa);
+                                PgxpCpu.Sll(4, 4, 23, c.A0, efa);
                             }
                             efb = c.A0;
                             c.A0 = c.A0 | 64;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Ori(CpuRegister.Index.A0, CpuRegister.Index.A0, 64, c.A0, efb);
+                                PgxpCpu.Ori(4, 4, 64, c.A0, efb);
                             }
                             efc = c.V1;
                             c.V1 = c.V1 << 4;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V1, CpuRegister.Index.V1, 4, c.V1, efc);
+                                PgxpCpu.Sll(3, 3, 4, c.V1, efc);
                             }
                             efd = c.V1;
                             efe = c.S2;
                             c.V1 = efd - efe;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sub(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.S2, c.V1, efd, efe);
+                                PgxpCpu.Sub(3, 3, 18, c.V1, efd, efe);
                             }
                             eff = c.V1;
                             c.V1 = c.V1 << 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V1, CpuRegister.Index.V1, 1, c.V1, eff);
+                                PgxpCpu.Sll(3, 3, 1, c.V1, eff);
                             }
                             efg = c.S0;
                             efh = c.V1;
                             c.V1 = efg + efh;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V1, CpuRegister.Index.S0, CpuRegister.Index.V1, c.V1, efg, efh);
+                                PgxpCpu.Add(3, 16, 3, c.V1, efg, efh);
                             }
                             // The attribute is stored from A0 before A0 is reused for u and v.
                             e.WriteU32(c.SP + 16, c.A0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sw(CpuRegister.Index.A0, c.SP + 16, c.A0);
+                                PgxpCpu.Sw(4, c.SP + 16, c.A0);
                             }
                             c.V0 = (e.ReadU8(c.V1));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 30, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1512,24 +1512,24 @@ namespace Recompiled {
                             // - 16 and y is base + (+10) - 48.
                             c.V0 = (e.ReadU16(c.SP + 1848));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                                PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                             }
                             c.A0 = (e.ReadU8(c.V1 + 2));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.A0);
+                                PgxpCpu.Invalidate(4);
                             }
                             efi = c.V0;
                             c.V0 = c.V0 - 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -16, c.V0, efi);
+                                PgxpCpu.Addi(2, 2, -16, c.V0, efi);
                             }
                             e.WriteU16(c.SP + 20, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 20, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.SP + 1852));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1852, c.V0);
+                                PgxpCpu.Lh(2, c.SP + 1852, c.V0);
                             }
                             e.WriteU8(c.SP + 31, (byte)c.A0);
                             if (Pgxp.CpuTracking) {
@@ -1537,85 +1537,85 @@ namespace Recompiled {
                             }
                             c.A1 = (e.ReadU16(c.V1 + 10));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.A1, c.V1 + 10, c.A1);
+                                PgxpCpu.Lh(5, c.V1 + 10, c.A1);
                             }
                             c.A2 = 13;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                                PgxpCpu.Const(6, c.A2);
                             }
                             efj = c.V0;
                             efk = c.A1;
                             c.V0 = efj + efk;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.A1, c.V0, efj, efk);
+                                PgxpCpu.Add(2, 2, 5, c.V0, efj, efk);
                             }
                             efl = c.V0;
                             c.V0 = c.V0 - 48;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -48, c.V0, efl);
+                                PgxpCpu.Addi(2, 2, -48, c.V0, efl);
                             }
                             e.WriteU16(c.SP + 22, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 22, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.V1 + 4));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.V1 + 4, c.V0);
+                                PgxpCpu.Lh(2, c.V1 + 4, c.V0);
                             }
                             efm = c.SP;
                             c.A0 = c.SP + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, efm);
+                                PgxpCpu.Addi(4, 29, 16, c.A0, efm);
                             }
                             e.WriteU16(c.SP + 24, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 24, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.V1 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.V1 + 6, c.V0);
+                                PgxpCpu.Lh(2, c.V1 + 6, c.V0);
                             }
                             c.A1 = c.S6;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                                PgxpCpu.Move(5, 22, c.A1);
                             }
                             e.WriteU16(c.SP + 26, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 26, c.V0);
                             }
                             c.RA = 0x80106334;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                                PgxpCpu.Const(31, c.RA);
                             }
                             CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
                             c.V0 = 499;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                                PgxpCpu.Const(2, c.V0);
                             }
                             efn = c.S2;
                             c.V1 = c.S2 + 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.S2, 1, c.V1, efn);
+                                PgxpCpu.Addi(3, 18, 1, c.V1, efn);
                             }
                             e.WriteU16(c.SP + 34, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 34, c.V0);
                             }
                             efo = c.V1;
                             c.V0 = c.V1 << 3;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V1, 3, c.V0, efo);
+                                PgxpCpu.Sll(2, 3, 3, c.V0, efo);
                             }
                             efp = c.V0;
                             efq = c.V1;
                             c.V0 = efp - efq;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sub(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, efp, efq);
+                                PgxpCpu.Sub(2, 2, 3, c.V0, efp, efq);
                             }
                             efr = c.V0;
                             c.V0 = c.V0 << 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, efr);
+                                PgxpCpu.Sll(2, 2, 1, c.V0, efr);
                             }
                             // S0 now points straight at entry 2k+1; nothing after this needs the
                             // table base.
@@ -1623,15 +1623,15 @@ namespace Recompiled {
                             eft = c.V0;
                             c.S0 = efs + eft;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.S0, CpuRegister.Index.S0, CpuRegister.Index.V0, c.S0, efs, eft);
+                                PgxpCpu.Add(16, 16, 2, c.S0, efs, eft);
                             }
                             e.WriteU16(c.SP + 32, (ushort)c.S1);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.S1, c.SP + 32, c.S1);
+                                PgxpCpu.Sh(17, c.SP + 32, c.S1);
                             }
                             c.V0 = (e.ReadU8(c.S0));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 30, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1639,7 +1639,7 @@ namespace Recompiled {
                             }
                             c.V0 = (e.ReadU8(c.S0 + 2));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             e.WriteU8(c.SP + 31, (byte)c.V0);
                             if (Pgxp.CpuTracking) {
@@ -1647,7 +1647,7 @@ namespace Recompiled {
                             }
                             c.V0 = (e.ReadU8(c.S7 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                                PgxpCpu.Invalidate(2);
                             }
                             // The flip byte picks the offset at +8 or +12. Then x = base - (offset
                             // + 16) and y = base + (+10) - 48. With offset 4 and base 200, x =
@@ -1655,71 +1655,71 @@ namespace Recompiled {
                             if (c.V0 == 0) {
                                 c.V0 = (e.ReadU16(c.S0 + 8));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V0, c.S0 + 8, c.V0);
+                                    PgxpCpu.Lh(2, c.S0 + 8, c.V0);
                                 }
                             } else {
                                 c.V0 = (e.ReadU16(c.S0 + 12));
                                 if (Pgxp.CpuTracking) {
-                                    PgxpCpu.Lh(CpuRegister.Index.V0, c.S0 + 12, c.V0);
+                                    PgxpCpu.Lh(2, c.S0 + 12, c.V0);
                                 }
                             }
                             c.V1 = (e.ReadU16(c.SP + 1848));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1848, c.V1);
+                                PgxpCpu.Lh(3, c.SP + 1848, c.V1);
                             }
                             efu = c.V0;
                             c.V0 = c.V0 + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, 16, c.V0, efu);
+                                PgxpCpu.Addi(2, 2, 16, c.V0, efu);
                             }
                             efv = c.V1;
                             efw = c.V0;
                             c.V1 = efv - efw;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sub(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.V1, efv, efw);
+                                PgxpCpu.Sub(3, 3, 2, c.V1, efv, efw);
                             }
                             c.V0 = (e.ReadU16(c.SP + 1852));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1852, c.V0);
+                                PgxpCpu.Lh(2, c.SP + 1852, c.V0);
                             }
                             e.WriteU16(c.SP + 20, (ushort)c.V1);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 20, c.V1);
+                                PgxpCpu.Sh(3, c.SP + 20, c.V1);
                             }
                             c.V1 = (e.ReadU16(c.S0 + 10));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.S0 + 10, c.V1);
+                                PgxpCpu.Lh(3, c.S0 + 10, c.V1);
                             }
                             efx = c.V0;
                             efy = c.V1;
                             c.V0 = efx + efy;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, efx, efy);
+                                PgxpCpu.Add(2, 2, 3, c.V0, efx, efy);
                             }
                             efz = c.V0;
                             c.V0 = c.V0 - 48;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -48, c.V0, efz);
+                                PgxpCpu.Addi(2, 2, -48, c.V0, efz);
                             }
                             e.WriteU16(c.SP + 22, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 22, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.S0 + 4));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.S0 + 4, c.V0);
+                                PgxpCpu.Lh(2, c.S0 + 4, c.V0);
                             }
                             e.WriteU16(c.SP + 24, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 24, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.S0 + 6));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.S0 + 6, c.V0);
+                                PgxpCpu.Lh(2, c.S0 + 6, c.V0);
                             }
                             e.WriteU16(c.SP + 26, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 26, c.V0);
                             }
                         }
                     } else {
@@ -1727,98 +1727,98 @@ namespace Recompiled {
                         // two-entry, 14-byte layout.
                         c.V0 = 28;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         c.A0 = (e.ReadU8(c.S7 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.A0);
+                            PgxpCpu.Invalidate(4);
                         }
                         e.WriteU16(c.SP + 28, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 28, c.V0);
                         }
                         c.V0 = 48;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         e.WriteU16(c.SP + 32, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 32, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.S3 - 1254));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.S3 - 1254, c.V0);
+                            PgxpCpu.Lh(2, c.S3 - 1254, c.V0);
                         }
                         c.V1 = 498;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V1, c.V1);
+                            PgxpCpu.Const(3, c.V1);
                         }
                         e.WriteU16(c.SP + 34, (ushort)c.V1);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 34, c.V1);
+                            PgxpCpu.Sh(3, c.SP + 34, c.V1);
                         }
                         edm = c.SP;
                         c.V1 = c.SP + 1680;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.SP, 1680, c.V1, edm);
+                            PgxpCpu.Addi(3, 29, 1680, c.V1, edm);
                         }
                         e.WriteU16(c.SP + 42, (ushort)0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                            PgxpCpu.Sh(0, c.SP + 42, 0);
                         }
                         e.WriteU16(c.SP + 40, (ushort)0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                            PgxpCpu.Sh(0, c.SP + 40, 0);
                         }
                         edn = c.V0;
                         c.V0 = c.V0 - 12;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -12, c.V0, edn);
+                            PgxpCpu.Addi(2, 2, -12, c.V0, edn);
                         }
                         edo = c.V0;
                         c.S2 = c.V0 << 1;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.S2, CpuRegister.Index.V0, 1, c.S2, edo);
+                            PgxpCpu.Sll(18, 2, 1, c.S2, edo);
                         }
                         edp = c.A0;
                         c.A0 = c.A0 << 23;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.A0, CpuRegister.Index.A0, 23, c.A0, edp);
+                            PgxpCpu.Sll(4, 4, 23, c.A0, edp);
                         }
                         edq = c.A0;
                         c.A0 = c.A0 | 64;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Ori(CpuRegister.Index.A0, CpuRegister.Index.A0, 64, c.A0, edq);
+                            PgxpCpu.Ori(4, 4, 64, c.A0, edq);
                         }
                         edr = c.V0;
                         c.V0 = c.V0 << 4;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 4, c.V0, edr);
+                            PgxpCpu.Sll(2, 2, 4, c.V0, edr);
                         }
                         eds = c.V0;
                         edt = c.S2;
                         c.V0 = eds - edt;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sub(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.S2, c.V0, eds, edt);
+                            PgxpCpu.Sub(2, 2, 18, c.V0, eds, edt);
                         }
                         edu = c.V0;
                         c.V0 = c.V0 << 1;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, edu);
+                            PgxpCpu.Sll(2, 2, 1, c.V0, edu);
                         }
                         e.WriteU32(c.SP + 16, c.A0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sw(CpuRegister.Index.A0, c.SP + 16, c.A0);
+                            PgxpCpu.Sw(4, c.SP + 16, c.A0);
                         }
                         edv = c.V1;
                         edw = c.V0;
                         c.A0 = edv + edw;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.A0, CpuRegister.Index.V1, CpuRegister.Index.V0, c.A0, edv, edw);
+                            PgxpCpu.Add(4, 3, 2, c.A0, edv, edw);
                         }
                         c.V0 = (e.ReadU8(c.A0));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 30, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -1826,7 +1826,7 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU8(c.A0 + 2));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 31, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -1834,7 +1834,7 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU8(c.S7 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         // Unflipped first entry: x = base - 16 and y = base + (+10) - 45. Flipped:
                         // x = base - ((+12) + 16) and y = base + (+10) - 48. The 3-unit difference
@@ -1842,173 +1842,173 @@ namespace Recompiled {
                         if (c.V0 == 0) {
                             c.V0 = (e.ReadU16(c.SP + 1848));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                                PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                             }
                             c.V1 = (e.ReadU16(c.SP + 1852));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                                PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                             }
                             edx = c.V0;
                             c.V0 = c.V0 - 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -16, c.V0, edx);
+                                PgxpCpu.Addi(2, 2, -16, c.V0, edx);
                             }
                             e.WriteU16(c.SP + 20, (ushort)c.V0);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                                PgxpCpu.Sh(2, c.SP + 20, c.V0);
                             }
                             c.V0 = (e.ReadU16(c.A0 + 10));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 10, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 10, c.V0);
                             }
                             edy = c.V0;
                             edz = c.V1;
                             c.V0 = edy + edz;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, edy, edz);
+                                PgxpCpu.Add(2, 2, 3, c.V0, edy, edz);
                             }
                             eea = c.V0;
                             c.V0 = c.V0 - 45;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -45, c.V0, eea);
+                                PgxpCpu.Addi(2, 2, -45, c.V0, eea);
                             }
                         } else {
                             c.V0 = (e.ReadU16(c.A0 + 12));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 12, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 12, c.V0);
                             }
                             c.V1 = (e.ReadU16(c.SP + 1848));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1848, c.V1);
+                                PgxpCpu.Lh(3, c.SP + 1848, c.V1);
                             }
                             eeb = c.V0;
                             c.V0 = c.V0 + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, 16, c.V0, eeb);
+                                PgxpCpu.Addi(2, 2, 16, c.V0, eeb);
                             }
                             eec = c.V1;
                             eed = c.V0;
                             c.V1 = eec - eed;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sub(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.V1, eec, eed);
+                                PgxpCpu.Sub(3, 3, 2, c.V1, eec, eed);
                             }
                             e.WriteU16(c.SP + 20, (ushort)c.V1);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 20, c.V1);
+                                PgxpCpu.Sh(3, c.SP + 20, c.V1);
                             }
                             c.V0 = (e.ReadU16(c.A0 + 10));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 10, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 10, c.V0);
                             }
                             c.V1 = (e.ReadU16(c.SP + 1852));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                                PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                             }
                             eee = c.V0;
                             eef = c.V1;
                             c.V0 = eee + eef;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, eee, eef);
+                                PgxpCpu.Add(2, 2, 3, c.V0, eee, eef);
                             }
                             eeg = c.V0;
                             c.V0 = c.V0 - 48;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -48, c.V0, eeg);
+                                PgxpCpu.Addi(2, 2, -48, c.V0, eeg);
                             }
                         }
                         // The y from either arm, then w and h, are stored after the branch, so
                         // both arms must leave y in V0.
                         e.WriteU16(c.SP + 22, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 22, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A0 + 4));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 4, c.V0);
+                            PgxpCpu.Lh(2, c.A0 + 4, c.V0);
                         }
                         e.WriteU16(c.SP + 24, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 24, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A0 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 6, c.V0);
+                            PgxpCpu.Lh(2, c.A0 + 6, c.V0);
                         }
                         e.WriteU16(c.SP + 26, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 26, c.V0);
                         }
                         eeh = c.SP;
                         c.A0 = c.SP + 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, eeh);
+                            PgxpCpu.Addi(4, 29, 16, c.A0, eeh);
                         }
                         c.A1 = c.S6;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                            PgxpCpu.Move(5, 22, c.A1);
                         }
                         c.A2 = 13;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                            PgxpCpu.Const(6, c.A2);
                         }
                         c.RA = 0x80106200;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                            PgxpCpu.Const(31, c.RA);
                         }
                         CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
                         // The second entry 2k+1 follows the same x and y rules as in the 16..19
                         // branch. Its sort call is the one shared at the end of this arm.
                         c.V0 = 48;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         e.WriteU16(c.SP + 32, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 32, c.V0);
                         }
                         c.V0 = 499;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         eei = c.S2;
                         c.V1 = c.S2 + 1;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.S2, 1, c.V1, eei);
+                            PgxpCpu.Addi(3, 18, 1, c.V1, eei);
                         }
                         e.WriteU16(c.SP + 34, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 34, c.V0);
                         }
                         eej = c.V1;
                         c.V0 = c.V1 << 3;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V1, 3, c.V0, eej);
+                            PgxpCpu.Sll(2, 3, 3, c.V0, eej);
                         }
                         eek = c.V0;
                         eel = c.V1;
                         c.V0 = eek - eel;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sub(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, eek, eel);
+                            PgxpCpu.Sub(2, 2, 3, c.V0, eek, eel);
                         }
                         eem = c.V0;
                         c.V0 = c.V0 << 1;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 1, c.V0, eem);
+                            PgxpCpu.Sll(2, 2, 1, c.V0, eem);
                         }
                         een = c.SP;
                         c.V1 = c.SP + 1680;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.SP, 1680, c.V1, een);
+                            PgxpCpu.Addi(3, 29, 1680, c.V1, een);
                         }
                         eeo = c.V1;
                         eep = c.V0;
                         c.A0 = eeo + eep;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.A0, CpuRegister.Index.V1, CpuRegister.Index.V0, c.A0, eeo, eep);
+                            PgxpCpu.Add(4, 3, 2, c.A0, eeo, eep);
                         }
                         c.V0 = (e.ReadU8(c.A0));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 30, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -2016,7 +2016,7 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU8(c.A0 + 2));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 31, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -2024,76 +2024,76 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU8(c.S7 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         if (c.V0 == 0) {
                             c.V0 = (e.ReadU16(c.A0 + 8));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 8, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 8, c.V0);
                             }
                         } else {
                             c.V0 = (e.ReadU16(c.A0 + 12));
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 12, c.V0);
+                                PgxpCpu.Lh(2, c.A0 + 12, c.V0);
                             }
                         }
                         c.V1 = (e.ReadU16(c.SP + 1848));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1848, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1848, c.V1);
                         }
                         eeq = c.V0;
                         c.V0 = c.V0 + 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, 16, c.V0, eeq);
+                            PgxpCpu.Addi(2, 2, 16, c.V0, eeq);
                         }
                         eer = c.V1;
                         ees = c.V0;
                         c.V1 = eer - ees;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sub(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.V1, eer, ees);
+                            PgxpCpu.Sub(3, 3, 2, c.V1, eer, ees);
                         }
                         e.WriteU16(c.SP + 20, (ushort)c.V1);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 20, c.V1);
+                            PgxpCpu.Sh(3, c.SP + 20, c.V1);
                         }
                         c.V0 = (e.ReadU16(c.A0 + 10));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 10, c.V0);
+                            PgxpCpu.Lh(2, c.A0 + 10, c.V0);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1852));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                         }
                         eet = c.V0;
                         eeu = c.V1;
                         c.V0 = eet + eeu;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, eet, eeu);
+                            PgxpCpu.Add(2, 2, 3, c.V0, eet, eeu);
                         }
                         eev = c.V0;
                         c.V0 = c.V0 - 48;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -48, c.V0, eev);
+                            PgxpCpu.Addi(2, 2, -48, c.V0, eev);
                         }
                         e.WriteU16(c.SP + 22, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 22, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A0 + 4));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 4, c.V0);
+                            PgxpCpu.Lh(2, c.A0 + 4, c.V0);
                         }
                         e.WriteU16(c.SP + 24, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 24, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A0 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A0 + 6, c.V0);
+                            PgxpCpu.Lh(2, c.A0 + 6, c.V0);
                         }
                         e.WriteU16(c.SP + 26, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 26, c.V0);
                         }
                     }
                     // This sort call is shared by the 12..15, 16..19 and 20-and-up branches. It
@@ -2101,19 +2101,19 @@ namespace Recompiled {
                     ehi = c.SP;
                     c.A0 = c.SP + 16;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ehi);
+                        PgxpCpu.Addi(4, 29, 16, c.A0, ehi);
                     }
                     c.A1 = c.S6;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                        PgxpCpu.Move(5, 22, c.A1);
                     }
                     c.A2 = 13;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                        PgxpCpu.Const(6, c.A2);
                     }
                     c.RA = 0x80106570;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                        PgxpCpu.Const(31, c.RA);
                     }
                     CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
                 } else {
@@ -2122,61 +2122,61 @@ namespace Recompiled {
                     ebe = c.A1;
                     c.V0 = (uint)(c.A1 < 3 ? 1 : 0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sltiu(CpuRegister.Index.V0, CpuRegister.Index.A1, 3, c.V0, ebe);
+                        PgxpCpu.Sltiu(2, 5, 3, c.V0, ebe);
                     }
                     if (c.V0 == 0) {
                         c.V0 = 64;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                     } else {
                         c.V0 = 64;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         c.V1 = (e.ReadU8(c.SP + 784));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V1);
+                            PgxpCpu.Invalidate(3);
                         }
                         c.A0 = (e.ReadU8(c.SP + 786));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.A0);
+                            PgxpCpu.Invalidate(4);
                         }
                         e.WriteU32(c.SP + 16, c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                            PgxpCpu.Sw(2, c.SP + 16, c.V0);
                         }
                         c.V0 = 27;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         e.WriteU16(c.SP + 28, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 28, c.V0);
                         }
                         c.V0 = 48;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         e.WriteU16(c.SP + 32, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 32, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 32, c.V0);
                         }
                         c.V0 = 500;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         e.WriteU16(c.SP + 34, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 34, c.V0);
                         }
                         e.WriteU16(c.SP + 42, (ushort)0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                            PgxpCpu.Sh(0, c.SP + 42, 0);
                         }
                         e.WriteU16(c.SP + 40, (ushort)0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                            PgxpCpu.Sh(0, c.SP + 40, 0);
                         }
                         e.WriteU8(c.SP + 30, (byte)c.V1);
                         if (Pgxp.CpuTracking) {
@@ -2196,100 +2196,100 @@ namespace Recompiled {
                             }
                             c.S2 = 13;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S2, c.S2);
+                                PgxpCpu.Const(18, c.S2);
                             }
                         }
                         // S4 and S1 are reused here as the constants 1 and 2. The caller's values
                         // are reloaded at the end.
                         c.S4 = 1;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.S4, c.S4);
+                            PgxpCpu.Const(20, c.S4);
                         }
                         if (c.A1 != c.S4) {
                             c.S1 = 2;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S1, c.S1);
+                                PgxpCpu.Const(17, c.S1);
                             }
                         } else {
                             c.S1 = 2;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S1, c.S1);
+                                PgxpCpu.Const(17, c.S1);
                             }
                             c.S2 = 15;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S2, c.S2);
+                                PgxpCpu.Const(18, c.S2);
                             }
                         }
                         if (c.A1 != c.S1) {
                             ebf = c.SP;
                             c.A0 = c.SP + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ebf);
+                                PgxpCpu.Addi(4, 29, 16, c.A0, ebf);
                             }
                         } else {
                             ebg = c.SP;
                             c.A0 = c.SP + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ebg);
+                                PgxpCpu.Addi(4, 29, 16, c.A0, ebg);
                             }
                             c.S2 = 7;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S2, c.S2);
+                                PgxpCpu.Const(18, c.S2);
                             }
                         }
                         c.A1 = c.S6;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                            PgxpCpu.Move(5, 22, c.A1);
                         }
                         c.A2 = 13;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                            PgxpCpu.Const(6, c.A2);
                         }
                         c.V0 = (e.ReadU16(c.SP + 1848));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                            PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1852));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                         }
                         // S0 = 16 serves as w and h for both icons, and is written again before
                         // the second call.
                         c.S0 = 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.S0, c.S0);
+                            PgxpCpu.Const(16, c.S0);
                         }
                         e.WriteU16(c.SP + 24, (ushort)c.S0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.S0, c.SP + 24, c.S0);
+                            PgxpCpu.Sh(16, c.SP + 24, c.S0);
                         }
                         e.WriteU16(c.SP + 26, (ushort)c.S0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.S0, c.SP + 26, c.S0);
+                            PgxpCpu.Sh(16, c.SP + 26, c.S0);
                         }
                         // x = base - S2 and y = base - 38. Value 1 gives x = base - 15.
                         ebh = c.V0;
                         ebi = c.S2;
                         c.V0 = ebh - ebi;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sub(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.S2, c.V0, ebh, ebi);
+                            PgxpCpu.Sub(2, 2, 18, c.V0, ebh, ebi);
                         }
                         ebj = c.V1;
                         c.V1 = c.V1 - 38;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.V1, -38, c.V1, ebj);
+                            PgxpCpu.Addi(3, 3, -38, c.V1, ebj);
                         }
                         e.WriteU16(c.SP + 20, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 20, c.V0);
                         }
                         e.WriteU16(c.SP + 22, (ushort)c.V1);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 22, c.V1);
+                            PgxpCpu.Sh(3, c.SP + 22, c.V1);
                         }
                         c.RA = 0x80105ED4;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                            PgxpCpu.Const(31, c.RA);
                         }
                         CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
                         // The second small icon reads back the attribute word the first sort call
@@ -2298,35 +2298,35 @@ namespace Recompiled {
                         // written.
                         c.V1 = 8388608;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lui(CpuRegister.Index.V1, c.V1);
+                            PgxpCpu.Lui(3, c.V1);
                         }
                         c.V0 = (e.ReadU32(c.SP + 16));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                            PgxpCpu.Lw(2, c.SP + 16, c.V0);
                         }
                         c.A0 = (e.ReadU8(c.SP + 784));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.A0);
+                            PgxpCpu.Invalidate(4);
                         }
                         c.A1 = (e.ReadU8(c.SP + 786));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.A1);
+                            PgxpCpu.Invalidate(5);
                         }
                         // A1 now holds the ordering table argument, so the counter halfword is
                         // read again into A2 for the second set of offset tests.
                         c.A2 = (e.ReadU16(c.S3 - 1254));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.A2, c.S3 - 1254, c.A2);
+                            PgxpCpu.Lh(6, c.S3 - 1254, c.A2);
                         }
                         ebk = c.V0;
                         ebl = c.V1;
                         c.V0 = ebk | ebl;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Bitwise(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ebk, ebl);
+                            PgxpCpu.Bitwise(2, 2, 3, c.V0, ebk, ebl);
                         }
                         e.WriteU32(c.SP + 16, c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                            PgxpCpu.Sw(2, c.SP + 16, c.V0);
                         }
                         e.WriteU8(c.SP + 30, (byte)c.A0);
                         if (Pgxp.CpuTracking) {
@@ -2347,80 +2347,80 @@ namespace Recompiled {
                             }
                             c.S2 = 1;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S2, c.S2);
+                                PgxpCpu.Const(18, c.S2);
                             }
                         }
                         if (c.A2 == c.S4) {
                             // 4294967295 is -1 as a uint, so subtracting it adds 1 to x.
                             c.S2 = 4294967295;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S2, c.S2);
+                                PgxpCpu.Const(18, c.S2);
                             }
                         }
                         if (c.A2 != c.S1) {
                             ebm = c.SP;
                             c.A0 = c.SP + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ebm);
+                                PgxpCpu.Addi(4, 29, 16, c.A0, ebm);
                             }
                         } else {
                             ebn = c.SP;
                             c.A0 = c.SP + 16;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ebn);
+                                PgxpCpu.Addi(4, 29, 16, c.A0, ebn);
                             }
                             // 4294967293 is -3 as a uint, so x = base + 3.
                             c.S2 = 4294967293;
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Const(CpuRegister.Index.S2, c.S2);
+                                PgxpCpu.Const(18, c.S2);
                             }
                         }
                         c.A1 = c.S6;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                            PgxpCpu.Move(5, 22, c.A1);
                         }
                         c.V0 = (e.ReadU16(c.SP + 1848));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.SP + 1848, c.V0);
+                            PgxpCpu.Lh(2, c.SP + 1848, c.V0);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1852));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                         }
                         c.A2 = 13;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                            PgxpCpu.Const(6, c.A2);
                         }
                         e.WriteU16(c.SP + 24, (ushort)c.S0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.S0, c.SP + 24, c.S0);
+                            PgxpCpu.Sh(16, c.SP + 24, c.S0);
                         }
                         e.WriteU16(c.SP + 26, (ushort)c.S0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.S0, c.SP + 26, c.S0);
+                            PgxpCpu.Sh(16, c.SP + 26, c.S0);
                         }
                         ebo = c.V0;
                         ebp = c.S2;
                         c.V0 = ebo - ebp;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sub(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.S2, c.V0, ebo, ebp);
+                            PgxpCpu.Sub(2, 2, 18, c.V0, ebo, ebp);
                         }
                         ebq = c.V1;
                         c.V1 = c.V1 - 38;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.V1, -38, c.V1, ebq);
+                            PgxpCpu.Addi(3, 3, -38, c.V1, ebq);
                         }
                         e.WriteU16(c.SP + 20, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 20, c.V0);
                         }
                         e.WriteU16(c.SP + 22, (ushort)c.V1);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 22, c.V1);
+                            PgxpCpu.Sh(3, c.SP + 22, c.V1);
                         }
                         c.RA = 0x80105F44;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                            PgxpCpu.Const(31, c.RA);
                         }
                         CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
                     }
@@ -2428,101 +2428,101 @@ namespace Recompiled {
                     // cy 498 for the first entry.
                     c.V0 = 64;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                     e.WriteU32(c.SP + 16, c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sw(CpuRegister.Index.V0, c.SP + 16, c.V0);
+                        PgxpCpu.Sw(2, c.SP + 16, c.V0);
                     }
                     c.V0 = 29;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                     c.S1 = 48;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.S1, c.S1);
+                        PgxpCpu.Const(17, c.S1);
                     }
                     e.WriteU16(c.SP + 28, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 28, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 28, c.V0);
                     }
                     // The counter is read again because the earlier copies in A1 and A2 were
                     // replaced by call arguments.
                     c.V0 = 2148663296;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lui(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Lui(2, c.V0);
                     }
                     c.V1 = (e.ReadU16(c.V0 - 1254));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V1, c.V0 - 1254, c.V1);
+                        PgxpCpu.Lh(3, c.V0 - 1254, c.V1);
                     }
                     c.V0 = 498;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                     ebr = c.SP;
                     c.S0 = c.SP + 800;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.S0, CpuRegister.Index.SP, 800, c.S0, ebr);
+                        PgxpCpu.Addi(16, 29, 800, c.S0, ebr);
                     }
                     e.WriteU16(c.SP + 42, (ushort)0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 42, 0);
+                        PgxpCpu.Sh(0, c.SP + 42, 0);
                     }
                     e.WriteU16(c.SP + 40, (ushort)0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.ZERO, c.SP + 40, 0);
+                        PgxpCpu.Sh(0, c.SP + 40, 0);
                     }
                     e.WriteU16(c.SP + 32, (ushort)c.S1);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.S1, c.SP + 32, c.S1);
+                        PgxpCpu.Sh(17, c.SP + 32, c.S1);
                     }
                     e.WriteU16(c.SP + 34, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 34, c.V0);
                     }
                     // S2 = 3v, and the offset 12 * S2 = 36v: three 12-byte entries per value in
                     // the table at SP+800. Value 2 gives S2 = 6 and SP+872.
                     ebs = c.V1;
                     c.V0 = c.V1 << 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V1, 1, c.V0, ebs);
+                        PgxpCpu.Sll(2, 3, 1, c.V0, ebs);
                     }
                     ebt = c.V0;
                     ebu = c.V1;
                     c.S2 = ebt + ebu;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.S2, CpuRegister.Index.V0, CpuRegister.Index.V1, c.S2, ebt, ebu);
+                        PgxpCpu.Add(18, 2, 3, c.S2, ebt, ebu);
                     }
                     ebv = c.S2;
                     c.A2 = c.S2 << 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.A2, CpuRegister.Index.S2, 1, c.A2, ebv);
+                        PgxpCpu.Sll(6, 18, 1, c.A2, ebv);
                     }
                     ebw = c.A2;
                     ebx = c.S2;
                     c.A2 = ebw + ebx;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.A2, CpuRegister.Index.S2, c.A2, ebw, ebx);
+                        PgxpCpu.Add(6, 6, 18, c.A2, ebw, ebx);
                     }
                     eby = c.A2;
                     c.A2 = c.A2 << 2;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.A2, CpuRegister.Index.A2, 2, c.A2, eby);
+                        PgxpCpu.Sll(6, 6, 2, c.A2, eby);
                     }
                     ebz = c.S0;
                     eca = c.A2;
                     c.A2 = ebz + eca;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.S0, CpuRegister.Index.A2, c.A2, ebz, eca);
+                        PgxpCpu.Add(6, 16, 6, c.A2, ebz, eca);
                     }
                     c.V0 = (e.ReadU8(c.A2));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                        PgxpCpu.Invalidate(2);
                     }
                     c.V1 = (e.ReadU16(c.SP + 1848));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1848, c.V1);
+                        PgxpCpu.Lh(3, c.SP + 1848, c.V1);
                     }
                     e.WriteU8(c.SP + 30, (byte)c.V0);
                     if (Pgxp.CpuTracking) {
@@ -2530,7 +2530,7 @@ namespace Recompiled {
                     }
                     c.V0 = (e.ReadU8(c.A2 + 2));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                        PgxpCpu.Invalidate(2);
                     }
                     e.WriteU8(c.SP + 31, (byte)c.V0);
                     if (Pgxp.CpuTracking) {
@@ -2540,78 +2540,78 @@ namespace Recompiled {
                     // GsSortFastSprite, not the flip variant.
                     c.V0 = (e.ReadU16(c.A2 + 8));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 8, c.V0);
+                        PgxpCpu.Lh(2, c.A2 + 8, c.V0);
                     }
                     ecb = c.V0;
                     ecc = c.V1;
                     c.V0 = ecb + ecc;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ecb, ecc);
+                        PgxpCpu.Add(2, 2, 3, c.V0, ecb, ecc);
                     }
                     ecd = c.V0;
                     c.V0 = c.V0 - 20;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -20, c.V0, ecd);
+                        PgxpCpu.Addi(2, 2, -20, c.V0, ecd);
                     }
                     e.WriteU16(c.SP + 20, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 20, c.V0);
                     }
                     c.V0 = (e.ReadU16(c.A2 + 10));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 10, c.V0);
+                        PgxpCpu.Lh(2, c.A2 + 10, c.V0);
                     }
                     c.V1 = (e.ReadU16(c.SP + 1852));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                        PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                     }
                     ece = c.SP;
                     c.A0 = c.SP + 16;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ece);
+                        PgxpCpu.Addi(4, 29, 16, c.A0, ece);
                     }
                     ecf = c.V0;
                     ecg = c.V1;
                     c.V0 = ecf + ecg;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ecf, ecg);
+                        PgxpCpu.Add(2, 2, 3, c.V0, ecf, ecg);
                     }
                     ech = c.V0;
                     c.V0 = c.V0 - 44;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -44, c.V0, ech);
+                        PgxpCpu.Addi(2, 2, -44, c.V0, ech);
                     }
                     e.WriteU16(c.SP + 22, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 22, c.V0);
                     }
                     c.V0 = (e.ReadU16(c.A2 + 4));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 4, c.V0);
+                        PgxpCpu.Lh(2, c.A2 + 4, c.V0);
                     }
                     c.A1 = c.S6;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                        PgxpCpu.Move(5, 22, c.A1);
                     }
                     e.WriteU16(c.SP + 24, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 24, c.V0);
                     }
                     c.V0 = (e.ReadU16(c.A2 + 6));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 6, c.V0);
+                        PgxpCpu.Lh(2, c.A2 + 6, c.V0);
                     }
                     c.A2 = 13;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                        PgxpCpu.Const(6, c.A2);
                     }
                     e.WriteU16(c.SP + 26, (ushort)c.V0);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                        PgxpCpu.Sh(2, c.SP + 26, c.V0);
                     }
                     c.RA = 0x80105FF0;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                        PgxpCpu.Const(31, c.RA);
                     }
                     CastlevaniaChronicles_main.GsSortFastSprite(c, m);
                     // Entry S2+1 is drawn only when its first halfword is nonzero. In this table 0
@@ -2619,61 +2619,61 @@ namespace Recompiled {
                     eci = c.S2;
                     c.V1 = c.S2 + 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.V1, CpuRegister.Index.S2, 1, c.V1, eci);
+                        PgxpCpu.Addi(3, 18, 1, c.V1, eci);
                     }
                     ecj = c.V1;
                     c.V0 = c.V1 << 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V1, 1, c.V0, ecj);
+                        PgxpCpu.Sll(2, 3, 1, c.V0, ecj);
                     }
                     eck = c.V0;
                     ecl = c.V1;
                     c.V0 = eck + ecl;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, eck, ecl);
+                        PgxpCpu.Add(2, 2, 3, c.V0, eck, ecl);
                     }
                     ecm = c.V0;
                     c.V0 = c.V0 << 2;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.V0, CpuRegister.Index.V0, 2, c.V0, ecm);
+                        PgxpCpu.Sll(2, 2, 2, c.V0, ecm);
                     }
                     ecn = c.S0;
                     eco = c.V0;
                     c.A2 = ecn + eco;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.S0, CpuRegister.Index.V0, c.A2, ecn, eco);
+                        PgxpCpu.Add(6, 16, 2, c.A2, ecn, eco);
                     }
                     c.V0 = (uint)(short)(e.ReadU16(c.A2));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2, c.V0);
+                        PgxpCpu.Lh(2, c.A2, c.V0);
                     }
                     if (c.V0 == 0) {
                         c.V0 = 499;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                     } else {
                         c.V0 = 499;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.V0, c.V0);
+                            PgxpCpu.Const(2, c.V0);
                         }
                         // cx and cy are written only when this entry is drawn, and the next entry
                         // inherits them.
                         e.WriteU16(c.SP + 32, (ushort)c.S1);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.S1, c.SP + 32, c.S1);
+                            PgxpCpu.Sh(17, c.SP + 32, c.S1);
                         }
                         e.WriteU16(c.SP + 34, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 34, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 34, c.V0);
                         }
                         c.V0 = (e.ReadU8(c.A2));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1848));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1848, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1848, c.V1);
                         }
                         e.WriteU8(c.SP + 30, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -2681,7 +2681,7 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU8(c.A2 + 2));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 31, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -2689,78 +2689,78 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU16(c.A2 + 8));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 8, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 8, c.V0);
                         }
                         ecp = c.V0;
                         ecq = c.V1;
                         c.V0 = ecp + ecq;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ecp, ecq);
+                            PgxpCpu.Add(2, 2, 3, c.V0, ecp, ecq);
                         }
                         ecr = c.V0;
                         c.V0 = c.V0 - 20;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -20, c.V0, ecr);
+                            PgxpCpu.Addi(2, 2, -20, c.V0, ecr);
                         }
                         e.WriteU16(c.SP + 20, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 20, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 20, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A2 + 10));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 10, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 10, c.V0);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1852));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                         }
                         ecs = c.SP;
                         c.A0 = c.SP + 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ecs);
+                            PgxpCpu.Addi(4, 29, 16, c.A0, ecs);
                         }
                         ect = c.V0;
                         ecu = c.V1;
                         c.V0 = ect + ecu;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, ect, ecu);
+                            PgxpCpu.Add(2, 2, 3, c.V0, ect, ecu);
                         }
                         ecv = c.V0;
                         c.V0 = c.V0 - 44;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -44, c.V0, ecv);
+                            PgxpCpu.Addi(2, 2, -44, c.V0, ecv);
                         }
                         e.WriteU16(c.SP + 22, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 22, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A2 + 4));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 4, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 4, c.V0);
                         }
                         c.A1 = c.S6;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                            PgxpCpu.Move(5, 22, c.A1);
                         }
                         e.WriteU16(c.SP + 24, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 24, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A2 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 6, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 6, c.V0);
                         }
                         c.A2 = 13;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                            PgxpCpu.Const(6, c.A2);
                         }
                         e.WriteU16(c.SP + 26, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 26, c.V0);
                         }
                         c.RA = 0x8010607C;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                            PgxpCpu.Const(31, c.RA);
                         }
                         CastlevaniaChronicles_main.GsSortFastSprite(c, m);
                     }
@@ -2770,49 +2770,49 @@ namespace Recompiled {
                     ecw = c.S2;
                     c.V0 = c.S2 + 2;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.S2, 2, c.V0, ecw);
+                        PgxpCpu.Addi(2, 18, 2, c.V0, ecw);
                     }
                     ecx = c.V0;
                     c.V1 = c.V0 << 1;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.V1, CpuRegister.Index.V0, 1, c.V1, ecx);
+                        PgxpCpu.Sll(3, 2, 1, c.V1, ecx);
                     }
                     ecy = c.V1;
                     ecz = c.V0;
                     c.V1 = ecy + ecz;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.V1, ecy, ecz);
+                        PgxpCpu.Add(3, 3, 2, c.V1, ecy, ecz);
                     }
                     eda = c.V1;
                     c.V1 = c.V1 << 2;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Sll(CpuRegister.Index.V1, CpuRegister.Index.V1, 2, c.V1, eda);
+                        PgxpCpu.Sll(3, 3, 2, c.V1, eda);
                     }
                     edb = c.S0;
                     edc = c.V1;
                     c.A2 = edb + edc;
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Add(CpuRegister.Index.A2, CpuRegister.Index.S0, CpuRegister.Index.V1, c.A2, edb, edc);
+                        PgxpCpu.Add(6, 16, 3, c.A2, edb, edc);
                     }
                     c.V0 = (uint)(short)(e.ReadU16(c.A2));
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(CpuRegister.Index.V0, c.A2, c.V0);
+                        PgxpCpu.Lh(2, c.A2, c.V0);
                     }
                     if (c.V0 == 0) {
                         edd = c.SP;
                         c.A0 = c.SP + 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, edd);
+                            PgxpCpu.Addi(4, 29, 16, c.A0, edd);
                         }
                     } else {
                         ede = c.SP;
                         c.A0 = c.SP + 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.A0, CpuRegister.Index.SP, 16, c.A0, ede);
+                            PgxpCpu.Addi(4, 29, 16, c.A0, ede);
                         }
                         c.V0 = (e.ReadU8(c.A2));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 30, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -2820,7 +2820,7 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU8(c.A2 + 2));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Invalidate(CpuRegister.Index.V0);
+                            PgxpCpu.Invalidate(2);
                         }
                         e.WriteU8(c.SP + 31, (byte)c.V0);
                         if (Pgxp.CpuTracking) {
@@ -2828,79 +2828,79 @@ namespace Recompiled {
                         }
                         c.V0 = (e.ReadU16(c.A2 + 8));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 8, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 8, c.V0);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1848));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1848, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1848, c.V1);
                         }
                         // Here x = base + (+8) - 16, which is 4 more than the other two entries in
                         // this group. y uses the same +10 - 44 as they do.
                         edf = c.V0;
                         c.V0 = c.V0 - 16;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -16, c.V0, edf);
+                            PgxpCpu.Addi(2, 2, -16, c.V0, edf);
                         }
                         edg = c.V1;
                         edh = c.V0;
                         c.V1 = edg + edh;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.V1, CpuRegister.Index.V1, CpuRegister.Index.V0, c.V1, edg, edh);
+                            PgxpCpu.Add(3, 3, 2, c.V1, edg, edh);
                         }
                         e.WriteU16(c.SP + 20, (ushort)c.V1);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V1, c.SP + 20, c.V1);
+                            PgxpCpu.Sh(3, c.SP + 20, c.V1);
                         }
                         c.V0 = (e.ReadU16(c.A2 + 10));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 10, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 10, c.V0);
                         }
                         c.V1 = (e.ReadU16(c.SP + 1852));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V1, c.SP + 1852, c.V1);
+                            PgxpCpu.Lh(3, c.SP + 1852, c.V1);
                         }
                         edi = c.V0;
                         edj = c.V1;
                         c.V0 = edi + edj;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Add(CpuRegister.Index.V0, CpuRegister.Index.V0, CpuRegister.Index.V1, c.V0, edi, edj);
+                            PgxpCpu.Add(2, 2, 3, c.V0, edi, edj);
                         }
                         edk = c.V0;
                         c.V0 = c.V0 - 44;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Addi(CpuRegister.Index.V0, CpuRegister.Index.V0, -44, c.V0, edk);
+                            PgxpCpu.Addi(2, 2, -44, c.V0, edk);
                         }
                         e.WriteU16(c.SP + 22, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 22, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 22, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A2 + 4));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 4, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 4, c.V0);
                         }
                         c.A1 = c.S6;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Move(CpuRegister.Index.A1, CpuRegister.Index.S6, c.A1);
+                            PgxpCpu.Move(5, 22, c.A1);
                         }
                         e.WriteU16(c.SP + 24, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 24, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 24, c.V0);
                         }
                         c.V0 = (e.ReadU16(c.A2 + 6));
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Lh(CpuRegister.Index.V0, c.A2 + 6, c.V0);
+                            PgxpCpu.Lh(2, c.A2 + 6, c.V0);
                         }
                         c.A2 = 13;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.A2, c.A2);
+                            PgxpCpu.Const(6, c.A2);
                         }
                         e.WriteU16(c.SP + 26, (ushort)c.V0);
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Sh(CpuRegister.Index.V0, c.SP + 26, c.V0);
+                            PgxpCpu.Sh(2, c.SP + 26, c.V0);
                         }
                         c.RA = 0x80106100;
                         if (Pgxp.CpuTracking) {
-                            PgxpCpu.Const(CpuRegister.Index.RA, c.RA);
+                            PgxpCpu.Const(31, c.RA);
                         }
                         CastlevaniaChronicles_main.GsSortFastSprite(c, m);
                     }
@@ -2912,46 +2912,46 @@ namespace Recompiled {
             // SP+1852), so nothing in this routine may move SP.
             c.RA = (e.ReadU32(c.SP + 1888));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.RA, c.SP + 1888, c.RA);
+                PgxpCpu.Lw(31, c.SP + 1888, c.RA);
             }
             c.S7 = (e.ReadU32(c.SP + 1884));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S7, c.SP + 1884, c.S7);
+                PgxpCpu.Lw(23, c.SP + 1884, c.S7);
             }
             c.S6 = (e.ReadU32(c.SP + 1880));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S6, c.SP + 1880, c.S6);
+                PgxpCpu.Lw(22, c.SP + 1880, c.S6);
             }
             c.S5 = (e.ReadU32(c.SP + 1876));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S5, c.SP + 1876, c.S5);
+                PgxpCpu.Lw(21, c.SP + 1876, c.S5);
             }
             c.S4 = (e.ReadU32(c.SP + 1872));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S4, c.SP + 1872, c.S4);
+                PgxpCpu.Lw(20, c.SP + 1872, c.S4);
             }
             c.S3 = (e.ReadU32(c.SP + 1868));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S3, c.SP + 1868, c.S3);
+                PgxpCpu.Lw(19, c.SP + 1868, c.S3);
             }
             c.S2 = (e.ReadU32(c.SP + 1864));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S2, c.SP + 1864, c.S2);
+                PgxpCpu.Lw(18, c.SP + 1864, c.S2);
             }
             c.S1 = (e.ReadU32(c.SP + 1860));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S1, c.SP + 1860, c.S1);
+                PgxpCpu.Lw(17, c.SP + 1860, c.S1);
             }
             c.S0 = (e.ReadU32(c.SP + 1856));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(CpuRegister.Index.S0, c.SP + 1856, c.S0);
+                PgxpCpu.Lw(16, c.SP + 1856, c.S0);
             }
             // The pop happens only on the pass that falls through to the end. Earlier passes
             // returned after calling func_80105B04 and never reach it.
             uint ehj = c.SP;
             c.SP = c.SP + 1896;
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Addi(CpuRegister.Index.SP, CpuRegister.Index.SP, 1896, c.SP, ehj);
+                PgxpCpu.Addi(29, 29, 1896, c.SP, ehj);
             }
         }
     }

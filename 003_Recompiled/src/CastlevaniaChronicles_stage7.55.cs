@@ -8,7 +8,7 @@ namespace Recompiled
     /// Recompiled routines for this stage. Each method reads and writes guest registers and guest
     /// memory directly, so register and stack side effects are part of its contract.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Draws one flipped sprite and then up to three fast sprites from a per-state table, then

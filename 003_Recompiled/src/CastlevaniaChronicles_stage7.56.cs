@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage7 {
+    public static partial class CastlevaniaChronicles_stage7 {
         /// <summary>
         /// Draws two flipped sprites from one record at SP+16, then restores RA and S0–S7 and frees
         /// the 1896-byte frame. On entry, V1 points at the first sprite's source entry, S0 at a

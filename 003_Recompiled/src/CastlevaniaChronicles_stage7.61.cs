@@ -6,7 +6,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 using static Recompiled.CastlevaniaChronicles_stage7;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage7 {
+    public static partial class CastlevaniaChronicles_stage7 {
         /// <summary>
         /// Works on the object whose fields start at S2. Unless the halfword at S2+18 is nonzero,
         /// it reloads positions from tables, adjusts and reduces the words at S2+8 and S2+12, and

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// One step of stage logic: ten 40-byte records moved and speed-eased, markers placed for some of
 /// them, then two groups of effects advanced.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80106B90(CpuContext c, IMemory m)

@@ -8,7 +8,7 @@ namespace Recompiled
     /// <summary>
     /// Holds routines for one stage. Each works on the shared CPU context and emulated memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Updates the object at S2. It stores the new position, derives decayed and averaged

@@ -1,12 +1,8 @@
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Functions;
 using RecompOne.Runtime.Memory;
-using CPU = RecompOne.Runtime.CPU.R3000A.R3000ACpu;
 using Interrupts = RecompOne.Runtime.Interrupts;
-using static RecompOne.Runtime.Functions.Functions;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.CPU.R3000A;
 
 namespace Recompiled;
 public static partial class CastlevaniaChronicles_stage7 {

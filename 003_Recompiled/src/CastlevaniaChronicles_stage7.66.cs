@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Fills four 40-byte destination entries from a source table. S2 counts 10 to 13, S1 is the

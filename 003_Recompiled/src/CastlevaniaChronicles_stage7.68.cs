@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Compares field 0x58 of the object in a0 with the word at 0x8005A808. Returns 0 in v0

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
 /// <summary>
 /// Spawns an effect object for the actor passed in A0. It first asks func_80029658 for a slot index

@@ -1,10 +1,6 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using GteRegisters = RecompOne.Runtime.Gte.GteRegisters;
-using GteOps = RecompOne.Runtime.Gte.GteOps;
-using Dma = RecompOne.Runtime.Memory.CdRom.Dma;
-using RecompOne.Runtime.Memory.CdRom;
 #pragma warning disable CS0649
 
 namespace Recompiled {

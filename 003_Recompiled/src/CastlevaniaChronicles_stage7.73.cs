@@ -1,14 +1,12 @@
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Dispatcher;
 using RecompOne.Runtime.Host;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using ImGuiNET;
-using LauncherCore;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static unsafe void func_8010756C(CpuContext c, IMemory m)

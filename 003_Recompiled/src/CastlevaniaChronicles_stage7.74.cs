@@ -13,7 +13,7 @@ namespace Recompiled;
 /// Holds this stage's routines. Each method works on game state only through the CPU context
 /// registers and memory passed in, plus the static geometry-precision tracker.
 /// </summary>
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     /// <summary>
     /// Picks a move code in S0 from the horizontal gap between V1 and the word at 0x8005A808, then

@@ -6,7 +6,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80107A78(CpuContext c, IMemory m)

@@ -3,19 +3,16 @@ using HWND = nint; using UINT = uint; using WPARAM = nint; using LPARAM = nint; 
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Functions;
 using System.Runtime.CompilerServices;
 using System.Collections.Concurrent;
 using System;
 using System.Text.Json;
-using static RecompOne.Runtime.Rabbitizer.Instruction;
 using System.Numerics;
-using LauncherCore;
 using ImGuiNET;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Adds the two halfwords left at SP+0x10 and SP+0x12 after func_8001468C to the words at

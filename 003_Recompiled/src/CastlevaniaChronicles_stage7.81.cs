@@ -5,7 +5,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
 
         // 0x80107B20
@@ -32,7 +32,7 @@ namespace Recompiled
             }
             // The halfword at SP+0x12 is sign-extended, so 0xFFF0 adds -16 to the word at S0+0x10.
             // With 0x20 there, the sum is 0x10.
-            c.A2 = MemoryHelper.SignExtendHalf(ps_m.ReadU16(c.SP + 0x12));
+            c.A2 = (uint)(short)ps_m.ReadU16(c.SP + 0x12);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(6, c.SP + 0x12, c.A2);
             c.V0 = ps_m.ReadU32(c.S0 + 0x10);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 0x10, c.V0);

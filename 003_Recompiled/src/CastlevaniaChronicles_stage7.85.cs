@@ -7,7 +7,7 @@ using RecompOne.Runtime;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Per-frame update for the object whose address arrives in A0 and is kept in S5

@@ -2,19 +2,9 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Pgxp.GTE;
-using static RecompOne.Runtime.Pgxp.GTE.GteOps;
 using System.Numerics;
 using System.Runtime.CompilerServices;
-using static Recompiled.CastlevaniaChronicles_rsp;
-using static Recompiled.CastlevaniaChronicles_libcdvd;
-using static Recompiled.CastlevaniaChronicles_funcs;
-using static Recompiled.CastlevaniaChronicles_libmcrd;
-using static Recompiled.CastlevaniaChronicles_libgs;
 using static Recompiled.CastlevaniaChronicles_main;
-using static Recompiled.CastlevaniaChronicles_libgte;
-using static Recompiled.CastlevaniaChronicles_libgpu;
-using static Recompiled.CastlevaniaChronicles_cdboot;
 
 #region header
 #pragma warning disable CS1591, CS0219, CS8632, CS1701, CS1702

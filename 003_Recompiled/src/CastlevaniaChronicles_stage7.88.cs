@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Per-frame routines for this stage, working on guest registers in CpuContext and guest memory
     /// through PSMemory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage7 {
+    public static partial class CastlevaniaChronicles_stage7 {
         /// <summary>
         /// Walks a fixed table of 36 entries, each 0x18 bytes from 0x80117580 (0x360 / 0x18 = 36).
         /// It builds a sprite in the buffer at SP+0x10 and queues it when the entry's handler

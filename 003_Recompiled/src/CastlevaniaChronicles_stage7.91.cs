@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage7
+public static partial class CastlevaniaChronicles_stage7
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80109264(CpuContext c, IMemory m)

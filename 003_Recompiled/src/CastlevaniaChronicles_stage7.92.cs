@@ -1,16 +1,11 @@
 using System;
-using static Recompiled.CastlevaniaChronicles_funcs;
-using static Recompiled.CastlevaniaChronicles;
-using static RecompOne.Runtime.Emulation.Switch;
-using comp = RecompOne.Runtime.Emulation.Comparison;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Trampoline;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801092E4(CpuContext c, IMemory m) { PSMemory p = (PSMemory)m;

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage7 {
+    public static partial class CastlevaniaChronicles_stage7 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80109604(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

@@ -13,7 +13,7 @@ namespace Recompiled
     /// each step into shadow tracking and use MIPS register numbers (2 = V0, 3 = V1, 4 = A0, 5 =
     /// A1, 16 to 18 = S0 to S2, 29 = SP, 31 = RA).
     /// </summary>
-    public static class CastlevaniaChronicles_stage7
+    public static partial class CastlevaniaChronicles_stage7
     {
         /// <summary>
         /// Blends the incoming V0 into the word at S0+100, then sets the byte at S0+6 from the sign

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 
 /// <summary>
 /// Draws one background layer of 48 columns by 3 tile rows, with each tile split into two 32x16

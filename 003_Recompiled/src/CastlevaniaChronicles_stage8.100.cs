@@ -1,6 +1,5 @@
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using static RecompOne.Runtime.Types;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
 using System.Runtime.CompilerServices;

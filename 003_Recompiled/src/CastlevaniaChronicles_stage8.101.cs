@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Runtime.CompilerServices;
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
         // Function func_8010A94C
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010A94C_stage8(CpuContext c, IMemory m) {

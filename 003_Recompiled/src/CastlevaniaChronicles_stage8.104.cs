@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
-using static RecompOne.Runtime.Helpers.Utils;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled;
 

@@ -7,7 +7,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 
 	#region func_8010AD04_stage8
 

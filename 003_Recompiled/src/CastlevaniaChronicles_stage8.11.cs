@@ -1,16 +1,8 @@
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Audio;
-using RecompOne.Runtime.Config;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Runtime;
-using RecompOne.Runtime.Shims;
-using static RecompOne.Runtime.Runtime.Branch;
-using static RecompOne.Runtime.Runtime.Hid;
-using static RecompOne.Generated.SymbolsCastlevaniaChronicles.symbols;
-using static RecompOne.Generated.SymbolsCastlevaniaChronicles.symbol_subs;
 
 namespace Recompiled;
 

@@ -28,7 +28,7 @@ namespace Recompiled
             // the real state.
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Sp, PgxpIndex.Sp, -24, c.SP, sp_prev);
+                PgxpCpu.Addi(29, 29, -24, c.SP, sp_prev);
             }
 
             // S0 carries the object pointer across the calls, and the caller must get its own S0
@@ -36,39 +36,39 @@ namespace Recompiled
             e.WriteU32(c.SP + 16u, c.S0);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(PgxpIndex.Reg16, c.SP + 16u, c.S0);
+                PgxpCpu.Sw(16, c.SP + 16u, c.S0);
             }
             c.S0 = c.A0;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Move(PgxpIndex.Reg16, PgxpIndex.Reg4, c.S0);
+                PgxpCpu.Move(16, 4, c.S0);
             }
             e.WriteU32(c.SP + 20u, c.RA);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(PgxpIndex.RA, c.SP + 20u, c.RA);
+                PgxpCpu.Sw(31, c.SP + 20u, c.RA);
             }
             c.V0 = e.ReadU16(c.S0 + 86u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(PgxpIndex.Reg2, c.S0 + 86u, c.V0);
+                PgxpCpu.Lh(2, c.S0 + 86u, c.V0);
             }
             uint t_prev = c.V0;
             c.V0 = c.V0 - 1u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, -1, c.V0, t_prev);
+                PgxpCpu.Addi(2, 2, -1, c.V0, t_prev);
             }
             e.WriteU16(c.S0 + 86u, (ushort)c.V0);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(PgxpIndex.Reg2, c.S0 + 86u, c.V0);
+                PgxpCpu.Sh(2, c.S0 + 86u, c.V0);
             }
             uint t_prev_1 = c.V0;
             c.V0 = c.V0 & 65535u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Andi(PgxpIndex.Reg2, PgxpIndex.Reg2, 65535, c.V0, t_prev_1);
+                PgxpCpu.Andi(2, 2, 65535, c.V0, t_prev_1);
             }
             // A timer of 0 on entry wraps to 0xFFFF here and counts as not expired. Only a timer
             // of 1 reaches 0 and takes the expiry path.
@@ -77,19 +77,19 @@ namespace Recompiled
                 c.A0 = 10u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Const(PgxpIndex.Reg4, c.A0);
+                    PgxpCpu.Const(4, c.A0);
                 }
                 c.A0 = c.S0;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Move(PgxpIndex.Reg4, PgxpIndex.Reg16, c.A0);
+                    PgxpCpu.Move(4, 16, c.A0);
                 }
                 // RA gets the guest address just after this call, as a jump-and-link would set it,
                 // so a callee that saves and restores RA sees the same value as on hardware.
                 c.RA = 2148577844u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Const(PgxpIndex.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 func_80106BF8(c, m);
             }
@@ -98,19 +98,19 @@ namespace Recompiled
                 c.A0 = 10u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Const(PgxpIndex.Reg4, c.A0);
+                    PgxpCpu.Const(4, c.A0);
                 }
                 c.V0 = e.ReadU8(c.S0 + 5u);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Invalidate(PgxpIndex.Reg2);
+                    PgxpCpu.Invalidate(2);
                 }
                 uint sb_hi16 = c.V0;
                 // The step byte at +5 wraps from 255 to 0 when stored.
                 c.V0 = c.V0 + 1u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, 1, c.V0, sb_hi16);
+                    PgxpCpu.Addi(2, 2, 1, c.V0, sb_hi16);
                 }
                 e.WriteU8(c.S0 + 5u, (byte)c.V0);
                 if (Pgxp.CpuTracking)
@@ -120,7 +120,7 @@ namespace Recompiled
                 c.RA = 2148577820u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Const(PgxpIndex.RA, c.RA);
+                    PgxpCpu.Const(31, c.RA);
                 }
                 // A0 holds 10 here, not the object. The timer and +9 writes after the call reach
                 // the object through S0, so S0 must come back from the callee unchanged.
@@ -128,12 +128,12 @@ namespace Recompiled
                 c.V0 = 160u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Const(PgxpIndex.Reg2, c.V0);
+                    PgxpCpu.Const(2, c.V0);
                 }
                 e.WriteU16(c.S0 + 86u, (ushort)c.V0);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Sh(PgxpIndex.Reg2, c.S0 + 86u, c.V0);
+                    PgxpCpu.Sh(2, c.S0 + 86u, c.V0);
                 }
                 e.WriteU8(c.S0 + 9u, (byte)0);
                 if (Pgxp.CpuTracking)
@@ -146,18 +146,18 @@ namespace Recompiled
             c.RA = e.ReadU32(c.SP + 20u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(PgxpIndex.RA, c.SP + 20u, c.RA);
+                PgxpCpu.Lw(31, c.SP + 20u, c.RA);
             }
             c.S0 = e.ReadU32(c.SP + 16u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(PgxpIndex.Reg16, c.SP + 16u, c.S0);
+                PgxpCpu.Lw(16, c.SP + 16u, c.S0);
             }
             uint sp_prev_1 = c.SP;
             c.SP = c.SP + 24u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Sp, PgxpIndex.Sp, 24, c.SP, sp_prev_1);
+                PgxpCpu.Addi(29, 29, 24, c.SP, sp_prev_1);
             }
         }
 
@@ -175,26 +175,26 @@ namespace Recompiled
             c.SP = c.SP - 48u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Sp, PgxpIndex.Sp, -48, c.SP, sp_prev);
+                PgxpCpu.Addi(29, 29, -48, c.SP, sp_prev);
             }
 
             c.V0 = 2148532224u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lui(PgxpIndex.Reg2, c.V0);
+                PgxpCpu.Lui(2, c.V0);
             }
             // RA is saved because the call to func_8002921C overwrites it. The 48-byte frame is
             // allocated on every path, since the table copy and the record also live in it.
             e.WriteU32(c.SP + 40u, c.RA);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(PgxpIndex.RA, c.SP + 40u, c.RA);
+                PgxpCpu.Sw(31, c.SP + 40u, c.RA);
             }
             uint t_prev = c.V0;
             c.T1 = c.V0 + 1900u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Reg9, PgxpIndex.Reg2, 1900, c.T1, t_prev);
+                PgxpCpu.Addi(9, 2, 1900, c.T1, t_prev);
             }
             // Copies the 8 bytes at 0x8010076C into the frame at SP+16..23 as two words. Each
             // left/right pair moves one word whatever its alignment. Expiries other than the
@@ -202,22 +202,22 @@ namespace Recompiled
             c.A2 = e.ReadWordLeft(c.A2, c.T1 + 3u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Invalidate(PgxpIndex.Reg6);
+                PgxpCpu.Invalidate(6);
             }
             c.A2 = e.ReadWordRight(c.A2, c.T1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Invalidate(PgxpIndex.Reg6);
+                PgxpCpu.Invalidate(6);
             }
             c.A3 = e.ReadWordLeft(c.A3, c.T1 + 7u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Invalidate(PgxpIndex.Reg7);
+                PgxpCpu.Invalidate(7);
             }
             c.A3 = e.ReadWordRight(c.A3, c.T1 + 4u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Invalidate(PgxpIndex.Reg7);
+                PgxpCpu.Invalidate(7);
             }
             e.WriteWordLeft(c.SP + 19u, c.A2);
             if (Pgxp.CpuTracking)
@@ -242,19 +242,19 @@ namespace Recompiled
             c.V0 = e.ReadU16(c.A0 + 86u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(PgxpIndex.Reg2, c.A0 + 86u, c.V0);
+                PgxpCpu.Lh(2, c.A0 + 86u, c.V0);
             }
             uint t_prev_1 = c.V0;
             c.V1 = c.V0 - 1u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Reg3, PgxpIndex.Reg2, -1, c.V1, t_prev_1);
+                PgxpCpu.Addi(3, 2, -1, c.V1, t_prev_1);
             }
             uint t_prev_2 = c.V1;
             c.V0 = c.V1 << 16;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Sll(PgxpIndex.Reg2, PgxpIndex.Reg3, 16, c.V0, t_prev_2);
+                PgxpCpu.Sll(2, 3, 16, c.V0, t_prev_2);
             }
             // The timer expires when the decremented 16-bit value has bit 15 set. A timer of 0 on
             // entry becomes -1 and fires, while a timer of 1 only drops to 0 and fires on the next
@@ -264,23 +264,23 @@ namespace Recompiled
                 c.A1 = c.SP + 16u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Addi(PgxpIndex.Reg5, PgxpIndex.Sp, 16, c.A1, c.SP);
+                    PgxpCpu.Addi(5, 29, 16, c.A1, c.SP);
                 }
                 c.V0 = e.ReadU8(c.A0 + 9u);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Invalidate(PgxpIndex.Reg2);
+                    PgxpCpu.Invalidate(2);
                 }
                 c.V1 = 7u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Const(PgxpIndex.Reg3, c.V1);
+                    PgxpCpu.Const(3, c.V1);
                 }
                 uint sb_hi16 = c.V0;
                 c.V0 = c.V0 + 1u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, 1, c.V0, sb_hi16);
+                    PgxpCpu.Addi(2, 2, 1, c.V0, sb_hi16);
                 }
                 e.WriteU8(c.A0 + 9u, (byte)c.V0);
                 if (Pgxp.CpuTracking)
@@ -291,7 +291,7 @@ namespace Recompiled
                 c.V0 = c.V0 & 255u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Andi(PgxpIndex.Reg2, PgxpIndex.Reg2, 255, c.V0, t_prev_3);
+                    PgxpCpu.Andi(2, 2, 255, c.V0, t_prev_3);
                 }
                 // When the count at +9 reaches 7, the step byte at +5 advances and the timer gets
                 // a fixed 64 instead of a table entry. The count is left at 7 on this path.
@@ -300,23 +300,23 @@ namespace Recompiled
                     c.V1 = 64u;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Const(PgxpIndex.Reg3, c.V1);
+                        PgxpCpu.Const(3, c.V1);
                     }
                     c.V0 = e.ReadU8(c.A0 + 5u);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Invalidate(PgxpIndex.Reg2);
+                        PgxpCpu.Invalidate(2);
                     }
                     e.WriteU16(c.A0 + 86u, (ushort)c.V1);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Sh(PgxpIndex.Reg3, c.A0 + 86u, c.V1);
+                        PgxpCpu.Sh(3, c.A0 + 86u, c.V1);
                     }
                     uint sb_hi16_1 = c.V0;
                     c.V0 = c.V0 + 1u;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, 1, c.V0, sb_hi16_1);
+                        PgxpCpu.Addi(2, 2, 1, c.V0, sb_hi16_1);
                     }
                     e.WriteU8(c.A0 + 5u, (byte)c.V0);
                     if (Pgxp.CpuTracking)
@@ -326,7 +326,7 @@ namespace Recompiled
                     c.V0 = 168u;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Const(PgxpIndex.Reg2, c.V0);
+                        PgxpCpu.Const(2, c.V0);
                     }
                     // Builds a record at SP+24..33 for the call. Word +24 holds object word +88
                     // divided by 256, and word +28 holds 168. Byte +32 holds the low byte of
@@ -334,7 +334,7 @@ namespace Recompiled
                     e.WriteU32(c.SP + 28u, c.V0);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Sw(PgxpIndex.Reg2, c.SP + 28u, c.V0);
+                        PgxpCpu.Sw(2, c.SP + 28u, c.V0);
                     }
                     e.WriteU8(c.SP + 33u, (byte)0);
                     if (Pgxp.CpuTracking)
@@ -344,7 +344,7 @@ namespace Recompiled
                     c.V0 = e.ReadU32(c.A0 + 88u);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(PgxpIndex.Reg2, c.A0 + 88u, c.V0);
+                        PgxpCpu.Lw(2, c.A0 + 88u, c.V0);
                     }
                     // Adding 255 before the arithmetic shift makes this a division by 256 that
                     // rounds toward zero. For example, -300 gives (-300+255)>>8 = -1, where a
@@ -355,24 +355,24 @@ namespace Recompiled
                         c.V0 = c.V0 + 255u;
                         if (Pgxp.CpuTracking)
                         {
-                            PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, 255, c.V0, t_prev_5);
+                            PgxpCpu.Addi(2, 2, 255, c.V0, t_prev_5);
                         }
                     }
                     uint t_prev_6 = c.V0;
                     c.V0 = (uint)((int)c.V0 >> 8);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Sra(PgxpIndex.Reg2, PgxpIndex.Reg2, 8, c.V0, t_prev_6);
+                        PgxpCpu.Sra(2, 2, 8, c.V0, t_prev_6);
                     }
                     e.WriteU32(c.SP + 24u, c.V0);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Sw(PgxpIndex.Reg2, c.SP + 24u, c.V0);
+                        PgxpCpu.Sw(2, c.SP + 24u, c.V0);
                     }
                     c.V0 = e.ReadU32(c.A0 + 92u);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(PgxpIndex.Reg2, c.A0 + 92u, c.V0);
+                        PgxpCpu.Lw(2, c.A0 + 92u, c.V0);
                     }
                     // This uses the same rounding for division by 512. For example, -600 gives
                     // (-600+511)>>9 = -1, not -2.
@@ -382,14 +382,14 @@ namespace Recompiled
                         c.V0 = c.V0 + 511u;
                         if (Pgxp.CpuTracking)
                         {
-                            PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, 511, c.V0, t_prev_7);
+                            PgxpCpu.Addi(2, 2, 511, c.V0, t_prev_7);
                         }
                     }
                     uint t_prev_8 = c.V0;
                     c.V0 = (uint)((int)c.V0 >> 9);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Sra(PgxpIndex.Reg2, PgxpIndex.Reg2, 9, c.V0, t_prev_8);
+                        PgxpCpu.Sra(2, 2, 9, c.V0, t_prev_8);
                     }
                     e.WriteU8(c.SP + 32u, (byte)c.V0);
                     if (Pgxp.CpuTracking)
@@ -403,12 +403,12 @@ namespace Recompiled
                     c.A0 = c.SP + 24u;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Addi(PgxpIndex.Reg4, PgxpIndex.Sp, 24, c.A0, t_prev_9);
+                        PgxpCpu.Addi(4, 29, 24, c.A0, t_prev_9);
                     }
                     c.RA = 2148578084u;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Const(PgxpIndex.RA, c.RA);
+                        PgxpCpu.Const(31, c.RA);
                     }
                     CastlevaniaChronicles_main.func_8002921C(c, m);
                 }
@@ -417,12 +417,12 @@ namespace Recompiled
                     c.V1 = 64u;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Const(PgxpIndex.Reg3, c.V1);
+                        PgxpCpu.Const(3, c.V1);
                     }
                     c.V0 = e.ReadU8(c.A0 + 9u);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Invalidate(PgxpIndex.Reg2);
+                        PgxpCpu.Invalidate(2);
                     }
                     // The table index is the count after the increment, so a count of 0 on entry
                     // reads entry 1. The byte found becomes the new timer, in the range 0 to 255.
@@ -431,17 +431,17 @@ namespace Recompiled
                     c.V0 = t_prev_4 + cur_pos;
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Add(PgxpIndex.Reg2, PgxpIndex.Reg5, PgxpIndex.Reg2, c.V0, t_prev_4, cur_pos);
+                        PgxpCpu.Add(2, 5, 2, c.V0, t_prev_4, cur_pos);
                     }
                     c.V0 = e.ReadU8(c.V0);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Invalidate(PgxpIndex.Reg2);
+                        PgxpCpu.Invalidate(2);
                     }
                     e.WriteU16(c.A0 + 86u, (ushort)c.V0);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Sh(PgxpIndex.Reg2, c.A0 + 86u, c.V0);
+                        PgxpCpu.Sh(2, c.A0 + 86u, c.V0);
                     }
                 }
             }
@@ -450,26 +450,26 @@ namespace Recompiled
                 c.A1 = c.SP + 16u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Addi(PgxpIndex.Reg5, PgxpIndex.Sp, 16, c.A1, c.SP);
+                    PgxpCpu.Addi(5, 29, 16, c.A1, c.SP);
                 }
                 // The timer has not expired, so the decremented value is stored; after the shift
                 // test it lies in 0..0x7FFF.
                 e.WriteU16(c.A0 + 86u, (ushort)c.V1);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Sh(PgxpIndex.Reg3, c.A0 + 86u, c.V1);
+                    PgxpCpu.Sh(3, c.A0 + 86u, c.V1);
                 }
             }
             c.RA = e.ReadU32(c.SP + 40u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(PgxpIndex.RA, c.SP + 40u, c.RA);
+                PgxpCpu.Lw(31, c.SP + 40u, c.RA);
             }
             uint sp_prev_1 = c.SP;
             c.SP = c.SP + 48u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Sp, PgxpIndex.Sp, 48, c.SP, sp_prev_1);
+                PgxpCpu.Addi(29, 29, 48, c.SP, sp_prev_1);
             }
         }
 
@@ -486,24 +486,24 @@ namespace Recompiled
             c.V0 = e.ReadU16(c.A0 + 86u);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(PgxpIndex.Reg2, c.A0 + 86u, c.V0);
+                PgxpCpu.Lh(2, c.A0 + 86u, c.V0);
             }
             uint t_prev = c.V0;
             c.V0 = c.V0 - 1u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, -1, c.V0, t_prev);
+                PgxpCpu.Addi(2, 2, -1, c.V0, t_prev);
             }
             e.WriteU16(c.A0 + 86u, (ushort)c.V0);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(PgxpIndex.Reg2, c.A0 + 86u, c.V0);
+                PgxpCpu.Sh(2, c.A0 + 86u, c.V0);
             }
             uint t_prev_1 = c.V0;
             c.V0 = c.V0 & 65535u;
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Andi(PgxpIndex.Reg2, PgxpIndex.Reg2, 65535, c.V0, t_prev_1);
+                PgxpCpu.Andi(2, 2, 65535, c.V0, t_prev_1);
             }
             if (c.V0 == 0u)
             {
@@ -512,12 +512,12 @@ namespace Recompiled
                 c.V0 = e.ReadU8(c.A0 + 5u);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Invalidate(PgxpIndex.Reg2);
+                    PgxpCpu.Invalidate(2);
                 }
                 e.WriteU16(c.A0 + 86u, (ushort)0);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Sh(PgxpIndex.Zero, c.A0 + 86u, 0);
+                    PgxpCpu.Sh(0, c.A0 + 86u, 0);
                 }
                 e.WriteU8(c.A0 + 9u, (byte)0);
                 if (Pgxp.CpuTracking)
@@ -528,7 +528,7 @@ namespace Recompiled
                 c.V0 = c.V0 + 1u;
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Addi(PgxpIndex.Reg2, PgxpIndex.Reg2, 1, c.V0, sb_hi16);
+                    PgxpCpu.Addi(2, 2, 1, c.V0, sb_hi16);
                 }
                 e.WriteU8(c.A0 + 5u, (byte)c.V0);
                 if (Pgxp.CpuTracking)

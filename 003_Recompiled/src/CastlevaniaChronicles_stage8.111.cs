@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Each routine takes the emulated CPU registers and memory; A0 carries the object pointer, and the
 /// stack lives in emulated memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 	/// <summary>
 	/// Per-object timer. It advances the 16-bit counter at +86, and once the count reaches 16 it
 	/// sets byte +5 to 8, resets the counter, takes a value from func_80014754 to set +88, +92 and
@@ -24,171 +24,171 @@ public static class CastlevaniaChronicles_stage8 {
 		// Each tracker call mirrors the operation just done, with its result. It must stay right
 		// after that operation and use the same operands.
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Addi(mipsReg: 29, rt: 29, imm: -24, lo: c.SP, rs: T);
+			PgxpCpu.Addi( 29,  29,  -24,  c.SP,  T);
 		ps.WriteU32(c.SP + 16u, c.S0);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Sw(mipsReg: 16, addr: c.SP + 16u, val: c.S0);
+			PgxpCpu.Sw( 16,  c.SP + 16u,  c.S0);
 		c.S0 = c.A0;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Move(dstMipsReg: 16, srcMipsReg: 4, lo: c.S0);
+			PgxpCpu.Move( 16,  4,  c.S0);
 		ps.WriteU32(c.SP + 20u, c.RA);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Sw(mipsReg: 31, addr: c.SP + 20u, val: c.RA);
+			PgxpCpu.Sw( 31,  c.SP + 20u,  c.RA);
 		// ReadU16 zero-extends, so the counter runs 0..65535. The 16-bit store wraps 65535 to 0,
 		// and a wrapped counter counts as not expired.
 		c.V0 = ps.ReadU16(c.S0 + 86u);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Lh(mipsReg: 2, addr: c.S0 + 86u, lo: c.V0);
+			PgxpCpu.Lh( 2,  c.S0 + 86u,  c.V0);
 		uint T2 = c.V0;
 		c.V0 = c.V0 + 1u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Addi(mipsReg: 2, rt: 2, imm: 1, lo: c.V0, rs: T2);
+			PgxpCpu.Addi( 2,  2,  1,  c.V0,  T2);
 		ps.WriteU16(c.S0 + 86u, (ushort) (c.V0 & 65535u));
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Sh(mipsReg: 2, addr: c.S0 + 86u, lo: c.V0);
+			PgxpCpu.Sh( 2,  c.S0 + 86u,  c.V0);
 		uint T3 = c.V0;
 		c.V0 = c.V0 & 65535u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Andi(mipsReg: 2, rt: 2, imm: 65535, lo: c.V0, rs: T3);
+			PgxpCpu.Andi( 2,  2,  65535,  c.V0,  T3);
 		uint T4 = c.V0;
 		// Fires once the incremented count is 16 or more, so a counter already above 15 fires on
 		// the next call.
 		c.V0 = c.V0 < 16u ? 1u : 0u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Sltiu(mipsReg: 2, rt: 2, imm: 16, lo: c.V0, rs: T4);
+			PgxpCpu.Sltiu( 2,  2,  16,  c.V0,  T4);
 		// Both branches load 8, but only the expired branch stores it.
 		if (c.V0 != 0u) {
 			c.V0 = 8u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 		} else {
 			c.V0 = 8u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU8(c.S0 + 5u, (byte) c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.InvalidateMem(addr: c.S0 + 5u, value: c.V0);
+				PgxpCpu.InvalidateMem( c.S0 + 5u,  c.V0);
 			// Resetting to 0 restarts the 16-call period.
 			ps.WriteU16(c.S0 + 86u, (ushort) 0u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 0, addr: c.S0 + 86u, lo: 0u);
+				PgxpCpu.Sh( 0,  c.S0 + 86u,  0u);
 			// RA gets the return address the callee would see. The caller's own RA stays in its
 			// stack slot and is restored in the epilogue.
 			c.RA = 2148578216u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 31, lo: c.RA);
+				PgxpCpu.Const( 31,  c.RA);
 			CastlevaniaChronicles_main.func_80014754(c, m);
 			uint T6 = c.V0;
 			// Only the low byte of the result is used. A byte b becomes b << 8, range 0..65280;
 			// for example 0x30 gives 12288.
 			c.V0 = c.V0 & 255u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Andi(mipsReg: 2, rt: 2, imm: 255, lo: c.V0, rs: T6);
+				PgxpCpu.Andi( 2,  2,  255,  c.V0,  T6);
 			uint T7 = c.V0;
 			c.V0 = c.V0 << 8;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sll(mipsReg: 2, rt: 2, sham: 8, lo: c.V0, rs: T7);
+				PgxpCpu.Sll( 2,  2,  8,  c.V0,  T7);
 			if ((int) c.V0 >= 0) {
 				ps.WriteU32(c.S0 + 88u, c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 88u, val: c.V0);
+					PgxpCpu.Sw( 2,  c.S0 + 88u,  c.V0);
 			} else {
 				ps.WriteU32(c.S0 + 88u, c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 88u, val: c.V0);
+					PgxpCpu.Sw( 2,  c.S0 + 88u,  c.V0);
 				uint T9 = c.V0;
 				c.V0 = c.V0 + 255u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Addi(mipsReg: 2, rt: 2, imm: 255, lo: c.V0, rs: T9);
+					PgxpCpu.Addi( 2,  2,  255,  c.V0,  T9);
 			}
 			uint TA = c.V0;
 			// Shifting back recovers the byte so it can be range checked.
 			c.V0 = (uint) ((int) c.V0 >> 8);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sra(mipsReg: 2, rt: 2, sham: 8, lo: c.V0, rs: TA);
+				PgxpCpu.Sra( 2,  2,  8,  c.V0,  TA);
 			uint TB = c.V0;
 			c.V0 = (int) c.V0 < 241 ? 1u : 0u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Slti(mipsReg: 2, rt: 2, imm: 241, lo: c.V0, rs: TB);
+				PgxpCpu.Slti( 2,  2,  241,  c.V0,  TB);
 			// Bytes up to 240 keep their shifted value at +88. Bytes 241..255 are replaced by
 			// 61440 (240 << 8), so +88 never exceeds 61440.
 			if (c.V0 != 0u) {
 				uint TC = 0u;
 				c.V0 = 48896u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 48896, lo: c.V0, rs_lo: TC);
+					PgxpCpu.Ori( 2,  0,  48896,  c.V0,  TC);
 			} else {
 				uint TF = 0u;
 				c.V0 = 48896u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 48896, lo: c.V0, rs_lo: TF);
+					PgxpCpu.Ori( 2,  0,  48896,  c.V0,  TF);
 				uint T10 = 0u;
 				c.V0 = 61440u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 61440, lo: c.V0, rs_lo: T10);
+					PgxpCpu.Ori( 2,  0,  61440,  c.V0,  T10);
 				ps.WriteU32(c.S0 + 88u, c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 88u, val: c.V0);
+					PgxpCpu.Sw( 2,  c.S0 + 88u,  c.V0);
 				uint T13 = 0u;
 				c.V0 = 48896u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 48896, lo: c.V0, rs_lo: T13);
+					PgxpCpu.Ori( 2,  0,  48896,  c.V0,  T13);
 			}
 			c.V1 = 2147876864u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lui(mipsReg: 3, lo: c.V1);
+				PgxpCpu.Lui( 3,  c.V1);
 			// +92 receives 48896 on both paths.
 			ps.WriteU32(c.S0 + 92u, c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 92u, val: c.V0);
+				PgxpCpu.Sw( 2,  c.S0 + 92u,  c.V0);
 			c.V0 = ps.ReadU32(c.S0 + 88u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lw(mipsReg: 2, addr: c.S0 + 88u, lo: c.V0);
+				PgxpCpu.Lw( 2,  c.S0 + 88u,  c.V0);
 			// The value at +88 is compared, signed, with a global word. +6 becomes 1 when +88 is
 			// smaller and 0 otherwise.
 			c.V1 = ps.ReadU32(c.V1 - 22520u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lw(mipsReg: 3, addr: c.V1 - 22520u, lo: c.V1);
+				PgxpCpu.Lw( 3,  c.V1 - 22520u,  c.V1);
 			uint T15 = c.V0;
 			uint T16 = c.V1;
 			c.V0 = (int) T15 < (int) T16 ? 1u : 0u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Slt(mipsReg: 2, rd: 2, rs: 3, lo: c.V0, rs_lo: T15, rt_lo: T16);
+				PgxpCpu.Slt( 2,  2,  3,  c.V0,  T15,  T16);
 			if (c.V0 == 0u) {
 				c.V0 = 1u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+					PgxpCpu.Const( 2,  c.V0);
 				ps.WriteU8(c.S0 + 6u, (byte) 0u);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.InvalidateMem(addr: c.S0 + 6u, value: 0u);
+					PgxpCpu.InvalidateMem( c.S0 + 6u,  0u);
 			} else {
 				c.V0 = 1u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+					PgxpCpu.Const( 2,  c.V0);
 				ps.WriteU8(c.S0 + 6u, (byte) c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.InvalidateMem(addr: c.S0 + 6u, value: c.V0);
+					PgxpCpu.InvalidateMem( c.S0 + 6u,  c.V0);
 			}
 			// 7 is passed to func_80015C88 in A0.
 			c.A0 = 7u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 4, lo: c.A0);
+				PgxpCpu.Const( 4,  c.A0);
 			c.RA = 2148578316u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 31, lo: c.RA);
+				PgxpCpu.Const( 31,  c.RA);
 			CastlevaniaChronicles_main.func_80015C88(c, m);
 		}
 		// These undo the prologue in reverse order. SP must end at its entry value.
 		c.RA = ps.ReadU32(c.SP + 20u);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Lw(mipsReg: 31, addr: c.SP + 20u, lo: c.RA);
+			PgxpCpu.Lw( 31,  c.SP + 20u,  c.RA);
 		c.S0 = ps.ReadU32(c.SP + 16u);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Lw(mipsReg: 16, addr: c.SP + 16u, lo: c.S0);
+			PgxpCpu.Lw( 16,  c.SP + 16u,  c.S0);
 		uint T17 = c.SP;
 		c.SP = c.SP + 24u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Addi(mipsReg: 29, rt: 29, imm: 24, lo: c.SP, rs: T17);
+			PgxpCpu.Addi( 29,  29,  24,  c.SP,  T17);
 	}
 
 	/// <summary>
@@ -202,122 +202,122 @@ public static class CastlevaniaChronicles_stage8 {
 		if (c.V0 != 0u) {
 			c.V0 = 8u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 		} else {
 			c.V0 = 8u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU8(c.S0 + 5u, (byte) c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.InvalidateMem(addr: c.S0 + 5u, value: c.V0);
+				PgxpCpu.InvalidateMem( c.S0 + 5u,  c.V0);
 			ps.WriteU16(c.S0 + 86u, (ushort) 0u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 0, addr: c.S0 + 86u, lo: 0u);
+				PgxpCpu.Sh( 0,  c.S0 + 86u,  0u);
 			c.RA = 2148578216u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 31, lo: c.RA);
+				PgxpCpu.Const( 31,  c.RA);
 			CastlevaniaChronicles_main.func_80014754(c, m);
 			uint T2 = c.V0;
 			c.V0 = c.V0 & 255u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Andi(mipsReg: 2, rt: 2, imm: 255, lo: c.V0, rs: T2);
+				PgxpCpu.Andi( 2,  2,  255,  c.V0,  T2);
 			uint T3 = c.V0;
 			c.V0 = c.V0 << 8;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sll(mipsReg: 2, rt: 2, sham: 8, lo: c.V0, rs: T3);
+				PgxpCpu.Sll( 2,  2,  8,  c.V0,  T3);
 			if ((int) c.V0 >= 0) {
 				ps.WriteU32(c.S0 + 88u, c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 88u, val: c.V0);
+					PgxpCpu.Sw( 2,  c.S0 + 88u,  c.V0);
 			} else {
 				ps.WriteU32(c.S0 + 88u, c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 88u, val: c.V0);
+					PgxpCpu.Sw( 2,  c.S0 + 88u,  c.V0);
 				uint T5 = c.V0;
 				c.V0 = c.V0 + 255u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Addi(mipsReg: 2, rt: 2, imm: 255, lo: c.V0, rs: T5);
+					PgxpCpu.Addi( 2,  2,  255,  c.V0,  T5);
 			}
 			uint T6 = c.V0;
 			c.V0 = (uint) ((int) c.V0 >> 8);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sra(mipsReg: 2, rt: 2, sham: 8, lo: c.V0, rs: T6);
+				PgxpCpu.Sra( 2,  2,  8,  c.V0,  T6);
 			uint T7 = c.V0;
 			c.V0 = (int) c.V0 < 241 ? 1u : 0u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Slti(mipsReg: 2, rt: 2, imm: 241, lo: c.V0, rs: T7);
+				PgxpCpu.Slti( 2,  2,  241,  c.V0,  T7);
 			if (c.V0 != 0u) {
 				uint T8 = 0u;
 				c.V0 = 48896u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 48896, lo: c.V0, rs_lo: T8);
+					PgxpCpu.Ori( 2,  0,  48896,  c.V0,  T8);
 			} else {
 				uint TB = 0u;
 				c.V0 = 48896u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 48896, lo: c.V0, rs_lo: TB);
+					PgxpCpu.Ori( 2,  0,  48896,  c.V0,  TB);
 				uint TC = 0u;
 				c.V0 = 61440u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 61440, lo: c.V0, rs_lo: TC);
+					PgxpCpu.Ori( 2,  0,  61440,  c.V0,  TC);
 				ps.WriteU32(c.S0 + 88u, c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 88u, val: c.V0);
+					PgxpCpu.Sw( 2,  c.S0 + 88u,  c.V0);
 				uint TF = 0u;
 				c.V0 = 48896u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Ori(mipsReg: 2, rs: 0, imm: 48896, lo: c.V0, rs_lo: TF);
+					PgxpCpu.Ori( 2,  0,  48896,  c.V0,  TF);
 			}
 			c.V1 = 2147876864u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lui(mipsReg: 3, lo: c.V1);
+				PgxpCpu.Lui( 3,  c.V1);
 			ps.WriteU32(c.S0 + 92u, c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sw(mipsReg: 2, addr: c.S0 + 92u, val: c.V0);
+				PgxpCpu.Sw( 2,  c.S0 + 92u,  c.V0);
 			c.V0 = ps.ReadU32(c.S0 + 88u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lw(mipsReg: 2, addr: c.S0 + 88u, lo: c.V0);
+				PgxpCpu.Lw( 2,  c.S0 + 88u,  c.V0);
 			c.V1 = ps.ReadU32(c.V1 - 22520u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lw(mipsReg: 3, addr: c.V1 - 22520u, lo: c.V1);
+				PgxpCpu.Lw( 3,  c.V1 - 22520u,  c.V1);
 			uint TD = c.V0;
 			uint TE = c.V1;
 			c.V0 = (int) TD < (int) TE ? 1u : 0u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Slt(mipsReg: 2, rd: 2, rs: 3, lo: c.V0, rs_lo: TD, rt_lo: TE);
+				PgxpCpu.Slt( 2,  2,  3,  c.V0,  TD,  TE);
 			if (c.V0 == 0u) {
 				c.V0 = 1u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+					PgxpCpu.Const( 2,  c.V0);
 				ps.WriteU8(c.S0 + 6u, (byte) 0u);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.InvalidateMem(addr: c.S0 + 6u, value: 0u);
+					PgxpCpu.InvalidateMem( c.S0 + 6u,  0u);
 			} else {
 				c.V0 = 1u;
 				if (Pgxp.CpuTracking)
-					PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+					PgxpCpu.Const( 2,  c.V0);
 				ps.WriteU8(c.S0 + 6u, (byte) c.V0);
 				if (Pgxp.CpuTracking)
-					PgxpCpu.InvalidateMem(addr: c.S0 + 6u, value: c.V0);
+					PgxpCpu.InvalidateMem( c.S0 + 6u,  c.V0);
 			}
 			c.A0 = 7u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 4, lo: c.A0);
+				PgxpCpu.Const( 4,  c.A0);
 			c.RA = 2148578316u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 31, lo: c.RA);
+				PgxpCpu.Const( 31,  c.RA);
 			CastlevaniaChronicles_main.func_80015C88(c, m);
 		}
 		c.RA = ps.ReadU32(c.SP + 20u);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Lw(mipsReg: 31, addr: c.SP + 20u, lo: c.RA);
+			PgxpCpu.Lw( 31,  c.SP + 20u,  c.RA);
 		c.S0 = ps.ReadU32(c.SP + 16u);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Lw(mipsReg: 16, addr: c.SP + 16u, lo: c.S0);
+			PgxpCpu.Lw( 16,  c.SP + 16u,  c.S0);
 		uint T10 = c.SP;
 		c.SP = c.SP + 24u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Addi(mipsReg: 29, rt: 29, imm: 24, lo: c.SP, rs: T10);
+			PgxpCpu.Addi( 29,  29,  24,  c.SP,  T10);
 	}
 
 	/// <summary>
@@ -330,82 +330,82 @@ public static class CastlevaniaChronicles_stage8 {
 		PSMemory ps = (PSMemory) m;
 		c.V0 = ps.ReadU16(c.A0 + 86u);
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Lh(mipsReg: 2, addr: c.A0 + 86u, lo: c.V0);
+			PgxpCpu.Lh( 2,  c.A0 + 86u,  c.V0);
 		uint T = c.V0;
 		c.V0 = c.V0 + 1u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Addi(mipsReg: 2, rt: 2, imm: 1, lo: c.V0, rs: T);
+			PgxpCpu.Addi( 2,  2,  1,  c.V0,  T);
 		ps.WriteU16(c.A0 + 86u, (ushort) (c.V0 & 65535u));
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Sh(mipsReg: 2, addr: c.A0 + 86u, lo: c.V0);
+			PgxpCpu.Sh( 2,  c.A0 + 86u,  c.V0);
 		uint T2 = c.V0;
 		c.V0 = c.V0 & 65535u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Andi(mipsReg: 2, rt: 2, imm: 65535, lo: c.V0, rs: T2);
+			PgxpCpu.Andi( 2,  2,  65535,  c.V0,  T2);
 		uint T3 = c.V0;
 		c.V0 = c.V0 < 128u ? 1u : 0u;
 		if (Pgxp.CpuTracking)
-			PgxpCpu.Sltiu(mipsReg: 2, rt: 2, imm: 128, lo: c.V0, rs: T3);
+			PgxpCpu.Sltiu( 2,  2,  128,  c.V0,  T3);
 		// Fires once the count reaches 128. The same 65535-to-0 wrap applies as in the 16-call
 		// timer.
 		if (c.V0 != 0u) {
 			c.V0 = 3u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 		} else {
 			c.V0 = 3u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU8(c.A0 + 3u, (byte) c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.InvalidateMem(addr: c.A0 + 3u, value: c.V0);
+				PgxpCpu.InvalidateMem( c.A0 + 3u,  c.V0);
 			c.V0 = 1u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU8(c.A0 + 16u, (byte) c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.InvalidateMem(addr: c.A0 + 16u, value: c.V0);
+				PgxpCpu.InvalidateMem( c.A0 + 16u,  c.V0);
 			// 4294967288 is -8 as a signed word; the halfword store keeps 0xFFF8.
 			c.V0 = 4294967288u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU16(c.A0 + 18u, (ushort) (c.V0 & 65535u));
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 2, addr: c.A0 + 18u, lo: c.V0);
+				PgxpCpu.Sh( 2,  c.A0 + 18u,  c.V0);
 			// 4294967256 is -40 as a signed word, stored as 0xFFD8.
 			c.V0 = 4294967256u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU16(c.A0 + 20u, (ushort) (c.V0 & 65535u));
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 2, addr: c.A0 + 20u, lo: c.V0);
+				PgxpCpu.Sh( 2,  c.A0 + 20u,  c.V0);
 			c.V0 = 40u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 2, lo: c.V0);
+				PgxpCpu.Const( 2,  c.V0);
 			ps.WriteU16(c.A0 + 22u, (ushort) c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 2, addr: c.A0 + 22u, lo: c.V0);
+				PgxpCpu.Sh( 2,  c.A0 + 22u,  c.V0);
 			// Byte +5 is read before the counter reset and incremented after it. The byte store
 			// wraps 255 to 0.
 			c.V0 = ps.ReadU8(c.A0 + 5u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Invalidate(mipsReg: 2);
+				PgxpCpu.Invalidate( 2);
 			c.V1 = 88u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Const(mipsReg: 3, lo: c.V1);
+				PgxpCpu.Const( 3,  c.V1);
 			ps.WriteU16(c.A0 + 86u, (ushort) 0u);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 0, addr: c.A0 + 86u, lo: 0u);
+				PgxpCpu.Sh( 0,  c.A0 + 86u,  0u);
 			ps.WriteU16(c.A0 + 24u, (ushort) c.V1);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Sh(mipsReg: 3, addr: c.A0 + 24u, lo: c.V1);
+				PgxpCpu.Sh( 3,  c.A0 + 24u,  c.V1);
 			uint T4 = c.V0;
 			c.V0 = c.V0 + 1u;
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Addi(mipsReg: 2, rt: 2, imm: 1, lo: c.V0, rs: T4);
+				PgxpCpu.Addi( 2,  2,  1,  c.V0,  T4);
 			ps.WriteU8(c.A0 + 5u, (byte) c.V0);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.InvalidateMem(addr: c.A0 + 5u, value: c.V0);
+				PgxpCpu.InvalidateMem( c.A0 + 5u,  c.V0);
 		}
 	}
 }

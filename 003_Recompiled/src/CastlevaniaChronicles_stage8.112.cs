@@ -32,12 +32,12 @@ public static partial class CastlevaniaChronicles_stage8
         ps.WriteU32(c.SP+164,c.S3);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:19,addr:(uint)(c.SP+164),val:c.S3);
+            PgxpCpu.Sw(19,(uint)(c.SP+164),c.S3);
         }
         c.S3 = c.A0;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Move(dRt:19,sRs:4,val:c.S3);
+            PgxpCpu.Move(19,4,c.S3);
         }
         orig = c.SP;
         c.V1 = c.SP+56;
@@ -48,7 +48,7 @@ public static partial class CastlevaniaChronicles_stage8
         c.V0 = 2148532224;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lui(reg:2,val:c.V0);
+            PgxpCpu.Lui(2,c.V0);
         }
         orig = c.V0;
         // V0 walks the source table and A0 marks its end 80 bytes later; the loop stops on exact
@@ -67,22 +67,22 @@ public static partial class CastlevaniaChronicles_stage8
         ps.WriteU32(c.SP+168,c.RA);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:31,addr:(uint)(c.SP+168),val:c.RA);
+            PgxpCpu.Sw(31,(uint)(c.SP+168),c.RA);
         }
         ps.WriteU32(c.SP+160,c.S2);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:18,addr:(uint)(c.SP+160),val:c.S2);
+            PgxpCpu.Sw(18,(uint)(c.SP+160),c.S2);
         }
         ps.WriteU32(c.SP+156,c.S1);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:17,addr:(uint)(c.SP+156),val:c.S1);
+            PgxpCpu.Sw(17,(uint)(c.SP+156),c.S1);
         }
         ps.WriteU32(c.SP+152,c.S0);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:16,addr:(uint)(c.SP+152),val:c.S0);
+            PgxpCpu.Sw(16,(uint)(c.SP+152),c.S0);
         }
         // Five passes of 16 bytes each. V1 is not advanced on the pass that breaks, so it ends at
         // SP+120, not SP+136.
@@ -92,42 +92,42 @@ public static partial class CastlevaniaChronicles_stage8
             c.T0 = ps.ReadU32(c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(reg:8,addr:c.V0,val:c.T0);
+                PgxpCpu.Lw(8,c.V0,c.T0);
             }
             c.T1 = ps.ReadU32(c.V0+4);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(reg:9,addr:c.V0+4,val:c.T1);
+                PgxpCpu.Lw(9,c.V0+4,c.T1);
             }
             c.T2 = ps.ReadU32(c.V0+8);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(reg:10,addr:c.V0+8,val:c.T2);
+                PgxpCpu.Lw(10,c.V0+8,c.T2);
             }
             c.T3 = ps.ReadU32(c.V0+12);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(reg:11,addr:c.V0+12,val:c.T3);
+                PgxpCpu.Lw(11,c.V0+12,c.T3);
             }
             ps.WriteU32(c.V1,c.T0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(reg:8,addr:(uint)c.V1,val:c.T0);
+                PgxpCpu.Sw(8,(uint)c.V1,c.T0);
             }
             ps.WriteU32(c.V1+4,c.T1);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(reg:9,addr:(uint)(c.V1+4),val:c.T1);
+                PgxpCpu.Sw(9,(uint)(c.V1+4),c.T1);
             }
             ps.WriteU32(c.V1+8,c.T2);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(reg:10,addr:(uint)(c.V1+8),val:c.T2);
+                PgxpCpu.Sw(10,(uint)(c.V1+8),c.T2);
             }
             ps.WriteU32(c.V1+12,c.T3);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(reg:11,addr:(uint)(c.V1+12),val:c.T3);
+                PgxpCpu.Sw(11,(uint)(c.V1+12),c.T3);
             }
             orig = c.V0;
             c.V0 = c.V0+16;
@@ -162,24 +162,24 @@ public static partial class CastlevaniaChronicles_stage8
         c.T0 = ps.ReadU32(c.V0);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:8,addr:c.V0,val:c.T0);
+            PgxpCpu.Lw(8,c.V0,c.T0);
         }
         ps.WriteU32(c.V1,c.T0);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:8,addr:(uint)c.V1,val:c.T0);
+            PgxpCpu.Sw(8,(uint)c.V1,c.T0);
         }
         // A0 must be loaded before A1 is overwritten with the word at +92, since both reads use
         // the incoming A1 as base.
         c.A0 = ps.ReadU32(c.A1+88);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:4,addr:c.A1+88,val:c.A0);
+            PgxpCpu.Lw(4,c.A1+88,c.A0);
         }
         c.A1 = ps.ReadU32(c.A1+92);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:5,addr:c.A1+92,val:c.A1);
+            PgxpCpu.Lw(5,c.A1+92,c.A1);
         }
         orig = c.SP;
         // func_80028638 gets output pointers SP+144 and SP+148, and both words are read back as
@@ -192,13 +192,13 @@ public static partial class CastlevaniaChronicles_stage8
         c.RA = 2148578552;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(reg:31,val:c.RA);
+            PgxpCpu.Const(31,c.RA);
         }
         CastlevaniaChronicles_main.func_80028638(c,m);
         c.V0 = 2147876864;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lui(reg:2,val:c.V0);
+            PgxpCpu.Lui(2,c.V0);
         }
         // When this flag byte is nonzero, the base y moves 3 units up, e.g. 50 becomes 47.
         c.V0 = ps.ReadU8(c.V0-28093);
@@ -227,7 +227,7 @@ public static partial class CastlevaniaChronicles_stage8
             c.V0 = ps.ReadU32(c.SP+148);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(reg:2,addr:c.SP+148,val:c.V0);
+                PgxpCpu.Lw(2,c.SP+148,c.V0);
             }
             orig = c.V0;
             c.V0 = c.V0-3;
@@ -238,13 +238,13 @@ public static partial class CastlevaniaChronicles_stage8
             ps.WriteU32(c.SP+148,c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sw(reg:2,addr:(uint)(c.SP+148),val:c.V0);
+                PgxpCpu.Sw(2,(uint)(c.SP+148),c.V0);
             }
         }
         c.S1 = 0;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Move(dRt:17,sRs:0,val:c.S1);
+            PgxpCpu.Move(17,0,c.S1);
         }
         orig = c.SP;
         // S0 points at offset 20 of the first record. The loop reads fields at S0-16..S0+4, so the
@@ -257,24 +257,24 @@ public static partial class CastlevaniaChronicles_stage8
         c.V0 = 64;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(reg:2,val:c.V0);
+            PgxpCpu.Const(2,c.V0);
         }
         // The sprite argument starts at SP+16. Its attribute word (64) and the halfword at SP+28
         // (26) stay fixed for all three sprites. The other fields are rewritten per pass.
         ps.WriteU32(c.SP+16,c.V0);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sw(reg:2,addr:(uint)(c.SP+16),val:c.V0);
+            PgxpCpu.Sw(2,(uint)(c.SP+16),c.V0);
         }
         c.V0 = 26;
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Const(reg:2,val:c.V0);
+            PgxpCpu.Const(2,c.V0);
         }
         ps.WriteU16(c.SP+28,(ushort)c.V0);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Sh(reg:2,addr:(uint)(c.SP+28),val:c.V0);
+            PgxpCpu.Sh(2,(uint)(c.SP+28),c.V0);
         }
         orig = c.SP;
         c.A0 = c.SP+16;
@@ -289,28 +289,28 @@ public static partial class CastlevaniaChronicles_stage8
             c.V0 = 992;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Const(reg:2,val:c.V0);
+                PgxpCpu.Const(2,c.V0);
             }
             ps.WriteU16(c.SP+32,(ushort)c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(reg:2,addr:(uint)(c.SP+32),val:c.V0);
+                PgxpCpu.Sh(2,(uint)(c.SP+32),c.V0);
             }
             c.V0 = ps.ReadU16(c.S0+4);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:2,addr:c.S0+4,val:c.V0);
+                PgxpCpu.Lh(2,c.S0+4,c.V0);
             }
             // GsSortFastSprite gets A0 = sprite, A1 = the caller's A0 kept in S3, A2 = 13.
             c.A1 = c.S3;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Move(dRt:5,sRs:19,val:c.A1);
+                PgxpCpu.Move(5,19,c.A1);
             }
             ps.WriteU16(c.SP+34,(ushort)c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(reg:2,addr:(uint)(c.SP+34),val:c.V0);
+                PgxpCpu.Sh(2,(uint)(c.SP+34),c.V0);
             }
             c.V0 = ps.ReadU8(c.S2);
             if(Pgxp.CpuTracking)
@@ -320,12 +320,12 @@ public static partial class CastlevaniaChronicles_stage8
             c.A2 = 13;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Const(reg:6,val:c.A2);
+                PgxpCpu.Const(6,c.A2);
             }
             ps.WriteU8(c.SP+30,(byte)c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.InvalidateMem(addr:c.SP+30,sourceReg:c.V0);
+                PgxpCpu.InvalidateMem(c.SP+30,c.V0);
             }
             c.V0 = ps.ReadU8(c.S0-16);
             if(Pgxp.CpuTracking)
@@ -341,17 +341,17 @@ public static partial class CastlevaniaChronicles_stage8
             ps.WriteU8(c.SP+31,(byte)c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.InvalidateMem(addr:c.SP+31,sourceReg:c.V0);
+                PgxpCpu.InvalidateMem(c.SP+31,c.V0);
             }
             c.V0 = ps.ReadU16(c.S0-12);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:2,addr:c.S0-12,val:c.V0);
+                PgxpCpu.Lh(2,c.S0-12,c.V0);
             }
             c.V1 = ps.ReadU16(c.SP+144);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:3,addr:c.SP+144,val:c.V1);
+                PgxpCpu.Lh(3,c.SP+144,c.V1);
             }
             orig = c.V0;
             // x = record halfword at +8, minus 20, plus base x, truncated to 16 bits. Example: 30
@@ -366,22 +366,22 @@ public static partial class CastlevaniaChronicles_stage8
             c.V1 = c.V1+c.V0;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Add(reg:3,gprRs:3,gprRt:2,result:c.V1,origRs:orig,origRt:origRt);
+                PgxpCpu.Add(3,3,2,c.V1,orig,origRt);
             }
             ps.WriteU16(c.SP+20,(ushort)c.V1);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(reg:3,addr:(uint)(c.SP+20),val:c.V1);
+                PgxpCpu.Sh(3,(uint)(c.SP+20),c.V1);
             }
             c.V0 = ps.ReadU16(c.S0-8);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:2,addr:c.S0-8,val:c.V0);
+                PgxpCpu.Lh(2,c.S0-8,c.V0);
             }
             c.V1 = ps.ReadU16(c.SP+148);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:3,addr:c.SP+148,val:c.V1);
+                PgxpCpu.Lh(3,c.SP+148,c.V1);
             }
             orig = c.V0;
             // y = record halfword at +12, plus 160, plus base y. Example: 8 + 160 + 47 = 215. The
@@ -396,17 +396,17 @@ public static partial class CastlevaniaChronicles_stage8
             c.V1 = c.V1+c.V0;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Add(reg:3,gprRs:3,gprRt:2,result:c.V1,origRs:orig,origRt:origRt);
+                PgxpCpu.Add(3,3,2,c.V1,orig,origRt);
             }
             ps.WriteU16(c.SP+22,(ushort)c.V1);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(reg:3,addr:(uint)(c.SP+22),val:c.V1);
+                PgxpCpu.Sh(3,(uint)(c.SP+22),c.V1);
             }
             c.V0 = ps.ReadU16(c.S0-4);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:2,addr:c.S0-4,val:c.V0);
+                PgxpCpu.Lh(2,c.S0-4,c.V0);
             }
             orig = c.S2;
             // S2 and S0 both step one 28-byte record, so they stay 20 bytes apart.
@@ -418,12 +418,12 @@ public static partial class CastlevaniaChronicles_stage8
             ps.WriteU16(c.SP+24,(ushort)c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(reg:2,addr:(uint)(c.SP+24),val:c.V0);
+                PgxpCpu.Sh(2,(uint)(c.SP+24),c.V0);
             }
             c.V0 = ps.ReadU16(c.S0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(reg:2,addr:c.S0,val:c.V0);
+                PgxpCpu.Lh(2,c.S0,c.V0);
             }
             orig = c.S0;
             c.S0 = c.S0+28;
@@ -434,12 +434,12 @@ public static partial class CastlevaniaChronicles_stage8
             ps.WriteU16(c.SP+26,(ushort)c.V0);
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Sh(reg:2,addr:(uint)(c.SP+26),val:c.V0);
+                PgxpCpu.Sh(2,(uint)(c.SP+26),c.V0);
             }
             c.RA = 2148578728;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Const(reg:31,val:c.RA);
+                PgxpCpu.Const(31,c.RA);
             }
             CastlevaniaChronicles_main.GsSortFastSprite(c,m);
             // S1 is incremented before the call and tested after it, giving exactly three calls
@@ -447,7 +447,7 @@ public static partial class CastlevaniaChronicles_stage8
             c.V0 = (int)c.S1<3 ? 1u : 0u;
             if(Pgxp.CpuTracking)
             {
-                PgxpCpu.Slti(reg:2,rs:17,simm:3,result:c.V0,rsVal:c.S1);
+                PgxpCpu.Slti(2,17,3,c.V0,c.S1);
             }
             if(c.V0 == 0)
             {
@@ -473,27 +473,27 @@ public static partial class CastlevaniaChronicles_stage8
         c.RA = ps.ReadU32(c.SP+168);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:31,addr:c.SP+168,val:c.RA);
+            PgxpCpu.Lw(31,c.SP+168,c.RA);
         }
         c.S3 = ps.ReadU32(c.SP+164);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:19,addr:c.SP+164,val:c.S3);
+            PgxpCpu.Lw(19,c.SP+164,c.S3);
         }
         c.S2 = ps.ReadU32(c.SP+160);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:18,addr:c.SP+160,val:c.S2);
+            PgxpCpu.Lw(18,c.SP+160,c.S2);
         }
         c.S1 = ps.ReadU32(c.SP+156);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:17,addr:c.SP+156,val:c.S1);
+            PgxpCpu.Lw(17,c.SP+156,c.S1);
         }
         c.S0 = ps.ReadU32(c.SP+152);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(reg:16,addr:c.SP+152,val:c.S0);
+            PgxpCpu.Lw(16,c.SP+152,c.S0);
         }
         orig = c.SP;
         c.SP = c.SP+176;

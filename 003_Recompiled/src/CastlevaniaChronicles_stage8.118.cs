@@ -3,8 +3,6 @@ using System.Collections.Frozen;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Mips.Rabbitizer;
-using RecompOne.Runtime.Mips;
 using RecompOne.Runtime.Pgxp;
 using Recompiled;
 

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 
     // Function: func_8010BED8
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,7 +7,7 @@ using Pgxp = RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Per-frame update for the object whose address arrives in A0. It keeps the console's

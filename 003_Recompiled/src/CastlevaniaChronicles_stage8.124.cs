@@ -6,7 +6,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled
 {
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
 /// <summary>
 /// Sets up the object whose address arrives in A0, which S0 holds throughout. Types 17 and 18 reset

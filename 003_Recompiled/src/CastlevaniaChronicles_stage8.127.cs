@@ -3,7 +3,6 @@ using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Interp;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {

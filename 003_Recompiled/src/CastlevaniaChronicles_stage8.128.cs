@@ -1,9 +1,6 @@
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Cop0;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Gte;
-using RecompOne.Runtime.Helpers;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 

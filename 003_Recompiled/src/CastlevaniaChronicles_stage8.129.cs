@@ -1,14 +1,11 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Exceptions;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Status;
 using System.Collections.Concurrent;
 using System.Numerics;
 using CpuContext = RecompOne.Runtime.Context.CpuContext;
-using Timer = RecompOne.Runtime.Utils.Timer;
 namespace Recompiled
 {
     public static partial class CastlevaniaChronicles_stage8

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Intrinsics;
 using RecompOne.Runtime.Pgxp;
 using ImGuiNET;
 

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Stage routines that take their arguments in the registers of c, return results in V0, and
     /// read object fields at fixed offsets from the pointer in A0.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Writes the object's scaled distance from the reference word at 0x8005A808 to *A1, less

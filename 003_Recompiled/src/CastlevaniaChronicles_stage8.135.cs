@@ -9,7 +9,7 @@ using RecompOne.Runtime.Memory;
 /// Pgxp.Pgxp.CpuTracking is on, so switching tracking on or off must never change a register or
 /// memory result.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     // Function: func_8010E890 @ 0x8010E890
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_8010E890(CpuContext c, IMemory m) {

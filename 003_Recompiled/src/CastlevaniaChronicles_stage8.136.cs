@@ -1,7 +1,6 @@
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.JIT;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 

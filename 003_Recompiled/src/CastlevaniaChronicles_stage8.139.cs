@@ -9,7 +9,7 @@ namespace Recompiled
     /// it uses: +2 active byte (zero means inactive), +5 stage byte, +0x58/+0x5C position words,
     /// +0x60/+0x64 velocity words, and +0x68/+0x6C starting position words.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         // func_8010EBCC: MIPS $8010EBCC → PSX $0010EBCC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

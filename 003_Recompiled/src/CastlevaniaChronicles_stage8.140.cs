@@ -11,7 +11,7 @@ namespace Recompiled;
 /// argument and V0 a return value. Each guest step is mirrored to PgxpCpu when Pgxp.CpuTracking is
 /// on, so the tracker's register state stays in step with the context.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Clears sixteen words at record offsets 116 through 179, then fills offsets 5, 86 and 88 to
     /// 100. The caller's A1 is stored at +96. S0, S1 and RA are saved in the frame and restored, so

@@ -11,7 +11,7 @@ namespace Recompiled
     /// registers. The helper methods share the caller's stack frame and registers rather than
     /// taking parameters.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// This is the entry point, with the object pointer in A0. It builds an 88-byte frame and

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Extension;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
@@ -10,7 +9,7 @@ namespace Recompiled {
     /// Per-frame routines for one object record passed in A0. Offsets are relative to that record
     /// unless they are read through the reference block.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
 
         /// <summary>
         /// Resets the record. It runs only when the byte at +9 is zero or the byte at +10 is 255.

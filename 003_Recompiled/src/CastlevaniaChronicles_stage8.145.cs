@@ -9,7 +9,7 @@ namespace Recompiled
     /// Holds recompiled guest routines; each takes the guest CPU context and guest memory and works
     /// on both as the guest code does.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Queues up to three sprites for the screen object whose pointer arrives in A1. They go

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Copies five layout tables from fixed addresses into the frame. Unless func_80027134 returns
     /// -1 or the object's byte at +2 is zero, it then queues a head sprite, count - 6 middle

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Stores a scaled value, steps or resets a counter, calls engine routines, then bumps a

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80111AE0(CpuContext c, IMemory m)

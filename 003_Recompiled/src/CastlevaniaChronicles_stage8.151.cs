@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
+using Pgxp = RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80111FEC(CpuContext c, IMemory m)

@@ -1,6 +1,5 @@
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.Helpers.Mips;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using System.Collections.Frozen;
@@ -11,7 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 
 namespace Recompiled {
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Takes the actor address in A0 and reads a slot index from the actor's byte at +10. If bit 15
     /// of the actor word at +136 is set, the slot gets the actor words at +88 and +92, sets bytes

@@ -4,7 +4,7 @@ namespace Recompiled
     /// Each routine here takes the emulated CPU context and memory. Values pass only through
     /// emulated registers, the emulated stack and emulated memory.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Address: 0x8011270C

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Each memory or register step is followed by a Pgxp call that mirrors it only while CPU tracking
 /// is on. The first Pgxp argument is the MIPS register index, e.g. 2 = V0, 3 = V1, 4 = A0.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 
     /// <summary>
     /// Fills in the record at A0. Writes fixed bytes at +1..+5 and +16, clears +84 and +124, and

@@ -3,7 +3,6 @@ using System.Numerics;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime;
-using static RecompOne.Runtime.Memory.MemoryHelpers;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 

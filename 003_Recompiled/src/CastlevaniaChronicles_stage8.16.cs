@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Dispatch;
-using RecompOne.Runtime.Symbols;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
@@ -12,7 +11,7 @@ namespace Recompiled
     /// mirrored to PgxpCpu when Pgxp.CpuTracking is set, so any change to an operation must be
     /// copied to its tracking call.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Per-frame update for one stage object whose address arrives in A0. A 16-bit state word

@@ -2,11 +2,10 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.RuntimeHelpers;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80113CF4(CpuContext c, IMemory m)

@@ -4,7 +4,7 @@ using Pgxp = RecompOne.Runtime.Pgxp.Pgxp;
 using PgxpCpu = RecompOne.Runtime.Pgxp.PgxpCpu;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
         /// <summary>
         /// Advances a per-object step sequence on each call. The object at A0 holds a timer at
         /// +132, a step index at +128, a step count at +124, a table flag at +120 and the current

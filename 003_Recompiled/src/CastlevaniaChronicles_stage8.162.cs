@@ -4,7 +4,6 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Switch;
 using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;

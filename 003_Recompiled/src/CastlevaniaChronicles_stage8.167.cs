@@ -9,7 +9,7 @@ namespace Recompiled {
     /// position word at 0x80060000 - 22520 and compare positions after dividing by 256 with
     /// rounding toward zero.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
         /// <summary>
         /// Returns 1 in V0 when it writes a new state to the object, otherwise 0. Nothing is
         /// written when the byte at +45 of the reference block is 0 or the positions are 105 or

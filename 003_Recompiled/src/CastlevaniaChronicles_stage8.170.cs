@@ -10,7 +10,7 @@ namespace Recompiled
     /// console memory with MIPS register roles: arguments in A0-A3, result in V0, and S0-S3 plus RA
     /// kept for the caller by saving them in the method's own stack frame.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Per-frame update for the object whose address arrives in A0. Halfword +86 is a

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Memory;
+using Pgxp = RecompOne.Runtime.Pgxp;
 namespace Recompiled {
 public static partial class CastlevaniaChronicles_stage8 {
 [MethodImpl(MethodImplOptions.NoInlining)]

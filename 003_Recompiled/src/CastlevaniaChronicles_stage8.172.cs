@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Pgxp;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Uses a 32-byte frame: S0, S1, S2 and RA are saved at SP+16..28 and restored from the

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// SP, 31 RA). Keep each mirror call beside its step, with matching numbers. Byte loads and stores
 /// only invalidate the tracked value.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_80116340(CpuContext c, IMemory m) {
         var em = (PSMemory)m;

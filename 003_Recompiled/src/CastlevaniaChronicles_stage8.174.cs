@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Gte;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
 namespace Recompiled;

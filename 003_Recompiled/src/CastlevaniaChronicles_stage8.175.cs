@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Overlays;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
@@ -11,7 +10,7 @@ namespace Recompiled;
 /// CastlevaniaChronicles - func_80116730 (VRAM 0x80116730)
 /// Calls : func_80029658
 /// </summary>
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>
     /// VRAM 0x80116730

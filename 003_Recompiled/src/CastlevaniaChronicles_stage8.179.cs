@@ -10,7 +10,7 @@ using RecompOne.Runtime.Pgxp;
 using System.Numerics;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80116D3C(CpuContext c, IMemory m)

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Collision helpers on a guest object passed in A0. Positions at +88 and +92 are fixed point,
     /// and 2048 units make one map cell for func_80028780.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Probes the map cell under the object's +88/+92 position, each shifted by a signed 16-bit

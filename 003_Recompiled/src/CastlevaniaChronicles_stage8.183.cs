@@ -12,7 +12,7 @@ namespace Recompiled;
 /// by its PgxpCpu mirror; keep each pair together and in order, or precision tracking drifts from
 /// the real values.
 /// </summary>
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>
     /// Steps the +88 coordinate sideways until func_80028780 returns 1. The row passed to the query

@@ -5,7 +5,7 @@ namespace Recompiled
     /// These routines act on an object record addressed by A0. Each emulated step is followed by a
     /// tracker call that runs only when CPU tracking is on and receives the value just produced.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80117558(CpuContext c, IMemory m) {PSMemory bp=(PSMemory)m;

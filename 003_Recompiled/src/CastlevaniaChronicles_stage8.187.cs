@@ -6,7 +6,7 @@ using RecompOne.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Fills the record at A0 with size 32x40 and byte +15 = 72, placed at (A2 - 16, A3 - 8).

@@ -2,9 +2,7 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Util;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.RSP;
 
 namespace Recompiled;
 

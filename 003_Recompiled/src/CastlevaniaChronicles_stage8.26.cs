@@ -9,7 +9,7 @@ namespace Recompiled
     /// Each method mirrors every register operation into PGXP when CpuTracking is on, so the
     /// tracking calls must stay next to the operations they shadow.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Adds to the +92 field of the object in S1 only when the word at +116 is below 8, then

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// routine keeps the register and stack conventions of the code it stands for, so callers and
 /// callees see the same state.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Draws the status panel for the object whose pointer arrives in A1; A0 is passed on unchanged
     /// as the second argument of every sprite sort call. The byte at object+8 selects what is

@@ -11,7 +11,7 @@ using PgxpCpu    = RecompOne.Runtime.Pgxp.PgxpCpu;
 
 // ── Recompiled functions ──────────────────────────────────────────────────────
 
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// This draws up to four groups of sprites: two fixed rows of four 16x16 sprites, seven fixed
     /// table records, then either a variable span of records or a two-sprite indicator. Each sprite

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
         /// <summary>
         /// Draws the overlay rows, then restores the saved registers and releases the 304-byte
         /// frame. It is entered with SP already lowered by 304 and with S0-S7, FP and RA saved at

@@ -9,7 +9,7 @@ using static CastlevaniaChronicles_main;
 /// <summary>
 /// Routines for the stage 8 overlay, each working on the shared CPU context and memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801030D8_stage8(CpuContext c, IMemory m) {

@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Cop0;
-using RecompOne.Runtime.Cop1;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;

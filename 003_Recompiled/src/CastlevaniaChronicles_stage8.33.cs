@@ -9,7 +9,7 @@ namespace Recompiled
     /// Holds recompiled routines that operate on a CpuContext and guest memory, mirroring register
     /// effects into Pgxp when tracking is on.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// Holds this stage's routine. Methods take the CPU context and memory and work on the
     /// registers in place.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80103438_stage8(CpuContext c, IMemory m) {
             PSMemory e = (PSMemory)m;

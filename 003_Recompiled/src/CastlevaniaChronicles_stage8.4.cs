@@ -23,29 +23,29 @@ public static partial class CastlevaniaChronicles_stage8
             c.V1 = mem.ReadU16((uint)(c.S0 - 0x2));
             // Every register or memory step is mirrored to the PGXP tracker when tracking is on.
             // Byte loads only invalidate, because they carry no tracked value.
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(3u, (uint)(c.S0 - 0x2), c.V1); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, (uint)(c.S0 - 0x2), c.V1); }
         // 0x80101318: addiu       $v0, $zero, 0x10
             c.V0 = 16u;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         // 0x8010131C: sh          $v0, 0x14($sp)
             mem.WriteU16((uint)(c.SP + 0x0014), (ushort)(c.V0));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0014), c.V0); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0014), c.V0); }
         // 0x80101320: addiu       $v0, $zero, 0x1
             c.V0 = 1u;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         // 0x80101324: sh          $v0, 0x16($sp)
             mem.WriteU16((uint)(c.SP + 0x0016), (ushort)(c.V0));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0016), c.V0); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0016), c.V0); }
         // 0x80101328: srl         $v1, $v1, 6
             {
                 uint __orig = (uint)(c.V1);
                 c.V1 = (uint)((uint)(c.V1) >> (0x6));
-                if (Pgxp.CpuTracking) { PgxpCpu.Srl(3u, 3u, 6u, c.V1, __orig); }
+                if (Pgxp.CpuTracking) { PgxpCpu.Srl(3, 3, 6, c.V1, __orig); }
             }
         // 0x8010132C: jal         0x800429F8
         // 0x80101330: sh          $v1, 0x12($sp)
             mem.WriteU16((uint)(c.SP + 0x0012), (ushort)(c.V1));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(3u, (uint)(c.SP + 0x0012), c.V1); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(3, (uint)(c.SP + 0x0012), c.V1); }
             // RA is set to the address after the call so the callee sees the same return address
             // the console code would.
             c.RA = 0x80101334;
@@ -90,7 +90,7 @@ public static partial class CastlevaniaChronicles_stage8
                 // Bit 1 of the flag halfword picks mirrored output. The flags are reread on every
                 // byte.
                 c.V0 = mem.ReadU16(c.S0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2u, c.S0, c.V0); }
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.S0, c.V0); }
                 {
                     uint __orig = c.V0;
                     c.V0 = c.V0 & 0x2;
@@ -142,20 +142,20 @@ public static partial class CastlevaniaChronicles_stage8
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 17, 2, c.V0, __lhs, __rhs); }
                     }
                     c.V0 = mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2u, c.V0, c.V0); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
                     {
                         uint __lhs = c.A0, __rhs = c.S4;
                         c.A0 = __lhs + __rhs;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(4, 4, 20, c.A0, __lhs, __rhs); }
                     }
                     mem.WriteU16(c.A0, (ushort)(c.V0));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, c.A0, c.V0); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, c.A0, c.V0); }
                     c.V0 = mem.ReadU8(c.V1);
                     if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
                     {
                         uint __orig = c.V0;
                         c.V0 = c.V0 >> 4;
-                        if (Pgxp.CpuTracking) { PgxpCpu.Srl(2u, 2u, 4u, c.V0, __orig); }
+                        if (Pgxp.CpuTracking) { PgxpCpu.Srl(2, 2, 4, c.V0, __orig); }
                     }
                 }
                 else
@@ -180,7 +180,7 @@ public static partial class CastlevaniaChronicles_stage8
                     {
                         uint __orig = c.V0;
                         c.V0 = c.V0 >> 4;
-                        if (Pgxp.CpuTracking) { PgxpCpu.Srl(2u, 2u, 4u, c.V0, __orig); }
+                        if (Pgxp.CpuTracking) { PgxpCpu.Srl(2, 2, 4, c.V0, __orig); }
                     }
                     {
                         uint __orig = c.V0;
@@ -193,14 +193,14 @@ public static partial class CastlevaniaChronicles_stage8
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 17, 2, c.V0, __lhs, __rhs); }
                     }
                     c.V0 = mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2u, c.V0, c.V0); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
                     {
                         uint __lhs = c.A0, __rhs = c.S4;
                         c.A0 = __lhs + __rhs;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(4, 4, 20, c.A0, __lhs, __rhs); }
                     }
                     mem.WriteU16(c.A0, (ushort)(c.V0));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, c.A0, c.V0); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, c.A0, c.V0); }
                     c.V0 = mem.ReadU8(c.V1);
                     if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
                     {
@@ -222,9 +222,9 @@ public static partial class CastlevaniaChronicles_stage8
                     if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 17, 2, c.V0, __lhs, __rhs); }
                 }
                 c.V0 = mem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2u, c.V0, c.V0); }
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
                 mem.WriteU16((uint)(c.A0 + 0x2), (ushort)(c.V0));
-                if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.A0 + 0x2), c.V0); }
+                if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.A0 + 0x2), c.V0); }
                 {
                     uint __orig = c.S2;
                     c.S2 = c.S2 + 1u;
@@ -299,7 +299,7 @@ public static partial class CastlevaniaChronicles_stage8
             if (Pgxp.CpuTracking) { PgxpCpu.Addi(2, 2, (short)448, c.V0, __orig); }
         }
         mem.WriteU16((uint)(c.SP + 0x0010), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0010), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0010), c.V0); }
         {
             uint __orig = c.S7;
             c.V0 = c.S7 << 5;
@@ -313,11 +313,11 @@ public static partial class CastlevaniaChronicles_stage8
         c.T2 = 32u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(10, c.T2); }
         mem.WriteU16((uint)(c.SP + 0x0012), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0012), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0012), c.V0); }
         mem.WriteU16((uint)(c.SP + 0x0014), (ushort)(c.T2));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(10u, (uint)(c.SP + 0x0014), c.T2); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(10, (uint)(c.SP + 0x0014), c.T2); }
         mem.WriteU16((uint)(c.SP + 0x0016), (ushort)(c.T2));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(10u, (uint)(c.SP + 0x0016), c.T2); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(10, (uint)(c.SP + 0x0016), c.T2); }
         c.RA = 0x80101430;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(31, c.RA); }
         // Uploads the rectangle described at SP+0x10 from the buffer at S4.
@@ -400,21 +400,21 @@ public static partial class CastlevaniaChronicles_stage8
         if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
         // The same pointer is loaded again into S4 below as the source for restoring colours.
         c.A1 = mem.ReadU32((uint)(c.V0 - 0x6DA4));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(5u, (uint)(c.V0 - 0x6DA4), c.A1); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, (uint)(c.V0 - 0x6DA4), c.A1); }
         // 256 by 256 at (448, 256). That is 65536 halfword entries, the range of the 16-bit index
         // kept in each timer record.
         c.V0 = 448u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         mem.WriteU16((uint)(c.SP + 0x0010), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0010), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0010), c.V0); }
         c.V0 = 256u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         mem.WriteU16((uint)(c.SP + 0x0012), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0012), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0012), c.V0); }
         mem.WriteU16((uint)(c.SP + 0x0014), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0014), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0014), c.V0); }
         mem.WriteU16((uint)(c.SP + 0x0016), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0016), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0016), c.V0); }
         c.RA = 0x8010148C;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(31, c.RA); }
         CastlevaniaChronicles_main.func_800429F8(c, m);
@@ -472,7 +472,7 @@ public static partial class CastlevaniaChronicles_stage8
         // If either of the low two bits of this word is set, the update is skipped and execution
         // goes straight to the sprite setup with V0 already holding the attribute base.
         c.V1 = mem.ReadU32((uint)(c.V0 - 0x6D08));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(3u, (uint)(c.V0 - 0x6D08), c.V1); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, (uint)(c.V0 - 0x6D08), c.V1); }
         {
             uint __orig = c.V1;
             c.V0 = c.V1 & 0x3;
@@ -522,7 +522,7 @@ public static partial class CastlevaniaChronicles_stage8
                     if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 3, 2, c.V1, __lhs, __rhs); }
                 }
                 c.V0 = mem.ReadU32(c.V1);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2u, c.V1, c.V0); }
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V1, c.V0); }
                 Dispatcher.Call(c, m, c.V0);
                 return;
             }
@@ -552,9 +552,9 @@ public static partial class CastlevaniaChronicles_stage8
             // Records FP up to one below this count are updated. The count is reread from the
             // stack on every pass.
             c.T2 = mem.ReadU32((uint)(c.SP + 0x260));
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(10u, (uint)(c.SP + 0x260), c.T2); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(10, (uint)(c.SP + 0x260), c.T2); }
             c.S4 = mem.ReadU32((uint)(c.V0 - 0x6DA4));
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(20u, (uint)(c.V0 - 0x6DA4), c.S4); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(20, (uint)(c.V0 - 0x6DA4), c.S4); }
             {
                 uint __lhs = c.S2, __rhs = c.T2;
                 c.V0 = (uint)((int)__lhs < (int)__rhs ? 1 : 0);
@@ -623,9 +623,9 @@ public static partial class CastlevaniaChronicles_stage8
                     // before the slot is restored below. Swapping these steps would copy the
                     // restored colour instead.
                     c.V1 = mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3u, c.V0, c.V1); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V0, c.V1); }
                     mem.WriteU16((uint)(c.V0 + 0x400), (ushort)(c.V1));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(3u, (uint)(c.V0 + 0x400), c.V1); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(3, (uint)(c.V0 + 0x400), c.V1); }
                     c.V0 = mem.ReadU8(c.S1);
                     if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
                     c.V1 = mem.ReadU8((uint)(c.S1 - 0x1));
@@ -652,14 +652,14 @@ public static partial class CastlevaniaChronicles_stage8
                     }
                     // Puts back the colour from the S4 table at the same index.
                     c.V1 = mem.ReadU16(c.V1);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3u, c.V1, c.V1); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); }
                     {
                         uint __lhs = c.V0, __rhs = c.T2;
                         c.V0 = __lhs + __rhs;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 10, c.V0, __lhs, __rhs); }
                     }
                     mem.WriteU16(c.V0, (ushort)(c.V1));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(3u, c.V0, c.V1); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Sh(3, c.V0, c.V1); }
                     c.V0 = mem.ReadU8(c.S3);
                     if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
                     // A countdown that has reached zero also restores the slot 512 entries on,
@@ -691,14 +691,14 @@ public static partial class CastlevaniaChronicles_stage8
                             if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 2, 20, c.V1, __lhs, __rhs); }
                         }
                         c.V1 = mem.ReadU16((uint)(c.V1 + 0x400));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3u, (uint)(c.V1 + 0x400), c.V1); }
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, (uint)(c.V1 + 0x400), c.V1); }
                         {
                             uint __lhs = c.V0, __rhs = c.T2;
                             c.V0 = __lhs + __rhs;
                             if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 10, c.V0, __lhs, __rhs); }
                         }
                         mem.WriteU16((uint)(c.V0 + 0x400), (ushort)(c.V1));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Sh(3u, (uint)(c.V0 + 0x400), c.V1); }
+                        if (Pgxp.CpuTracking) { PgxpCpu.Sh(3, (uint)(c.V0 + 0x400), c.V1); }
                         c.RA = 0x80101618;
                         if (Pgxp.CpuTracking) { PgxpCpu.Const(31, c.RA); }
                         // The first result becomes the new index. The second result's low four
@@ -725,7 +725,7 @@ public static partial class CastlevaniaChronicles_stage8
                         {
                             uint __orig = c.S0;
                             c.V0 = c.S0 >> 8;
-                            if (Pgxp.CpuTracking) { PgxpCpu.Srl(2u, 16u, 8u, c.V0, __orig); }
+                            if (Pgxp.CpuTracking) { PgxpCpu.Srl(2, 16, 8, c.V0, __orig); }
                         }
                         // The high byte of S0 goes to record+1 and the low byte to record+2. Given
                         // how the index is read back, S0 = 0x1234 yields index 0x3412 on the next
@@ -757,7 +757,7 @@ public static partial class CastlevaniaChronicles_stage8
                     mem.WriteU8(c.S1, (byte)(c.V0));
                     if (Pgxp.CpuTracking) { PgxpCpu.InvalidateMem(c.S1, c.V0); }
                     c.T2 = mem.ReadU32((uint)(c.SP + 0x260));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(10u, (uint)(c.SP + 0x260), c.T2); }
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(10, (uint)(c.SP + 0x260), c.T2); }
                     {
                         // Signed compare against the count. Counts of zero or below never enter
                         // this loop because of the check before it.
@@ -793,15 +793,15 @@ public static partial class CastlevaniaChronicles_stage8
             c.V0 = 448u;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
             mem.WriteU16((uint)(c.SP + 0x0010), (ushort)(c.V0));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0010), c.V0); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0010), c.V0); }
             c.V0 = 256u;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
             mem.WriteU16((uint)(c.SP + 0x0012), (ushort)(c.V0));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0012), c.V0); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0012), c.V0); }
             mem.WriteU16((uint)(c.SP + 0x0014), (ushort)(c.V0));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0014), c.V0); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0014), c.V0); }
             mem.WriteU16((uint)(c.SP + 0x0016), (ushort)(c.V0));
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x0016), c.V0); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x0016), c.V0); }
             c.RA = 0x80101684;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(31, c.RA); }
             CastlevaniaChronicles_main.LoadImage(c, m);
@@ -827,7 +827,7 @@ public static partial class CastlevaniaChronicles_stage8
         c.V0 = 23u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         mem.WriteU16((uint)(c.SP + 0x244), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x244), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x244), c.V0); }
         mem.WriteU8((uint)(c.SP + 0x246), (byte)0);
         if (Pgxp.CpuTracking) { PgxpCpu.InvalidateMem((uint)(c.SP + 0x246), 0u); }
         mem.WriteU8((uint)(c.SP + 0x247), (byte)0);
@@ -835,12 +835,12 @@ public static partial class CastlevaniaChronicles_stage8
         if (c.V1 != 0u)
         {
             mem.WriteU16((uint)(c.SP + 0x23C), (ushort)0);
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(0u, (uint)(c.SP + 0x23C), 0u); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(0, (uint)(c.SP + 0x23C), 0u); }
         }
         else
         {
             mem.WriteU16((uint)(c.SP + 0x23C), (ushort)0);
-            if (Pgxp.CpuTracking) { PgxpCpu.Sh(0u, (uint)(c.SP + 0x23C), 0u); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Sh(0, (uint)(c.SP + 0x23C), 0u); }
             c.A2 = 16u;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(6, c.A2); }
         }
@@ -852,19 +852,19 @@ public static partial class CastlevaniaChronicles_stage8
         // The second argument comes from SP+0x290, just past this 0x290-byte frame. A2 = 31 is the
         // third argument.
         c.A1 = mem.ReadU32((uint)(c.SP + 0x290));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(5u, (uint)(c.SP + 0x290), c.A1); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, (uint)(c.SP + 0x290), c.A1); }
         c.V0 = 255u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         mem.WriteU16((uint)(c.SP + 0x240), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x240), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x240), c.V0); }
         c.V0 = 240u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
         mem.WriteU16((uint)(c.SP + 0x23E), (ushort)(c.A2));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(6u, (uint)(c.SP + 0x23E), c.A2); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(6, (uint)(c.SP + 0x23E), c.A2); }
         c.A2 = 31u;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(6, c.A2); }
         mem.WriteU16((uint)(c.SP + 0x242), (ushort)(c.V0));
-        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2u, (uint)(c.SP + 0x242), c.V0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.SP + 0x242), c.V0); }
         c.RA = 0x801016DC;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(31, c.RA); }
         // In GsSPRITE order, the fields at 0x23C through 0x247 are x, y, w = 255, h = 240, tpage
@@ -873,25 +873,25 @@ public static partial class CastlevaniaChronicles_stage8
         // The epilogue restores RA, FP and S0 to S7 from the frame and then releases its 0x290
         // bytes. It must stay after the sort call, because the sprite record lives in this frame.
         c.RA = mem.ReadU32((uint)(c.SP + 0x28C));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(31u, (uint)(c.SP + 0x28C), c.RA); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(31, (uint)(c.SP + 0x28C), c.RA); }
         c.FP = mem.ReadU32((uint)(c.SP + 0x288));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(30u, (uint)(c.SP + 0x288), c.FP); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(30, (uint)(c.SP + 0x288), c.FP); }
         c.S7 = mem.ReadU32((uint)(c.SP + 0x284));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(23u, (uint)(c.SP + 0x284), c.S7); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(23, (uint)(c.SP + 0x284), c.S7); }
         c.S6 = mem.ReadU32((uint)(c.SP + 0x280));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(22u, (uint)(c.SP + 0x280), c.S6); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(22, (uint)(c.SP + 0x280), c.S6); }
         c.S5 = mem.ReadU32((uint)(c.SP + 0x27C));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(21u, (uint)(c.SP + 0x27C), c.S5); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(21, (uint)(c.SP + 0x27C), c.S5); }
         c.S4 = mem.ReadU32((uint)(c.SP + 0x278));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(20u, (uint)(c.SP + 0x278), c.S4); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(20, (uint)(c.SP + 0x278), c.S4); }
         c.S3 = mem.ReadU32((uint)(c.SP + 0x274));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(19u, (uint)(c.SP + 0x274), c.S3); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(19, (uint)(c.SP + 0x274), c.S3); }
         c.S2 = mem.ReadU32((uint)(c.SP + 0x270));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(18u, (uint)(c.SP + 0x270), c.S2); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(18, (uint)(c.SP + 0x270), c.S2); }
         c.S1 = mem.ReadU32((uint)(c.SP + 0x26C));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(17u, (uint)(c.SP + 0x26C), c.S1); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(17, (uint)(c.SP + 0x26C), c.S1); }
         c.S0 = mem.ReadU32((uint)(c.SP + 0x268));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(16u, (uint)(c.SP + 0x268), c.S0); }
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(16, (uint)(c.SP + 0x268), c.S0); }
         {
             uint __orig = c.SP;
             c.SP = (uint)(c.SP + 0x290);

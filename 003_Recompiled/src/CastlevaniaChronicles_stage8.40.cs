@@ -9,7 +9,7 @@ namespace Recompiled {
     /// CpuContext and memory through IMemory, and passes nothing through C# parameters or return
     /// values.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
         /// <summary>
         /// Derives four bytes at SP+0x2C, 0x2D, 0x34 and 0x35 of the record starting at SP+0x10 and
         /// passes that record to GsSortPoly. It then steps the three nested counters S7, FP and S6,

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Draws 8 rows of 16 textured quads, 128 GsSortPoly calls in all. A0 is passed through to

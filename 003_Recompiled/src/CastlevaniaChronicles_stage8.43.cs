@@ -3,22 +3,11 @@ using RecompOne.Runtime;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using static RecompOne.Runtime.Hle.SystemControlHle;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
-using static RecompOne.Runtime.Pgxp.PgxpCpuCop2;
-using static RecompOne.Runtime.Pgxp.PgxpCpuCop3;
-using static RecompOne.Runtime.Pgxp.PgxpCpuTrap;
-using static RecompOne.Runtime.Pgxp.PgxpLibGpu;
-using static RecompOne.Runtime.Pgxp.PgxpLibGte;
-using static RecompOne.Runtime.Pgxp.PgxpLibMath;
-using static RecompOne.Runtime.Pgxp.PgxpLibSpu;
-using static RecompOne.Runtime.PsyqOs.Gpu;
-using static RecompOne.Runtime.PsyqOs.Spu;
-using static RecompOne.Runtime.ReferenceTables;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801038F8_stage8(CpuContext c, IMemory m)

@@ -1,33 +1,8 @@
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Cop;
-using RecompOne.Runtime.Cop.Cop0;
-using RecompOne.Runtime.Cop.Cop1;
-using RecompOne.Runtime.Cop.Cop2;
-using RecompOne.Runtime.Cpu;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.Pgxp.Cop;
-using static RecompOne.Runtime.Memory.DirectReg8;
-using static RecompOne.Runtime.Memory.DirectReg16;
-using static RecompOne.Runtime.Memory.DirectReg32;
-using static RecompOne.Runtime.Memory.DirectReg64;
-using static RecompOne.Runtime.Memory.DirectRegF32;
-using static RecompOne.Runtime.Memory.DirectRegF64;
-using static RecompOne.Runtime.Memory.FastReg8;
-using static RecompOne.Runtime.Memory.FastReg16;
-using static RecompOne.Runtime.Memory.FastReg32;
-using static RecompOne.Runtime.Memory.FastReg64;
-using static RecompOne.Runtime.Memory.FastRegF32;
-using static RecompOne.Runtime.Memory.FastRegF64;
-using static RecompOne.Runtime.Memory.RecompMemory;
-using static RecompOne.Runtime.Memory.SlowReg8;
-using static RecompOne.Runtime.Memory.SlowReg16;
-using static RecompOne.Runtime.Memory.SlowReg32;
-using static RecompOne.Runtime.Memory.SlowReg64;
-using static RecompOne.Runtime.Memory.SlowRegF32;
-using static RecompOne.Runtime.Memory.SlowRegF64;
 namespace Recompiled {
     public static partial class CastlevaniaChronicles_stage8 {
         [MethodImpl(MethodImplOptions.NoInlining)]

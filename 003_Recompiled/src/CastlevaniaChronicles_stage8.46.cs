@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>
     /// Builds one quad in the stack buffer from the object at S0: corners go to SP+24..51 and

@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>func_80103DE8(a0, a1) at PSX_PROG 0x80103DE8</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]

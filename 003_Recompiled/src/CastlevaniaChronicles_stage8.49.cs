@@ -7,7 +7,7 @@ using static Recompiled.CastlevaniaChronicles_main;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>
     /// A0 is an object pointer, kept in S1. In state 1 (byte +5), the halfword at +84 is counted up

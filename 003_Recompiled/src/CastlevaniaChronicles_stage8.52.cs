@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Routines in this class work on the emulated registers in CpuContext and on emulated RAM, not on
 /// C# locals, so every value crossing a call passes through c or ram.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Draws up to four 16x16 sprites for the object at S0 into the ordering table in S2. It
     /// expects SP to already point at an 80-byte frame holding saved RA, S2, S1 and S0 at SP+76,

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// mirrors it by MIPS register number: 2/3 are V0/V1, 4-7 are A0-A3, 16 is S0, 29 is SP and 31 is
 /// RA. Any edited register or memory step needs its tracking call changed to match.
 /// </summary>
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801046B8(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Ticks one effect whose record is in A1. A0 is passed unchanged to every sprite draw as its
     /// second argument. On the last tick the record goes to func_80029720 and nothing is drawn.

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 using RecompOne.Runtime;
-namespace Recompiled { public static class CastlevaniaChronicles_stage8 {
+namespace Recompiled { public static partial class CastlevaniaChronicles_stage8 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80101588(CpuContext c, IMemory m){
 PSMemory e = (PSMemory)m;

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801051D0(CpuContext c, IMemory m)

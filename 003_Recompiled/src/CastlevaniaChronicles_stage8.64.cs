@@ -11,7 +11,7 @@ using C = Recompiled.CastlevaniaChronicles_main;
 /// call mirrors the operation just above it with the same registers and values, so it must move or
 /// change along with that operation.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     //
     // Externals: func_8002921C, func_80014754, func_80015C88
     //

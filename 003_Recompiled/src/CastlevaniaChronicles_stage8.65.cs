@@ -2,16 +2,13 @@ using System.Runtime;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using RecompOne.Runtime;
-using RecompOne.Input;
 using RecompOne.Runtime.Context;
-using static RecompOne.Runtime.Overlays.Overlays;
-using static RecompOne.Runtime.Overlays.OverlayCallbacks;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Runs one step for the object at S2 using the 16-bit timer at S2+86. Below 80 nothing is

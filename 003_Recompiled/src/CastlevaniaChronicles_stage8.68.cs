@@ -10,7 +10,7 @@ namespace Recompiled;
 /// The object pointer arrives in A0 and stays in S2 for the whole call, so S2 is saved first and
 /// restored last.
 /// </summary>
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801059F0(CpuContext c, IMemory m)

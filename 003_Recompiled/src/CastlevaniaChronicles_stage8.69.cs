@@ -6,7 +6,7 @@ using static RecompOne.Runtime.Pgxp.PgxpCpu;
 using static RecompOne.Runtime.Pgxp.Pgxp;
 
 namespace Recompiled {
-    public static unsafe class CastlevaniaChronicles_stage8 {
+    public static unsafe partial class CastlevaniaChronicles_stage8 {
         /// <summary>
         /// Advances the counter at A0+86. Past the limit it resets the counter and bumps the byte
         /// at A0+5. Otherwise counter phases 0 and 2 build a record at SP+16 and pass it to

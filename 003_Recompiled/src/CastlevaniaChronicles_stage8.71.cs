@@ -8,7 +8,7 @@ namespace Recompiled
     /// Runs one object's frame timer. A0 holds the object pointer on entry, and the caller's S0 and
     /// RA are restored before returning.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80105FA8(CpuContext c, IMemory m)

@@ -2,12 +2,10 @@ using System.Runtime.CompilerServices;
 using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Memory;
 using RecompOne.Runtime.Pgxp;
-using RecompOne.Runtime.StateBuffer;
-using RecompOne.Runtime.Utils;
 namespace Recompiled;
 using static CastlevaniaChronicles_main;
 
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Fills the object slot at index S3 from the parent object at S2. S0 and S4 supply bytes +5
     /// and +3. It ends by restoring S0 to S4 and RA from the 56-byte frame at SP and popping it, so

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Static class holding translated routines for stage 8. Each routine takes the CPU register
     /// context and memory, and works on the emulated stack through c.SP.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Draws a column of 16x16 sprites, then possibly four table-driven sprites, and then pops

@@ -8,7 +8,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801073B0(CpuContext c, IMemory m) {
         // The cast throws InvalidCastException when m is some other IMemory. A null m passes the

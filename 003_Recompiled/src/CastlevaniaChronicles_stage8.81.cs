@@ -11,7 +11,7 @@ namespace Recompiled
     /// Holds routines for stage 8. Each one takes the guest CPU context and memory and works on
     /// them directly. It keeps the guest's register conventions across the calls it makes.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         /// <summary>
         /// Queues 14 status-bar sprites with GsSortFastSprite. Then, only when the word at S0+120

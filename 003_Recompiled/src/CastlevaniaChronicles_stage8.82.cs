@@ -5,7 +5,7 @@ using RecompOne.Runtime.Context;
 using RecompOne.Runtime.Pgxp;
 using static Recompiled.CastlevaniaChronicles_main;
 namespace Recompiled;
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Entry rule: SP must already point at a 96-byte frame holding saved RA and S0–S3 at
     /// SP+72..88, a byte table at SP+56 and base position halfwords at SP+64 (x) and SP+68 (y). S0

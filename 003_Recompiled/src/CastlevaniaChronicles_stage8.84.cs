@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Holds func_801076BC, which draws two sprites for the state record passed in A1 and may advance a
 /// counter byte in it.
 /// </summary>
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     // Generated from func_801076BC.
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,7 +8,7 @@ namespace Recompiled;
 /// <summary>
 /// Holds stage 8 routines that work in place on the CPU register state and memory.
 /// </summary>
-public static class CastlevaniaChronicles_stage8 {
+public static partial class CastlevaniaChronicles_stage8 {
     /// <summary>
     /// Draws two flipped sprites from a record at SP+16 in the current frame. When byte S0+3 is 3
     /// it also updates fields of the object at S0. Inputs are V0, V1, S0, S2 and S4, and S1 on

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 #nullable disable
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
 
         /// <summary>
         /// Stores the word at S0+0x5C divided by 512, rounded toward zero, as one byte. Negatives

@@ -1,9 +1,6 @@
 using RecompOne.Runtime.Context;
-using RecompOne.Runtime.HINTs;
 using RecompOne.Runtime.Memory;
-using RecompOne.Runtime.Syscalls;
 using System.Runtime.CompilerServices;
-using RecompOne.Runtime.Memory.MIPSMemoryAccessHelpers;
 using RecompOne.Runtime.Dispatch;
 using RecompOne.Runtime.Pgxp;
 
@@ -15,7 +12,7 @@ namespace Recompiled
     /// memory. Together they fill a sprite record at sp+16, queue it, and advance to the next
     /// entry.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801090A4(CpuContext c, IMemory m)

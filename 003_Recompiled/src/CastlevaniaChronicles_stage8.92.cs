@@ -6,7 +6,7 @@ using RecompOne.Runtime.Pgxp;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80109814_stage8(CpuContext c, IMemory m)

@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Static holder for routines translated from stage 8. Each routine works directly on the
     /// emulated registers and memory it is given.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80109CE8_stage8(CpuContext c, IMemory m) {

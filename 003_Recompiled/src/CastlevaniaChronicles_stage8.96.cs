@@ -8,7 +8,7 @@ namespace Recompiled
     /// Each routine fills a 20-byte sprite record on the emulated stack at SP+16, passes it to
     /// GsSortFlipSprite, then restores S0–S7, FP and RA and pops the 240-byte frame.
     /// </summary>
-    public static class CastlevaniaChronicles_stage8
+    public static partial class CastlevaniaChronicles_stage8
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8010A034_stage8(CpuContext c, IMemory m)

@@ -4,7 +4,7 @@ using RecompOne.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class CastlevaniaChronicles_stage8
+public static partial class CastlevaniaChronicles_stage8
 {
     /// <summary>
     /// S1 must be restored only after its last use as a base address, and SP raised by 32 only

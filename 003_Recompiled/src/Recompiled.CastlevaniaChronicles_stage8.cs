@@ -9,7 +9,7 @@ using Recompiled;
 
 
 namespace Recompiled {
-    public static class CastlevaniaChronicles_stage8 {
+    public static partial class CastlevaniaChronicles_stage8 {
 
     /// <summary>
     /// Sets up the object at A0. It zeroes the velocity at +0x60/+0x64, the halfword counter at

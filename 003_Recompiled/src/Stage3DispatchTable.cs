@@ -187,7 +187,6 @@ public sealed class Stage3DispatchTable : IOverlay
             [0x80107D54u] = CastlevaniaChronicles_stage3.func_80107D54,
             [0x801080D0u] = CastlevaniaChronicles_stage3.func_801080D0,
             [0x80108378u] = CastlevaniaChronicles_stage3.func_80108378,
-            [0x8010853Cu] = CastlevaniaChronicles_stage3.func_8010853C,
             [0x80108868u] = CastlevaniaChronicles_stage3.func_80108868,
             [0x80108BD0u] = CastlevaniaChronicles_stage3.func_80108BD0,
             [0x80108DC0u] = CastlevaniaChronicles_stage3.func_80108DC0_stage3,

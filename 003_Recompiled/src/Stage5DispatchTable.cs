@@ -190,7 +190,6 @@ public sealed class Stage5DispatchTable : IOverlay
         [0x80107C60] = CastlevaniaChronicles_stage5.func_80107C60,
         [0x80107D44] = CastlevaniaChronicles_stage5.func_80107D44,
         [0x80107DFC] = CastlevaniaChronicles_stage5.func_80107DFC,
-        [0x80107EB8] = CastlevaniaChronicles_stage5.func_80107EB8,
         [0x80108184] = CastlevaniaChronicles_stage5.func_80108184,
         [0x8010823C] = CastlevaniaChronicles_stage5.func_8010823C,
         [0x80108240] = CastlevaniaChronicles_stage5.func_80108240,

@@ -93,7 +93,6 @@ namespace Recompiled
                 [0x80102E94u] = CastlevaniaChronicles_stage8.func_80102E94_stage8,
                 [0x80102EA4u] = CastlevaniaChronicles_stage8.func_80102EA4_stage8,
                 [0x801030D8u] = CastlevaniaChronicles_stage8.func_801030D8_stage8,
-                [0x80103118u] = CastlevaniaChronicles_stage8.func_80103118_stage8,
                 [0x80103364u] = CastlevaniaChronicles_stage8.func_80103364_stage8,
                 [0x80103380u] = CastlevaniaChronicles_stage8.func_80103380,
                 [0x80103438u] = CastlevaniaChronicles_stage8.func_80103438_stage8,

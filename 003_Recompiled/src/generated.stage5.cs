@@ -10,7 +10,7 @@ using static CastlevaniaChronicles_main;
 /// <summary>
 /// Generated recompiled functions.
 /// </summary>
-public static class CastlevaniaChronicles_stage5 {
+public static partial class CastlevaniaChronicles_stage5 {
     /// <summary>
     /// Loads graphics and palette data, fills the per-object settings, and runs further setup when
     /// S1 is 3. When tracking is on, each register write is followed by a PgxpCpu call with the

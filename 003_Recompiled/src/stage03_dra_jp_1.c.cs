@@ -6,7 +6,7 @@ using static RecompOne.Runtime.Pgxp.Pgxp;
 using static RecompOne.Runtime.Pgxp.PgxpCpu;
 namespace Recompiled
 {
-    public static class CastlevaniaChronicles_stage3
+    public static partial class CastlevaniaChronicles_stage3
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010D90C(CpuContext c, IMemory m)
