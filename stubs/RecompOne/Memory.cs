@@ -14,9 +14,9 @@ public interface IMemory
     void WriteU8(uint address, byte value);
     void WriteU16(uint address, ushort value);
     void WriteU32(uint address, uint value);
-    /// <summary>LWL: merges the bytes from address up to the end of its aligned word into the top of current.</summary>
+    /// <summary>LWL: merges the bytes from the start of the aligned word up to address into the top of current.</summary>
     uint ReadWordLeft(uint current, uint address);
-    /// <summary>LWR: merges the bytes from the start of the aligned word up to address into the bottom of current.</summary>
+    /// <summary>LWR: merges the bytes from address up to the end of its aligned word into the bottom of current.</summary>
     uint ReadWordRight(uint current, uint address);
     /// <summary>SWL: stores the top bytes of value from address down to the start of its aligned word.</summary>
     void WriteWordLeft(uint address, uint value);
