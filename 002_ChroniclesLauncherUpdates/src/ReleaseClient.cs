@@ -24,9 +24,25 @@ public sealed class ReleaseClient
     {
         // Redirects are not followed, so a 3xx reply fails the success check below and throws.
         // With no client timeout, only the token ends a request.
-        var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+        HttpMessageHandler handler = new HttpClientHandler { AllowAutoRedirect = false };
+        // CHRONICLES_RELEASE_SERVICE (e.g. http://127.0.0.1:8080) sends every request to a local
+        // release service instead; only a loopback address is honoured, and the URLs checked below
+        // stay the github.com ones.
+        if (Uri.TryCreate(Environment.GetEnvironmentVariable("CHRONICLES_RELEASE_SERVICE"), UriKind.Absolute, out var service) && service.IsLoopback)
+            handler = new LocalService(service) { InnerHandler = handler };
+        var client = new HttpClient(handler);
         client.Timeout = Timeout.InfiniteTimeSpan;
         return client;
+    }
+
+    /// <summary>Rewrites only the scheme, host and port of each request to the local service.</summary>
+    private sealed class LocalService(Uri service) : DelegatingHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken token)
+        {
+            request.RequestUri = new UriBuilder(request.RequestUri!) { Scheme = service.Scheme, Host = service.Host, Port = service.Port }.Uri;
+            return base.SendAsync(request, token);
+        }
     }
 
     public async Task<UpdateRelease?> CheckAsync(Version current, string rid, CancellationToken token)
