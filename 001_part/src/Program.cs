@@ -38,7 +38,7 @@ static int Run(string[] args)
     var runtime = Path.Combine(AppContext.BaseDirectory, "runtime");
     // Every native library Silk.NET asks for is looked up by file name in the runtime folder. This
     // must be registered before Window.Create loads anything.
-    Silk.NET.Core.Loader.PathResolver.Default.Resolvers.Add(name => [Path.Combine(runtime, Path.GetFileName(name))]);
+    ((Silk.NET.Core.Loader.DefaultPathResolver)Silk.NET.Core.Loader.PathResolver.Default).Resolvers.Add(name => [Path.Combine(runtime, Path.GetFileName(name))]);
 
     // The border is fixed because the layout below uses absolute pixel positions sized for
     // 960x580.
