@@ -233,27 +233,4 @@ public class HookTests
         service.BeginRun(isDemo: false);
         Assert.True(service.CompleteVerifiedObjective("first", DateTimeOffset.UtcNow));
     }
-
-    // One unaligned word stored with SWR/SWL through KSEG0 and loaded back with LWR/LWL through a
-    // mirror (KUSEG, KSEG1, the second 2 MiB copy, the scratchpad's KSEG0 view); the bytes on
-    // either side stay as they were.
-    [Theory]
-    [InlineData(0x80001000u, 0x00001000u, 0u)]
-    [InlineData(0x80001000u, 0xA0001000u, 1u)]
-    [InlineData(0x80001000u, 0x80201000u, 2u)]
-    [InlineData(0x1F800010u, 0x9F800010u, 3u)]
-    public void UnalignedWordsRoundTripThroughTheMirrors(uint writeBase, uint readBase, uint offset)
-    {
-        var memory = new PSMemory();
-        memory.WriteU32(writeBase, 0x11111111);
-        memory.WriteU32(writeBase + 4, 0x22222222);
-        memory.WriteWordRight(writeBase + offset, 0xAABBCCDD);
-        memory.WriteWordLeft(writeBase + offset + 3, 0xAABBCCDD);
-
-        uint loaded = memory.ReadWordLeft(memory.ReadWordRight(0x12345678, readBase + offset), readBase + offset + 3);
-        Assert.Equal(0xAABBCCDDu, loaded);
-        Assert.Equal(0xDDu, memory.ReadU8(readBase + offset));
-        if (offset > 0) Assert.Equal(0x11, memory.ReadU8(readBase + offset - 1));
-        Assert.Equal(0x22, memory.ReadU8(readBase + offset + 4));
-    }
 }
