@@ -22,9 +22,6 @@ public static class Localization
                 texts[text.Name] = text.Value.GetString() ?? "";
         }
     }
-
-    /// <summary>The English text of a key, or the key itself when none was merged.</summary>
-    public static string Get(string key) => Strings.TryGetValue(key, out var texts) && texts.TryGetValue("en", out var text) ? text : key;
 }
 
 /// <summary>A popup page that the host window draws with ImGui when it is open.</summary>
