@@ -29,11 +29,22 @@ public sealed class InstallationLease : IDisposable
     }
 
     /// <summary>Full path without a trailing separator; applying it twice changes nothing.</summary>
-    public static string CanonicalRoot(string path) => Path.TrimEndingDirectorySeparator(Path.GetFullPath(path));
+    public static string CanonicalRoot(string path)
+    {
+        var full = Path.TrimEndingDirectorySeparator(Path.GetFullPath(path));
+        // On macOS the launcher runs from Play.app/Contents/MacOS; the installation root is the bundle.
+        var contents = Path.GetDirectoryName(full);
+        var bundle = Path.GetDirectoryName(contents);
+        if (OperatingSystem.IsMacOS() && Path.GetFileName(full) == "MacOS" && Path.GetFileName(contents) == "Contents"
+            && bundle != null && bundle.EndsWith(".app", StringComparison.OrdinalIgnoreCase))
+            return bundle;
+        return full;
+    }
 
     /// <summary>
-    /// Per installation and outside it: the per-user local data folder (XDG_DATA_HOME on Linux),
-    /// keyed by a hash of the canonical root, e.g. ~/.local/share/CastlevaniaChronicles/updates/3f2a....
+    /// Per installation and outside it, beside the launcher's data folder rather than inside it: the
+    /// per-user local data folder (XDG_DATA_HOME on Linux), keyed by a hash of the canonical root,
+    /// e.g. ~/.local/share/CastlevaniaChronicles-updates/3f2a....
     /// </summary>
     public static string StateDirectory(string root)
     {
@@ -41,7 +52,7 @@ public sealed class InstallationLease : IDisposable
         if (OperatingSystem.IsWindows()) canonical = canonical.ToUpperInvariant();
         var key = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(canonical)))[..32].ToLowerInvariant();
         var local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify);
-        return Path.Combine(local, "CastlevaniaChronicles", "updates", key);
+        return Path.Combine(local, "CastlevaniaChronicles-updates", key);
     }
 
     public void Dispose() => Interlocked.Exchange(ref lockFile, null)?.Dispose();

@@ -56,6 +56,10 @@ public class GameStartTests
 
         Assert.Equal(1, code);
         Assert.Contains($"data folder: {folder}", output);
+        var tables = typeof(Recompiled.Entry).Assembly.GetTypes()
+            .Count(type => typeof(RecompOne.Runtime.Dispatch.IOverlay).IsAssignableFrom(type) && type is { IsClass: true, IsAbstract: false });
+        Assert.True(tables > 0);
+        Assert.Contains($"[Start] {tables} overlay tables registered.", output);
         Assert.Matches(@"\[Warmup\] Prepared [1-9]\d* game methods", output);
         Assert.Contains("[Diagnostics] ", output);
         Assert.Contains("nothing to hand over to", output);

@@ -94,6 +94,8 @@ public sealed class UpdateTests : IDisposable
             await updates.RetryAsync(default);
         Assert.Equal(new UpdateStatus(UpdatePhase.Ready, "Version 1.0.1 is ready."), updates.Status);
         Assert.NotNull(updates.ReadySince);
+        // The staged release lies beside the launcher's default data folder, not inside it.
+        Assert.False(InstallationLease.StateDirectory(root).StartsWith(Path.Combine(Base, "xdg", "CastlevaniaChronicles") + Path.DirectorySeparatorChar));
         updates.Defer();
         Assert.Equal(UpdatePhase.Deferred, updates.Status.Phase);
         Assert.Null(updates.ReadySince);
