@@ -159,9 +159,12 @@ public sealed class UpdateCoordinator
         try
         {
             token.ThrowIfCancellationRequested();
-            // Install runs on the thread pool. Its result is returned as is, and an exception
-            // becomes Failed.
-            return await Task.Run(() => install(next), token);
+            // Install runs on the thread pool. Its result is returned as is, and a false result or an
+            // exception becomes Failed.
+            var installed = await Task.Run(() => install(next), token);
+            if (!installed)
+                status = new(UpdatePhase.Failed, "The update could not be installed.");
+            return installed;
         }
         catch (Exception caught)
         {
