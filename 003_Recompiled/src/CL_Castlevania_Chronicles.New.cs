@@ -320,7 +320,7 @@ public static partial class CastlevaniaChronicles_stage3
                             // Any address not listed above is resolved at run time by the
                             // dispatcher.
                             Dispatcher.Call(c, m, c.V0);
-                            return;
+                            break;
                     }
                 }
             }
