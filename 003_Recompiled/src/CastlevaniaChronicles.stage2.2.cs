@@ -90,7 +90,7 @@ public static void func_80104630(CpuContext c, IMemory m)
     }
     { var tmp25 = c.V0; c.V0 = (uint)((int)c.V0 >> 8); if (Pgxp.CpuTracking) PgxpCpu.Sra(2, 2, 8, c.V0, tmp25); }
     c.V1 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-    c.V1 = vm.ReadU32(c.V1 - 0x6D18u); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x6D18u, c.V1);
+    { var addr1 = c.V1 - 0x6D18u; c.V1 = vm.ReadU32(addr1); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, addr1, c.V1); }
     { var tmp26 = c.A2; var tmp27 = c.V0; c.V0 = tmp26 - tmp27; if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 6, 2, c.V0, tmp26, tmp27); }
     { var tmp28 = c.V0; var tmp29 = c.V1; c.V1 = tmp28 + tmp29; if (Pgxp.CpuTracking) PgxpCpu.Add(3, 2, 3, c.V1, tmp28, tmp29); }
     { var tmp30 = c.V1; c.V0 = ((int)tmp30 < 0x60) ? 1u : 0u; if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 3, 0x60, c.V0, tmp30); }
@@ -112,7 +112,7 @@ public static void func_80104630(CpuContext c, IMemory m)
     }
     // Clamps Y from below to (word + 0x20) << 8.
     c.V0 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-    c.V0 = vm.ReadU32(c.V0 - 0x6CFCu); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6CFCu, c.V0);
+    { var addr2 = c.V0 - 0x6CFCu; c.V0 = vm.ReadU32(addr2); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, addr2, c.V0); }
     c.A1 = vm.ReadU32(c.A0 + 0xACu); if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A0 + 0xACu, c.A1);
     { var tmp37 = c.V0; c.V0 = c.V0 + 0x20u; if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, +0x20, c.V0, tmp37); }
     { var tmp38 = c.V0; c.V1 = c.V0 << 8; if (Pgxp.CpuTracking) PgxpCpu.Sll(3, 2, 8, c.V1, tmp38); }
@@ -123,7 +123,7 @@ public static void func_80104630(CpuContext c, IMemory m)
     } else {
         // The upper clamp, (word - 0xE0) << 8, is tested only when the lower clamp did not apply.
         c.V0 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = vm.ReadU32(c.V0 - 0x6CF4u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6CF4u, c.V0);
+        { var addr3 = c.V0 - 0x6CF4u; c.V0 = vm.ReadU32(addr3); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, addr3, c.V0); }
         { var tmp41 = c.V0; c.V0 = c.V0 - 0xE0u; if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, -0xE0, c.V0, tmp41); }
         { var tmp42 = c.V0; c.V1 = c.V0 << 8; if (Pgxp.CpuTracking) PgxpCpu.Sll(3, 2, 8, c.V1, tmp42); }
         { var tmp43 = c.V1; var tmp44 = c.A1; c.V0 = ((int)tmp43 < (int)tmp44) ? 1u : 0u; if (Pgxp.CpuTracking) PgxpCpu.Slt(2, 3, 5, c.V0, tmp43, tmp44); }
