@@ -81,8 +81,9 @@ namespace Recompiled {
         c.V0 = ((uint)(2148663296));
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
         L_8010BCCC:
+        prevV0 = c.V0;
         c.V0 = (uint)rdram.ReadU16((uint)(((uint)(c.V0) - (uint)(19490))));
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, ((uint)(((uint)(c.V0) - (uint)(19490)))), c.V0);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, ((uint)(((uint)(prevV0) - (uint)(19490)))), c.V0);
         c.V1 = ((uint)(c.V0) & (uint)(65280));
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Andi(3, 2, (ushort)65280, c.V1, c.V0);
             if ((uint)(c.V1) == 0u) {
@@ -116,8 +117,9 @@ namespace Recompiled {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
         // The word at 0x80060000-22520 is compared with the object's word at +88. The difference
         // wraps modulo 2^32 and is then read as signed, so 100 - 250 gives -150.
+        prevV0 = c.V0;
         c.V0 = (uint)rdram.ReadU32((uint)(((uint)(c.V0) - (uint)(22520))));
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, ((uint)(((uint)(c.V0) - (uint)(22520)))), c.V0);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, ((uint)(((uint)(prevV0) - (uint)(22520)))), c.V0);
         c.V1 = (uint)rdram.ReadU32((uint)(((uint)(c.A0) + (uint)(88))));
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, ((uint)(((uint)(c.A0) + (uint)(88)))), c.V1);
         prevV0 = c.V0;
@@ -138,8 +140,9 @@ namespace Recompiled {
         L_8010BD04:
         c.V0 = ((uint)(2147876864));
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
+        prevV0 = c.V0;
         c.V0 = (uint)rdram.ReadU32((uint)(((uint)(c.V0) - (uint)(22520))));
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, ((uint)(((uint)(c.V0) - (uint)(22520)))), c.V0);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, ((uint)(((uint)(prevV0) - (uint)(22520)))), c.V0);
         c.V1 = (uint)rdram.ReadU32((uint)(((uint)(c.A0) + (uint)(88))));
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, ((uint)(((uint)(c.A0) + (uint)(88)))), c.V1);
         prevV0 = c.V0;
