@@ -42,9 +42,10 @@ namespace Recompiled
             c.V0 = ram3 + ram4;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Add(2, 3, 2, c.V0, ram3, ram4);
+            uint loadAddr1 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr1, c.V0);
             uint ram5 = c.A2;
             c.A2 = c.A2 << 3;
             if (Pgxp.CpuTracking)
@@ -73,9 +74,10 @@ namespace Recompiled
             c.V0 = ram10 + ram11;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Add(2, 3, 2, c.V0, ram10, ram11);
+            uint loadAddr2 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr2, c.V0);
             p.WriteU16(c.SP + 66, (ushort)c.V0);
             if (Pgxp.CpuTracking)
                 PgxpCpu.Sh(2, c.SP + 66, c.V0);
@@ -92,9 +94,10 @@ namespace Recompiled
             c.V0 = ram14 + ram15;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Add(2, 3, 2, c.V0, ram14, ram15);
+            uint loadAddr3 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr3, c.V0);
             uint ram16 = c.V0;
             uint ram17 = c.A3;
             c.V0 = ram16 - ram17;
@@ -116,9 +119,10 @@ namespace Recompiled
             c.V0 = ram20 + ram21;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Add(2, 3, 2, c.V0, ram20, ram21);
+            uint loadAddr4 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr4, c.V0);
             p.WriteU16(c.SP + 74, (ushort)c.V0);
             if (Pgxp.CpuTracking)
                 PgxpCpu.Sh(2, c.SP + 74, c.V0);
@@ -135,9 +139,10 @@ namespace Recompiled
             c.V0 = ram24 + ram25;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Add(2, 3, 2, c.V0, ram24, ram25);
+            uint loadAddr5 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr5, c.V0);
             c.A1 = c.S5;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Move(5, 21, c.A1);
@@ -162,9 +167,10 @@ namespace Recompiled
             c.V0 = ram30 + ram31;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Add(2, 3, 2, c.V0, ram30, ram31);
+            uint loadAddr6 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr6, c.V0);
             uint ram32 = c.SP;
             // A0 points at SP+56, so the values written at SP+64..90 sit 8 to 34 bytes into the
             // record passed to GsSortPoly. The other arguments are A1 (copied from S5) and A2 =
@@ -198,9 +204,10 @@ namespace Recompiled
             c.A2 <<= 2;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Sll(6, 6, 2, c.A2, ram38);
+            uint loadAddr7 = c.V0;
             c.V0 = p.ReadU16(c.V0);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, loadAddr7, c.V0);
             uint ram39 = c.V1;
             uint ram40 = c.A2;
             c.V1 = ram39 + ram40;
