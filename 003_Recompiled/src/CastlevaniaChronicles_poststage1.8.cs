@@ -23,7 +23,7 @@ public static partial class CastlevaniaChronicles_poststage1 {
         // 0x80100D24: addu        $v0, $v1, $v0
         {uint t=c.V1;uint t2=c.V0;c.V0 = (uint)(c.V1 + c.V0);if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, t, t2); }};
         // 0x80100D28: lhu         $v0, 0($v0)
-        c.V0 = mem.ReadU16(c.V0);if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        {uint t=c.V0;c.V0 = mem.ReadU16(t);if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, t, c.V0); }};
         // 0x80100D2C: addiu       $a0, $sp, 0x38
         c.A0 = (uint)(c.SP + 0x38);if (Pgxp.CpuTracking) { PgxpCpu.Addi(4, 29, unchecked((short)0x0038), c.A0, c.SP); }
         // 0x80100D30: sh          $v0, 0x52($sp)
@@ -42,7 +42,7 @@ public static partial class CastlevaniaChronicles_poststage1 {
         // 0x80100D44: sll         $a2, $a2, 2
         {uint t=c.A2;c.A2 = c.A2 << 2;if (Pgxp.CpuTracking) { PgxpCpu.Sll(6, 6, 2, c.A2, t); }};
         // 0x80100D48: lhu         $v0, 0($v0)
-        c.V0 = mem.ReadU16(c.V0);if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        {uint t=c.V0;c.V0 = mem.ReadU16(t);if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, t, c.V0); }};
         // 0x80100D4C: addu        $v1, $v1, $a2
         {uint t=c.V1;uint t2=c.A2;c.V1 = (uint)(c.V1 + c.A2);if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 3, 6, c.V1, t, t2); }};
         // 0x80100D50: subu        $v0, $v0, $a3
