@@ -171,6 +171,7 @@ namespace Recompiled {
     c.RA = 0x8010AC4Cu;
     if (Pgxp.CpuTracking) { PgxpCpu.Const(31, c.RA); }
     rcos(c, m);
+    Dispatcher.Call(c, m, 0x8010AC4Cu);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010AC4C_stage2(CpuContext c, IMemory m) {
