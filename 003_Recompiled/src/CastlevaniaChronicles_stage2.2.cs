@@ -68,9 +68,10 @@ public static partial class CastlevaniaChronicles_stage2
                 PgxpCpu.Lui(2, c.V0);
             // The halfword is sign-extended and compared signed. Values below 128, negatives
             // included, store 240, and anything else stores 512.
-            c.V0 = (uint)(short)e.ReadU16(c.V0 - 28088u);
+            var address1 = c.V0 - 28088u;
+            c.V0 = (uint)(short)e.ReadU16(address1);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             uint previous = c.V0;
             c.V0 = ((int)c.V0 < 128) ? 1u : 0u;
             if (Pgxp.CpuTracking)
@@ -126,9 +127,10 @@ public static partial class CastlevaniaChronicles_stage2
             c.V0 = 2147876864u;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Lui(2, c.V0);
-            c.V0 = e.ReadU32(c.V0 - 22520u);
+            var address2 = c.V0 - 22520u;
+            c.V0 = e.ReadU32(address2);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                PgxpCpu.Lw(2, address2, c.V0);
             // This is signed division by 2048, rounding toward zero, because negatives get 2047
             // added before the arithmetic shift. Example: -2049 gives -1 where a bare >> 11 gives
             // -2, and 5000 gives 2.
@@ -180,9 +182,10 @@ public static partial class CastlevaniaChronicles_stage2
                 PgxpCpu.Addi(2, 3, (short)-22520, c.V0, old9);
             // This reads the word four bytes after the one at base - 22520 and divides it the same
             // way.
-            c.V0 = e.ReadU32(c.V0 + 4u);
+            var address3 = c.V0 + 4u;
+            c.V0 = e.ReadU32(address3);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lw(2, c.V0 + 4u, c.V0);
+                PgxpCpu.Lw(2, address3, c.V0);
             if ((int)c.V0 < 0)
             {
                 var old8 = c.V0;
@@ -258,9 +261,10 @@ public static partial class CastlevaniaChronicles_stage2
             // uses V0 as its base. Both arms that leave the flag false set it.
             if (!limitChosen)
             {
-                c.V0 = e.ReadU32(c.V0 - 22520u);
+                var address4 = c.V0 - 22520u;
+                c.V0 = e.ReadU32(address4);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                    PgxpCpu.Lw(2, address4, c.V0);
                 if ((int)c.V0 < 0)
                 {
                     var old11 = c.V0;
@@ -334,9 +338,10 @@ public static partial class CastlevaniaChronicles_stage2
                 c.V0 = 2148597760u;
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 5568u);
+                var address5 = c.V0 - 5568u;
+                c.V0 = e.ReadU32(address5);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lw(2, c.V0 - 5568u, c.V0);
+                    PgxpCpu.Lw(2, address5, c.V0);
                 // A zero word at 2148597760 - 5568 queues the first layer through GsSortFastBg. A
                 // nonzero word calls func_8010DF3C instead. The second layer below is queued
                 // either way.
@@ -358,9 +363,10 @@ public static partial class CastlevaniaChronicles_stage2
                     c.V1 = 2147876864u;
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lui(3, c.V1);
-                    c.V0 = e.ReadU16(c.V0 - 28088u);
+                    var address6 = c.V0 - 28088u;
+                    c.V0 = e.ReadU16(address6);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+                        PgxpCpu.Lh(2, address6, c.V0);
                     c.V1 = e.ReadU16(c.V1 - 28086u);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lh(3, c.V1 - 28086u, c.V1);
@@ -491,9 +497,10 @@ public static partial class CastlevaniaChronicles_stage2
                 c.V0 = 2148597760u;
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 5568u);
+                var address7 = c.V0 - 5568u;
+                c.V0 = e.ReadU32(address7);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lw(2, c.V0 - 5568u, c.V0);
+                    PgxpCpu.Lw(2, address7, c.V0);
                 var previous85 = c.A3;
                 // All ones for a negative halfword and zero otherwise. Subtracting it turns the
                 // floored quotient from HI into one truncated toward zero.
@@ -683,9 +690,10 @@ public static partial class CastlevaniaChronicles_stage2
                 c.V0 = 2147876864u;
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 22520u);
+                var address8 = c.V0 - 22520u;
+                c.V0 = e.ReadU32(address8);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                    PgxpCpu.Lw(2, address8, c.V0);
                 var old51 = c.V1;
                 c.V1 = c.V1 | 20479u;
                 if (Pgxp.CpuTracking)
