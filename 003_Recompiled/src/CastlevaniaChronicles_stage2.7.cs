@@ -205,8 +205,11 @@ public static partial class CastlevaniaChronicles_stage2
         // callee-saved.
         c.V1 = _d2.ReadU32(c.S0 - 5568);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 - 5568, c.V1);
-        c.A0 = _d2.ReadU32(c.A0 - 28084);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A0 - 28084, c.A0);
+        {
+            uint __a = c.A0 - 28084;
+            c.A0 = _d2.ReadU32(__a);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(4, __a, c.A0);
+        }
         {
             uint __t = c.V0;
             // This counter has no mask and wraps only at 32 bits.
