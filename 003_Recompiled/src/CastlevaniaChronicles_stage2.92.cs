@@ -64,7 +64,7 @@ public static partial class CastlevaniaChronicles_stage2
         c.V1 = (uint)((int)c.V0 + (int)c.V1);
         if (Pgxp.CpuTracking) PgxpCpu.Add(3, 2, 3, c.V1, _t0, _t1);
         // 80109C38: lh        $a3, 4($v1)
-        c.A3 = (ushort)(mem.ReadU16(c.V1 + 4));
+        c.A3 = unchecked((uint)(short)(mem.ReadU16(c.V1 + 4)));
         if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.V1 + 4, c.A3);
         // 80109C3C: andi      $v0, $a3, 0x80
         _t0 = c.A3;
@@ -85,12 +85,12 @@ public static partial class CastlevaniaChronicles_stage2
             c.A2 = (uint)(0 + 0);
             if (Pgxp.CpuTracking) PgxpCpu.Move(6, 0, c.A2);
             // lh       $a1, 2($v1)
-            c.A1 = (ushort)(mem.ReadU16(c.V1 + 2));
+            c.A1 = unchecked((uint)(short)(mem.ReadU16(c.V1 + 2)));
             // Both branches pass A1 = (halfword at +2 + 0xF00) << 8. Example: 0x0020 becomes
             // 0x0F20, then 0x0F2000.
             if (Pgxp.CpuTracking) PgxpCpu.Lh(5, c.V1 + 2, c.A1);
             // lh       $a3, 4($v1)
-            c.A3 = (ushort)(mem.ReadU16(c.V1 + 4));
+            c.A3 = unchecked((uint)(short)(mem.ReadU16(c.V1 + 4)));
             if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.V1 + 4, c.A3);
             // addiu    $a1, $a1, 0xF00
             _t0 = c.A1;
@@ -192,7 +192,7 @@ public static partial class CastlevaniaChronicles_stage2
             c.A2 = (uint)(0 + 0);
             if (Pgxp.CpuTracking) PgxpCpu.Move(6, 0, c.A2);
             // 80109C50: lh       $a1, 2($v1)
-            c.A1 = (ushort)(mem.ReadU16(c.V1 + 2));
+            c.A1 = unchecked((uint)(short)(mem.ReadU16(c.V1 + 2)));
             if (Pgxp.CpuTracking) PgxpCpu.Lh(5, c.V1 + 2, c.A1);
             // 80109C54: andi     $a3, $a3, 0xF
             _t0 = c.A3;
