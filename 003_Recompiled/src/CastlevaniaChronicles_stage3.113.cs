@@ -128,6 +128,9 @@ public static partial class CastlevaniaChronicles_stage3
 	{
 		c.V0 = 0x80060000;
 		if (Pgxp.CpuTracking) Lui(2, c.V0);
+		prev = c.S1;
+		c.S1 = c.S1 - 1;
+		if (Pgxp.CpuTracking) Addi(17, 17, -1, c.S1, prev);
 		if ((int)c.S1 >= 0)
 		{
 			prev = c.V0;
