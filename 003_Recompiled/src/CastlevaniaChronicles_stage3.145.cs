@@ -220,7 +220,7 @@ namespace Recompiled
                     // The halfword is sign-extended, so a negative base coordinate stays negative
                     // before the offset is added.
                     ctx.V0 = (uint)(short)mem2.ReadU16(ctx.V0 - 28088u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ctx.V0 - 28088u, ctx.V0);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, 0x800B0000u - 28088u, ctx.V0);
                     uint halfword = ctx.V0;
                     ctx.V0 = ctx.V0 - 32u;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, -32, ctx.V0, halfword);
@@ -230,7 +230,7 @@ namespace Recompiled
                     ctx.V0 = 0x800B0000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, ctx.V0);
                     ctx.V0 = (uint)(short)mem2.ReadU16(ctx.V0 - 28088u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ctx.V0 - 28088u, ctx.V0);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, 0x800B0000u - 28088u, ctx.V0);
                     uint halfword = ctx.V0;
                     ctx.V0 = ctx.V0 + 288u;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 288, ctx.V0, halfword);
