@@ -311,10 +311,11 @@ public static partial class CastlevaniaChronicles_stage3
                         PgxpCpu.Addi(3, 3, 255, (uint)c.V1, old_v1);
                     }
                 }
-                c.V0 = mem.ReadU32((uint)(c.V0 - 22520));
+                uint addr_v0 = (uint)(c.V0 - 22520);
+                c.V0 = mem.ReadU32(addr_v0);
                 if (CpuTracking)
                 {
-                    PgxpCpu.Lw(2, (uint)(c.V0 - 22520), c.V0);
+                    PgxpCpu.Lw(2, addr_v0, c.V0);
                 }
                 uint old_v1_2 = c.V1;
                 c.V1 = (uint)((int)((int)c.V1) >> 8);
