@@ -418,7 +418,7 @@ public static partial class CastlevaniaChronicles_stage3 {
             c.A1 = c.S2;
             if (Pgxp.CpuTracking) PgxpCpu.Move(5, 18, c.A1);
             // lh          $a0, 0x56($s0)
-            c.A0 = mem.ReadU16(c.S0 + 86u);
+            c.A0 = unchecked((uint)(int)(short)mem.ReadU16(c.S0 + 86u));
             if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.S0 + 86u, c.A0);
             // sll         $a0, $a0, 1
             {
