@@ -68,8 +68,7 @@ namespace Recompiled
             // and the register the second load overwrites.
             c.A0 = pm.ReadU32((uint)(c.A1 + 0x0058));
             if (Pgxp.CpuTracking) PgxpCpu.Lw(4, (uint)(c.A1 + 0x0058), c.A0);
-            c.A1 = pm.ReadU32((uint)(c.A1 + 0x005C));
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, (uint)(c.A1 + 0x005C), c.A1);
+            { uint __ad = (uint)(c.A1 + 0x005C); c.A1 = pm.ReadU32(__ad); if (Pgxp.CpuTracking) PgxpCpu.Lw(5, __ad, c.A1); }
             { uint __ov = (uint)(c.SP); c.A3 = (uint)(c.SP + 0x004C); if (Pgxp.CpuTracking) PgxpCpu.Addi((byte)(7), (byte)(29), unchecked((short)(0x004C)), c.A3, __ov); }
             // RA gets the address after the call site, as a MIPS jal would leave it. The C# call
             // returns here either way.
