@@ -35,7 +35,7 @@ namespace Recompiled
             if (Pgxp.CpuTracking)
                 PgxpCpu.Sw(18, c.SP + 32, (uint)c.S2);
             // 0x80102E24: lui        $s2, 0x8009
-            c.S2 = unchecked((uint)2148597760);
+            c.S2 = unchecked((uint)2148073472);
             // S2 - 0x1008 gives 0x8008EFF8, a one-byte flag. Zero means the first upload has not
             // run yet.
             if (Pgxp.CpuTracking)
@@ -81,7 +81,7 @@ namespace Recompiled
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Addi(4, 29, unchecked((short)16), c.A0, rs4b);
                 // 0x80102E44: lui        $a1, 0x800A
-                c.A1 = unchecked((uint)2148663296);
+                c.A1 = unchecked((uint)2148139008);
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(5, (uint)c.A1);
                 // 0x80102E48: addiu      $a1, $a1, -0x4EC0
@@ -171,7 +171,7 @@ namespace Recompiled
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Addi(4, 29, unchecked((short)16), c.A0, rs7e);
                 // 0x80102E88: lui        $a1, 0x800A
-                c.A1 = unchecked((uint)2148663296);
+                c.A1 = unchecked((uint)2148139008);
                 // A1 is rebuilt here. The first path may have skipped setting it, and the call
                 // there need not keep it.
                 if (Pgxp.CpuTracking)
