@@ -272,8 +272,10 @@ namespace Recompiled
                 target = 0u;
             }
 
-            c.RA = r.ReadU32((c.SP + 32u));
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(31, c.SP + 32u, c.RA);
+            c.RA = r.ReadU32((c.SP + 36u));
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(31, c.SP + 36u, c.RA);
+            c.S4 = r.ReadU32((c.SP + 32u));
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(20, c.SP + 32u, c.S4);
             c.S3 = r.ReadU32((c.SP + 28u));
             if (Pgxp.CpuTracking) PgxpCpu.Lw(19, c.SP + 28u, c.S3);
             c.S2 = r.ReadU32((c.SP + 24u));
