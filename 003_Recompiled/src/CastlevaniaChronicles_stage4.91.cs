@@ -716,5 +716,6 @@ public static partial class CastlevaniaChronicles_stage4
 			PgxpCpu.Const(31, c.RA);
 		}
 		func_801098F8(c, m);
+		func_8010AD24(c, m);
 	}
 }
