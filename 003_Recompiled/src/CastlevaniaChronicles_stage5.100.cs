@@ -8,7 +8,7 @@ namespace Recompiled;
     public static partial class CastlevaniaChronicles_stage5{
         /// <summary>
         /// When the stage state halfword at A2-0x4c0a is zero and the halfword at 0x80120000-0x4c3e
-        /// equals A3, this resets the state from a two-byte table entry and passes control to
+        /// differs from A3, this resets the state from a two-byte table entry and passes control to
         /// func_8010A6D4. Otherwise it continues through the dispatcher. A2, A3, S1 and T0 must be
         /// set by the caller.
         /// </summary>
@@ -35,7 +35,7 @@ namespace Recompiled;
                 c.A0=(uint)e.ReadU16(c.T1-19518);
                 if(Pgxp.CpuTracking)PgxpCpu.Lh(4,c.T1-19518,c.A0);
                 // beq          $a0, $a3
-                if (c.A0 == c.A3) {
+                if (c.A0 != c.A3) {
                     // lui          $a3, 0x8012
                     c.A3=2148663296;
                     if(Pgxp.CpuTracking)PgxpCpu.Lui(7,c.A3);
@@ -152,12 +152,12 @@ namespace Recompiled;
             // lhu          $v0, -0x4c3e($a3)
             c.V0=(uint)e.ReadU16(c.A3-19518);
             if(Pgxp.CpuTracking)PgxpCpu.Lh(2,c.A3-19518,c.V0);
-            // On the unmatched path V0 holds the halfword from 0x80120000-0x4c3e, and execution
+            // On the dispatch path V0 holds the halfword from 0x80120000-0x4c3e, and execution
             // continues at the routine registered for this emulated address.
             Dispatcher.Call(c,m,2148568516u);
         }
         /// <summary>
-        /// Repeats the matched path of func_80108D14 from the A0 store on, but V1 (the table base),
+        /// Repeats the reset path of func_80108D14 from the A0 store on, but V1 (the table base),
         /// A0, A1 and the bases A2, S1, T0 and T1 all come from the caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
