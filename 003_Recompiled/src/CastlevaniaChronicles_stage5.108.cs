@@ -55,13 +55,14 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             // 80109E00 1462000B        bne         $v1, $v0, L_80109E30
-            if (c.V1 != c.V0)
+            bool taken = c.V1 != c.V0;
+            // 80109E04 24040006        addiu       $a0, $zero, 0x6
+            c.A0 = 6; if (Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
+            if (taken)
             {
                 func_8010A6D4(c, m);
                 return;
             }
-            // 80109E04 24040006        addiu       $a0, $zero, 0x6
-            c.A0 = 6; if (Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
             // 2148572688 is 0x80109E10, the return address a MIPS jal at 0x80109E08 would leave
             // after its delay slot.
             c.RA = 2148572688u; if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
