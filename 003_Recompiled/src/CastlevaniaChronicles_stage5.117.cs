@@ -98,8 +98,8 @@ namespace Recompiled {
         public static void func_8010ACA4_stage5(CpuContext c, IMemory m) {
             {
                 var vs1 = c.S0;
-                c.V1 = c.S0 << 1;
-                if (Pgxp.CpuTracking) PgxpCpu.Sll(3, 16, 1, c.V1, vs1);
+                c.V0 = c.S0 << 1;
+                if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 16, 1, c.V0, vs1);
             }
             {
                 var vs2 = c.V0;
