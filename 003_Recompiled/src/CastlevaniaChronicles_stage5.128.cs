@@ -64,7 +64,7 @@ namespace Recompiled
             {
                 uint __pgxp_old_v0 = ctx.V0;
                 ctx.S2 = ctx.V0 - 4304u;
-                if (Pgxp.CpuTracking) { PgxpCpu.Addi(18, 2, unchecked((short)0xEFB0), (ctx.S2), __pgxp_old_v0); }
+                if (Pgxp.CpuTracking) { PgxpCpu.Addi(18, 2, unchecked((short)0xEF30), (ctx.S2), __pgxp_old_v0); }
             }
             // The accumulator is stored back before indexing. It is a 32-bit unsigned sum that
             // wraps silently, and its bits 8..15 cycle through all 256 table entries.
