@@ -37,9 +37,10 @@ namespace Recompiled
                 PgxpCpu.Addi(3, 29, (short)56, c.V1, spBeforeAdd);
             // The word comes from SP+64+4*S0, so S0 = 2 reads SP+72. The byte read below comes
             // from SP+56+S0.
-            c.V0 = e.ReadU32(c.V0 + 0x40);
+            uint loadAddress = c.V0 + 0x40;
+            c.V0 = e.ReadU32(loadAddress);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lw(2, c.V0 + 0x40, c.V0);
+                PgxpCpu.Lw(2, loadAddress, c.V0);
             uint bytesBase = c.V1;
             uint byteIndex = c.S0;
             c.V1 = c.V1 + c.S0;
