@@ -129,7 +129,7 @@ namespace Recompiled {
             // The camera offsets are signed halfwords at 0x80059248 (x) and 0x8005924A (y).
             c.V0 = r.ReadU32(c.S2 + 0x9C); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S2 + 0x9C, c.V0);
             var adjs = c.V1; c.V1 = (uint)((short)r.ReadU16(c.V1 - 0x6DB8));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x6DB8, c.V1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, adjs - 0x6DB8, c.V1);
             // The screen value has 8 fractional bits: (x >> 8) + (camera << 8). x = 0x00800000
             // with camera 32 gives 0x8000 + 0x2000 = 0xA000.
             var adjt = c.V0; c.V0 = (uint)((int)c.V0 >> 8);
@@ -141,8 +141,8 @@ namespace Recompiled {
             c.V1 = 0x80060000; if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             r.WriteU32(c.S2 + 0x58, c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S2 + 0x58, c.V0);
             c.V0 = r.ReadU32(c.S2 + 0xA0); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S2 + 0xA0, c.V0);
-            c.V1 = (uint)((short)r.ReadU16(c.V1 - 0x6DB6));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x6DB6, c.V1);
+            var adjAu = c.V1; c.V1 = (uint)((short)r.ReadU16(c.V1 - 0x6DB6));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, adjAu - 0x6DB6, c.V1);
             var adjx = c.V0; c.V0 = (uint)((int)c.V0 >> 8);
             if (Pgxp.CpuTracking) PgxpCpu.Sra(2, 2, 8, c.V0, adjx);
             var adjy = c.V1; c.A1 = c.V1 << 8;
