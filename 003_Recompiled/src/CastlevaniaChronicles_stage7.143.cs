@@ -268,10 +268,10 @@ public static partial class CastlevaniaChronicles_stage7 {
             if ((int)c.V0 >= 0) goto L_80116788;
             uint oldV0_14;
             oldV0_14 = c.V0;
-            // Negative values get 255 added before the shift by 12; the result is then masked to
+            // Negative values get 4095 added before the shift by 12; the result is then masked to
             // 12 bits and kept at +128.
-            c.V0 = (uint)(c.V0 + 255);
-            if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)255, c.V0, oldV0_14);
+            c.V0 = (uint)(c.V0 + 4095);
+            if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)4095, c.V0, oldV0_14);
         L_80116788:
             uint oldV0_15;
             oldV0_15 = c.V0;
