@@ -24,7 +24,7 @@ public static partial class CastlevaniaChronicles_stage7 {
         t0 = c.V0; // $v0
         c.A1 = c.V0 - 3;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 2, -3, c.A1, t0);
-        c.V0 = e.ReadU16(c.A2 - 27884); // lh $v0, -0x6cec($a2)
+        c.V0 = (uint)(short)e.ReadU16(c.A2 - 27884); // lh $v0, -0x6cec($a2)
         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A2 - 27884, c.V0);
         t0 = c.A1; // $a1
         t1 = c.V0; // $v0
@@ -43,7 +43,7 @@ public static partial class CastlevaniaChronicles_stage7 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801030C4(CpuContext c, IMemory m) {
         var e = (PSMemory)m;
-        c.V0 = e.ReadU16(c.A2 - 27884); // lh $v0, -0x6cec($a2)
+        c.V0 = (uint)(short)e.ReadU16(c.A2 - 27884); // lh $v0, -0x6cec($a2)
         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A2 - 27884, c.V0);
         var t0 = c.A1; // $a1
         var t1 = c.V0; // $v0
@@ -137,7 +137,7 @@ public static partial class CastlevaniaChronicles_stage7 {
             if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 2, -1, c.A1, t0);
             do {
                 Interrupts.Poll(c, m);
-                c.V0 = e.ReadU16(c.A2 - 27884); // lh $v0, -0x6cec($a2)
+                c.V0 = (uint)(short)e.ReadU16(c.A2 - 27884); // lh $v0, -0x6cec($a2)
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A2 - 27884, c.V0);
                 t0 = c.A1; // $a1
                 t1 = c.V0; // $v0
