@@ -107,6 +107,7 @@ public static partial class CastlevaniaChronicles_stage7 {
         c.RA = 0x80104854;
         if (CpuTracking) Const(31, c.RA);
         CastlevaniaChronicles_main.func_80029498(c, m);
+        func_80104854(c, m);
     }
 
     /// <summary>
@@ -188,6 +189,7 @@ public static partial class CastlevaniaChronicles_stage7 {
         c.RA = 0x80104854;
         if (CpuTracking) Const(31, c.RA);
         CastlevaniaChronicles_main.func_80029498(c, m);
+        func_80104854(c, m);
     }
 
     /// <summary>
@@ -267,6 +269,7 @@ public static partial class CastlevaniaChronicles_stage7 {
         c.RA = 0x80104854;
         if (CpuTracking) Const(31, c.RA);
         CastlevaniaChronicles_main.func_80029498(c, m);
+        func_80104854(c, m);
     }
 
     /// <summary>
