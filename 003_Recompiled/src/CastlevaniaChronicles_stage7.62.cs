@@ -27,8 +27,9 @@ public static partial class CastlevaniaChronicles_stage7
         // A0 indexes a byte table at 0x80117554, one byte per entry.
         c.V0 = c.A0 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 4, 2, c.V0, ocpu3, ocpu4);
-        c.V1 = (uint)(short)mem.ReadU16(c.V1);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+        uint lhAddr = c.V1;
+        c.V1 = (uint)(short)mem.ReadU16(lhAddr);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, lhAddr, c.V1);
         c.V0 = mem.ReadU8(c.V0);
         // A byte load is not tracked, so V0's shadow value is dropped instead.
         if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
