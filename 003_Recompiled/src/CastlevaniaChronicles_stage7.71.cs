@@ -110,8 +110,8 @@ public static partial class CastlevaniaChronicles_stage7 {
         prev = c.V0;
         // 0x80020000 + 0x7590 = 0x80027590 is the base of the slot table. S4 keeps the base fixed
         // while S0 steps 24 bytes per pass.
-        c.S0 = (uint)(((int)(c.V0)) + 30080);
-        if (Pgxp.CpuTracking) PgxpCpu.Addi(16, 2, 30080, c.S0, prev);
+        c.S0 = (uint)(((int)(c.V0)) + 30096);
+        if (Pgxp.CpuTracking) PgxpCpu.Addi(16, 2, 30096, c.S0, prev);
         c.S4 = c.S0;
         if (Pgxp.CpuTracking) PgxpCpu.Move(20, 16, c.S4);
         while (true) {
