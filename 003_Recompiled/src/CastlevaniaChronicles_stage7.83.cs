@@ -82,11 +82,11 @@ uint r_old;
     c.V0 = 0xFF;
     if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
     // 0x80107ED4: bne        $v1, $v0, L_80107F2C
-    if (c.V1 == c.V0) {
+    if (c.V1 != c.V0) {
         // 0x80107ED8: addiu      $v1, $zero, 0xF
         c.V1 = 0xF;
         if (Pgxp.CpuTracking) { PgxpCpu.Const(3, c.V1); }
-        return;
+        goto L_80107F2C;
     }
     // branch delay slot
     // 0x80107ED8: addiu      $v1, $zero, 0xF
@@ -165,6 +165,7 @@ uint r_old;
     // 0x80107F28: sb         $v0, 0x3($a1)
     p.WriteU8((uint)((int)c.A1 + 0x3), (byte)c.V0);
     if (Pgxp.CpuTracking) { PgxpCpu.InvalidateMem((uint)((int)c.A1 + 0x3), c.V0); }
+    L_80107F2C:
     // 0x80107F2C: lui        $v0, 0x8020
     c.V0 = 0x80200000;
     if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
