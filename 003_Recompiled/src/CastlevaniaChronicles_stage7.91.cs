@@ -57,8 +57,8 @@ public static partial class CastlevaniaChronicles_stage7
         c.V1 = 2148663296u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
         // This is a signed halfword load, so a negative state becomes a very large unsigned value
         // after sign extension.
-        c.V1 = (uint)(short)mem.ReadU16(c.V1 - 526u);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 526u, c.V1); }
+        uint _stateAddr = c.V1 - 526u; c.V1 = (uint)(short)mem.ReadU16(_stateAddr);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, _stateAddr, c.V1); }
         {
             uint _a0 = c.A0; uint _v0 = c.V0;
             c.S0 = _a0 + _v0; if (Pgxp.CpuTracking) { PgxpCpu.Add(16, 4, 2, c.S0, _a0, _v0); }
@@ -668,8 +668,8 @@ public static partial class CastlevaniaChronicles_stage7
         L11:
         c.V1 = mem.ReadU32(c.S0 + 156u);
         if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S0 + 156u, c.V1); }
-        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 28088u);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 28088u, c.V0); }
+        uint _offXAddr = c.V0 - 28088u; c.V0 = (uint)(short)mem.ReadU16(_offXAddr);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, _offXAddr, c.V0); }
         {
             uint _v1 = c.V1;
             // The screen value is the position with 8 fraction bits dropped, plus the signed
@@ -692,8 +692,8 @@ public static partial class CastlevaniaChronicles_stage7
         if (Pgxp.CpuTracking) { PgxpCpu.Sw(3, c.S0 + 88u, c.V1); }
         c.V1 = mem.ReadU32(c.S0 + 160u);
         if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S0 + 160u, c.V1); }
-        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 28086u);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 28086u, c.V0); }
+        uint _offYAddr = c.V0 - 28086u; c.V0 = (uint)(short)mem.ReadU16(_offYAddr);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, _offYAddr, c.V0); }
         {
             uint _v1 = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8); if (Pgxp.CpuTracking) { PgxpCpu.Sra(3, 3, 8, c.V1, _v1); }
