@@ -14,12 +14,13 @@ public static partial class CastlevaniaChronicles_stage7
         PSMemory e = (PSMemory)(object)m;
         // V0 is both the base of this load and its destination, so the address must be formed
         // before the register is overwritten.
-        c.V0 = (uint)(short)e.ReadU16(c.V0 - 544);
+        uint addr = c.V0 - 544;
+        c.V0 = (uint)(short)e.ReadU16(addr);
         // Each tracker call names the register by its MIPS number (2 = V0, 3 = V1, 4 = A0, 5 = A1,
         // 17 = S1). It must follow its load or store so the shadow state stays in step.
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
         {
-            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 544, c.V0);
+            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, addr, c.V0);
         }
         // A zero halfword takes the mode-3 path. A nonzero one falls through to the check at
         // +3340, which reuses the base loaded into V0 just below.
