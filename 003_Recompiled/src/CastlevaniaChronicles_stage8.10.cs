@@ -162,13 +162,13 @@ var ps = (PSMemory)m;
                     ps.WriteU16(c.SP + 0x1E, (ushort)c.V0);
                     if (Pgxp.CpuTracking) PgxpCpu.Sh(2, (uint)(c.SP + 30), c.V0);
                     // The wave angle for the quad's top edge is ((2*FP + S5)*32 + phase) << 4,
-                    // where phase is the word at 0x80059278. This makes consecutive quad rows 512
+                    // where phase is the word at 0x800592F8. This makes consecutive quad rows 512
                     // units apart. Example: row 3 with phase 5 gives (96 + 5)*16 = 1616.
                     c.A0 = c.A3 + c.S5;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(4, 7, 21, c.A0, c.A3, c.S5);
                     c.A3 = 0x80060000;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(7, 0x80060000);
-                    c.V0 = ps.ReadU32(c.A3 - 0x6D88);
+                    c.V0 = ps.ReadU32(c.A3 - 0x6D08);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (uint)(c.A3 - 27912), c.V0);
                     temp_v0 = c.A0;
                     c.A0 = c.A0 << 5;
@@ -207,7 +207,7 @@ var ps = (PSMemory)m;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(4, 7, 4, c.A0, c.A3, temp_v0);
                     c.A3 = 0x80060000;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(7, 0x80060000);
-                    c.V0 = ps.ReadU32(c.A3 - 0x6D88);
+                    c.V0 = ps.ReadU32(c.A3 - 0x6D08);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (uint)(c.A3 - 27912), c.V0);
                     temp_v0 = c.A0;
                     c.A0 = c.A0 << 5;
