@@ -310,11 +310,11 @@ public static partial class CastlevaniaChronicles_stage8 {
             PgxpCpu.Lw(31, c.SP + 20, c.RA);
         }
         addr = c.V0;
-        // The new counter value is (old & 3) & (old + 1). For old = 6 this gives 2 & 7 = 2, and
+        // The new counter value is (old + 1) & 3. For old = 6 this gives 7 & 3 = 3, and
         // the result is never above 3.
-        c.V1 = (uint)((int)c.V0 & 3);
+        c.V1 = 3;
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Andi(3, 2, unchecked((ushort)3), c.V1, addr);
+            PgxpCpu.Const(3, c.V1);
         }
         addr = c.V0;
         c.V0 = c.V0 + 1;
