@@ -187,7 +187,7 @@ public static partial class CastlevaniaChronicles_stage8
     }
 
     /// <summary>
-    /// Raises +92 by 128 per step until the query result is not 1 and the low three bits of +92 are
+    /// Raises +92 by 128 per step until the query result is not 1 and bits 8 to 10 of +92 are
     /// zero.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -236,9 +236,10 @@ public static partial class CastlevaniaChronicles_stage8
             if (c.V0 != c.S2)
             {
                 c.V0 = e.ReadU32(c.S0 + 92); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 92, c.V0);
+                { uint _pre = c.V0; c.V0 = (uint)((int)c.V0 >> 8); if (Pgxp.CpuTracking) PgxpCpu.Sra(2, 2, 8, c.V0, _pre); }
                 { uint _pre = c.V0; c.V0 = c.V0 & 7; if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, 7, c.V0, _pre); }
-                // Only bits 0 to 2 of +92 decide the exit here, unlike the shifted check in
-                // func_80117414.
+                // Only bits 8 to 10 of +92 decide the exit here, the same alignment as the
+                // shifted check in func_80117414.
                 if (c.V0 == 0) break;
             }
             c.V0 = e.ReadU32(c.S0 + 92); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 92, c.V0);
