@@ -199,6 +199,7 @@ namespace Recompiled
                 RecompOne.Runtime.Pgxp.PgxpCpu.Const(31, c.RA);
             }
             CastlevaniaChronicles_main.GsSortFlipSprite(c, m);
+            CastlevaniaChronicles_stage8.func_80104CF0_stage8(c, m);
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
