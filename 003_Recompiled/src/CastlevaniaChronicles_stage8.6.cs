@@ -74,7 +74,7 @@ if (Pgxp.CpuTracking) { PgxpCpu.Sh(3, c.V0, c.V1); }
 // is zero.
 c.V0 = e.ReadU8(c.S3);
 if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
-Dispatcher.Call(c, m, 2148537832);
+Dispatcher.Call(c, m, 2148537828);
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_801015E4_stage8(CpuContext c, IMemory m){
