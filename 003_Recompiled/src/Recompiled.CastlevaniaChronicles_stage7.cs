@@ -651,7 +651,7 @@ public static partial class CastlevaniaChronicles_stage7
                     {
                         PgxpCpu.Slti(2, 2, 61, c.V0, _uh0);
                     }
-                    if (c.V0 == (uint)(0))
+                    if (c.V0 != (uint)(0))
                     {
                         c.V0 = (uint)(60);
                         if (CpuTracking)
