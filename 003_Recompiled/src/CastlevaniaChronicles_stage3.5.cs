@@ -103,7 +103,7 @@ public static partial class CastlevaniaChronicles_stage3
                     c.A1 = (uint)(c.S2);
                     if (Pgxp.CpuTracking) PgxpCpu.Move(5, 18, c.A1);
                     // The halfword is doubled before the call, so 300 becomes 600.
-                    c.A0 = (uint)(mem.ReadU16(c.S0 + 86u));
+                    c.A0 = unchecked((uint)(int)(short)mem.ReadU16(c.S0 + 86u));
                     if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.S0 + 86u, c.A0);
                     var temp_a0_6 = c.A0;
                     c.A0 = (uint)(c.A0 << 1);
