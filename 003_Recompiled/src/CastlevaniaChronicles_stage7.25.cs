@@ -362,7 +362,7 @@ public static partial class CastlevaniaChronicles_stage7
                         do
                         {
                             Interrupts.Poll(c, m);
-                            c.V0 = e.ReadU16(c.A2 - 27884);
+                            c.V0 = (uint)(short)e.ReadU16(c.A2 - 27884);
                             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A2 - 27884, c.V0);
                             var bD3 = c.A1;
                             var bD4 = c.V0;
@@ -433,7 +433,7 @@ public static partial class CastlevaniaChronicles_stage7
                         do
                         {
                             Interrupts.Poll(c, m);
-                            c.V0 = e.ReadU16(c.A2 - 27884);
+                            c.V0 = (uint)(short)e.ReadU16(c.A2 - 27884);
                             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A2 - 27884, c.V0);
                             var bC2 = c.A1;
                             var bC3 = c.V0;

@@ -205,7 +205,7 @@ public static partial class CastlevaniaChronicles_stage7 {
             prev = c.V0; c.A1 = c.V0 - 1U; if ((Pgxp.CpuTracking)) { PgxpCpu.Addi(5, 2, (short)(-1), c.A1, prev); }
             do {
               Interrupts.Poll(c, m);
-              c.V0 = mem.ReadU16(c.A2 - 27884U); if ((Pgxp.CpuTracking)) { PgxpCpu.Lh(2, c.A2 - 27884U, c.V0); }
+              c.V0 = (uint)(short)mem.ReadU16(c.A2 - 27884U); if ((Pgxp.CpuTracking)) { PgxpCpu.Lh(2, c.A2 - 27884U, c.V0); }
               // The signed 64-bit product goes into HI:LO as MIPS mult does. Only LO is used, so
               // the row offset is the low 32 bits of row * width.
               lhs = c.A1; rhs = c.V0; product = (long)(int)lhs * (long)(int)rhs; c.LO = (uint)product; c.HI = (uint)(product >> 32); if ((Pgxp.CpuTracking)) { PgxpCpu.Mult(5, 2, c.HI, c.LO, lhs, rhs, true); }
@@ -233,7 +233,7 @@ public static partial class CastlevaniaChronicles_stage7 {
             prev = c.V0; c.A1 = c.V0 - 3U; if ((Pgxp.CpuTracking)) { PgxpCpu.Addi(5, 2, (short)(-3), c.A1, prev); }
             do {
               Interrupts.Poll(c, m);
-              c.V0 = mem.ReadU16(c.A2 - 27884U); if ((Pgxp.CpuTracking)) { PgxpCpu.Lh(2, c.A2 - 27884U, c.V0); }
+              c.V0 = (uint)(short)mem.ReadU16(c.A2 - 27884U); if ((Pgxp.CpuTracking)) { PgxpCpu.Lh(2, c.A2 - 27884U, c.V0); }
               lhs = c.A1; rhs = c.V0; product = (long)(int)lhs * (long)(int)rhs; c.LO = (uint)product; c.HI = (uint)(product >> 32); if ((Pgxp.CpuTracking)) { PgxpCpu.Mult(5, 2, c.HI, c.LO, lhs, rhs, true); }
               c.T0 = c.LO; if ((Pgxp.CpuTracking)) { PgxpCpu.Mflo(8, c.T0, c.LO); }
               lhs = c.T0; rhs = c.S2; c.V0 = lhs + rhs; if ((Pgxp.CpuTracking)) { PgxpCpu.Add(2, 8, 18, c.V0, lhs, rhs); }
