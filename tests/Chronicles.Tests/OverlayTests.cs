@@ -51,4 +51,67 @@ public class OverlayTests
         Assert.Single(output.ToString().Split('\n'), line => line.Contains("8010311C"));
         Assert.Equal(7u, cpu.V0);
     }
+
+    [Fact]
+    public void FailedFirstClaimReleasesNoSlotOfAnotherGroup()
+    {
+        // func_80109E44_stage3: the slot claim (func_80029768, not resident here) leaves V0 =
+        // 0x80060000, which is negative, so the very first claim fails with no slot claimed.
+        // The group at A0 still holds a stale index 2 at +0x74, and slot 2 of the 180-byte table
+        // at 0x8005A848 is claimed (0xAB at +1) by someone else. It must stay claimed.
+        var memory = new PSMemory();
+        var cpu = new CpuContext { A0 = 0x80090000, SP = 0x801FFF00 };
+        memory.WriteU32(0x80090074, 2);
+        memory.WriteU8(0x8005A848 + 2 * 180 + 1, 0xAB);
+        Dispatcher.Register(new Stage3DispatchTable());
+        Dispatcher.MakeResident("stage3");
+
+        Dispatcher.Call(cpu, memory, 0x80109E44u);
+
+        Assert.Equal(0xAB, memory.ReadU8(0x8005A848 + 2 * 180 + 1));
+        Assert.Equal(0x801FFF00u, cpu.SP);
+    }
+
+    [Fact]
+    public void Type91OnTheLastEntryUnwindsTheWalkersFrame()
+    {
+        // func_8010ACC0_stage4 with type 91 hands the entry to func_801098F8, then must take the
+        // shared step: advance S1/S2 and, on the 84th entry, restore S0-S2 and RA and pop the
+        // 32-byte frame of func_8010AC4C_stage4.
+        var memory = new PSMemory();
+        var cpu = new CpuContext { V1 = 91, S0 = 0x80090000, S1 = 0x80090001, S2 = 83, SP = 0x801FFF00 };
+        memory.WriteU32(0x801FFF10, 0x11111111);
+        memory.WriteU32(0x801FFF14, 0x22222222);
+        memory.WriteU32(0x801FFF18, 0x33333333);
+        memory.WriteU32(0x801FFF1C, 0x80012345);
+        Dispatcher.Register(new Stage4DispatchTable());
+        Dispatcher.MakeResident("stage4");
+
+        Dispatcher.Call(cpu, memory, 0x8010ACC0u);
+
+        Assert.Equal(0x801FFF20u, cpu.SP);
+        Assert.Equal(0x80012345u, cpu.RA);
+        Assert.Equal(0x11111111u, cpu.S0);
+        Assert.Equal(0x33333333u, cpu.S2);
+    }
+
+    [Fact]
+    public void Stage5StateIsResetWhenItDiffersFromA3()
+    {
+        // func_80108D14_stage5: the index at A2-0x4C0A is 0 and the state halfword at
+        // 0x80120000-0x4C3E (0) differs from A3 (5), so `beq $a0, $a3` falls through to the
+        // reset path: the table base 0x8010E540 goes to 0x80120000-0x4C44 (0x8011B3BC), and
+        // func_8010A6D4 reloads RA from SP+0x40 and pops the caller's 0x48-byte frame.
+        var memory = new PSMemory();
+        var cpu = new CpuContext { A2 = 0x80120000, A3 = 5, S1 = 0x80091000, T0 = 0x80120000, SP = 0x801FFF00 };
+        memory.WriteU32(0x801FFF40, 0x80012345);
+        Dispatcher.Register(new Stage5DispatchTable());
+        Dispatcher.MakeResident("stage5");
+
+        Dispatcher.Call(cpu, memory, 0x80108D14u);
+
+        Assert.Equal(0x8010E540u, memory.ReadU32(0x8011B3BC));
+        Assert.Equal(0x80012345u, cpu.RA);
+        Assert.Equal(0x801FFF48u, cpu.SP);
+    }
 }
