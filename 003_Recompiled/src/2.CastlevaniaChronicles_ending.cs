@@ -19,7 +19,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU16(c.S0 + 86u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 86u, c.V0);
             // This reads back the halfword at 0x80110000+15100. When A1 equals 0x80110000, it is
             // the 0x8001 stored above, which is nonzero and has bit 15 set.
-            c.V1 = (uint)(short)mem.ReadU16(c.V1 + 15100u); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 15100u, c.V1);
+            { uint __address = c.V1 + 15100u; c.V1 = (uint)(short)mem.ReadU16(__address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, __address, c.V1); }
             { uint __s = c.V0; c.V0 = c.V0 + 1; if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)1, c.V0, __s); };
             // The new count is stored on every path, before either callee runs. A zero halfword
             // skips both callees.
@@ -55,7 +55,7 @@ namespace Recompiled {
         public static void func_80104AEC(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
             c.V0 = 2147876864U; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = mem.ReadU32(c.V0 - 27912u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+            { uint __address = c.V0 - 27912u; c.V0 = mem.ReadU32(__address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, __address, c.V0); }
             { uint __old = c.SP; c.SP = c.SP - 40; if (Pgxp.CpuTracking) PgxpCpu.Addi(29, 29, (short)-40, c.SP, __old); };
             mem.WriteU32(c.SP + 20u, c.S1); if (Pgxp.CpuTracking) PgxpCpu.Sw(17, c.SP + 20u, c.S1);
             c.S1 = c.A0; if (Pgxp.CpuTracking) PgxpCpu.Move(17, 4, c.S1);

@@ -196,10 +196,11 @@ public static partial class CastlevaniaChronicles_stage3
                     {
                         PgxpCpu.Add(2, 2, 19, c.V0, offset, tableBase);
                     }
-                    c.V0 = ram.ReadU32(c.V0);
+                    uint address = c.V0;
+                    c.V0 = ram.ReadU32(address);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(2, c.V0, c.V0);
+                        PgxpCpu.Lw(2, address, c.V0);
                     }
                     target = c.V0;
                     // Known handler addresses are called directly. Each return address is the case

@@ -94,9 +94,10 @@ public static unsafe partial class CastlevaniaChronicles_stage2 {
             }
 
             // This is the index stored in slot A1. Its record sits at base + index * 180.
-            c.V0 = unchecked((uint)(int)(memory.ReadU32(c.V0)));
+            uint address = c.V0;
+            c.V0 = unchecked((uint)(int)(memory.ReadU32(address)));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw((int)2, c.V0, c.V0);
+                PgxpCpu.Lw((int)2, address, c.V0);
             }
 
             c.A1 = c.V1;

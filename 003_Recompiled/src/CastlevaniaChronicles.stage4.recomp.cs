@@ -312,8 +312,9 @@ public static partial class CastlevaniaChronicles_stage4 {
         c.V0 = (uint)(0x80120000u);
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // A nonzero halfword keeps +124 as it is. The long setup writes S0's low half here.
-        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19084);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19084, c.V0);
+        var address1 = c.V0 - 19084;
+        c.V0 = (uint)(short)mem.ReadU16(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
         if (c.V0 != 0) {
             var dzp = c.A0;
             c.T0 = c.A0 & 254;
@@ -392,8 +393,9 @@ public static partial class CastlevaniaChronicles_stage4 {
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
     // The long setup path writes 2 here, so the table-driven step never runs in the same call as
     // that setup.
-    c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19256);
-    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19256, c.V0);
+    var address2 = c.V0 - 19256;
+    c.V0 = (uint)(short)mem.ReadU16(address2);
+    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
     if (c.V0 != 0) {
         c.V1 = (uint)(0x80050000u);
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);

@@ -35,7 +35,7 @@ namespace Recompiled {
             // V0 and V1 are both taken from S2 before S2 is incremented below. This keeps the word
             // at SP+72+4*S2 and the byte at SP+56+S2 on the same entry.
             c.V1 = (t_v1 + t_s2_1); if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 3, 18, c.V1, t_v1, t_s2_1); };
-            c.V0 = e.ReadU32(c.V0 + 72); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, (c.V0 + 72), c.V0); }
+            { uint address = c.V0 + 72; c.V0 = e.ReadU32(address); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); } }
             c.A2 = 16; if (Pgxp.CpuTracking) { PgxpCpu.Const(6, c.A2); }
             e.WriteU32((c.SP + 16), c.V0); if (Pgxp.CpuTracking) { PgxpCpu.Sw(2, (c.SP + 16), c.V0); }
             c.V0 = e.ReadU8(c.V1); if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
@@ -99,7 +99,7 @@ namespace Recompiled {
             uint t_v1 = c.V1;
             uint t_s2_1 = c.S2;
             c.V1 = (t_v1 + t_s2_1); if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 3, 18, c.V1, t_v1, t_s2_1); };
-            c.V0 = e.ReadU32(c.V0 + 72); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, (c.V0 + 72), c.V0); }
+            { uint address = c.V0 + 72; c.V0 = e.ReadU32(address); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); } }
             c.A2 = 16; if (Pgxp.CpuTracking) { PgxpCpu.Const(6, c.A2); }
             e.WriteU32((c.SP + 16), c.V0); if (Pgxp.CpuTracking) { PgxpCpu.Sw(2, (c.SP + 16), c.V0); }
             c.V0 = e.ReadU8(c.V1); if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }

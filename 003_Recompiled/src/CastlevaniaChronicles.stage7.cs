@@ -97,8 +97,9 @@ public static partial class CastlevaniaChronicles_stage7
         // every pass, so a change made by the helper moves the limit.
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
         // 0x80107314: lw            $v0, -0x228($v0)
-        c.V0 = p.ReadU32(c.V0 - 552);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 - 552), c.V0);
+        uint address1 = c.V0 - 552;
+        c.V0 = p.ReadU32(address1);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address1, c.V0);
         // 0x80107318: addiu         $s1, $s1, 1
         temp_v1 = c.S1;
         c.S1 = temp_v1 + 1u;
@@ -159,8 +160,9 @@ public static partial class CastlevaniaChronicles_stage7
     {
         PSMemory p = (PSMemory)m;
         // 0x80107314: lw            $v0, -0x228($v0)
-        c.V0 = p.ReadU32(c.V0 - 552);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 - 552), c.V0);
+        uint address2 = c.V0 - 552;
+        c.V0 = p.ReadU32(address2);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, c.V0);
         // 0x80107318: addiu         $s1, $s1, 1
         uint temp_v1 = c.S1;
         c.S1 = temp_v1 + 1u;

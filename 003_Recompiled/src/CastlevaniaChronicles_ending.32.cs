@@ -308,9 +308,10 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = e.ReadU16(c.V0 + 29680u);
+            uint address = c.V0 + 29680u;
+            c.V0 = e.ReadU16(address);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 + 29680u, c.V0);
+                PgxpCpu.Lh(2, address, c.V0);
             }
             c.S0 = 176u;
             if (Pgxp.CpuTracking) {

@@ -652,10 +652,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lui(2, c.V0);
                 }
-                c.V0 = (uint)(short)memory.ReadU16(c.V0 + 15104);
+                uint address = c.V0 + 15104;
+                c.V0 = (uint)(short)memory.ReadU16(address);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh(2, c.V0 + 15104, c.V0);
+                    PgxpCpu.Lh(2, address, c.V0);
                 }
                 // When the total reaches exactly 0, the halfword at A3+15100 and the whole flag
                 // word are cleared. No slot is counted on later passes until flags are set again.

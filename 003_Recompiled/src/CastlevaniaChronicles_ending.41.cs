@@ -124,8 +124,9 @@ public static partial class CastlevaniaChronicles_ending {
         // Rereads the countdown through the fixed base 0x80110000 rather than A3. It matches the
         // write above only when A3 holds that base, as func_801033E4 sets it. A countdown that was
         // 0 on entry wraps to 0xFFFF, reads as -1 here and skips the reset.
-        c.V0 = (uint)(short)ps.ReadU16(c.V0 + 15104);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0 + 15104, c.V0); }
+        var address1 = c.V0 + 15104;
+        c.V0 = (uint)(short)ps.ReadU16(address1);
+        if (CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
         if (c.V0 != 0) {
             // V0 ends holding the base on both exits.
             c.V0 = 2148597760;
@@ -298,8 +299,9 @@ public static partial class CastlevaniaChronicles_ending {
         if (CpuTracking) { PgxpCpu.Lui(2, c.V0); }
         // The same fixed-base reread: a countdown that wrapped from 0 reads as -1 and skips the
         // reset.
-        c.V0 = (uint)(short)ps.ReadU16(c.V0 + 15104);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0 + 15104, c.V0); }
+        var address2 = c.V0 + 15104;
+        c.V0 = (uint)(short)ps.ReadU16(address2);
+        if (CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
         if (c.V0 != 0) {
             c.V0 = 2148597760;
             if (CpuTracking) { PgxpCpu.Lui(2, c.V0); }
@@ -397,8 +399,9 @@ public static partial class CastlevaniaChronicles_ending {
         if (CpuTracking) { PgxpCpu.Lui(2, c.V0); }
         // The countdown is reread at the fixed base, so the reset below depends only on memory,
         // not on A3.
-        c.V0 = (uint)(short)ps.ReadU16(c.V0 + 15104);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0 + 15104, c.V0); }
+        var address3 = c.V0 + 15104;
+        c.V0 = (uint)(short)ps.ReadU16(address3);
+        if (CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
         if (c.V0 != 0) {
             c.V0 = 2148597760;
             if (CpuTracking) { PgxpCpu.Lui(2, c.V0); }

@@ -120,8 +120,9 @@ public static partial class CastlevaniaChronicles_ending {
         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 0x0056, c.V0);
         // Sign-extended, so bit 15 of the halfword picks the handler. A value of 0 calls neither
         // handler. 0x0001..0x7FFF calls func_80103328. 0x8000..0xFFFF calls func_801033E4.
-        c.V1 = (uint)(short)ps.ReadU16(c.V1 + 0x3B3C);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 0x3B3C, c.V1);
+        var address1 = c.V1 + 0x3B3C;
+        c.V1 = (uint)(short)ps.ReadU16(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
         var v_t = c.V0;
         c.V0 = c.V0 + 1;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, v_t);
@@ -228,8 +229,9 @@ public static partial class CastlevaniaChronicles_ending {
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
         c.V0 = (uint)ps.ReadU16(c.S0 + 0x0056);
         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 0x0056, c.V0);
-        c.V1 = (uint)(short)ps.ReadU16(c.V1 + 0x3B3C);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 0x3B3C, c.V1);
+        var address2 = c.V1 + 0x3B3C;
+        c.V1 = (uint)(short)ps.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
         var v_t = c.V0;
         c.V0 = c.V0 + 1;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, v_t);
@@ -295,8 +297,9 @@ public static partial class CastlevaniaChronicles_ending {
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
         c.V0 = (uint)ps.ReadU16(c.S0 + 0x0056);
         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 0x0056, c.V0);
-        c.V1 = (uint)(short)ps.ReadU16(c.V1 + 0x3B3C);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 0x3B3C, c.V1);
+        var address3 = c.V1 + 0x3B3C;
+        c.V1 = (uint)(short)ps.ReadU16(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address3, c.V1);
         var v_t = c.V0;
         c.V0 = c.V0 + 1;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, v_t);

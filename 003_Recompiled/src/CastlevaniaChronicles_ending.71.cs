@@ -540,8 +540,9 @@ public static partial class CastlevaniaChronicles_ending {
             } else {
                 c.V0 = 2147876864u;
                 if (CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = m.ReadU32(c.V0 - 28048);
-                if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 28048, c.V0);
+                var address1 = c.V0 - 28048;
+                c.V0 = m.ReadU32(address1);
+                if (CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 {
                     var tmR2 = c.V0;
                     c.V0 = c.V0 & 64u;
@@ -642,8 +643,9 @@ public static partial class CastlevaniaChronicles_ending {
                 } else {
                     c.V0 = 2147876864u;
                     if (CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = m.ReadU32(c.V0 - 28048);
-                    if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 28048, c.V0);
+                    var address2 = c.V0 - 28048;
+                    c.V0 = m.ReadU32(address2);
+                    if (CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                     {
                         var tmR2 = c.V0;
                         c.V0 = c.V0 & 64u;

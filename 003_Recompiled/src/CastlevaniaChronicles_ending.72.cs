@@ -14,8 +14,9 @@ public static partial class CastlevaniaChronicles_ending
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80107218_ending(RuntimeContext c, RuntimeMemory m) { unchecked { var mem = (PS)m;
-    c.V0 = mem.ReadU32(c.V0 - 28048u);
-    if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 28048u, c.V0);
+    var address = c.V0 - 28048u;
+    c.V0 = mem.ReadU32(address);
+    if (CpuTracking) PgxpCpu.Lw(2, address, c.V0);
     var controller2 = c.V0; c.V0 = c.V0 & 64u;
     if (CpuTracking) PgxpCpu.Andi(2, 2, 64, c.V0, controller2);
     if (c.V0 == 0) {

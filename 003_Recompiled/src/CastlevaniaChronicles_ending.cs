@@ -22,8 +22,9 @@ public static partial class CastlevaniaChronicles_ending {
         // each one directly after its step and with the same register numbers, or the tracked
         // values drift from the real registers.
         if(CpuTracking){Lui(2, c.V0);}
-        c.V0 = PSMemory.ReadU32(c.V0 - 0x1480u);
-        if(CpuTracking){Lw(2, c.V0 - 0x1480u, c.V0);}
+        uint address1 = c.V0 - 0x1480u;
+        c.V0 = PSMemory.ReadU32(address1);
+        if(CpuTracking){Lw(2, address1, c.V0);}
         prev = c.SP;
         // The frame is 648 bytes. SP+16 holds a rectangle of four halfwords (x, y, w, h) and
         // SP+24..535 a 512-byte tile buffer. SP+536..567 holds sixteen halfwords looked up by
@@ -65,8 +66,9 @@ public static partial class CastlevaniaChronicles_ending {
             if(CpuTracking){Lui(2, c.V0);}
         // A nonzero word at 0x801072FC skips setup. The setup branch stores 1 there, so later
         // calls skip it while it stays nonzero.
-        c.V0 = PSMemory.ReadU32(c.V0 + 0x72fc);
-            if(CpuTracking){Lw(2, c.V0 + 0x72fc, c.V0);}
+        uint address2 = c.V0 + 0x72fc;
+        c.V0 = PSMemory.ReadU32(address2);
+            if(CpuTracking){Lw(2, address2, c.V0);}
         if (c.V0 != 0) {
             // Both branches must leave V0 = 0x80060000, because the read after them addresses
             // 0x800592F8 relative to V0.
@@ -274,8 +276,9 @@ public static partial class CastlevaniaChronicles_ending {
                                 rhs = c.V0;
                                 c.V0 = lhs + rhs;
                                     if(CpuTracking){Add(2, 18, 2, c.V0, lhs, rhs);}
-                                c.V0 = PSMemory.ReadU16(c.V0);
-                                    if(CpuTracking){Lh(2, c.V0, c.V0);}
+                                uint address3 = c.V0;
+                                c.V0 = PSMemory.ReadU16(address3);
+                                    if(CpuTracking){Lh(2, address3, c.V0);}
                                 lhs = c.A0;
                                 rhs = c.S4;
                                 c.A0 = lhs + rhs;
@@ -312,8 +315,9 @@ public static partial class CastlevaniaChronicles_ending {
                                 rhs = c.V0;
                                 c.V0 = lhs + rhs;
                                     if(CpuTracking){Add(2, 18, 2, c.V0, lhs, rhs);}
-                                c.V0 = PSMemory.ReadU16(c.V0);
-                                    if(CpuTracking){Lh(2, c.V0, c.V0);}
+                                uint address4 = c.V0;
+                                c.V0 = PSMemory.ReadU16(address4);
+                                    if(CpuTracking){Lh(2, address4, c.V0);}
                                 lhs = c.A0;
                                 rhs = c.S4;
                                 c.A0 = lhs + rhs;
@@ -333,8 +337,9 @@ public static partial class CastlevaniaChronicles_ending {
                             rhs = c.V0;
                             c.V0 = lhs + rhs;
                                 if(CpuTracking){Add(2, 18, 2, c.V0, lhs, rhs);}
-                            c.V0 = PSMemory.ReadU16(c.V0);
-                                if(CpuTracking){Lh(2, c.V0, c.V0);}
+                            uint address5 = c.V0;
+                            c.V0 = PSMemory.ReadU16(address5);
+                                if(CpuTracking){Lh(2, address5, c.V0);}
                             PSMemory.WriteU16(c.A0 + 2, (ushort)c.V0);
                                 if(CpuTracking){Sh(2, c.A0 + 2, c.V0);}
                             prev = c.S1;
@@ -652,8 +657,9 @@ public static partial class CastlevaniaChronicles_ending {
                         rhs = c.S4;
                         c.V1 = lhs + rhs;
                             if(CpuTracking){Add(3, 2, 20, c.V1, lhs, rhs);}
-                        c.V1 = PSMemory.ReadU16(c.V1);
-                            if(CpuTracking){Lh(3, c.V1, c.V1);}
+                        uint address6 = c.V1;
+                        c.V1 = PSMemory.ReadU16(address6);
+                            if(CpuTracking){Lh(3, address6, c.V1);}
                         lhs = c.V0;
                         rhs = c.T2;
                         c.V0 = lhs + rhs;
@@ -794,8 +800,9 @@ public static partial class CastlevaniaChronicles_ending {
                         // The source is S4 + ((y+dy)*384 + x+dx)*2 - 0x150E, where 0x150E = (7*384
                         // + 7)*2. The pixel written at the new (x, y) therefore comes from -7..+8
                         // pixels away on each axis.
-                        c.V0 = PSMemory.ReadU16(c.V0 - 0x150e);
-                            if(CpuTracking){Lh(2, c.V0 - 0x150e, c.V0);}
+                        uint address7 = c.V0 - 0x150e;
+                        c.V0 = PSMemory.ReadU16(address7);
+                            if(CpuTracking){Lh(2, address7, c.V0);}
                         lhs = c.V1;
                         rhs = c.T2;
                         c.V1 = lhs + rhs;

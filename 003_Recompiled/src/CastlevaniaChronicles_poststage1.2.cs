@@ -468,8 +468,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
                 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lui(reg_v0, c.V0);
                 // func_80016348 is called only when the low 4 bits of this word are zero, which is
                 // once per 16 values.
-                c.V0 = mem.ReadU32(c.V0 - 27912);
-                if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lw(reg_v0, c.V0 - 27912, c.V0);
+                uint address1 = c.V0 - 27912;
+                c.V0 = mem.ReadU32(address1);
+                if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lw(reg_v0, address1, c.V0);
                 uint unused27 = c.V0;
                 c.V0 = c.V0 & 0xF;
                 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Andi(reg_v0, reg_v0, 15, c.V0, unused27);
@@ -601,8 +602,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused38 = c.V1;
         c.V1 = c.V1 | 0x4;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Ori(reg_v1, reg_v1, 4, c.V1, unused38);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address2 = c.V0;
+        c.V0 = mem.ReadU16(address2);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address2, c.V0);
         uint unused39 = c.T0;
         uint unused40 = c.V1;
         c.T0 = unused39 + unused40;
@@ -920,8 +922,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused93 = c.V0;
         c.V0 = unused92 + unused93;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(reg_v0, reg_v1, reg_v0, c.V0, unused92, unused93);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address3 = c.V0;
+        c.V0 = mem.ReadU16(address3);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address3, c.V0);
         uint unused94 = c.A2;
         c.A2 = c.A2 << 3;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Sll(reg_a2, reg_a2, 3, c.A2, unused94);
@@ -944,8 +947,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused100 = c.V0;
         c.V0 = unused99 + unused100;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(reg_v0, reg_v1, reg_v0, c.V0, unused99, unused100);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address4 = c.V0;
+        c.V0 = mem.ReadU16(address4);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address4, c.V0);
         mem.WriteU16(c.SP + 0x42, (ushort)c.V0);
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Sh(reg_v0, c.SP + 0x42, c.V0);
         uint unused101 = c.A2;
@@ -958,8 +962,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused104 = c.V0;
         c.V0 = unused103 + unused104;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(reg_v0, reg_v1, reg_v0, c.V0, unused103, unused104);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address5 = c.V0;
+        c.V0 = mem.ReadU16(address5);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address5, c.V0);
         uint unused105 = c.V0;
         uint unused106 = c.A3;
         c.V0 = unused105 - unused106;
@@ -976,8 +981,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused110 = c.V0;
         c.V0 = unused109 + unused110;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(reg_v0, reg_v1, reg_v0, c.V0, unused109, unused110);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address6 = c.V0;
+        c.V0 = mem.ReadU16(address6);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address6, c.V0);
         mem.WriteU16(c.SP + 0x4A, (ushort)c.V0);
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Sh(reg_v0, c.SP + 0x4A, c.V0);
         uint unused111 = c.A2;
@@ -990,8 +996,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused114 = c.V0;
         c.V0 = unused113 + unused114;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(reg_v0, reg_v1, reg_v0, c.V0, unused113, unused114);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address7 = c.V0;
+        c.V0 = mem.ReadU16(address7);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address7, c.V0);
         c.A1 = c.S5;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Move(reg_a1, reg_s5, c.A1);
         uint unused115 = c.V0;
@@ -1010,8 +1017,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused120 = c.V0;
         c.V0 = unused119 + unused120;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Add(reg_v0, reg_v1, reg_v0, c.V0, unused119, unused120);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address8 = c.V0;
+        c.V0 = mem.ReadU16(address8);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address8, c.V0);
         uint unused121 = c.SP;
         c.A0 = c.SP + 0x38;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Addi(reg_a0, reg_sp, 56, c.A0, unused121);
@@ -1034,8 +1042,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint unused127 = c.A2;
         c.A2 = c.A2 << 2;
         if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Sll(reg_a2, reg_a2, 2, c.A2, unused127);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, c.V0, c.V0);
+        uint address9 = c.V0;
+        c.V0 = mem.ReadU16(address9);
+        if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lh(reg_v0, address9, c.V0);
         uint unused128 = c.V1;
         uint unused129 = c.A2;
         c.V1 = unused128 + unused129;

@@ -236,8 +236,9 @@ public static partial class CastlevaniaChronicles_poststage1
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // These are the low four bits of the word at -27912. func_80016348 runs with A0 = 30
             // only when they are zero, which is once every 16 values: 32 calls it, 33 does not.
-            c.V0 = e.ReadU32(c.V0 - 27912);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912, c.V0);
+            uint address1 = c.V0 - 27912;
+            c.V0 = e.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
             lhs = c.V0;
             c.V0 = c.V0 & 15;
             if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, 15, c.V0, lhs);
@@ -402,8 +403,9 @@ public static partial class CastlevaniaChronicles_poststage1
         lhs = c.V1;
         c.V1 = c.V1 | 4;
         if (Pgxp.CpuTracking) PgxpCpu.Ori(3, 3, 4, c.V1, lhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address2 = c.V0;
+        c.V0 = e.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
         lhs = c.T0;
         rhs = c.V1;
         c.T0 = c.T0 + c.V1;
@@ -637,8 +639,9 @@ public static partial class CastlevaniaChronicles_poststage1
         rhs = c.V0;
         c.V0 = c.V1 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, lhs, rhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address3 = c.V0;
+        c.V0 = e.ReadU16(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
         lhs = c.A2;
         c.A2 = c.A2 << 3;
         if (Pgxp.CpuTracking) PgxpCpu.Sll(6, 6, 3, c.A2, lhs);
@@ -659,8 +662,9 @@ public static partial class CastlevaniaChronicles_poststage1
         rhs = c.V0;
         c.V0 = c.V1 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, lhs, rhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address4 = c.V0;
+        c.V0 = e.ReadU16(address4);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
         e.WriteU16(c.SP + 66, (ushort)c.V0);
         if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 66, c.V0);
         
@@ -674,8 +678,9 @@ public static partial class CastlevaniaChronicles_poststage1
         rhs = c.V0;
         c.V0 = c.V1 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, lhs, rhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address5 = c.V0;
+        c.V0 = e.ReadU16(address5);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
         lhs = c.V0;
         rhs = c.A3;
         c.V0 = c.V0 - c.A3;
@@ -693,8 +698,9 @@ public static partial class CastlevaniaChronicles_poststage1
         rhs = c.V0;
         c.V0 = c.V1 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, lhs, rhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address6 = c.V0;
+        c.V0 = e.ReadU16(address6);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address6, c.V0);
         e.WriteU16(c.SP + 74, (ushort)c.V0);
         if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 74, c.V0);
         
@@ -708,8 +714,9 @@ public static partial class CastlevaniaChronicles_poststage1
         rhs = c.V0;
         c.V0 = c.V1 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, lhs, rhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address7 = c.V0;
+        c.V0 = e.ReadU16(address7);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address7, c.V0);
         c.A1 = c.S5;
         if (Pgxp.CpuTracking) PgxpCpu.Move(5, 21, c.A1);
         lhs = c.V0;
@@ -729,8 +736,9 @@ public static partial class CastlevaniaChronicles_poststage1
         rhs = c.V0;
         c.V0 = c.V1 + c.V0;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, lhs, rhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address8 = c.V0;
+        c.V0 = e.ReadU16(address8);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address8, c.V0);
         lhs = c.SP;
         c.A0 = c.SP + 56;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 29, 56, c.A0, lhs);
@@ -753,8 +761,9 @@ public static partial class CastlevaniaChronicles_poststage1
         lhs = c.A2;
         c.A2 = c.A2 << 2;
         if (Pgxp.CpuTracking) PgxpCpu.Sll(6, 6, 2, c.A2, lhs);
-        c.V0 = e.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        uint address9 = c.V0;
+        c.V0 = e.ReadU16(address9);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address9, c.V0);
         lhs = c.V1;
         rhs = c.A2;
         c.V1 = c.V1 + c.A2;

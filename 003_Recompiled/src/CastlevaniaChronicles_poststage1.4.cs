@@ -184,8 +184,9 @@ block_14:
 		CastlevaniaChronicles_main.func_8001CC04(c, em);
 		c.V0 = 0x80060000;
 		if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-		c.V0 = em.ReadU32(c.V0 - 27912);
-		if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912, c.V0);
+		uint address1 = c.V0 - 27912;
+		c.V0 = em.ReadU32(address1);
+		if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
 		uint temp_v0;
 		temp_v0 = c.V0;
 		c.V0 = c.V0 & 15;
@@ -333,8 +334,9 @@ block_12:
 		temp_v1_4 = c.V1;
 		c.V1 = c.V1 | 4;
 		if (Pgxp.CpuTracking) PgxpCpu.Ori(3, 3, (ushort)4, c.V1, temp_v1_4);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address2 = c.V0;
+		c.V0 = em.ReadU16(address2);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
 		uint temp_t0_2;
 		temp_t0_2 = c.T0;
 		uint temp_v1_5;
@@ -707,8 +709,9 @@ block_96:
 		temp_v0_22 = c.V0;
 		c.V0 = temp_v1_20 + temp_v0_22;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_20, temp_v0_22);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address3 = c.V0;
+		c.V0 = em.ReadU16(address3);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
 		uint temp_a2_6;
 		temp_a2_6 = c.A2;
 		c.A2 = c.A2 << (int)3;
@@ -735,8 +738,9 @@ block_96:
 		temp_v0_25 = c.V0;
 		c.V0 = temp_v1_21 + temp_v0_25;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_21, temp_v0_25);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address4 = c.V0;
+		c.V0 = em.ReadU16(address4);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
 		em.WriteU16(c.SP + 66, (ushort)c.V0);
 		if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 66, c.V0);
 		uint temp_a2_8;
@@ -753,8 +757,9 @@ block_96:
 		temp_v0_27 = c.V0;
 		c.V0 = temp_v1_22 + temp_v0_27;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_22, temp_v0_27);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address5 = c.V0;
+		c.V0 = em.ReadU16(address5);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
 		uint temp_v0_28;
 		temp_v0_28 = c.V0;
 		uint temp_a3_4;
@@ -777,8 +782,9 @@ block_96:
 		temp_v0_30 = c.V0;
 		c.V0 = temp_v1_23 + temp_v0_30;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_23, temp_v0_30);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address6 = c.V0;
+		c.V0 = em.ReadU16(address6);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address6, c.V0);
 		em.WriteU16(c.SP + 74, (ushort)c.V0);
 		if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 74, c.V0);
 		uint temp_a2_10;
@@ -795,8 +801,9 @@ block_96:
 		temp_v0_32 = c.V0;
 		c.V0 = temp_v1_24 + temp_v0_32;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_24, temp_v0_32);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address7 = c.V0;
+		c.V0 = em.ReadU16(address7);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address7, c.V0);
 		c.A1 = c.S5;
 		if (Pgxp.CpuTracking) PgxpCpu.Move(5, 21, c.A1);
 		uint temp_v0_33;
@@ -821,8 +828,9 @@ block_96:
 		temp_v0_35 = c.V0;
 		c.V0 = temp_v1_25 + temp_v0_35;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_25, temp_v0_35);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address8 = c.V0;
+		c.V0 = em.ReadU16(address8);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address8, c.V0);
 		uint temp_sp_7;
 		temp_sp_7 = c.SP;
 		// A0 points to the polygon record at SP+56. It holds colour at +4..+7, vertex xy at +8,
@@ -854,8 +862,9 @@ block_96:
 		temp_a2_14 = c.A2;
 		c.A2 = c.A2 << (int)2;
 		if (Pgxp.CpuTracking) PgxpCpu.Sll(6, 6, 2, c.A2, temp_a2_14);
-		c.V0 = em.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address9 = c.V0;
+		c.V0 = em.ReadU16(address9);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address9, c.V0);
 		uint temp_v1_27;
 		temp_v1_27 = c.V1;
 		uint temp_a2_15;

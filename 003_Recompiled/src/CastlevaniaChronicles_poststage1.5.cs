@@ -135,8 +135,9 @@ c.V0 = c.A2 << 5;
 c.V0 = m137+m138;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, m137, m138);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address1 = c.V0;
+      c.V0 = p.ReadU16(address1);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
       {
         uint ovfCtx = c.A2;
 c.A2 = c.A2 << 3;
@@ -170,8 +171,9 @@ c.V0 = c.V0 << 2;
 c.V0 = m13b+m13c;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, m13b, m13c);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address2 = c.V0;
+      c.V0 = p.ReadU16(address2);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
       p.WriteU16(c.SP+66, (ushort)c.V0);
       if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP+66, c.V0);
       {
@@ -190,8 +192,9 @@ c.V0 = c.V0 << 2;
 c.V0 = m13d+m13e;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, m13d, m13e);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address3 = c.V0;
+      c.V0 = p.ReadU16(address3);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
       {
         uint m140 = c.V0;
         uint m141 = c.A3;
@@ -216,8 +219,9 @@ c.V0 = c.V0 << 2;
 c.V0 = m142+m143;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, m142, m143);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address4 = c.V0;
+      c.V0 = p.ReadU16(address4);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
       p.WriteU16(c.SP+74, (ushort)c.V0);
       if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP+74, c.V0);
       {
@@ -236,8 +240,9 @@ c.V0 = c.V0 << 2;
 c.V0 = m144+m145;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, m144, m145);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address5 = c.V0;
+      c.V0 = p.ReadU16(address5);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
       c.A1 = c.S5;
       if (Pgxp.CpuTracking) PgxpCpu.Move(5, 21, c.A1);
       {
@@ -264,8 +269,9 @@ c.V0 = c.V0 << 2;
 c.V0 = m148+m149;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 3, 2, c.V0, m148, m149);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address6 = c.V0;
+      c.V0 = p.ReadU16(address6);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address6, c.V0);
       {
         uint ovfCtx7 = c.SP;
 c.A0 = c.SP+56;
@@ -299,8 +305,9 @@ c.A2 = c.A2+7;
 c.A2 = c.A2 << 2;
         if (Pgxp.CpuTracking) PgxpCpu.Sll(6, 6, 2, c.A2, tmp159);
       }
-      c.V0 = p.ReadU16(c.V0);
-      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+      uint address7 = c.V0;
+      c.V0 = p.ReadU16(address7);
+      if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address7, c.V0);
       {
         uint m14c = c.V1;
         uint m14d = c.A2;

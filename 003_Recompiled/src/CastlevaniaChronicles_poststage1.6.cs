@@ -46,8 +46,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_v0_3 = c.V0;
         c.V0 = temp_v1_2 + temp_v0_3;
         if (CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_2, temp_v0_3); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address1 = c.V0;
+        c.V0 = cm.ReadU16(address1);
+        if (CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
         uint temp_a2_2 = c.A2;
         c.A2 = c.A2 << 3;
         if (CpuTracking) { PgxpCpu.Sll(6, 6, 3, c.A2, temp_a2_2); }
@@ -71,8 +72,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_v0_6 = c.V0;
         c.V0 = temp_v1_3 + temp_v0_6;
         if (CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_3, temp_v0_6); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address2 = c.V0;
+        c.V0 = cm.ReadU16(address2);
+        if (CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
         cm.WriteU16(c.SP + 66u, (ushort)(c.V0));
         if (CpuTracking) { PgxpCpu.Sh(2, c.SP + 66u, c.V0); }
         uint temp_a2_4 = c.A2;
@@ -85,8 +87,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_v0_8 = c.V0;
         c.V0 = temp_v1_4 + temp_v0_8;
         if (CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_4, temp_v0_8); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address3 = c.V0;
+        c.V0 = cm.ReadU16(address3);
+        if (CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
         uint temp_v0_9 = c.V0;
         uint temp_a3_2 = c.A3;
         c.V0 = temp_v0_9 - temp_a3_2;
@@ -103,8 +106,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_v0_11 = c.V0;
         c.V0 = temp_v1_5 + temp_v0_11;
         if (CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_5, temp_v0_11); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address4 = c.V0;
+        c.V0 = cm.ReadU16(address4);
+        if (CpuTracking) { PgxpCpu.Lh(2, address4, c.V0); }
         cm.WriteU16(c.SP + 74u, (ushort)(c.V0));
         if (CpuTracking) { PgxpCpu.Sh(2, c.SP + 74u, c.V0); }
         uint temp_a2_6 = c.A2;
@@ -117,8 +121,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_v0_13 = c.V0;
         c.V0 = temp_v1_6 + temp_v0_13;
         if (CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_6, temp_v0_13); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address5 = c.V0;
+        c.V0 = cm.ReadU16(address5);
+        if (CpuTracking) { PgxpCpu.Lh(2, address5, c.V0); }
         c.A1 = c.S5;
         if (CpuTracking) { PgxpCpu.Move(5, 21, c.A1); }
         uint temp_v0_14 = c.V0;
@@ -137,8 +142,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_v0_16 = c.V0;
         c.V0 = temp_v1_7 + temp_v0_16;
         if (CpuTracking) { PgxpCpu.Add(2, 3, 2, c.V0, temp_v1_7, temp_v0_16); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address6 = c.V0;
+        c.V0 = cm.ReadU16(address6);
+        if (CpuTracking) { PgxpCpu.Lh(2, address6, c.V0); }
         uint temp_a0_2 = c.SP;
         // A0 points at the polygon packet at SP+56. The vertex halfwords written at SP+64 to SP+90
         // and the bytes at SP+92 and SP+93 fill it before the call.
@@ -162,8 +168,9 @@ public static partial class CastlevaniaChronicles_poststage1 {
         uint temp_a2_10 = c.A2;
         c.A2 = c.A2 << 2;
         if (CpuTracking) { PgxpCpu.Sll(6, 6, 2, c.A2, temp_a2_10); }
-        c.V0 = cm.ReadU16(c.V0);
-        if (CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+        uint address7 = c.V0;
+        c.V0 = cm.ReadU16(address7);
+        if (CpuTracking) { PgxpCpu.Lh(2, address7, c.V0); }
         uint temp_v1_9 = c.V1;
         uint temp_a2_11 = c.A2;
         c.V1 = temp_v1_9 + temp_a2_11;

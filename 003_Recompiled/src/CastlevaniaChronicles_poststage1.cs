@@ -370,8 +370,9 @@ public static partial class CastlevaniaChronicles_poststage1
 
                 c.V0 = 0x80060000;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = mem.ReadU32(c.V0 - 0x6D08);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6D08, c.V0);
+                var address1 = c.V0 - 0x6D08;
+                c.V0 = mem.ReadU32(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 prev = c.V0;
                 c.V0 = c.V0 & 0xF;
                 if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, 0xF, c.V0, prev);
@@ -504,8 +505,9 @@ public static partial class CastlevaniaChronicles_poststage1
         if (Pgxp.CpuTracking) PgxpCpu.Ori(7, 7, 4, c.A3, prev);
         mem.WriteU8(c.SP + 0x1E, (byte)c.V1);
         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 0x1E, c.V1);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        var address2 = c.V0;
+        c.V0 = mem.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
         c.V1 = mem.ReadU16(c.S3 + 0x10F0);
         if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S3 + 0x10F0, c.V1);
         lhs = c.T0;
@@ -648,8 +650,9 @@ public static partial class CastlevaniaChronicles_poststage1
         if (Pgxp.CpuTracking) PgxpCpu.Invalidate(7);
         c.V0 = 0x80060000;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU32(c.V0 - 0x6D08);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6D08, c.V0);
+        var address3 = c.V0 - 0x6D08;
+        c.V0 = mem.ReadU32(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
         lhs = c.SP;
         rhs = c.A3;
         c.V1 = lhs + rhs;
@@ -759,8 +762,9 @@ public static partial class CastlevaniaChronicles_poststage1
         prev = c.A3;
         c.A3 = c.A3 | 4;
         if (Pgxp.CpuTracking) PgxpCpu.Ori(7, 7, 4, c.A3, prev);
-        c.V0 = mem.ReadU16(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+        var address4 = c.V0;
+        c.V0 = mem.ReadU16(address4);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
         lhs = c.T0;
         rhs = c.A3;
         c.T0 = lhs + rhs;

@@ -289,8 +289,9 @@ public static partial class CastlevaniaChronicles_stage2
                         // so a word can match only when its value lies in 0..65535.
                         c.V1 = e.ReadU16((uint)(c.S1 + 54));
                         if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, (uint)(c.S1 + 54), c.V1); }
-                        c.V0 = e.ReadU32((uint)(c.V0 + 24));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, (uint)(c.V0 + 24), c.V0); }
+                        uint address = (uint)(c.V0 + 24);
+                        c.V0 = e.ReadU32(address);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); }
                         // The scan does not stop at a match. The remaining table words are
                         // compared with the rewritten halfword, so a later word equal to the new
                         // value makes the same call and rewrites it again.

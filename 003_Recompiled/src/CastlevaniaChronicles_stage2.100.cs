@@ -34,8 +34,9 @@ namespace Recompiled
             {
                 c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 c.V0 = 2148597760u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = ps.ReadU32(c.V0 - 5760);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5760, c.V0);
+                uint address1 = c.V0 - 5760;
+                c.V0 = ps.ReadU32(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 // Subtracting one before the unsigned compare accepts only modes 1 to 5. Mode 0
                 // wraps to 0xFFFFFFFF and, like any mode above 5, skips movement and only steps
                 // the counter.
@@ -75,8 +76,9 @@ namespace Recompiled
                     }
                     L_0x8010A708:
                     c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU32(c.V0 - 5308);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5308, c.V0);
+                    uint address2 = c.V0 - 5308;
+                    c.V0 = ps.ReadU32(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                     // While the counter is below 16, the value moves 4 units per call; after that
                     // it only decays toward zero.
                     uint gprTmp2 = c.V0; c.V0 = ((int)c.V0 < 16) ? 1u : 0; if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, gprTmp2);
@@ -89,8 +91,9 @@ namespace Recompiled
                     }
                     L_0x8010A728:
                     c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU32(c.V0 - 5308);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5308, c.V0);
+                    uint address3 = c.V0 - 5308;
+                    c.V0 = ps.ReadU32(address3);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                     uint gprTmp3 = c.V0; c.V0 = ((int)c.V0 < 16) ? 1u : 0; if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, gprTmp3);
                     if (c.V0 != 0)
                     {
@@ -103,8 +106,9 @@ namespace Recompiled
                     // other.
                     L_0x8010A748:
                     c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU32(c.V0 - 5308);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5308, c.V0);
+                    uint address4 = c.V0 - 5308;
+                    c.V0 = ps.ReadU32(address4);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
                     uint gprTmp4 = c.V0; c.V0 = ((int)c.V0 < 16) ? 1u : 0; if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, gprTmp4);
                     if (c.V0 == 0)
                     {
@@ -136,8 +140,9 @@ namespace Recompiled
                     goto L_Counter1;
                     L_0x8010A78C:
                     c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU32(c.V0 - 5308);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5308, c.V0);
+                    uint address5 = c.V0 - 5308;
+                    c.V0 = ps.ReadU32(address5);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address5, c.V0);
                     uint gprTmp8 = c.V0; c.V0 = ((int)c.V0 < 16) ? 1u : 0; if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, gprTmp8);
                     if (c.V0 == 0)
                     {
@@ -189,8 +194,9 @@ namespace Recompiled
                 }
                 goto L_Exit;
             }
-            c.V0 = ps.ReadU32(c.V0 - 5352);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5352, c.V0);
+            uint address6 = c.V0 - 5352;
+            c.V0 = ps.ReadU32(address6);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address6, c.V0);
             // On this path a second counter picks the direction. Below 16 the value drops by 4 per
             // call; after that a negative value climbs back toward zero.
             uint gprTmp15 = c.V0; c.V0 = ((int)c.V0 < 16) ? 1u : 0; if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, gprTmp15);

@@ -113,8 +113,9 @@ namespace Recompiled {
                     if (CpuTracking) PgxpCpu.Lui(2, c.V0);
                     // The global word at 0x80120000-5308 gates the extra icon. Only values below
                     // 16 take this path, and the compare is signed, so negatives pass too.
-                    c.V0 = p.ReadU32(c.V0 - 5308);
-                    if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 5308, c.V0);
+                    uint address1 = c.V0 - 5308;
+                    c.V0 = p.ReadU32(address1);
+                    if (CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                     uint t4 = c.V0;
                     c.V0 = (uint)((int)c.V0 < 16 ? 1 : 0);
                     if (CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, t4);
@@ -857,8 +858,9 @@ namespace Recompiled {
             uint t107 = c.T3;
             c.V0 = t106 + t107;
             if (CpuTracking) PgxpCpu.Add(2, 2, 11, c.V0, t106, t107);
-            c.V0 = p.ReadU32(c.V0);
-            if (CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address2 = c.V0;
+            c.V0 = p.ReadU32(address2);
+            if (CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             switch (c.V0) {
                 case 0x8010B420: goto L_8010B420;
                 case 0x8010B42C: goto L_8010B42C;
@@ -1155,8 +1157,9 @@ namespace Recompiled {
                 c.V1 = c.V1 + 255;
                 if (CpuTracking) PgxpCpu.Addi(3, 3, 255, c.V1, t134);
             }
-            c.V0 = p.ReadU32(c.V0 - 22520);
-            if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+            uint address3 = c.V0 - 22520;
+            c.V0 = p.ReadU32(address3);
+            if (CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
             if ((int)c.V0 >= 0) {
                 uint t135 = c.V1;
                 c.V1 = (uint)((int)c.V1 >> 8);
@@ -1429,10 +1432,12 @@ namespace Recompiled {
                 uint t163 = c.A2;
                 c.V0 = t162 + t163;
                 if (CpuTracking) PgxpCpu.Add(2, 2, 6, c.V0, t162, t163);
-                c.V1 = p.ReadU32(c.V1 + 4);
-                if (CpuTracking) PgxpCpu.Lw(3, c.V1 + 4, c.V1);
-                c.V0 = p.ReadU32(c.V0 + 4);
-                if (CpuTracking) PgxpCpu.Lw(2, c.V0 + 4, c.V0);
+                uint address4 = c.V1 + 4;
+                c.V1 = p.ReadU32(address4);
+                if (CpuTracking) PgxpCpu.Lw(3, address4, c.V1);
+                uint address5 = c.V0 + 4;
+                c.V0 = p.ReadU32(address5);
+                if (CpuTracking) PgxpCpu.Lw(2, address5, c.V0);
                 uint t164 = c.V1;
                 uint t165 = c.V0;
                 c.V1 = (uint)((int)t164 < (int)t165 ? 1 : 0);
@@ -1556,8 +1561,9 @@ namespace Recompiled {
             if (CpuTracking) PgxpCpu.Lw(5, c.S2 + 88, c.A1);
             c.A2 = p.ReadU32(c.S2 + 92);
             if (CpuTracking) PgxpCpu.Lw(6, c.S2 + 92, c.A2);
-            c.A3 = p.ReadU32(c.A3 + 116);
-            if (CpuTracking) PgxpCpu.Lw(7, c.A3 + 116, c.A3);
+            uint address6 = c.A3 + 116;
+            c.A3 = p.ReadU32(address6);
+            if (CpuTracking) PgxpCpu.Lw(7, address6, c.A3);
             uint t182 = c.A2;
             c.A2 = c.A2 + 2048;
             if (CpuTracking) PgxpCpu.Addi(6, 6, 2048, c.A2, t182);
@@ -1882,8 +1888,9 @@ namespace Recompiled {
             uint t212 = c.T2;
             c.V0 = t211 + t212;
             if (CpuTracking) PgxpCpu.Add(2, 2, 10, c.V0, t211, t212);
-            c.V0 = p.ReadU32(c.V0);
-            if (CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address7 = c.V0;
+            c.V0 = p.ReadU32(address7);
+            if (CpuTracking) PgxpCpu.Lw(2, address7, c.V0);
             switch (c.V0) {
                 case 0x8010BA58: goto L_8010BA58;
                 case 0x8010BA64: goto L_8010BA64;

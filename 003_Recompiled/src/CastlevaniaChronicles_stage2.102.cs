@@ -242,8 +242,9 @@ public static partial class CastlevaniaChronicles_stage2 {
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 // The compare is signed, so negative values of this global also take the under-16
                 // path.
-                c.V0 = mem.ReadU32(c.V0 - 5308);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5308, c.V0);
+                uint _address = c.V0 - 5308;
+                c.V0 = mem.ReadU32(_address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);
                 ret = c.V0;
                 c.V0 = (int)c.V0 < 16 ? 1u : 0;
                 if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 16, c.V0, ret);

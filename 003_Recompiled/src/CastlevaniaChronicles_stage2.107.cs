@@ -26,8 +26,9 @@ public static partial class CastlevaniaChronicles_stage2
         // popped.
         memory.WriteU32(c.SP + 16, c.RA);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sw(31, c.SP + 16, c.RA);
-        c.A0 = memory.ReadU32(c.A0 + 124);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(4, c.A0 + 124, c.A0);
+        var address1 = c.A0 + 124;
+        c.A0 = memory.ReadU32(address1);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(4, address1, c.A0);
         c.A2 = 0;
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Move(6, 0, c.A2);
         var tmp21 = c.A0;
@@ -170,8 +171,9 @@ public static partial class CastlevaniaChronicles_stage2
         // stored whether or not the entry ends.
         memory.WriteU32(c.S0 + 132, c.A1);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sw(5, c.S0 + 132, c.A1);
-        c.V0 = memory.ReadU16(c.V0);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0, c.V0);
+        var address2 = c.V0;
+        c.V0 = memory.ReadU16(address2);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address2, c.V0);
         // When the counter equals the halfword at entry +0, the record goes to func_80109C18 and
         // the index at +124 moves to the next 6-byte entry. The counter at +132 is not changed
         // here.

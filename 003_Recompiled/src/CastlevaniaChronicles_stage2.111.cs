@@ -190,8 +190,9 @@ public static partial class CastlevaniaChronicles_stage2
                         rhs = c.T3;
                         c.V0 = lhs + rhs;
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 11, c.V0, lhs, rhs);
-                        c.V0 = p.ReadU32(c.V0);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                        var address1 = c.V0;
+                        c.V0 = p.ReadU32(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                         // The case list also names the state-handler labels, so a slot table entry
                         // equal to one of them jumps straight into that handler.
                         switch (c.V0) {
@@ -503,8 +504,9 @@ public static partial class CastlevaniaChronicles_stage2
         // Adding 255 to a negative value before the >>8 makes the shift round toward zero, like a
         // division by 256. Example: -1 becomes 0 instead of -1, while -256 gives -1 either way.
         // Both obj+88 and the word at 0x8005A808 are scaled this way.
-        c.V0 = p.ReadU32(c.V0 - 22520);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+        var address2 = c.V0 - 22520;
+        c.V0 = p.ReadU32(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         if ((int)c.V0 >= 0) {
             old = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);
@@ -780,10 +782,12 @@ public static partial class CastlevaniaChronicles_stage2
             rhs = c.A2;
             c.V0 = lhs + rhs;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 6, c.V0, lhs, rhs);
-            c.V1 = p.ReadU32(c.V1 + 4);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 + 4, c.V1);
-            c.V0 = p.ReadU32(c.V0 + 4);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 4, c.V0);
+            var address3 = c.V1 + 4;
+            c.V1 = p.ReadU32(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address3, c.V1);
+            var address4 = c.V0 + 4;
+            c.V0 = p.ReadU32(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
             lhs = c.V1;
             rhs = c.V0;
             c.V1 = (uint)(((int)lhs < (int)rhs) ? 1 : 0);
@@ -908,8 +912,9 @@ public static partial class CastlevaniaChronicles_stage2
         if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.S2 + 88, c.A1);
         c.A2 = p.ReadU32(c.S2 + 92);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(6, c.S2 + 92, c.A2);
-        c.A3 = p.ReadU32(c.A3 + 116);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(7, c.A3 + 116, c.A3);
+        var address5 = c.A3 + 116;
+        c.A3 = p.ReadU32(address5);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(7, address5, c.A3);
         old = c.A2;
         c.A2 = c.A2 + 2048;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(6, 6, unchecked((short)2048), c.A2, old);
@@ -1235,8 +1240,9 @@ public static partial class CastlevaniaChronicles_stage2
         rhs = c.T2;
         c.V0 = lhs + rhs;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 10, c.V0, lhs, rhs);
-        c.V0 = p.ReadU32(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+        var address6 = c.V0;
+        c.V0 = p.ReadU32(address6);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address6, c.V0);
         switch (c.V0) {
             case 0x8010BA58u: goto L_loc_8010BA58;
             case 0x8010BA64u: goto L_loc_8010BA64;

@@ -119,8 +119,9 @@ public static partial class CastlevaniaChronicles_stage2 {
         uint dz27 = c.T3;
         c.V0 = dz26 + dz27;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 11, c.V0, dz26, dz27);
-        c.V0 = mem.ReadU32(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+        uint address = c.V0;
+        c.V0 = mem.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
         Dispatcher.Call(c, m, c.V0);
         return;
       }

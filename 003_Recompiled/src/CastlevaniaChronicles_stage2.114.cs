@@ -460,8 +460,9 @@ public static partial class CastlevaniaChronicles_stage2
                                     if (Pgxp.CpuTracking) { PgxpCpu.Addi(6, 29, 112, c.A2, c.SP); }
                                     c.V0 = (c.A1) + (c.S5);
                                     if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 5, 21, c.V0, c.A1, c.S5); }
-                                    c.V0 = mem.ReadU32((c.V0) + 116u);
-                                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, (c.V0) + 116u, c.V0); }
+                                    uint address = (c.V0) + 116u;
+                                    c.V0 = mem.ReadU32(address);
+                                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); }
                                     prev = c.V0;
                                     c.V0 = (c.SP) + (c.V0);
                                     if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 29, 2, c.V0, c.SP, prev); }

@@ -79,8 +79,9 @@ public static partial class CastlevaniaChronicles_stage2 {
             uint t15 = c.S5;
             c.V0 = t14 + t15;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 5, 21, c.V0, t14, t15);
-            c.V0 = pm.ReadU32(c.V0 + 116u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 116u, c.V0);
+            uint address1 = c.V0 + 116u;
+            c.V0 = pm.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
             uint t16 = c.SP;
             uint t17 = c.V0;
             c.V0 = t16 + t17;
@@ -264,8 +265,9 @@ public static partial class CastlevaniaChronicles_stage2 {
             uint t13 = c.T3;
             c.V0 = t12 + t13;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 11, c.V0, t12, t13);
-            c.V0 = pm.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address2 = c.V0;
+            c.V0 = pm.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             switch (c.V0)
             {
                 // Becomes state 9 only when the byte at T1+46 equals 2.

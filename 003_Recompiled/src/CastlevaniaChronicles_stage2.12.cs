@@ -267,8 +267,9 @@ public static partial class CastlevaniaChronicles_stage2
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(3, (c.S1 + (uint)54), c.V1);
                         // The compared table is 72 words at SP+24. 24 + 72 * 4 = 312, so it ends
                         // just below the saved S0 at SP+312.
-                        c.V0 = mem.ReadU32(c.V0 + (uint)24);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (c.V0 + (uint)24), c.V0);
+                        var address = c.V0 + (uint)24;
+                        c.V0 = mem.ReadU32(address);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                         if (c.V1 != c.V0)
                         {
                             c.A0 = (uint)960;

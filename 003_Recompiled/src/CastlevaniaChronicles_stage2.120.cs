@@ -15,8 +15,9 @@ public static partial class CastlevaniaChronicles_stage2
         // CpuTracking is on. Keep it beside that operation, with the same register numbers and
         // values.
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU16(c.V0 - 27876);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+        uint address1 = c.V0 - 27876;
+        c.V0 = mem.ReadU16(address1);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address1, c.V0);
         uint tmp = c.SP;
         // This is a 56-byte frame: RA at +48, S5 down to S0 at +44 through +24, and +16/+18 as
         // scratch for the out-parameters. The epilogue below and func_8010C7E4_stage2 both depend
@@ -244,8 +245,9 @@ public static partial class CastlevaniaChronicles_stage2
                 // S4 of 512 give 2 + 290816.
                 c.V0 = 2148663296;
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
-                c.V0 = mem.ReadU32(c.V0 + 3796);
-                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 + 3796, c.V0);
+                uint address2 = c.V0 + 3796;
+                c.V0 = mem.ReadU32(address2);
+                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, c.V0);
                 uint tmp47 = c.S1;
                 uint tmp48 = c.A0;
                 c.A0 = tmp47 + tmp48;

@@ -47,8 +47,9 @@ public static partial class CastlevaniaChronicles_stage2 {
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sw(16, c.SP + 32u, c.S0);
         // Sign-extends the halfword at +14, then scales it by 16 to form rsin's argument. For
         // example, 5 becomes 80.
-        c.A0 = (uint)(short)mem.ReadU16(c.A0 + 14u);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(4, c.A0 + 14u, c.A0);
+        var address = c.A0 + 14u;
+        c.A0 = (uint)(short)mem.ReadU16(address);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(4, address, c.A0);
         ___addr = c.A0;
         c.A0 = c.A0 << 4;
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sll(4, 4, 4, c.A0, ___addr);

@@ -84,9 +84,10 @@ public static partial class CastlevaniaChronicles_stage2 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = e.ReadU32(c.V0 - 27912u);
+            var address = c.V0 - 27912u;
+            c.V0 = e.ReadU32(address);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
             }
             src = c.V1;
             // The global word rises by 2 on every call taken down this path, whether or not an

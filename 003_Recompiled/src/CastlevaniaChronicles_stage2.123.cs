@@ -15,8 +15,9 @@ namespace Recompiled
             RecompOne.Runtime.Memory.PSMemory e = (RecompOne.Runtime.Memory.PSMemory)m;
             c.V0 = 2147876864;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = e.ReadU16((uint)(c.V0 - 27876));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+            uint address = (uint)(c.V0 - 27876);
+            c.V0 = e.ReadU16(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
             // Everything below runs only while this halfword is zero; otherwise the call changes
             // nothing.
             if (c.V0 == 0)

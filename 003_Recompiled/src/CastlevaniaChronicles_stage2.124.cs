@@ -137,8 +137,9 @@ public static partial class CastlevaniaChronicles_stage2 {
         if (Pgxp.CpuTracking) PgxpCpu.Sw(4, c.SP + 16u, c.A0);
         c.V0 = 2148663296u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0); //lui
-        c.V0 = _e.ReadU32(c.V0 + 3832u); //lw
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 3832u, c.V0);
+        var address1 = c.V0 + 3832u;
+        c.V0 = _e.ReadU32(address1); //lw
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
         // Adding 3 before the arithmetic shift makes a negative value round toward zero, like a
         // signed divide by 4. For example, 37 gives 9, and -5 gives -1, which the mask then turns
         // into 15. The result indexes the 16-byte table copied to SP+56, advancing one entry every
@@ -307,8 +308,9 @@ public static partial class CastlevaniaChronicles_stage2 {
         //nop
 
     L2:
-        c.V0 = _e.ReadU32(c.V0 + 116u); //lw
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 116u, c.V0);
+        var address2 = c.V0 + 116u;
+        c.V0 = _e.ReadU32(address2); //lw
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         _e.WriteU8(c.SP + 31u, (byte)0); //sb
         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 31u, 0u);
         var oldV011 = c.V0;

@@ -456,9 +456,10 @@ public static partial class CastlevaniaChronicles_stage2 {
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                     RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
                 }
-                c.V0 = mem.ReadU16(unchecked(c.V0 + 3796));
+                uint address1 = unchecked(c.V0 + 3796);
+                c.V0 = mem.ReadU16(address1);
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                    RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, unchecked(c.V0 + 3796), c.V0);
+                    RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address1, c.V0);
                 }
                 prev = c.V1;
                 c.V1 = unchecked(c.V1 + 156);
@@ -532,9 +533,10 @@ public static partial class CastlevaniaChronicles_stage2 {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                 RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = mem.ReadU16(unchecked(c.V0 + 3836));
+            uint address2 = unchecked(c.V0 + 3836);
+            c.V0 = mem.ReadU16(address2);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, unchecked(c.V0 + 3836), c.V0);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address2, c.V0);
             }
             prev = c.V0;
             c.V0 = unchecked(c.V0 - 240);
@@ -657,9 +659,10 @@ public static partial class CastlevaniaChronicles_stage2 {
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                     RecompOne.Runtime.Pgxp.PgxpCpu.Invalidate(3);
                 }
-                c.V0 = mem.ReadU16(unchecked(c.V0 + 3792));
+                uint address3 = unchecked(c.V0 + 3792);
+                c.V0 = mem.ReadU16(address3);
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                    RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, unchecked(c.V0 + 3792), c.V0);
+                    RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address3, c.V0);
                 }
                 prev = c.V1;
                 c.S2 = unchecked(c.V1 - 48);
@@ -873,9 +876,10 @@ public static partial class CastlevaniaChronicles_stage2 {
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                         RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
                     }
-                    c.V0 = mem.ReadU16(unchecked(c.V0 + 3796));
+                    uint address4 = unchecked(c.V0 + 3796);
+                    c.V0 = mem.ReadU16(address4);
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, unchecked(c.V0 + 3796), c.V0);
+                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address4, c.V0);
                     }
                     prev = c.V1;
                     c.V1 = unchecked(c.V1 + 256);

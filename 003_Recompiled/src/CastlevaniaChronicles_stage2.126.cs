@@ -85,8 +85,9 @@ namespace Recompiled
                     {
                         c.V0 = 2147876864;
                         if (CpuTracking) PgxpCpu.Lui(2, c.V0);
-                        c.V0 = e.ReadU32(c.V0 - 27912);
-                        if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912, c.V0);
+                        uint address1 = c.V0 - 27912;
+                        c.V0 = e.ReadU32(address1);
+                        if (CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                         uint temp_v0_1 = c.V0;
                         c.V0 = c.V0 & 1;
                         if (CpuTracking) PgxpCpu.Andi(2, 2, 1, c.V0, temp_v0_1);
@@ -189,8 +190,9 @@ namespace Recompiled
                                         uint dzq = c.A0;
                                         c.V1 = c.A0 << 1;
                                         if (CpuTracking) PgxpCpu.Sll(3, 4, 1, c.V1, dzq);
-                                        c.V0 = e.ReadU32(c.V0 + 88);
-                                        if (CpuTracking) PgxpCpu.Lw(2, c.V0 + 88, c.V0);
+                                        uint address2 = c.V0 + 88;
+                                        c.V0 = e.ReadU32(address2);
+                                        if (CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                                         uint dzr = c.V1; uint dzs = c.A0;
                                         c.V1 = dzr + dzs;
                                         if (CpuTracking) PgxpCpu.Add(3, 3, 4, c.V1, dzr, dzs);
@@ -218,8 +220,9 @@ namespace Recompiled
                                         // those 16 bits.
                                         c.V1 = e.ReadU16(c.S0);
                                         if (CpuTracking) PgxpCpu.Lh(3, c.S0, c.V1);
-                                        c.V0 = e.ReadU32(c.V0 + 92);
-                                        if (CpuTracking) PgxpCpu.Lw(2, c.V0 + 92, c.V0);
+                                        uint address3 = c.V0 + 92;
+                                        c.V0 = e.ReadU32(address3);
+                                        if (CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                                         uint temp_v1_7 = c.V1;
                                         c.V1 = c.V1 + 1;
                                         if (CpuTracking) PgxpCpu.Addi(3, 3, 1, c.V1, temp_v1_7);

@@ -315,8 +315,9 @@ public static partial class CastlevaniaChronicles_stage2 {
 									// Copies a halfword from a fixed address into field +6 of the
 									// chosen entry. This write must come before GsSortFastBg reads
 									// the entry.
-									c.V0 = r.ReadU16(c.V0 + 3796u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 3796u, c.V0); }
+									uint address = c.V0 + 3796u;
+									c.V0 = r.ReadU16(address);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); }
 									uint tmp_50 = c.A0;
 									uint tmp_51 = c.S4;
 									c.A0 = tmp_50 + tmp_51;

@@ -74,8 +74,9 @@ namespace Recompiled {
             {uint alu_a = c.A0; uint alu_b = c.V0; c.A0 = alu_a + alu_b; if(Pgxp.CpuTracking) { PgxpCpu.Add(4, 4, 2, c.A0, alu_a, alu_b); }}
             {uint test = c.A0; c.A0 = c.A0 << 2; if(Pgxp.CpuTracking) { PgxpCpu.Sll(4, 4, 2, c.A0, test); }}
             c.V0 = 2148663296u; if(Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0);}
-            c.V0 = memory.ReadU16(c.V0 + 3796u);
-            if(Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 3796u, c.V0); } 
+            uint address = c.V0 + 3796u;
+            c.V0 = memory.ReadU16(address);
+            if(Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } 
             {uint alu_a = c.A0; uint alu_b = c.S4; c.A0 = alu_a + alu_b; if(Pgxp.CpuTracking) { PgxpCpu.Add(4, 4, 20, c.A0, alu_a, alu_b); }}
             // Every iteration writes the same halfword into offset 6 of the selected element.
             memory.WriteU16(c.A0 + 6u, (ushort)c.V0);

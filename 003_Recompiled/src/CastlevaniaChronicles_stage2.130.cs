@@ -248,7 +248,7 @@ public static partial class CastlevaniaChronicles_stage2
         // lui $v0, 0x8002
         c.V0 = 0x80020000; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // lw $v0, -0x6D74($v0)
-        c.V0 = ps.ReadU32(c.V0 - 0x6D74); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6D74, c.V0);
+        { var address = c.V0 - 0x6D74; c.V0 = ps.ReadU32(address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0); }
         // addiu $s5, $s5, 0x234
         uint PRE__S5_00004; c.S5 = (PRE__S5_00004 = c.S5) + 0x234; if (Pgxp.CpuTracking) PgxpCpu.Addi(21, 21, unchecked((short)0x234), c.S5, PRE__S5_00004);
         // addiu $s7, $s7, 0x1

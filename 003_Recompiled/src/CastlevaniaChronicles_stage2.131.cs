@@ -116,8 +116,9 @@ public static partial class CastlevaniaChronicles_stage2
         uint ctx39 = c.A0;
         c.V1 = c.A0 << 1;
         if (CpuTracking) PgxpCpu.Sll(3, 4, 1, c.V1, ctx39);
-        c.V0 = PS.ReadU32(c.V0 + 88u);
-        if (CpuTracking) PgxpCpu.Lw(2, c.V0 + 88u, c.V0);
+        uint address1 = c.V0 + 88u;
+        c.V0 = PS.ReadU32(address1);
+        if (CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
         uint ctx40 = c.V1;
         uint ctx41 = c.A0;
         c.V1 = ctx40 + ctx41;
@@ -145,8 +146,9 @@ public static partial class CastlevaniaChronicles_stage2
         if (CpuTracking) PgxpCpu.Add(2, 2, 5, c.V0, ctx51, ctx52);
         c.V1 = PS.ReadU16(c.A2 + 86u);
         if (CpuTracking) PgxpCpu.Lh(3, c.A2 + 86u, c.V1);
-        c.V0 = PS.ReadU32(c.V0 + 92u);
-        if (CpuTracking) PgxpCpu.Lw(2, c.V0 + 92u, c.V0);
+        uint address2 = c.V0 + 92u;
+        c.V0 = PS.ReadU32(address2);
+        if (CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         uint ctx53 = c.V1;
         c.V1 = c.V1 + 1u;
         if (CpuTracking) PgxpCpu.Addi(3, 3, (short)1, c.V1, ctx53);

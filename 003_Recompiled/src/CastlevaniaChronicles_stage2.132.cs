@@ -22,8 +22,9 @@ namespace Recompiled
             // Each PgxpCpu call repeats the step above it with MIPS register numbers (2 is V0, 5
             // is A1), so the tracker sees the same values.
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = mem.ReadU16(c.V0 - 27876);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+            uint __address = c.V0 - 27876;
+            c.V0 = mem.ReadU16(__address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __address, c.V0);
 
             if (c.V0 != 0)
             {

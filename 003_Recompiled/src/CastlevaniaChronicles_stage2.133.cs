@@ -470,11 +470,12 @@ public static void func_8010DD74(CpuContext c, IMemory m) {
     }
 
     // 0x8010DE74: lh           $v0, 0xED4($v0)
-    c.V0 = mem.ReadU16(c.V0 + 3796u);
+    uint _address = c.V0 + 3796u;
+    c.V0 = mem.ReadU16(_address);
     // Only the low 16 bits are stored back by the sh below, so sign extension from lh makes no
     // difference to the result.
     if (Pgxp.CpuTracking) {
-        PgxpCpu.Lh(2, c.V0 + 3796u, c.V0);
+        PgxpCpu.Lh(2, _address, c.V0);
     }
 
     // 0x8010DE78: addu         $a0, $a0, $v1

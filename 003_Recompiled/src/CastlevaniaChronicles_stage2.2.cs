@@ -367,9 +367,10 @@ public static partial class CastlevaniaChronicles_stage2
                     c.V0 = e.ReadU16(address6);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lh(2, address6, c.V0);
-                    c.V1 = e.ReadU16(c.V1 - 28086u);
+                    var address9 = c.V1 - 28086u;
+                    c.V1 = e.ReadU16(address9);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lh(3, c.V1 - 28086u, c.V1);
+                        PgxpCpu.Lh(3, address9, c.V1);
                     c.A2 = 9u;
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Const(6, c.A2);

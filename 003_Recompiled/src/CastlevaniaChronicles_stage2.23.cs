@@ -181,9 +181,10 @@ public static partial class CastlevaniaChronicles_stage2
                 PgxpCpu.Lui(2, c.V0);
             // Only zero versus non-zero matters for this global halfword, so reading it unsigned
             // instead of sign-extended gives the same choice.
-            c.V0 = pg.ReadU16(c.V0 - 27876u);
+            uint address1 = c.V0 - 27876u;
+            c.V0 = pg.ReadU16(address1);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             // Zero gives r, g, b (SP+60..62) of 128 each, which in libgs leaves the texture colour
             // unchanged. A non-zero value gives 151, 103, 64.
             if (c.V0 == 0u)
@@ -561,9 +562,10 @@ public static partial class CastlevaniaChronicles_stage2
                     c.V0 = 64u;
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Const(2, c.V0);
-                    c.A3 = pg.ReadU16(c.A3);
+                    uint address2 = c.A3;
+                    c.A3 = pg.ReadU16(address2);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lh(7, c.A3, c.A3);
+                        PgxpCpu.Lh(7, address2, c.A3);
                     uint tmpLeft = c.V0;
                     uint tmpRight = c.V1;
                     c.V0 = tmpLeft - tmpRight;
@@ -802,9 +804,10 @@ public static partial class CastlevaniaChronicles_stage2
                     pg.WriteU8(c.SP + 54u, (byte)c.V0);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.InvalidateMem(c.SP + 54u, c.V0);
-                    c.A3 = pg.ReadU16(c.A3);
+                    uint address3 = c.A3;
+                    c.A3 = pg.ReadU16(address3);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lh(7, c.A3, c.A3);
+                        PgxpCpu.Lh(7, address3, c.A3);
                     c.V0 = pg.ReadU16(c.SP + 80u);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lh(2, c.SP + 80u, c.V0);
@@ -1035,9 +1038,10 @@ public static partial class CastlevaniaChronicles_stage2
                     c.V0 = 128u;
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Const(2, c.V0);
-                    c.A3 = pg.ReadU16(c.A3);
+                    uint address4 = c.A3;
+                    c.A3 = pg.ReadU16(address4);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lh(7, c.A3, c.A3);
+                        PgxpCpu.Lh(7, address4, c.A3);
                     uint tmpLeft = c.V0;
                     uint tmpRight = c.V1;
                     // Bottom row: my = 128 - 32k, so k = 2 and 3 give 64 and 32.

@@ -40,8 +40,9 @@ public static void func_801020F4_stage2(CpuContext c, IMemory m) {
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
     // The flag is read as a zero-extended halfword, and only zero versus nonzero matters. Zero
     // gives grey 128,128,128; nonzero gives 151,103,64.
-    c.V0 = mem.ReadU16(c.V0 - 27876u);
-    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+    uint address1 = c.V0 - 27876u;
+    c.V0 = mem.ReadU16(address1);
+    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
     if (c.V0 == 0u) {
         c.V0 = 151u;
         if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
@@ -318,8 +319,9 @@ public static void func_801020F4_stage2(CpuContext c, IMemory m) {
             if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
             // This load replaces the entry address in A3 with the entry value, so it must stay
             // after every other read through A3.
-            c.A3 = mem.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.A3, c.A3);
+            uint address2 = c.A3;
+            c.A3 = mem.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, address2, c.A3);
             lhs = c.V0;
             rhs = c.V1;
             c.V0 = lhs - rhs;
@@ -492,8 +494,9 @@ public static void func_801020F4_stage2(CpuContext c, IMemory m) {
             if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 5, c.V0, src);
             mem.WriteU8(c.SP + 54u, (byte)c.V0);
             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 54u, c.V0);
-            c.A3 = mem.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.A3, c.A3);
+            uint address3 = c.A3;
+            c.A3 = mem.ReadU16(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, address3, c.A3);
             c.V0 = mem.ReadU16(c.SP + 80u);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 80u, c.V0);
             src = c.V1;
@@ -665,8 +668,9 @@ public static void func_801020F4_stage2(CpuContext c, IMemory m) {
             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 54u, c.V0);
             c.V0 = 128u;
             if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
-            c.A3 = mem.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.A3, c.A3);
+            uint address4 = c.A3;
+            c.A3 = mem.ReadU16(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, address4, c.A3);
             lhs = c.V0;
             rhs = c.V1;
             c.V0 = lhs - rhs;

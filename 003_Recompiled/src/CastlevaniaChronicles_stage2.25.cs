@@ -352,8 +352,9 @@ public static partial class CastlevaniaChronicles_stage2
 
             e.WriteU8(c.SP + 0x36, (byte)(c.V0)); if (Pgxp.CpuTracking) { PgxpCpu.InvalidateMem(c.SP + 0x36, c.V0); }
 
-            c.A3 = (uint)e.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, c.A3, c.A3); }
+            uint address1 = c.A3;
+            c.A3 = (uint)e.ReadU16(address1);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, address1, c.A3); }
 
             // Base x and y are read zero-extended, but only 16 bits are stored back. That makes x
             // − 16 and y ± 64 wrap exactly as signed 16-bit arithmetic.
@@ -582,8 +583,9 @@ public static partial class CastlevaniaChronicles_stage2
             c.V0 = (uint)(0X80);
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
 
-            c.A3 = (uint)e.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, c.A3, c.A3); }
+            uint address2 = c.A3;
+            c.A3 = (uint)e.ReadU16(address2);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, address2, c.A3); }
 
             src1 = c.V0;
             src2 = c.V1;
@@ -814,8 +816,9 @@ public static partial class CastlevaniaChronicles_stage2
             c.V0 = (uint)(0X40);
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
 
-            c.A3 = (uint)e.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, c.A3, c.A3); }
+            uint address3 = c.A3;
+            c.A3 = (uint)e.ReadU16(address3);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, address3, c.A3); }
 
             src1 = c.V0;
             src2 = c.V1;

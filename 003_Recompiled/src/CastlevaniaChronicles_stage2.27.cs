@@ -133,8 +133,9 @@ public static partial class CastlevaniaChronicles_stage2 {
         // Byte stores are reported with InvalidateMem rather than a store record.
         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 54u, c.V0);
         // A3 loses the pointer here, so the loop rebuilds it from SP+16 instead.
-        c.A3 = psmem.ReadU16(c.A3);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.A3, c.A3);
+        uint address1 = c.A3;
+        c.A3 = psmem.ReadU16(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(7, address1, c.A3);
         // SP+44 = halfword at SP+80 minus 16, and SP+46 = halfword at SP+84 minus 64. The loop
         // adds 64 instead.
         c.V0 = psmem.ReadU16(c.SP + 80u);
@@ -317,8 +318,9 @@ public static partial class CastlevaniaChronicles_stage2 {
             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 54u, c.V0);
             c.V0 = 128u;
             if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
-            c.A3 = psmem.ReadU16(c.A3);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, c.A3, c.A3);
+            uint address2 = c.A3;
+            c.A3 = psmem.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(7, address2, c.A3);
             uint ab262 = c.V0;
             uint ab263 = c.V1;
             c.V0 = ab262 - ab263;

@@ -251,9 +251,10 @@ namespace Recompiled {
             }
             // A3 is overwritten here, so the table pointer is lost. func_801023D0 rebuilds it from
             // SP+16 on every pass.
-            c.A3 = (uint)((ushort)e.ReadU16((c.A3 + 0x0)));
+            uint address1 = c.A3 + 0x0;
+            c.A3 = (uint)((ushort)e.ReadU16(address1));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(7, c.A3, c.A3);
+                PgxpCpu.Lh(7, address1, c.A3);
             }
             uint y = c.V0;
             uint @as;
@@ -437,9 +438,10 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Const(2, c.V0);
             }
-            c.A3 = (uint)((ushort)e.ReadU16((c.A3 + 0x0)));
+            uint address2 = c.A3 + 0x0;
+            c.A3 = (uint)((ushort)e.ReadU16(address2));
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(7, c.A3, c.A3);
+                PgxpCpu.Lh(7, address2, c.A3);
             }
             uint x = c.V0;
             uint y;

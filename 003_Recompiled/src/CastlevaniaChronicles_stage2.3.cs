@@ -35,8 +35,9 @@ if (c.V0 != 0u) {
     if(Pgxp.CpuTracking) PgxpCpu.Sw(16, c.SP + 16u, c.S0);
     c.V0 = 2147876864;
     if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-    c.V0 = (uint)((short)memory.ReadU16((c.V0 - 28088u)));
-    if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+    var address1 = c.V0 - 28088u;
+    c.V0 = (uint)((short)memory.ReadU16(address1));
+    if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
     prev = c.V0;c.V0 = (((int)c.V0 < (long)128u) ? 1U : 0U);
     if(Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, (short)128, c.V0, prev);
     if (c.V0 != 0u) {
@@ -69,8 +70,9 @@ if (c.V1 != c.V0) {
     if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
     c.V0 = 2147876864;
     if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-    c.V0 = memory.ReadU32((c.V0 - 22520u));
-    if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+    var address2 = c.V0 - 22520u;
+    c.V0 = memory.ReadU32(address2);
+    if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
     if ((int)c.V0 < 0) {
         // A negative word gets 2047 added before the arithmetic shift by 11, so the divide by 2048
         // rounds toward zero: -1 gives 0 instead of -1, and 4096 gives 2.
@@ -99,8 +101,9 @@ if (c.V1 != c.V0) {
     if(Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
     prev = c.V1;c.V0 = c.V1 - 22520u;
     if(Pgxp.CpuTracking) PgxpCpu.Addi(2, 3, (short)(-22520), c.V0, prev);
-    c.V0 = memory.ReadU32((c.V0 + 4u));
-    if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 4u, c.V0);
+    var address3 = c.V0 + 4u;
+    c.V0 = memory.ReadU32(address3);
+    if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
     if ((int)c.V0 < 0) {
         prev = c.V0;c.V0 = (uint)((long)c.V0 + 2047L);
         if(Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)2047, c.V0, prev);
@@ -143,8 +146,9 @@ if (c.V1 != c.V0) {
         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
     }
     if (!valueChosen) {
-        c.V0 = memory.ReadU32((c.V0 - 22520u));
-        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+        var address4 = c.V0 - 22520u;
+        c.V0 = memory.ReadU32(address4);
+        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
         if ((int)c.V0 < 0) {
             prev = c.V0;c.V0 = (uint)((long)c.V0 + 2047L);
             if(Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)2047, c.V0, prev);
@@ -191,8 +195,9 @@ if (c.V1 != c.V0) {
         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         c.V0 = 2148597760;
         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = memory.ReadU32((c.V0 - 5568u));
-        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5568u, c.V0);
+        var address5 = c.V0 - 5568u;
+        c.V0 = memory.ReadU32(address5);
+        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address5, c.V0);
         // A zero word at -5568 means the position halfwords are copied and the first layer goes to
         // GsSortFastBg; a nonzero word sends S3 to func_8010DF3C instead. Both then queue the
         // second layer.
@@ -207,10 +212,12 @@ if (c.V1 != c.V0) {
             if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 2147876864;
             if(Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V0 = memory.ReadU16((c.V0 - 28088u));
-            if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
-            c.V1 = memory.ReadU16((c.V1 - 28086u));
-            if(Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 28086u, c.V1);
+            var address6 = c.V0 - 28088u;
+            c.V0 = memory.ReadU16(address6);
+            if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address6, c.V0);
+            var address7 = c.V1 - 28086u;
+            c.V1 = memory.ReadU16(address7);
+            if(Pgxp.CpuTracking) PgxpCpu.Lh(3, address7, c.V1);
             c.A2 = 9u;
             if(Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
             memory.WriteU16((c.A0 + 12u), (ushort)(c.V0));
@@ -284,8 +291,9 @@ if (c.V1 != c.V0) {
         if(Pgxp.CpuTracking) PgxpCpu.Sh(2, c.T0 + 16448u, c.V0);
         c.V0 = 2148597760;
         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = memory.ReadU32((c.V0 - 5568u));
-        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5568u, c.V0);
+        var address8 = c.V0 - 5568u;
+        c.V0 = memory.ReadU32(address8);
+        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address8, c.V0);
         prev = c.A3;c.A3 = (uint)((int)c.A3 >> 31);
         if(Pgxp.CpuTracking) PgxpCpu.Sra(7, 7, 31, c.A3, prev);
         // The word at -5568 is read again after the draw call rather than reused. Its shifted
@@ -395,8 +403,9 @@ if (c.V1 != c.V0) {
         if(Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
         c.V0 = 2147876864;
         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = memory.ReadU32((c.V0 - 22520u));
-        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+        var address9 = c.V0 - 22520u;
+        c.V0 = memory.ReadU32(address9);
+        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address9, c.V0);
         prev = c.V1;c.V1 = (uint)((uint)c.V1 | 20479UL);
         if(Pgxp.CpuTracking) PgxpCpu.Ori(3, 3, (ushort)20479, c.V1, prev);
         lhs = c.V1;rhs = c.V0;c.V1 = (((int)lhs < (int)rhs) ? 1U : 0U);

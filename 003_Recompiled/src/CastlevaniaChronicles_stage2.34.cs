@@ -108,8 +108,9 @@ public static partial class CastlevaniaChronicles_stage2
             c.V0 = 2u;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
             // lh v1, 0x18 (v1)
-            c.V1 = ms.ReadU16(c.V1 + 24u);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 + 24u, c.V1); }
+            uint address1 = c.V1 + 24u;
+            c.V1 = ms.ReadU16(address1);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address1, c.V1); }
             // nop
             // beq v1, v0, L_80102B98
             if (c.V1 != c.V0)
@@ -118,8 +119,9 @@ public static partial class CastlevaniaChronicles_stage2
                 c.V1 = ms.ReadU32(c.A1 - 22520u);
                 if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.A1 - 22520u, c.V1); }
                 // lw a0, 0x58 (a0)
-                c.A0 = ms.ReadU32(c.A0 + 88u);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, c.A0 + 88u, c.A0); }
+                uint address2 = c.A0 + 88u;
+                c.A0 = ms.ReadU32(address2);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, address2, c.A0); }
                 uint t1;
                 uint t2;
                 // subu v0, v1, a0

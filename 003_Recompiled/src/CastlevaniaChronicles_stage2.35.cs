@@ -248,8 +248,9 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, 0X0000005C + c.S0, c.V1);
                 // Reads the word 4 bytes past the halfword read above and adds it to the 0x5C
                 // word.
-                c.V0 = memory.ReadU32(c.V0 - 28084);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 28084, c.V0);
+                uint address1 = c.V0 - 28084;
+                c.V0 = memory.ReadU32(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 //  nop
                 
                 //  addu        $v1, $v1, $v0
@@ -292,8 +293,9 @@ namespace Recompiled {
                     c.V0 = 2147876864U;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     // Read zero-extended; any nonzero value skips the move and the counter.
-                    c.V0 = memory.ReadU16(c.V0 - 27876);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                    uint address2 = c.V0 - 27876;
+                    c.V0 = memory.ReadU16(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                     //  nop
                     
                     if (c.V0 == 0U) {

@@ -156,9 +156,10 @@ public static void func_80102EA4_stage2(CpuContext c, IMemory m) {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Add(2, 2, 19, c.V0, o, p);
                 }
-                c.V0 = e.ReadU32(c.V0);
+                uint address = c.V0;
+                c.V0 = e.ReadU32(address);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(2, c.V0, c.V0);
+                    PgxpCpu.Lw(2, address, c.V0);
                 }
                 uint q = c.V0;
                 // The table holds addresses, and each case matches one known entry. Every case

@@ -93,8 +93,9 @@ public static partial class CastlevaniaChronicles_stage2 {
                     uint table = c.S4;
                     c.V0 = offset + table;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, offset, table);
-                    c.V0 = ram.ReadU32(c.V0);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                    uint address = c.V0;
+                    c.V0 = ram.ReadU32(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
 
                     uint target = c.V0;
                     // Case labels are the addresses stored in the table. Each one maps to the

@@ -35,7 +35,7 @@ if (Pgxp.CpuTracking) {PgxpCpu.Invalidate(2); }{ uint _pgxp__tr = c.V0; c.V1 = c
             // S4 is the base of a table of 4-byte handler addresses indexed by type minus 16. For
             // example, type 20 reads S4 + 16. This path returns right after the handler without
             // advancing S2.
-            c.V0 = c.V1 << 2; if (Pgxp.CpuTracking) {PgxpCpu.Sll(2, 3, (byte)(2), c.V0, c.V1); }{ uint _pgxp__tr = c.V0; uint _pgxp__r2 = c.S4; c.V0 = _pgxp__tr + _pgxp__r2; if (Pgxp.CpuTracking) {PgxpCpu.Add(2, 2, 20, c.V0, _pgxp__tr, _pgxp__r2); }}c.V0 = mem.ReadU32(c.V0); if (Pgxp.CpuTracking) {PgxpCpu.Lw(2, c.V0, c.V0); }            Dispatcher.Call(c, m, c.V0);
+            c.V0 = c.V1 << 2; if (Pgxp.CpuTracking) {PgxpCpu.Sll(2, 3, (byte)(2), c.V0, c.V1); }{ uint _pgxp__tr = c.V0; uint _pgxp__r2 = c.S4; c.V0 = _pgxp__tr + _pgxp__r2; if (Pgxp.CpuTracking) {PgxpCpu.Add(2, 2, 20, c.V0, _pgxp__tr, _pgxp__r2); }}{ uint _address = c.V0; c.V0 = mem.ReadU32(_address); if (Pgxp.CpuTracking) {PgxpCpu.Lw(2, _address, c.V0); } }            Dispatcher.Call(c, m, c.V0);
             return;
             }
 { uint _pgxp__tr = c.S2; c.S2 = c.S2 + 180; if (Pgxp.CpuTracking) {PgxpCpu.Addi(18, 18, (short)(180), c.S2, _pgxp__tr); }}{ uint _pgxp__tr = c.S3; c.S3 = c.S3 + 1; if (Pgxp.CpuTracking) {PgxpCpu.Addi(19, 19, (short)(1), c.S3, _pgxp__tr); }}{ uint _pgxp__tr = c.S3; c.V0 = (int)c.S3 < 84 ? 1u : 0u; if (Pgxp.CpuTracking) {PgxpCpu.Slti(2, 19, (short)(84), c.V0, _pgxp__tr); }}if (c.V0 != 0) {

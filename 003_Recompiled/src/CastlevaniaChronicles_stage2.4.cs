@@ -30,8 +30,9 @@ public static partial class CastlevaniaChronicles_stage2
         prev = c.V1;
         c.V0 = c.V1 - 22520u;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 3, (short)(-22520), c.V0, prev);
-        c.V0 = e.ReadU32(c.V0 + 4u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 4u, c.V0);
+        uint address1 = c.V0 + 4u;
+        c.V0 = e.ReadU32(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
         // The 2047 bias makes the arithmetic shift by 11 divide by 2048 toward zero: -1 gives 0
         // rather than -1, and 245760 gives 120.
         if ((int)c.V0 < 0)
@@ -93,8 +94,9 @@ public static partial class CastlevaniaChronicles_stage2
 
         if (!limitChosen)
         {
-            c.V0 = e.ReadU32(c.V0 - 22520u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            uint address2 = c.V0 - 22520u;
+            c.V0 = e.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             if ((int)c.V0 < 0)
             {
                 prev = c.V0;
@@ -158,8 +160,9 @@ public static partial class CastlevaniaChronicles_stage2
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 c.V0 = 2148597760u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 5568u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5568u, c.V0);
+                uint address3 = c.V0 - 5568u;
+                c.V0 = e.ReadU32(address3);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
 
                 // A zero word copies the pair from base-28088/-28086 into offsets 12 and 14 of the
                 // record at 0x80110000-5560, then sorts it with third argument 9. A non-zero word
@@ -177,10 +180,12 @@ public static partial class CastlevaniaChronicles_stage2
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V1 = 2147876864u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-                    c.V0 = e.ReadU16(c.V0 - 28088u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
-                    c.V1 = e.ReadU16(c.V1 - 28086u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 28086u, c.V1);
+                    uint address4 = c.V0 - 28088u;
+                    c.V0 = e.ReadU16(address4);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
+                    uint address5 = c.V1 - 28086u;
+                    c.V1 = e.ReadU16(address5);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address5, c.V1);
                     c.A2 = 9u;
                     if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
                     e.WriteU16(c.A0 + 12u, (ushort)c.V0);
@@ -273,8 +278,9 @@ public static partial class CastlevaniaChronicles_stage2
                 if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.T0 + 16448u, c.V0);
                 c.V0 = 2148597760u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 5568u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 5568u, c.V0);
+                uint address6 = c.V0 - 5568u;
+                c.V0 = e.ReadU32(address6);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address6, c.V0);
                 prev = c.A3;
                 c.A3 = (uint)((int)c.A3 >> 31);
                 if (Pgxp.CpuTracking) PgxpCpu.Sra(7, 7, 31, c.A3, prev);
@@ -408,8 +414,9 @@ public static partial class CastlevaniaChronicles_stage2
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                 c.V0 = 2147876864u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 22520u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                uint address7 = c.V0 - 22520u;
+                c.V0 = e.ReadU32(address7);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address7, c.V0);
                 prev = c.V1;
                 c.V1 = c.V1 | 20479u;
                 if (Pgxp.CpuTracking) PgxpCpu.Ori(3, 3, 20479, c.V1, prev);

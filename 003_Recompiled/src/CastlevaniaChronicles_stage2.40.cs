@@ -91,7 +91,7 @@ public static partial class CastlevaniaChronicles_stage2 {
         uint t1;
         // Halfword at 0x8005931C (0x80060000 - 27876). While it is nonzero, no state runs this
         // frame. Only zero versus nonzero matters, so reading it unsigned is enough.
-        c.V0 = mem.ReadU16(c.V0 - 27876); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876, c.V0); }
+        { uint address = c.V0 - 27876; c.V0 = mem.ReadU16(address); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address, c.V0); } }
         if (c.V0 != 0) {
             return true;
         }
@@ -134,7 +134,7 @@ public static partial class CastlevaniaChronicles_stage2 {
         uint t1;
         c.V0 = 0x80060000; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0); }
         c.V1 = mem.ReadU32(c.S1 + 88); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.S1 + 88, c.V1); }
-        c.V0 = mem.ReadU32(c.V0 - 22520); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22520, c.V0); }
+        { uint address = c.V0 - 22520; c.V0 = mem.ReadU32(address); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address, c.V0); } }
         v0t = c.V1;
         t1 = c.V0;
         c.V1 = v0t - t1; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Sub(3, 3, 2, c.V1, v0t, t1); }

@@ -37,8 +37,9 @@ namespace Recompiled
                 {
                     c.V0 = 0x80060000; // lui $v0, 0x8006
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = u.ReadU16(c.V0 - 0x6CE4); // lh $v0, -0x6CE4($v0)
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6CE4, c.V0);
+                    var address = c.V0 - 0x6CE4;
+                    c.V0 = u.ReadU16(address); // lh $v0, -0x6CE4($v0)
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
                     // Only zero versus nonzero is tested, so the sign of the loaded halfword does
                     // not affect the branch.
                     if (c.V0 != 0)

@@ -85,8 +85,9 @@ public static partial class CastlevaniaChronicles_stage2
 block_4:
             c.V1 = _m.ReadU32(c.S1 + 88);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S1 + 88u, c.V1);
-            c.V0 = _m.ReadU32(c.V0 - 22520u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            uint address = c.V0 - 22520u;
+            c.V0 = _m.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             v = c.V1;
             w = c.V0;
             c.V1 = v - w;

@@ -247,8 +247,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) { PgxpCpu.Ori(3, 3, 4, c.V1, __p153); }
                 c.A0 = (uint)(mem.ReadU32((uint)(c.T2 + 120)));
                 if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, c.T2 + 120, c.A0); }
-                c.V0 = (uint)(mem.ReadU32((uint)(c.V0 + 116)));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 116, c.V0); }
+                uint __address1 = (uint)(c.V0 + 116);
+                c.V0 = (uint)(mem.ReadU32(__address1));
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, __address1, c.V0); }
                 uint __p154 = c.T4;
                 uint __p155 = c.V1;
                 c.V1 = (c.T4 + c.V1);
@@ -280,8 +281,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 12, 2, c.V0, __p162, __p163); }
                 mem.WriteU32((uint)(c.T2 + 120), (uint)c.A0);
                 if (Pgxp.CpuTracking) { PgxpCpu.Sw(4, c.T2 + 120, c.A0); }
-                c.V0 = (uint)(mem.ReadU32((uint)(c.V0 + 116)));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 116, c.V0); }
+                uint __address2 = (uint)(c.V0 + 116);
+                c.V0 = (uint)(mem.ReadU32(__address2));
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, __address2, c.V0); }
                 uint __p164 = c.V1;
                 uint __p165 = c.A1;
                 c.V1 = (c.V1 - c.A1);

@@ -313,8 +313,9 @@ namespace Recompiled {
                 c.A0 = ps_memory.ReadU32(c.T2 + 120);
                 if(Pgxp.CpuTracking) PgxpCpu.Lw(4, c.T2 + 120, c.A0);
                 // 0x80103C34: lw        $v0, 0x74($v0)
-                c.V0 = ps_memory.ReadU32(c.V0 + 116);
-                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 116, c.V0);
+                uint address1 = c.V0 + 116;
+                c.V0 = ps_memory.ReadU32(address1);
+                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 // 0x80103C38: addu      $v1, $t4, $v1
                 uint tmp_00103C38 = c.T4;
                 uint tmp_00103C38_b = c.V1;
@@ -359,8 +360,9 @@ namespace Recompiled {
                 ps_memory.WriteU32(c.T2 + 120, c.A0);
                 if(Pgxp.CpuTracking) PgxpCpu.Sw(4, c.T2 + 120, c.A0);
                 // 0x80103C60: lw        $v0, 0x74($v0)
-                c.V0 = ps_memory.ReadU32(c.V0 + 116);
-                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 116, c.V0);
+                uint address2 = c.V0 + 116;
+                c.V0 = ps_memory.ReadU32(address2);
+                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                 // 0x80103C64: subu      $v1, $v1, $a1
                 uint tmp_00103C64 = c.V1;
                 uint tmp_00103C64_b = c.A1;

@@ -24,8 +24,9 @@ public static partial class CastlevaniaChronicles_stage2 {
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, __ctxt.V0);
 
         // lw        $v0, -0x57F8($v0)
-        __ctxt.V0 = ram.ReadU32((__ctxt.V0 - 22520u));
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (__ctxt.V0 - 22520u), __ctxt.V0);
+        uint address = __ctxt.V0 - 22520u;
+        __ctxt.V0 = ram.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, __ctxt.V0);
 
         // ori       $v1, $v1, 0x4FFF
         uint __ctxt_dz0 = __ctxt.V1;

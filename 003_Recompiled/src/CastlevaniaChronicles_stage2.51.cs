@@ -173,8 +173,9 @@ public static void func_80103E34(CpuContext c, IMemory m) {
                     rhs = c.A0;
                     c.V0 = lhs + rhs;
                     if (CpuTracking) PgxpCpu.Add(2, 16, 4, c.V0, lhs, rhs);
-                    c.V0 = (uint)(short)(em.ReadU16((uint)((int)c.V0 + 18)));
-                    if (CpuTracking) PgxpCpu.Lh(2, (uint)((int)c.V0 + 18), c.V0);
+                    uint address = (uint)((int)c.V0 + 18);
+                    c.V0 = (uint)(short)(em.ReadU16(address));
+                    if (CpuTracking) PgxpCpu.Lh(2, address, c.V0);
                     prev_value = c.V0;
                     c.V1 = c.V0 << 1;
                     if (CpuTracking) PgxpCpu.Sll(3, 2, 1, c.V1, prev_value);

@@ -124,8 +124,9 @@ namespace Recompiled {
             CastlevaniaChronicles_main.func_80014754(c, m);
             c.V1 = 2147876864;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V1 = (uint)((short)(pm.ReadU16(c.V1 - 28086)));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 28086, c.V1);
+            uint __address1 = c.V1 - 28086;
+            c.V1 = (uint)((short)(pm.ReadU16(__address1)));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, __address1, c.V1);
             uint __addr_old_39 = c.V0;
             c.V0 = (uint)(c.V0 & 63);
             if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, 63, c.V0, __addr_old_39);
@@ -192,8 +193,9 @@ namespace Recompiled {
                     if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 + 96, c.V0);
                     c.V0 = 2147876864;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((short)(pm.ReadU16(c.V0 - 28088)));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+                    uint __address2 = c.V0 - 28088;
+                    c.V0 = (uint)((short)(pm.ReadU16(__address2)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __address2, c.V0);
                     c.V1 = 1;
                     if (Pgxp.CpuTracking) PgxpCpu.Const(3, c.V1);
                     pm.WriteU32(c.S0 + 116, 0);

@@ -375,11 +375,12 @@ public static partial class CastlevaniaChronicles_stage2
                 goto L0x80104C3C;
             }
             // lhu       $v0, -0x6CE4($v0)
-            c.V0 = e.ReadU16(c.V0 - 27876u);
+            uint address1 = c.V0 - 27876u;
+            c.V0 = e.ReadU16(address1);
             // A nonzero halfword at 0x8005931C freezes movement. Phase 0 then only re-derives its
             // relative position, and phase 1 only follows the offset at 0x80059248/0x8005924A.
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             }
             if (c.V0 == 0u) {
                 // lh        $v0, 0x52($s1)
@@ -576,9 +577,10 @@ public static partial class CastlevaniaChronicles_stage2
                         }
                     }
                     // lh        $v0, -0x6DB8($v0)
-                    c.V0 = (uint)(int)(short)e.ReadU16(c.V0 - 28088u);
+                    uint address2 = c.V0 - 28088u;
+                    c.V0 = (uint)(int)(short)e.ReadU16(address2);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+                        PgxpCpu.Lh(2, address2, c.V0);
                     }
                     // sra       $v1, $v1, 8
                     uint ez = c.V1;
@@ -846,9 +848,10 @@ public static partial class CastlevaniaChronicles_stage2
                         PgxpCpu.Add(2, 2, 3, c.V0, gm, gn);
                     }
                     // lh        $v0, 0x0($v0)
-                    c.V0 = (uint)(int)(short)e.ReadU16(c.V0 + 0x0u);
+                    uint address3 = c.V0 + 0x0u;
+                    c.V0 = (uint)(int)(short)e.ReadU16(address3);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(2, c.V0, c.V0);
+                        PgxpCpu.Lh(2, address3, c.V0);
                     }
                     // sra       $v0, $v0, 7
                     uint go = c.V0;
@@ -1264,9 +1267,10 @@ public static partial class CastlevaniaChronicles_stage2
                         PgxpCpu.Lw(2, c.S1 + 88u, c.V0);
                     }
                     // lw        $v1, -0x57F8($v1)
-                    c.V1 = e.ReadU32(c.V1 - 22520u);
+                    uint address4 = c.V1 - 22520u;
+                    c.V1 = e.ReadU32(address4);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                        PgxpCpu.Lw(3, address4, c.V1);
                     }
                     // slt       $v0, $v0, $v1
                     uint hp = c.V0;
@@ -1325,9 +1329,10 @@ public static partial class CastlevaniaChronicles_stage2
                         PgxpCpu.Lui(2, 2147876864u);
                     }
                     // lw        $v0, -0x57F4($v0)
-                    c.V0 = e.ReadU32(c.V0 - 22516u);
+                    uint address5 = c.V0 - 22516u;
+                    c.V0 = e.ReadU32(address5);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lw(2, c.V0 - 22516u, c.V0);
+                        PgxpCpu.Lw(2, address5, c.V0);
                     }
                     // lw        $a3, 0x98($s1)
                     c.A3 = e.ReadU32(c.S1 + 0x98u);
@@ -2048,9 +2053,10 @@ public static partial class CastlevaniaChronicles_stage2
                         PgxpCpu.Lui(2, 2147876864u);
                     }
                     // lh        $v0, -0x6DB8($v0)
-                    c.V0 = (uint)(int)(short)e.ReadU16(c.V0 - 28088u);
+                    uint address6 = c.V0 - 28088u;
+                    c.V0 = (uint)(int)(short)e.ReadU16(address6);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+                        PgxpCpu.Lh(2, address6, c.V0);
                     }
                     // addu      $v1, $v1, $a1
                     uint jq = c.V1;
@@ -2090,9 +2096,10 @@ public static partial class CastlevaniaChronicles_stage2
                         PgxpCpu.Lui(2, 2147876864u);
                     }
                     // lh        $v0, -0x6DB6($v0)
-                    c.V0 = (uint)(int)(short)e.ReadU16(c.V0 - 28086u);
+                    uint address7 = c.V0 - 28086u;
+                    c.V0 = (uint)(int)(short)e.ReadU16(address7);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+                        PgxpCpu.Lh(2, address7, c.V0);
                     }
                     // sw        $v1, 0x58($s1)
                     e.WriteU32(c.S1 + 0x58u, c.V1);
@@ -2532,9 +2539,10 @@ public static partial class CastlevaniaChronicles_stage2
                     PgxpCpu.Lui(2, 2147876864u);
                 }
                 // lh        $v0, -0x6DB6($v0)
-                c.V0 = (uint)(int)(short)e.ReadU16(c.V0 - 28086u);
+                uint address8 = c.V0 - 28086u;
+                c.V0 = (uint)(int)(short)e.ReadU16(address8);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+                    PgxpCpu.Lh(2, address8, c.V0);
                 }
                 // sw        $v1, 0x9C($s1)
                 e.WriteU32(c.S1 + 0x9Cu, c.V1);
@@ -2611,9 +2619,10 @@ public static partial class CastlevaniaChronicles_stage2
                 PgxpCpu.Lui(2, 2147876864u);
             }
             // lh        $v0, -0x6DB6($v0)
-            c.V0 = (uint)(int)(short)e.ReadU16(c.V0 - 28086u);
+            uint address9 = c.V0 - 28086u;
+            c.V0 = (uint)(int)(short)e.ReadU16(address9);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+                PgxpCpu.Lh(2, address9, c.V0);
             }
             // sw        $v1, 0x58($s1)
             e.WriteU32(c.S1 + 0x58u, c.V1);

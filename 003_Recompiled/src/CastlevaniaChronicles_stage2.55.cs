@@ -189,8 +189,9 @@ public static partial class CastlevaniaChronicles_stage2
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // The signed global halfword is shifted left by 8 and added in. With 0x9C = 0x1200 and
             // an offset of 2, 0x58 becomes 0x1400. A negative offset of -1 subtracts 0x100.
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 0x6DB8u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB8u, c.V0);
+            var address1 = c.V0 - 0x6DB8u;
+            c.V0 = (uint)(short)mem.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             _tmp = c.V1;
             _rt = c.A1;
             c.V1 = _tmp + _rt;
@@ -208,8 +209,9 @@ public static partial class CastlevaniaChronicles_stage2
             if (Pgxp.CpuTracking) PgxpCpu.Add(3, 3, 2, c.V1, _tmp, _rt);
             c.V0 = 0x80060000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 0x6DB6u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB6u, c.V0);
+            var address2 = c.V0 - 0x6DB6u;
+            c.V0 = (uint)(short)mem.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
             mem.WriteU32(c.S1 + 0x58, c.V1);
             if (Pgxp.CpuTracking) PgxpCpu.Sw(3, c.S1 + 0x58, c.V1);
             c.V1 = mem.ReadU32(c.S1 + 0xA0);

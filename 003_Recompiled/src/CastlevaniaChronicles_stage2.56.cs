@@ -319,10 +319,11 @@ public static partial class CastlevaniaChronicles_stage2
             // Camera offsets are signed halfwords at 0x80059248 (X) and 0x8005924A (Y). Shifting
             // by 8 scales them to the 1/256 units of S1+156/160. For example, a camera X of 10
             // adds 2560.
-            c.V0 = (UInt32)(Int16)m.ReadU16((uint)(c.V0 - 28088));
+            uint address1 = (uint)(c.V0 - 28088);
+            c.V0 = (UInt32)(Int16)m.ReadU16(address1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 28088, (uint)c.V0);
+                PgxpCpu.Lh(2, address1, (uint)c.V0);
             }
             uint prev_v1_4286 = c.V1;
             uint prev_a1_4287 = c.A1;
@@ -359,10 +360,11 @@ public static partial class CastlevaniaChronicles_stage2
             {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = (UInt32)(Int16)m.ReadU16((uint)(c.V0 - 28086));
+            uint address2 = (uint)(c.V0 - 28086);
+            c.V0 = (UInt32)(Int16)m.ReadU16(address2);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 28086, (uint)c.V0);
+                PgxpCpu.Lh(2, address2, (uint)c.V0);
             }
             m.WriteU32((c.S1 + 88), c.V1);
             if (Pgxp.CpuTracking)

@@ -199,7 +199,7 @@ c.V0 = e.ReadU32(((c.A1 + 4294939384U) + 0U)); if (Pgxp.CpuTracking) PgxpCpu.Lw(
 // 0x8010111C: lw       $v1, -0x15C0($s0)
 c.V1 = e.ReadU32(((c.S0 + 4294961728U) + 0U)); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, (c.S0 + 4294961728U) + 0U, c.V1);
 // 0x80101120: lw       $a0, -0x6DB4($a0)
-c.A0 = e.ReadU32(((c.A0 + 4294939212U) + 0U)); if (Pgxp.CpuTracking) PgxpCpu.Lw(4, (c.A0 + 4294939212U) + 0U, c.A0);
+{ uint address = (c.A0 + 4294939212U) + 0U; c.A0 = e.ReadU32(address); if (Pgxp.CpuTracking) PgxpCpu.Lw(4, address, c.A0); }
 // 0x80101124: addiu    $v0, $v0, 0x1
 t = c.V0; c.V0 = c.V0 + 1U; if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)1, c.V0, t);
 // 0x80101128: addu     $v1, $v1, $a0

@@ -612,9 +612,10 @@ public static partial class CastlevaniaChronicles_stage2
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(3,c.V1);
             }
-            c.V1 = memory.ReadU32(c.V1 - 0x57f4U);
+            uint address1 = c.V1 - 0x57f4U;
+            c.V1 = memory.ReadU32(address1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(3,c.V1 - 0x57f4U,c.V1);
+                PgxpCpu.Lw(3,address1,c.V1);
             }
             src = c.V0;
             c.V0 = c.V0 | 0x7fffU;
@@ -674,9 +675,10 @@ public static partial class CastlevaniaChronicles_stage2
             FinishActiveState(c, m);
             return;
         }
-        c.V0 = memory.ReadU16(c.V0 - 0x6ce4U);
+        uint address2 = c.V0 - 0x6ce4U;
+        c.V0 = memory.ReadU16(address2);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2,c.V0 - 0x6ce4U,c.V0);
+            PgxpCpu.Lh(2,address2,c.V0);
         }
         if (c.V0 != 0) {
             FinishActiveState(c, m);
@@ -872,9 +874,10 @@ public static partial class CastlevaniaChronicles_stage2
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lh(4,c.S3 + 0x7cU,c.A0);
             }
-            c.V1 = memory.ReadU32(c.V1 - 0x6d18U);
+            uint address3 = c.V1 - 0x6d18U;
+            c.V1 = memory.ReadU32(address3);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(3,c.V1 - 0x6d18U,c.V1);
+                PgxpCpu.Lw(3,address3,c.V1);
             }
             lhs = c.SP;
             rhs = c.A0;
@@ -947,9 +950,10 @@ public static partial class CastlevaniaChronicles_stage2
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Move(2,6,c.V0);
             }
-            c.V0 = (uint)(short)memory.ReadU16(c.V0 + 0x20U);
+            uint address4 = c.V0 + 0x20U;
+            c.V0 = (uint)(short)memory.ReadU16(address4);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2,c.V0 + 0x20U,c.V0);
+                PgxpCpu.Lh(2,address4,c.V0);
             }
             lhs = c.V0;
             rhs = c.V1;
@@ -1362,9 +1366,10 @@ public static partial class CastlevaniaChronicles_stage2
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lw(2,c.S1 + 0x58U,c.V0);
                 }
-                c.V1 = memory.ReadU32(c.V1 - 0x6d18U);
+                uint address5 = c.V1 - 0x6d18U;
+                c.V1 = memory.ReadU32(address5);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(3,c.V1 - 0x6d18U,c.V1);
+                    PgxpCpu.Lw(3,address5,c.V1);
                 }
                 src = c.V0;
                 c.V0 = c.V0 - 0x280U;

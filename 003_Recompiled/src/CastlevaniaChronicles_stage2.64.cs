@@ -33,8 +33,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 0x80060000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V1 = mem.ReadU32(c.V1 - 22516u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22516u, c.V1);
+            uint address1 = c.V1 - 22516u;
+            c.V1 = mem.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address1, c.V1);
             tmp_32 = c.V0;
             c.V0 = c.V0 | 0X7FFF;
             if (Pgxp.CpuTracking) PgxpCpu.Ori(2, 2, 0X7FFF, c.V0, tmp_32);
@@ -123,8 +124,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                 mem.WriteU32((uint)((int)(c.A2) + (short)(0X5C)), c.A0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(4, (uint)((int)(c.A2) + (short)(0X5C)), c.A0);
-                c.V1 = mem.ReadU32(c.V1 - 22520u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                uint address2 = c.V1 - 22520u;
+                c.V1 = mem.ReadU32(address2);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address2, c.V1);
                 tmp_32 = c.V0;
                 rhs = c.V1;
                 c.V0 = (int)tmp_32 < (int)rhs ? 1u : 0;

@@ -13,11 +13,12 @@ namespace Recompiled
         {
             PSMemory e = (PSMemory)m;
             // The uint add wraps, so adding 0xffffa80c reads 0x57F4 below the caller's V1.
-            c.V1 = e.ReadU32(c.V1 + 0xffffa80c);
+            uint address1 = c.V1 + 0xffffa80c;
+            c.V1 = e.ReadU32(address1);
             // Every Pgxp call repeats the MIPS operation just above it for the PGXP tracker, with
             // the same register numbers and values. The tN temporaries hold the old operand values
             // it needs, so a change to one line must be matched in its tracker line.
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 + 0xffffa80c, c.V1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address1, c.V1);
             uint t0 = c.V0;
             // Setting the low 15 bits turns the caller's V0 into the top of its 0x8000 block. For
             // example, 0x10000 becomes 0x17FFF.
@@ -117,8 +118,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                 e.WriteU32((uint)(c.A2 + 0x5c), c.A0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(4, (uint)(c.A2 + 0x5c), c.A0);
-                c.V1 = e.ReadU32((uint)(c.V1 + 0xffffa808));
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, (uint)(c.V1 + 0xffffa808), c.V1);
+                uint address2 = (uint)(c.V1 + 0xffffa808);
+                c.V1 = e.ReadU32(address2);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address2, c.V1);
                 uint t5 = (uint)c.V0;
                 uint t8_1 = (uint)c.V1;
                 c.V0 = (int)t5 < (int)t8_1 ? 1u : 0u;

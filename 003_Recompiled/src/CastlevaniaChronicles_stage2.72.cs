@@ -423,8 +423,9 @@ namespace Recompiled
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                         c.V1 = 2147876864u;
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-                        c.V1 = mem.ReadU32(c.V1 - 22516u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22516u, c.V1);
+                        uint address1 = c.V1 - 22516u;
+                        c.V1 = mem.ReadU32(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address1, c.V1);
                         prev = c.V0;
                         c.V0 = c.V0 | 32767u;
                         if (Pgxp.CpuTracking) PgxpCpu.Ori(2, 2, 32767, c.V0, prev);
@@ -571,8 +572,9 @@ namespace Recompiled
                             // The halfword at base − 27876 must be zero for the state machine and
                             // segment layout to run. func_80107068 below is still called either
                             // way.
-                            c.V0 = mem.ReadU16(c.V0 - 27876u);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                            uint address2 = c.V0 - 27876u;
+                            c.V0 = mem.ReadU16(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                             if (c.V0 == 0)
                             {
                                 bool writeTimer = false;
@@ -647,8 +649,9 @@ namespace Recompiled
                                         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                                         c.V1 = mem.ReadU32(c.S1 + 88u);
                                         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S1 + 88u, c.V1);
-                                        c.V0 = mem.ReadU32(c.V0 - 22520u);
-                                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                        uint address3 = c.V0 - 22520u;
+                                        c.V0 = mem.ReadU32(address3);
+                                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                                         lhs = c.V1;
                                         rhs = c.V0;
                                         c.V1 = lhs - rhs;
@@ -1063,8 +1066,9 @@ namespace Recompiled
                                     prev = c.A0;
                                     c.V1 = c.A0 + 1u;
                                     if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 4, 1, c.V1, prev);
-                                    c.V0 = mem.ReadU32(c.V0);
-                                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                                    uint address4 = c.V0;
+                                    c.V0 = mem.ReadU32(address4);
+                                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
                                     c.A0 = c.V1;
                                     if (Pgxp.CpuTracking) PgxpCpu.Move(4, 3, c.A0);
                                     prev = c.V0;

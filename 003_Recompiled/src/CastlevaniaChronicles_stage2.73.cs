@@ -187,8 +187,9 @@ public static partial class CastlevaniaChronicles_stage2 {
             t9 = (uint) c.A0;
             c.V1 = (uint) (c.A0 + 1);
             if (CpuTracking) Addi(3, 4, unchecked((short)1), unchecked((uint)c.V1), (uint)t9);
-            c.V0 = e.ReadU32((uint) (c.V0 + 0));
-            if (CpuTracking) Lw(2, c.V0, unchecked((uint)c.V0));
+            var _address = (uint) (c.V0 + 0);
+            c.V0 = e.ReadU32(_address);
+            if (CpuTracking) Lw(2, _address, unchecked((uint)c.V0));
             c.A0 = c.V1;
             if (CpuTracking) Move(4, 3, unchecked((uint)c.A0));
             {

@@ -139,8 +139,9 @@ public static partial class CastlevaniaChronicles_stage2 {
             var index = c.A0;
             c.V1 = c.A0 + 1;
             if (Pgxp.CpuTracking) { PgxpCpu.Addi(3, 4, 1, c.V1, index); }
-            c.V0 = e.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0, c.V0); }
+            var address = c.V0;
+            c.V0 = e.ReadU32(address);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); }
             c.A0 = c.V1;
             if (Pgxp.CpuTracking) { PgxpCpu.Move(4, 3, c.A0); }
             var entry = c.V0;

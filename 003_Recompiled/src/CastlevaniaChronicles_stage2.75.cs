@@ -81,9 +81,10 @@ public static partial class CastlevaniaChronicles_stage2 {
             if (Pgxp.Pgxp.CpuTracking) {
                 Pgxp.PgxpCpu.Addi(3, 4, 1, c.V1, c.A0);
             }
-            c.V0 = _Memory.ReadU32(c.V0);
+            uint address = c.V0;
+            c.V0 = _Memory.ReadU32(address);
             if (Pgxp.Pgxp.CpuTracking) {
-                Pgxp.PgxpCpu.Lw(2, c.V0, c.V0);
+                Pgxp.PgxpCpu.Lw(2, address, c.V0);
             }
             c.A0 = c.V1;
             if (Pgxp.Pgxp.CpuTracking) {

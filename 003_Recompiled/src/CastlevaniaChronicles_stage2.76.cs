@@ -46,8 +46,9 @@ public static partial class CastlevaniaChronicles_stage2
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 5, 2, c.V0, c.A1, rhs);
             c.V1 = c.A0 + 1;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 4, (short)1, c.V1, c.A0);
-            c.V0 = mem.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            var address = c.V0;
+            c.V0 = mem.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             c.A0 = c.V1;
             if (Pgxp.CpuTracking) PgxpCpu.Move(4, 3, c.A0);
             c.V1 = c.V0 << 1;

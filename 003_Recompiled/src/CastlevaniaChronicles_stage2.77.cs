@@ -617,10 +617,11 @@ public static partial class CastlevaniaChronicles_stage2
                     {
                         PgxpCpu.Lui(2, cpu.V0);
                     }
-                    cpu.V0 = ps.ReadU32(cpu.V0 - 27912u);
+                    uint address = cpu.V0 - 27912u;
+                    cpu.V0 = ps.ReadU32(address);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(2, cpu.V0 - 27912u, cpu.V0);
+                        PgxpCpu.Lw(2, address, cpu.V0);
                     }
                     uint ebh = cpu.V0;
                     cpu.V0 = cpu.V0 & 1u;

@@ -113,8 +113,9 @@ public static partial class CastlevaniaChronicles_stage2
             CastlevaniaChronicles_main.func_80014754(c, m);
             c.V1 = 2147876864;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V1 = (uint)(short)mem.ReadU16(c.V1 - 28088);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 28088, c.V1);
+            uint address1 = c.V1 - 28088;
+            c.V1 = (uint)(short)mem.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
             uint oldV0_6 = c.V0;
             // Only the low byte of the result is used. It is offset by a signed 16-bit global and
             // scaled by 256. For example, a result of 4660 gives 52, and with a global of 100 the
@@ -219,8 +220,9 @@ public static partial class CastlevaniaChronicles_stage2
             // slot in A0. Any change that call makes is what gets compared.
             c.V1 = mem.ReadU32(c.S0 + 88);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88, c.V1);
-            c.V0 = mem.ReadU32(c.V0 - 22520);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+            uint address2 = c.V0 - 22520;
+            c.V0 = mem.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             uint orig_V0_v1 = c.V0;
             uint orig_V1_v1 = c.V1;
             // The compare is signed. Byte 6 becomes 0 when the global word is below the slot's +88

@@ -84,8 +84,9 @@ namespace Recompiled
             // The +0x58 word must be read before the next load replaces A1 with the +0x5C word.
             c.A0 = e.ReadU32(c.A1 + 0x58);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 0x58, c.A0);
-            c.A1 = e.ReadU32(c.A1 + 0x5C);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x5C, c.A1);
+            uint address1 = c.A1 + 0x5C;
+            c.A1 = e.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address1, c.A1);
             uint var_80108DA8 = c.SP;
             c.A3 = c.SP + 0x3C;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, unchecked((short)0x3C), c.A3, var_80108DA8);
@@ -179,8 +180,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 0x22, c.V0);
             c.A0 = e.ReadU32(c.A1 + 0x58);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 0x58, c.A0);
-            c.A1 = e.ReadU32(c.A1 + 0x5C);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x5C, c.A1);
+            uint address2 = c.A1 + 0x5C;
+            c.A1 = e.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address2, c.A1);
             uint var_80108E84 = c.SP;
             c.A3 = c.SP + 0x3C;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, unchecked((short)0x3C), c.A3, var_80108E84);
@@ -264,8 +266,9 @@ namespace Recompiled
             // which is then read back from SP+0x38 regardless.
             c.A0 = e.ReadU32(c.A1 + 0x58);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 0x58, c.A0);
-            c.A1 = e.ReadU32(c.A1 + 0x5C);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x5C, c.A1);
+            uint address3 = c.A1 + 0x5C;
+            c.A1 = e.ReadU32(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address3, c.A1);
             uint var_80108E84 = c.SP;
             c.A3 = c.SP + 0x3C;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, unchecked((short)0x3C), c.A3, var_80108E84);

@@ -196,7 +196,7 @@ public static partial class CastlevaniaChronicles_stage2
             {
                     Poll(c, m);
                 c.V0 = c.A0 + c.A1; if (Pgxp.CpuTracking) Add(2, 4, 5, c.V0, c.A0, c.A1);
-                c.V0 = (uint)(short)e.ReadU16(c.V0 + 18); if (Pgxp.CpuTracking) Lh(2, c.V0 + 18, c.V0);
+                { var address = c.V0 + 18; c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
                 c.V1 = c.V0 << 1; if (Pgxp.CpuTracking) Sll(3, 2, 1, c.V1, c.V0);
                 prev = c.V1;
                 c.V1 = c.V1 + c.V0; if (Pgxp.CpuTracking) Add(3, 3, 2, c.V1, prev, c.V0);

@@ -34,10 +34,11 @@ public static partial class CastlevaniaChronicles_stage2
         mem.WriteU32(c.SP + 16, c.RA);
         if (Pgxp.CpuTracking) PgxpCpu.Sw(31, c.SP + 16, c.RA);
         // 80109C20: lw        $a0, 0x7C($a0)
-        c.A0 = mem.ReadU32(c.A0 + 124);
+        uint address = c.A0 + 124;
+        c.A0 = mem.ReadU32(address);
         // A0 is replaced by the index stored at offset 124; the incoming record pointer is not
         // kept.
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A0 + 124, c.A0);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(4, address, c.A0);
         // 80109C24: addiu     $v1, $v1, -0x168C
         _t0 = c.V1;
         // Entry table base: 0x80100000 - 0x168C = 0x800FE974.

@@ -161,8 +161,9 @@ namespace Recompiled
                                     if (Pgxp.CpuTracking) { PgxpCpu.Move(6, 0, c.A2); }
                                     c.A1 = e.ReadU16(c.A3 + 2u); // lh $a1, 2($a3)
                                     if (Pgxp.CpuTracking) { PgxpCpu.Lh(5, c.A3 + 2u, c.A1); }
-                                    c.A3 = e.ReadU16(c.A3 + 4u); // lh $a3, 4($a3)
-                                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, c.A3 + 4u, c.A3); }
+                                    uint address = c.A3 + 4u;
+                                    c.A3 = e.ReadU16(address); // lh $a3, 4($a3)
+                                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(7, address, c.A3); }
                                     uint soundIn = c.A1;
                                     // A1 = (parameter + 0xF00) << 8. For example, parameter 5
                                     // gives 0xF05, then 0xF0500.

@@ -61,8 +61,9 @@ namespace Recompiled
             }
             c.V0 = 2147876864;
             if (Pgxp.CpuTracking){PgxpCpu.Lui(2, c.V0);}
-            c.V0 = (uint)(short)e.ReadU16(c.V0 - 28088u);
-            if (Pgxp.CpuTracking){PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);}
+            uint address1 = c.V0 - 28088u;
+            c.V0 = (uint)(short)e.ReadU16(address1);
+            if (Pgxp.CpuTracking){PgxpCpu.Lh(2, address1, c.V0);}
             uint unshifted = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);
             if (Pgxp.CpuTracking){PgxpCpu.Sra(3, 3, 8, c.V1, unshifted);}
@@ -275,8 +276,9 @@ namespace Recompiled
                             // next 6-byte entry.
                             e.WriteU32(c.S3+132, c.A1);
                             if (Pgxp.CpuTracking){PgxpCpu.Sw(5, c.S3+132, c.A1);}
-                            c.V0 = e.ReadU16(c.V0);
-                            if (Pgxp.CpuTracking){PgxpCpu.Lh(2, c.V0, c.V0);}
+                            uint address2 = c.V0;
+                            c.V0 = e.ReadU16(address2);
+                            if (Pgxp.CpuTracking){PgxpCpu.Lh(2, address2, c.V0);}
                             if (c.A1 == c.V0)
                             {
                                 c.V1 = 2147876864;
@@ -378,8 +380,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking){PgxpCpu.Lui(3, c.V1);}
                     c.V0 = e.ReadU32(c.A0 - 5568u);
                     if (Pgxp.CpuTracking){PgxpCpu.Lw(2, c.A0 - 5568u, c.V0);}
-                    c.V1 = e.ReadU32(c.V1 - 28084u);
-                    if (Pgxp.CpuTracking){PgxpCpu.Lw(3, c.V1 - 28084u, c.V1);}
+                    uint address3 = c.V1 - 28084u;
+                    c.V1 = e.ReadU32(address3);
+                    if (Pgxp.CpuTracking){PgxpCpu.Lw(3, address3, c.V1);}
                     uint scroll = c.V0;
                     uint delta = c.V1;
                     // The shared scroll word at +(-5568) advances by the current speed, after any

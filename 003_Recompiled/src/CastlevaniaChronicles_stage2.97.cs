@@ -247,8 +247,9 @@ namespace Recompiled {
                             // entry.
                             e.WriteU32(c.S3 + 132, c.A1);
                             if (Pgxp.CpuTracking) PgxpCpu.Sw(5, c.S3 + 132, c.A1);
-                            c.V0 = e.ReadU16(c.V0);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                            uint address1 = c.V0;
+                            c.V0 = e.ReadU16(address1);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                             // On a match func_80109C18 runs with the state block, then the index
                             // moves to the next entry. The counter is not touched here.
                             if (c.A1 != c.V0) {
@@ -337,8 +338,9 @@ namespace Recompiled {
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                     c.V0 = e.ReadU32(c.A0 - 5568);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.A0 - 5568, c.V0);
-                    c.V1 = e.ReadU32(c.V1 - 28084);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 28084, c.V1);
+                    uint address2 = c.V1 - 28084;
+                    c.V1 = e.ReadU32(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address2, c.V1);
                     accum = c.V0;
                     step = c.V1;
                     c.V0 = accum + step;

@@ -222,8 +222,9 @@ public static partial class CastlevaniaChronicles_stage2 {
                     }
                     // Each frame in state 0 adds the word at 0x8005924C to +92. This happens
                     // whether or not either call above ran.
-                    c.V0 = memory.ReadU32(c.V0 - 28084);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 28084, c.V0);
+                    uint address = c.V0 - 28084;
+                    c.V0 = memory.ReadU32(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                     ntmp = c.V1;
                     qtmp = c.V0;
                     c.V1 = ntmp + qtmp;

@@ -317,7 +317,7 @@ namespace Recompiled
                         }
                         // Halfword at 0x8005931C (0x80060000 - 27876). While it is nonzero,
                         // neither the countdown below nor the +14 counter at the end advances.
-                        c.V0 = mem.ReadU16(c.V0 - 27876u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0); // LH
+                        { uint address = c.V0 - 27876u; c.V0 = mem.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); } // LH
                         if (c.V0 != 0u)
                         {
                             c.A0 = 0x80120000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(4, c.A0); // LUI
@@ -369,7 +369,7 @@ namespace Recompiled
                 func_8010C690(c, m); // JAL
                 c.V0 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0); // LUI
                 // Same gate as in state 0: the +14 counter holds while this halfword is nonzero.
-                c.V0 = mem.ReadU16(c.V0 - 27876u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0); // LH
+                { uint address = c.V0 - 27876u; c.V0 = mem.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); } // LH
                 if (c.V0 == 0U)
                 {
                     c.V0 = mem.ReadU16(c.S3 + 14u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S3 + 14u, c.V0); // LH

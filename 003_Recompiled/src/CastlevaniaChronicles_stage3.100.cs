@@ -250,8 +250,9 @@ public static partial class CastlevaniaChronicles_stage3 {
                 // Three passes, for the records at S4+116, S4+132 and S4+148.
                 while (true) {
                     Interrupts.Poll(c, m);
-                    c.V0 = ev.ReadU32(c.V0 + 116);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (uint)(c.V0 + 116), c.V0);
+                    uint _address1 = c.V0 + 116;
+                    c.V0 = ev.ReadU32(_address1);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address1, c.V0);
                     // Adding 15 to a negative value makes the shift below round toward zero, like
                     // a signed divide by 16.
                     if ((int)(c.V0) >= 0) {
@@ -305,8 +306,9 @@ public static partial class CastlevaniaChronicles_stage3 {
                     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 30, c.V1);
                     c.A0 = ev.ReadU32(c.S0 + 116);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(4, (uint)(c.S0 + 116), c.A0);
-                    c.A1 = ev.ReadU32(c.A1 + 116);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(5, (uint)(c.A1 + 116), c.A1);
+                    uint _address2 = c.A1 + 116;
+                    c.A1 = ev.ReadU32(_address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(5, _address2, c.A1);
                     uint _preS0 = c.S0;
                     // S0 advances only after its x word has been read.
                     c.S0 = c.S0 + 16;

@@ -65,10 +65,11 @@ public static partial class CastlevaniaChronicles_stage3
         {
             PgxpCpu.Lw(3, c.S0 + 92u, c.V1);
         }
-        c.V0 = mem.ReadU32(c.V0 + 4u);
+        uint address = c.V0 + 4u;
+        c.V0 = mem.ReadU32(address);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(2, c.V0 + 4u, c.V0);
+            PgxpCpu.Lw(2, address, c.V0);
         }
         uint temp__v1 = c.V1;
         c.V1 = c.V1 - 2048u;

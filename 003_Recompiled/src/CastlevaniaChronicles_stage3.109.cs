@@ -218,9 +218,10 @@ public static partial class CastlevaniaChronicles_stage3 {
                 PgxpCpu.InvalidateMem(c.S0 + 3u, 0u);
             }
             // 0x80060000 - 22520 is 0x8005A808, the same block that func_80109A78 fills.
-            c.V0 = p.ReadU32(c.V0 - 22520u);
+            uint address = c.V0 - 22520u;
+            c.V0 = p.ReadU32(address);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
             }
             c.V1 = p.ReadU32(c.S0 + 88u);
             if (Pgxp.CpuTracking) {

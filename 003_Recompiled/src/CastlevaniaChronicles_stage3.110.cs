@@ -69,8 +69,9 @@ public static partial class CastlevaniaChronicles_stage3
         // the base for both.
         c.A0 = mem.ReadU32((c.A1 + 88));
         if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 88, c.A0);
-        c.A1 = mem.ReadU32((c.A1 + 92));
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 92, c.A1);
+        uint address = c.A1 + 92;
+        c.A1 = mem.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
         uint addu_0 = c.SP;
         c.A3 = c.SP + 60;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, (short)60, c.A3, addu_0);

@@ -190,8 +190,9 @@ public static partial class CastlevaniaChronicles_stage3
 		if (Pgxp.CpuTracking) Sw(5, c.S2 + 0x58, c.A1);
 		e.WriteU32(c.S2 + 0x5C, c.A0);
 		if (Pgxp.CpuTracking) Sw(4, c.S2 + 0x5C, c.A0);
-		c.V0 = e.ReadU32(c.V0 - 0x57F8);
-		if (Pgxp.CpuTracking) Lw(2, c.V0 - 0x57F8, c.V0);
+		uint address = c.V0 - 0x57F8;
+		c.V0 = e.ReadU32(address);
+		if (Pgxp.CpuTracking) Lw(2, address, c.V0);
 		c.V1 = c.A1;
 		if (Pgxp.CpuTracking) Move(3, 5, c.V1);
 		lhs = c.V0;

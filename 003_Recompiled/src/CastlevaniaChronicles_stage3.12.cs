@@ -455,8 +455,9 @@ public unsafe static partial class CastlevaniaChronicles_stage3
                             // of its upper 16 bits set never matches.
                             ctx.V1 = mem.ReadU16(ctx.S1 + 0x36u);
                             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, ctx.S1 + 54, ctx.V1);
-                            ctx.V0 = mem.ReadU32(ctx.V0 + 0x18u);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 + 24, ctx.V0);
+                            uint address1 = ctx.V0 + 0x18u;
+                            ctx.V0 = mem.ReadU32(address1);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, ctx.V0);
                             if (ctx.V1 != ctx.V0)
                             {
                                 ctx.A0 = 0x3C0u;
@@ -513,8 +514,9 @@ public unsafe static partial class CastlevaniaChronicles_stage3
                             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, ctx.V0, _tmp, _start);
                             ctx.V1 = mem.ReadU16(ctx.S1 + 0x36u);
                             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, ctx.S1 + 54, ctx.V1);
-                            ctx.V0 = mem.ReadU32(ctx.V0 + 0x30u);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 + 48, ctx.V0);
+                            uint address2 = ctx.V0 + 0x30u;
+                            ctx.V0 = mem.ReadU32(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, ctx.V0);
                             if (ctx.V1 != ctx.V0)
                             {
                                 ctx.A0 = 0x3C0u;
@@ -705,8 +707,9 @@ public unsafe static partial class CastlevaniaChronicles_stage3
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, ctx.V0, _tmp, _start);
                         ctx.V1 = mem.ReadU16(ctx.S1 + 0x406Au);
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(3, ctx.S1 + 16490, ctx.V1);
-                        ctx.V0 = mem.ReadU32(ctx.V0 + 0x48u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 + 72, ctx.V0);
+                        uint address3 = ctx.V0 + 0x48u;
+                        ctx.V0 = mem.ReadU32(address3);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, ctx.V0);
                         if (ctx.V1 != ctx.V0)
                         {
                             ctx.A0 = 0x3D0u;
@@ -759,8 +762,9 @@ public unsafe static partial class CastlevaniaChronicles_stage3
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, ctx.V0, _tmp, _start);
                         ctx.V1 = mem.ReadU16(ctx.S1 + 0x406Au);
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(3, ctx.S1 + 16490, ctx.V1);
-                        ctx.V0 = mem.ReadU32(ctx.V0 + 0xC8u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 + 200, ctx.V0);
+                        uint address4 = ctx.V0 + 0xC8u;
+                        ctx.V0 = mem.ReadU32(address4);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, ctx.V0);
                         if (ctx.V1 != ctx.V0)
                         {
                             ctx.A0 = 0x3D0u;
@@ -812,8 +816,9 @@ public unsafe static partial class CastlevaniaChronicles_stage3
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, ctx.V0, _tmp, _start);
                         ctx.V1 = mem.ReadU16(ctx.S1 + 0x406Au);
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(3, ctx.S1 + 16490, ctx.V1);
-                        ctx.V0 = mem.ReadU32(ctx.V0 + 0x198u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 + 408, ctx.V0);
+                        uint address5 = ctx.V0 + 0x198u;
+                        ctx.V0 = mem.ReadU32(address5);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address5, ctx.V0);
                         if (ctx.V1 != ctx.V0)
                         {
                             ctx.A0 = 0x3D0u;
@@ -865,8 +870,9 @@ public unsafe static partial class CastlevaniaChronicles_stage3
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, ctx.V0, _tmp, _start);
                         ctx.V1 = mem.ReadU16(ctx.S1 + 0x406Au);
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(3, ctx.S1 + 16490, ctx.V1);
-                        ctx.V0 = mem.ReadU32(ctx.V0 + 0x1C0u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 + 448, ctx.V0);
+                        uint address6 = ctx.V0 + 0x1C0u;
+                        ctx.V0 = mem.ReadU32(address6);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address6, ctx.V0);
                         if (ctx.V1 != ctx.V0)
                         {
                             ctx.A0 = 0x3D0u;

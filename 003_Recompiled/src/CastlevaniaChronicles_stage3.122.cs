@@ -233,8 +233,9 @@ public static void func_8010AA4C(CpuContext c, IMemory m) {
                 } else {
                     c.V0 = 2147876864u;
                     if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-                    c.V0 = e.ReadU32(c.V0 - 22520);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 22520, c.V0); }
+                    uint address1 = c.V0 - 22520;
+                    c.V0 = e.ReadU32(address1);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address1, c.V0); }
                     c.V1 = e.ReadU32(c.S2 + 88);
                     if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S2 + 88, c.V1); }
                     prev = c.V0;
@@ -348,8 +349,9 @@ public static void func_8010AA4C(CpuContext c, IMemory m) {
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             // A nonzero global halfword skips every state step and goes to the final pass. It is
             // only compared with zero, so reading it signed or unsigned gives the same branch.
-            c.V0 = e.ReadU16(c.V0 - 27876);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 27876, c.V0); }
+            uint address2 = c.V0 - 27876;
+            c.V0 = e.ReadU16(address2);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
             if (c.V0 != 0) {
                 // A1 is cleared on both arms because the final pass uses it as its counter.
                 c.A1 = 0;
@@ -880,8 +882,9 @@ public static void func_8010AA4C(CpuContext c, IMemory m) {
                         prev = c.V0;
                         c.V0 = c.S2 + c.V0;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 18, 2, c.V0, c.S2, prev); }
-                        c.V0 = (u32)(s32)(s16)e.ReadU16(c.V0 + 116);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 116, c.V0); }
+                        uint address3 = c.V0 + 116;
+                        c.V0 = (u32)(s32)(s16)e.ReadU16(address3);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
                         c.V1 = c.V0 << 1;
                         if (Pgxp.CpuTracking) { PgxpCpu.Sll(3, 2, 1, c.V1, c.V0); }
                         prev = c.V1;

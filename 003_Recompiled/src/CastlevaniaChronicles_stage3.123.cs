@@ -81,8 +81,9 @@ L_SlotChecked:
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 // A nonzero halfword global skips all phase and movement work; only the +0x2 = 255
                 // pass at the end runs.
-                c.V0 = memory.ReadU16(c.V0 - 27876);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                uint address1 = c.V0 - 27876;
+                c.V0 = memory.ReadU16(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                 if (c.V0 != 0) {
                     c.A1 = 0;
                     if (Pgxp.CpuTracking) PgxpCpu.Move(5, 0, c.A1);
@@ -664,8 +665,9 @@ L_NextEntry:
                             uint r152 = c.V0;
                             c.V0 = r151 + r152;
                             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 18, 2, c.V0, r151, r152);
-                            c.V0 = (uint)(short)memory.ReadU16(c.V0 + 0x74);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 0x74, c.V0);
+                            uint address2 = c.V0 + 0x74;
+                            c.V0 = (uint)(short)memory.ReadU16(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                             uint r153 = c.V0;
                             c.V1 = c.V0 << 1;
                             if (Pgxp.CpuTracking) PgxpCpu.Sll(3, 2, 1, c.V1, r153);

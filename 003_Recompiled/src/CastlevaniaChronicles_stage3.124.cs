@@ -45,10 +45,11 @@ namespace Recompiled
             }
             // ReadU16 zero-extends while the tracker is told Lh, but the value is only tested
             // against zero, so both give the same branch.
-            c.V0 = memory.ReadU16(c.V0 - 27876);
+            uint address1 = c.V0 - 27876;
+            c.V0 = memory.ReadU16(address1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             }
             // updateSlots is cleared only when the gate is zero and S2+9 is zero. That path skips
             // both the phase step and the marker loop.
@@ -2521,10 +2522,11 @@ namespace Recompiled
                                         PgxpCpu.Add(2, 18, 2, c.V0, lhs, rhs);
                                     }
                                 }
-                                c.V0 = (uint)(short)memory.ReadU16(c.V0 + 116);
+                                uint address2 = c.V0 + 116;
+                                c.V0 = (uint)(short)memory.ReadU16(address2);
                                 if (Pgxp.CpuTracking)
                                 {
-                                    PgxpCpu.Lh(2, c.V0 + 116, c.V0);
+                                    PgxpCpu.Lh(2, address2, c.V0);
                                 }
                                 {
                                     uint src = c.V0;

@@ -20,9 +20,10 @@ public static partial class CastlevaniaChronicles_stage3 {
                 PgxpCpu.Add(2, 18, 2, c.V0, tmp_pgxp_0, tmp_pgxp_1);
         }
         // The halfword is sign-extended, so a negative index gives a record below A1.
-        c.V0 = (uint)(short)ram.ReadU16(c.V0 + 116U);
+        uint address = c.V0 + 116U;
+        c.V0 = (uint)(short)ram.ReadU16(address);
         if (Pgxp.CpuTracking)
-            PgxpCpu.Lh(2, c.V0 + 116U, c.V0);
+            PgxpCpu.Lh(2, address, c.V0);
         {
             uint tmp_pgxp_0 = c.V0;
             // Together with the next four steps this computes S0 = A1 + index * 180 (3x, then 48x

@@ -277,8 +277,9 @@ public static partial class CastlevaniaChronicles_stage3
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 29, 2, c.V0, c.SP, _s208);
                             c.V1 = ps.ReadU16(c.S1 + 54);
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, (c.S1 + 54), c.V1);
-                            c.V0 = ps.ReadU32(c.V0 + 24);
-                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 + 24), c.V0);
+                            var address1 = c.V0 + 24;
+                            c.V0 = ps.ReadU32(address1);
+                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address1, c.V0);
                             c.A0 = 0x3C0;
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Const(4, c.A0);
                             // An entry's halfword is compared with each of the 5 words at SP+24. A
@@ -324,8 +325,9 @@ public static partial class CastlevaniaChronicles_stage3
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, (c.S1 + 54), c.V1);
                             // The second pass uses the 5-word table at SP+48 and y = 240, with the
                             // same x.
-                            c.V0 = ps.ReadU32(c.V0 + 48);
-                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 + 48), c.V0);
+                            var address2 = c.V0 + 48;
+                            c.V0 = ps.ReadU32(address2);
+                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, c.V0);
                             c.A0 = 0x3C0;
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Const(4, c.A0);
                             if (c.V1 == c.V0)
@@ -485,8 +487,9 @@ public static partial class CastlevaniaChronicles_stage3
                         // with y = 9, SP+200 (51) with y = 10, SP+408 (10) with y = 11 and SP+448
                         // (5) with y = 12. Each pass compares against the values left by the one
                         // before it.
-                        c.V0 = ps.ReadU32(c.V0 + 72);
-                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 + 72), c.V0);
+                        var address3 = c.V0 + 72;
+                        c.V0 = ps.ReadU32(address3);
+                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address3, c.V0);
                         c.A0 = 0x3D0;
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Const(4, c.A0);
                         if (c.V1 == c.V0)
@@ -524,8 +527,9 @@ public static partial class CastlevaniaChronicles_stage3
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 29, 2, c.V0, c.SP, _s230);
                         c.V1 = ps.ReadU16(c.S1 + 16490);
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, (c.S1 + 16490), c.V1);
-                        c.V0 = ps.ReadU32(c.V0 + 200);
-                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 + 200), c.V0);
+                        var address4 = c.V0 + 200;
+                        c.V0 = ps.ReadU32(address4);
+                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address4, c.V0);
                         c.A0 = 0x3D0;
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Const(4, c.A0);
                         if (c.V1 == c.V0)
@@ -563,8 +567,9 @@ public static partial class CastlevaniaChronicles_stage3
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 29, 2, c.V0, c.SP, _s238);
                         c.V1 = ps.ReadU16(c.S1 + 16490);
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, (c.S1 + 16490), c.V1);
-                        c.V0 = ps.ReadU32(c.V0 + 408);
-                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 + 408), c.V0);
+                        var address5 = c.V0 + 408;
+                        c.V0 = ps.ReadU32(address5);
+                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address5, c.V0);
                         c.A0 = 0x3D0;
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Const(4, c.A0);
                         if (c.V1 == c.V0)
@@ -602,8 +607,9 @@ public static partial class CastlevaniaChronicles_stage3
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 29, 2, c.V0, c.SP, _s240);
                         c.V1 = ps.ReadU16(c.S1 + 16490);
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, (c.S1 + 16490), c.V1);
-                        c.V0 = ps.ReadU32(c.V0 + 448);
-                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, (c.V0 + 448), c.V0);
+                        var address6 = c.V0 + 448;
+                        c.V0 = ps.ReadU32(address6);
+                        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address6, c.V0);
                         c.A0 = 0x3D0;
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Const(4, c.A0);
                         if (c.V1 == c.V0)

@@ -273,8 +273,9 @@ public static void func_8010BF04(CpuContext c, IMemory m) {
                 if (Pgxp.CpuTracking) Lui(0x2, c.V0);
             }
             // LHU        $v0, -0x6CE4($v0)
-            c.V0 = memory.ReadU16(c.V0 + 0xFFFF931C);
-            if (Pgxp.CpuTracking) Lh(0x2, c.V0 + 0xFFFF931C, c.V0);
+            var address1 = c.V0 + 0xFFFF931C;
+            c.V0 = memory.ReadU16(address1);
+            if (Pgxp.CpuTracking) Lh(0x2, address1, c.V0);
             // BNEZ       $v0
             if (c.V0 == 0x00000000) {
                 // LBU        $v1, 0x0005($s0)
@@ -295,8 +296,9 @@ public static void func_8010BF04(CpuContext c, IMemory m) {
                     memory.WriteU8(c.S0 + 0x00000003, (byte)0);
                     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 0x3, 0x00000000);
                     // LW         $v0, -0x57F8($v0)
-                    c.V0 = memory.ReadU32(c.V0 + 0xFFFFA808);
-                    if (Pgxp.CpuTracking) Lw(0x2, c.V0 + 0xFFFFA808, c.V0);
+                    var address2 = c.V0 + 0xFFFFA808;
+                    c.V0 = memory.ReadU32(address2);
+                    if (Pgxp.CpuTracking) Lw(0x2, address2, c.V0);
                     // SUBU       $v1, $v1, $v0
                     prev = c.V1;
                     prev2 = c.V0;

@@ -234,8 +234,9 @@ namespace Recompiled
                     }
                     c.V0 = 32774U << 16;
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
-                    c.V0 = M.ReadU16(c.V0 - 27876);
-                    if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                    uint address1 = c.V0 - 27876;
+                    c.V0 = M.ReadU16(address1);
+                    if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address1, c.V0);
                     if (c.V0 != 0)
                     {
                         goto loc_8010C9EC;
@@ -527,8 +528,9 @@ namespace Recompiled
                 // States other than 0 and 11 do nothing at all while the halfword at
                 // 0x80060000-27876 is nonzero. From here on S0 holds 10, which is both the state
                 // compared below and the value stored when state 10 starts.
-                c.V0 = M.ReadU16(c.V0 - 27876);
-                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                uint address2 = c.V0 - 27876;
+                c.V0 = M.ReadU16(address2);
+                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address2, c.V0);
                 if (c.V0 != 0)
                 {
                     c.S0 = 10;
@@ -778,8 +780,9 @@ namespace Recompiled
                 }
                 c.V0 = M.ReadU32(c.S1 + 88);
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S1 + 88, c.V0);
-                c.V1 = M.ReadU32(c.V1 - 22520);
-                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                uint address3 = c.V1 - 22520;
+                c.V1 = M.ReadU32(address3);
+                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address3, c.V1);
                 uint L_8010D064 = c.V0;
                 uint L_8010D060 = c.V1;
                 c.V0 = L_8010D064 - L_8010D060;

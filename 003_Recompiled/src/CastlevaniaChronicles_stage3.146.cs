@@ -287,9 +287,10 @@ public static partial class CastlevaniaChronicles_stage3 {
                     // below 18432 releases the companion. With +88 = 5000 and the word at 10000,
                     // the difference is -4992, its magnitude 4992 is in range, and the companion
                     // is released.
-                    c.V0 = _seg7.ReadU32(c.V0 - 0x57F8);
+                    uint _address1 = c.V0 - 0x57F8;
+                    c.V0 = _seg7.ReadU32(_address1);
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                        RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                        RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, _address1, c.V0);
                     }
 
                     uint _uorig13 = c.V1;
@@ -479,9 +480,10 @@ public static partial class CastlevaniaChronicles_stage3 {
 
             // A non-zero halfword at 0x8005931C freezes the object, so no phase timer, movement or
             // sequence step runs this frame.
-            c.V0 = _seg7.ReadU16(c.V0 - 0x6CE4);
+            uint _address2 = c.V0 - 0x6CE4;
+            c.V0 = _seg7.ReadU16(_address2);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, _address2, c.V0);
             }
 
             if (c.V0 == 0) {
@@ -626,9 +628,10 @@ public static partial class CastlevaniaChronicles_stage3 {
                         // Right edge is ((short)halfword at 0x80059248 + 320) << 8. With the
                         // halfword at 100 the edge is 420 << 8 = 107520. An +88 of 107200 moves to
                         // 107712, passes the edge, and the object stops.
-                        c.V0 = (uint)(short)_seg7.ReadU16(c.V0 - 0x6DB8);
+                        uint _address3 = c.V0 - 0x6DB8;
+                        c.V0 = (uint)(short)_seg7.ReadU16(_address3);
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+                            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, _address3, c.V0);
                         }
 
                         uint _uorig29 = c.V1;
@@ -788,9 +791,10 @@ public static partial class CastlevaniaChronicles_stage3 {
                         // Left edge is ((short)halfword at 0x80059248 - 64) << 8. With the
                         // halfword at 100 the edge is 36 << 8 = 9216. An +88 of 9500 moves to
                         // 8988, falls below the edge, and the object stops.
-                        c.V0 = (uint)(short)_seg7.ReadU16(c.V0 - 0x6DB8);
+                        uint _address4 = c.V0 - 0x6DB8;
+                        c.V0 = (uint)(short)_seg7.ReadU16(_address4);
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+                            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, _address4, c.V0);
                         }
 
                         uint _uorig23 = c.V1;

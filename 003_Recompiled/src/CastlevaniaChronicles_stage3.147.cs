@@ -75,7 +75,7 @@ public static partial class CastlevaniaChronicles_stage3
                     // handed off. Example: +88 = 0x10000 with the word at 0x13000 gives |0x10008 -
                     // 0x13000| = 0x2FF8, inside the range.
                     c.V1 = mp.ReadU32(c.S1 + 88u); if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S1 + 88u, c.V1); }
-                    c.V0 = mp.ReadU32(c.V0 - 0x57F8); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0); }
+                    { var __address = c.V0 - 0x57F8; c.V0 = mp.ReadU32(__address); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, __address, c.V0); } }
                     { var __t = c.V1; c.V1 = c.V1 + 8; if (Pgxp.CpuTracking) { PgxpCpu.Addi(3, 3, unchecked((short)8), c.V1, __t); } }
                     { var __a = c.V1; var __b = c.V0; c.V1 = __a - __b; if (Pgxp.CpuTracking) { PgxpCpu.Sub(3, 3, 2, c.V1, __a, __b); } }
                     if ((int)c.V1 < 0) { // A
@@ -134,7 +134,7 @@ public static partial class CastlevaniaChronicles_stage3
             // A nonzero halfword at 0x8005931C skips the state countdown, movement and animation
             // for this frame. Only the link checks above still run.
             c.V0 = 0x80060000U; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-            c.V0 = mp.ReadU16(c.V0 - 0x6CE4); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x6CE4, c.V0); }
+            { var __address = c.V0 - 0x6CE4; c.V0 = mp.ReadU16(__address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, __address, c.V0); } }
             if (c.V0 == 0) { // A(IF)
                 c.V1 = mp.ReadU8(c.S1 + 5u); if (Pgxp.CpuTracking) { PgxpCpu.Invalidate((int)3); }
                 if (c.V1 != 0) { // A(IF)
@@ -185,7 +185,7 @@ public static partial class CastlevaniaChronicles_stage3
                         c.V1 = mp.ReadU32(c.S1 + 88u); if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S1 + 88u, c.V1); }
                         // The halfword is sign-extended because it may be negative and the limit
                         // test below is signed.
-                        c.V0 = (uint)(short)mp.ReadU16(c.V0 - 0x6DB8); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x6DB8, c.V0); }
+                        { var __address = c.V0 - 0x6DB8; c.V0 = (uint)(short)mp.ReadU16(__address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, __address, c.V0); } }
                         { var __t = c.V1; c.V1 = c.V1 + 512; if (Pgxp.CpuTracking) { PgxpCpu.Addi(3, 3, unchecked((short)512), c.V1, __t); } }
                         { var __t = c.V0; c.V0 = c.V0 + 320; if (Pgxp.CpuTracking) { PgxpCpu.Addi(2, 2, unchecked((short)320), c.V0, __t); } }
                         { uint __t = c.V0; c.V0 = c.V0 << 8; if (Pgxp.CpuTracking) { PgxpCpu.Sll(2, 2, 8, c.V0, __t); } }
@@ -237,7 +237,7 @@ public static partial class CastlevaniaChronicles_stage3
                     else { // B(ELSE)
                         c.V0 = 0x80060000U; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
                         c.V1 = mp.ReadU32(c.S1 + 88u); if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S1 + 88u, c.V1); }
-                        c.V0 = (uint)(short)mp.ReadU16(c.V0 - 0x6DB8); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x6DB8, c.V0); }
+                        { var __address = c.V0 - 0x6DB8; c.V0 = (uint)(short)mp.ReadU16(__address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, __address, c.V0); } }
                         { var __t = c.V1; c.V1 = c.V1 - 512; if (Pgxp.CpuTracking) { PgxpCpu.Addi(3, 3, unchecked((short)-512), c.V1, __t); } }
                         { var __t = c.V0; c.V0 = c.V0 - 64; if (Pgxp.CpuTracking) { PgxpCpu.Addi(2, 2, unchecked((short)-64), c.V0, __t); } }
                         { uint __t = c.V0; c.V0 = c.V0 << 8; if (Pgxp.CpuTracking) { PgxpCpu.Sll(2, 2, 8, c.V0, __t); } }

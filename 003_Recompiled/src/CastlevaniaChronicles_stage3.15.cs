@@ -161,8 +161,9 @@ namespace Recompiled
                             if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.S1 + 54, c.V1); }
                             // SP+24 through SP+43 hold the five words compared against. The second
                             // loop uses SP+48 through SP+67.
-                            c.V0 = mem.ReadU32(c.V0 + 24);
-                            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 24, c.V0); }
+                            uint address1 = c.V0 + 24;
+                            c.V0 = mem.ReadU32(address1);
+                            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address1, c.V0); }
                             if (c.V1 != c.V0)
                             {
                                 // The delay-slot assignment runs whether or not the branch is
@@ -219,8 +220,9 @@ namespace Recompiled
                             if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 29, 2, c.V0, stackBase, slotOffset); }
                             c.V1 = mem.ReadU16(c.S1 + 54);
                             if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.S1 + 54, c.V1); }
-                            c.V0 = mem.ReadU32(c.V0 + 48);
-                            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 48, c.V0); }
+                            uint address2 = c.V0 + 48;
+                            c.V0 = mem.ReadU32(address2);
+                            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address2, c.V0); }
                             if (c.V1 != c.V0)
                             {
                                 c.A0 = 960; // Branch delay slot

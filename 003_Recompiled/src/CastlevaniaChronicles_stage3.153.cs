@@ -93,8 +93,9 @@ public static partial class CastlevaniaChronicles_stage3
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88U, c.V1);
         // 0x80060000 - 0x57F8 = 0x8005A808. The word there is compared with the object's word at
         // +88.
-        c.V0 = e.ReadU32((c.V0 - 0x57F8));
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8U, c.V0);
+        var address1 = c.V0 - 0x57F8;
+        c.V0 = e.ReadU32(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
         temp_v1 = c.V1;
         temp_v0_2 = c.V0;
         c.V1 = temp_v1 - temp_v0_2;
@@ -179,8 +180,9 @@ public static partial class CastlevaniaChronicles_stage3
         temp_v0_2 = c.V0;
         c.V0 = temp_v1 + temp_v0_2;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, temp_v1, temp_v0_2);
-        c.V0 = e.ReadU32((c.V0 + 16));
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 16U, c.V0);
+        var address2 = c.V0 + 16;
+        c.V0 = e.ReadU32(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         c.A0 = c.S0;
         if (Pgxp.CpuTracking) PgxpCpu.Move(4, 16, c.A0);
         temp_v1 = c.V0;

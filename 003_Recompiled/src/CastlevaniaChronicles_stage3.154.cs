@@ -235,9 +235,10 @@ public static partial class CastlevaniaChronicles_stage3
             PgxpCpu.Lui(2, c.V0);
         }
         // %28 = LH $v0, -0x6CE4($v0)
-        c.V0 = e.ReadU16(c.V0 - 27876u);
+        uint address1 = c.V0 - 27876u;
+        c.V0 = e.ReadU16(address1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+            PgxpCpu.Lh(2, address1, c.V0);
         }
         // A nonzero halfword at 0x800D931C skips the whole update, leaving the state and timers
         // unchanged. The frame is still unwound at L_8010EDBC.
@@ -515,9 +516,10 @@ public static partial class CastlevaniaChronicles_stage3
             PgxpCpu.Lw(3, c.S0 + 88u, c.V1);
         }
         // %84 = LW $v0, -0x57F8($v0)
-        c.V0 = e.ReadU32(c.V0 - 22520u);
+        uint address2 = c.V0 - 22520u;
+        c.V0 = e.ReadU32(address2);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            PgxpCpu.Lw(2, address2, c.V0);
         }
         // %85 = SUBU $v1, $v1, $v0
         @as = c.V1;
@@ -1461,9 +1463,10 @@ public static partial class CastlevaniaChronicles_stage3
                 PgxpCpu.Sw(3, c.S0 + 116u, c.V1);
             }
             // %328 = LW $v0, -0x57F8($v0)
-            c.V0 = e.ReadU32(c.V0 - 22520u);
+            uint address3 = c.V0 - 22520u;
+            c.V0 = e.ReadU32(address3);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                PgxpCpu.Lw(2, address3, c.V0);
             }
             // The word at 0x800DA808 gets the same toward-zero division before the difference is
             // taken.

@@ -173,8 +173,9 @@ namespace Recompiled
                 {
                     c.V0 = 0x80060000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU16(c.V0 + unchecked((uint)(short)0x931C));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + unchecked((uint)(short)0x931C), c.V0);
+                    uint address1 = c.V0 + unchecked((uint)(short)0x931C);
+                    c.V0 = ps.ReadU16(address1);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                     // A nonzero global halfword skips the sequence step, so only ScrollDown and
                     // the timer run.
                     if (c.V0 != 0u)
@@ -295,8 +296,9 @@ namespace Recompiled
             }
             c.V0 = 0x80060000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = ps.ReadU16(c.V0 + unchecked((uint)(short)0x931C));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + unchecked((uint)(short)0x931C), c.V0);
+            uint address2 = c.V0 + unchecked((uint)(short)0x931C);
+            c.V0 = ps.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
             // While the global halfword is nonzero, none of the setup, sequence or mode logic
             // runs.
             if (c.V0 != 0u)
@@ -1477,8 +1479,9 @@ namespace Recompiled
             prev = c.V0;
             c.V0 = c.S1 + c.V0;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 17, 2, c.V0, c.S1, prev);
-            c.V0 = ps.ReadU32(c.V0 + 0x0000_0074u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 0x0000_0074u, c.V0);
+            uint address3 = c.V0 + 0x0000_0074u;
+            c.V0 = ps.ReadU32(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
             // The step ends only on exact equality of +84 with the stored word.
             if (c.V1 == c.V0)
             {
@@ -1543,8 +1546,9 @@ namespace Recompiled
         /// </summary>
         private static void FinishFrame_8010EC2C(CpuContext c, PSMemory ps)
         {
-            c.V0 = ps.ReadU16(c.V0 + unchecked((uint)(short)0x931C));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + unchecked((uint)(short)0x931C), c.V0);
+            uint address4 = c.V0 + unchecked((uint)(short)0x931C);
+            c.V0 = ps.ReadU16(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
             if (c.V0 != 0u)
             {
                 ScrollDown_8010EC2C(c, ps);

@@ -35,10 +35,11 @@ public static partial class CastlevaniaChronicles_stage3
         {
             PgxpCpu.Lh(3, c.S1 + 54u, c.V1);
         }
-        c.V0 = p.ReadU32(c.V0 + 24u);
+        var address1 = c.V0 + 24u;
+        c.V0 = p.ReadU32(address1);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(2, c.V0 + 24u, c.V0);
+            PgxpCpu.Lw(2, address1, c.V0);
         }
         // V1 is a zero-extended 16-bit read and V0 a full 32-bit word, so a stored word above
         // 0xFFFF can never match.
@@ -64,10 +65,11 @@ public static partial class CastlevaniaChronicles_stage3
         {
             PgxpCpu.Lh(3, c.S1 + 54u, c.V1);
         }
-        c.V0 = p.ReadU32(c.V0 + 24u);
+        var address2 = c.V0 + 24u;
+        c.V0 = p.ReadU32(address2);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(2, c.V0 + 24u, c.V0);
+            PgxpCpu.Lw(2, address2, c.V0);
         }
         if (c.V1 != c.V0)
         {
@@ -142,10 +144,11 @@ public static partial class CastlevaniaChronicles_stage3
             {
                 PgxpCpu.Lh(3, c.S1 + 54u, c.V1);
             }
-            c.V0 = p.ReadU32(c.V0 + 48u);
+            var address3 = c.V0 + 48u;
+            c.V0 = p.ReadU32(address3);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(2, c.V0 + 48u, c.V0);
+                PgxpCpu.Lw(2, address3, c.V0);
             }
             // The halfword is replaced only on a match, here with GetClut(0x3C0, 0xF0). A mismatch
             // changes nothing.

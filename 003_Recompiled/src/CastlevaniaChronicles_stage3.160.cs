@@ -119,8 +119,9 @@ namespace Recompiled {
                     if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     // While the halfword at 0x8005931C is nonzero, state 0 does nothing this
                     // frame, and the frame still ends through block_126.
-                    c.V0 = mem.ReadU16(c.V0 - 27876);
-                    if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                    uint address1 = c.V0 - 27876;
+                    c.V0 = mem.ReadU16(address1);
+                    if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                     if (c.V0 != 0) {
                         uint tmpReg7 = c.SP;
                         c.A2 = c.SP + 40;
@@ -194,8 +195,9 @@ namespace Recompiled {
                 else {
                     c.V0 = 0x80060000u;
                     if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = mem.ReadU16(c.V0 - 27876);
-                    if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                    uint address2 = c.V0 - 27876;
+                    c.V0 = mem.ReadU16(address2);
+                    if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                     if (c.V0 == 0) {
                         c.V0 = mem.ReadU16(c.S0 + 86);
                         if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 86, c.V0);
@@ -310,8 +312,9 @@ namespace Recompiled {
                 }
                 c.V0 = 0x80060000u;
                 if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = mem.ReadU16(c.V0 - 27876);
-                if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                uint address3 = c.V0 - 27876;
+                c.V0 = mem.ReadU16(address3);
+                if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
                 if (c.V0 == 0) {
                     c.V1 = mem.ReadU16(c.S0 + 84);
                     if(Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S0 + 84, c.V1);
@@ -446,8 +449,9 @@ namespace Recompiled {
                         if(Pgxp.CpuTracking) PgxpCpu.Mfhi(3, c.V1, c.HI);
                         c.V0 = 0x80060000u;
                         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                        c.V0 = mem.ReadU16(c.V0 - 27884);
-                        if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27884, c.V0);
+                        uint address4 = c.V0 - 27884;
+                        c.V0 = mem.ReadU16(address4);
+                        if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
                         c.LO = (uint)((long)(int)c.V1 * (long)(int)c.V0);
                         c.HI = (uint)(((long)(int)c.V1 * (long)(int)c.V0) >> 32);
                         if(Pgxp.CpuTracking) PgxpCpu.Mult(3, 2, c.HI, c.LO, c.V1, c.V0, true);
@@ -532,8 +536,9 @@ namespace Recompiled {
                         if(Pgxp.CpuTracking) PgxpCpu.Mfhi(3, c.V1, c.HI);
                         c.V0 = 0x80060000u;
                         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                        c.V0 = mem.ReadU16(c.V0 - 27884);
-                        if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27884, c.V0);
+                        uint address5 = c.V0 - 27884;
+                        c.V0 = mem.ReadU16(address5);
+                        if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
                         c.LO = (uint)((long)(int)c.V1 * (long)(int)c.V0);
                         c.HI = (uint)(((long)(int)c.V1 * (long)(int)c.V0) >> 32);
                         if(Pgxp.CpuTracking) PgxpCpu.Mult(3, 2, c.HI, c.LO, c.V1, c.V0, true);
@@ -848,8 +853,9 @@ namespace Recompiled {
                         if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                         c.V1 = mem.ReadU32(c.S0 + 88);
                         if(Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88, c.V1);
-                        c.V0 = mem.ReadU32(c.V0 - 22520);
-                        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                        uint address6 = c.V0 - 22520;
+                        c.V0 = mem.ReadU32(address6);
+                        if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address6, c.V0);
                         uint tmpReg71 = c.V1;
                         uint tmpReg72 = c.V0;
                         c.V1 = (int)c.V1 < (int)c.V0 ? 1u : 0u;
@@ -881,8 +887,9 @@ namespace Recompiled {
                     if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V1 = mem.ReadU32(c.S0 + 88);
                     if(Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88, c.V1);
-                    c.V0 = mem.ReadU32(c.V0 - 22520);
-                    if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                    uint address7 = c.V0 - 22520;
+                    c.V0 = mem.ReadU32(address7);
+                    if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address7, c.V0);
                     uint tmpReg73 = c.V0;
                     uint tmpReg74 = c.V1;
                     c.V0 = (int)c.V0 < (int)c.V1 ? 1u : 0u;
@@ -904,8 +911,9 @@ namespace Recompiled {
                     if(Pgxp.CpuTracking) PgxpCpu.Sh(2, c.S0 + 82, c.V0);
                     goto block_126;
                 }
-                c.V0 = mem.ReadU16(c.V0 - 27876);
-                if(Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                uint address8 = c.V0 - 27876;
+                c.V0 = mem.ReadU16(address8);
+                if(Pgxp.CpuTracking) PgxpCpu.Lh(2, address8, c.V0);
                 // While the halfword at 0x8005931C is zero, +88 also drifts by 25 per frame on top
                 // of the 512 steps. It drifts up when +6 is 0 and down when +6 is nonzero.
                 if (c.V0 == 0) {

@@ -915,9 +915,10 @@ public static partial class CastlevaniaChronicles_stage3 {
                 }
                 // A halfword at a fixed address built from the upper half 2147876864. Here it
                 // selects only the colour, zero versus non-zero.
-                c.V0 = e.ReadU16(c.V0 - 27876U);
+                uint address = c.V0 - 27876U;
+                c.V0 = e.ReadU16(address);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(2, c.V0 - 27876U, c.V0);
+                    PgxpCpu.Lh(2, address, c.V0);
                 }
                 if (c.V0 == 0) {
                     // A zero global halfword gives r, g and b of 128. Any non-zero value gives

@@ -75,7 +75,7 @@ namespace Recompiled {
             L7:;
             // A nonzero halfword at this global address skips the whole update, so positions,
             // counter and state all stay as they are.
-            c.V0 = psm.ReadU16(c.V0 - 27876u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (c.V0 - 27876u), c.V0);
+            { uint __address = c.V0 - 27876u; c.V0 = psm.ReadU16(__address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __address, c.V0); }
             if (c.V0 != 0u) { goto L2; }
             // A nonzero byte +11 fires once: it calls func_80016348 with 18, loads 16 into byte +7
             // and clears +11.
@@ -277,7 +277,7 @@ namespace Recompiled {
             // address and the object's word at +88 switches to state 2 with the counter cleared.
             // The increment at L10 still runs this frame, so state 2 starts at counter 1.
             c.V0 = 2147876864u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = psm.ReadU32(c.V0 - 22520u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (c.V0 - 22520u), c.V0);
+            { uint __address = c.V0 - 22520u; c.V0 = psm.ReadU32(__address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, __address, c.V0); }
             c.V1 = psm.ReadU32(c.S2 + 88u); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, (c.S2 + 88u), c.V1);
             uint __rhs_123 = c.V0; uint __rhs_1_14 = c.V1; c.V0 = c.V0 - c.V1; if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 2, 3, c.V0, __rhs_123, __rhs_1_14);
             if ((int)c.V0 >= 0) { goto L13; }

@@ -62,8 +62,9 @@ public static partial class CastlevaniaChronicles_stage3 {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 29, 2, (c.V0), loopSp, loopOffset); }
             c.V1 = mPS.ReadU16(c.S1 + 54U);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.S1 + 54U, (c.V1)); }
-            c.V0 = mPS.ReadU32(c.V0 + 48U);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 + 48U, (c.V0)); }
+            uint address1 = c.V0 + 48U;
+            c.V0 = mPS.ReadU32(address1);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address1, (c.V0)); }
             // The CLUT is fetched again with (960, 240) only when the stored halfword equals the
             // saved stack word. Otherwise the entry is left as is.
             if (c.V1 != c.V0)
@@ -322,8 +323,9 @@ public static partial class CastlevaniaChronicles_stage3 {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 29, 2, (c.V0), loopSp, loopOffset); }
             c.V1 = mPS.ReadU16(c.S1 + 54U);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.S1 + 54U, (c.V1)); }
-            c.V0 = mPS.ReadU32(c.V0 + 48U);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 + 48U, (c.V0)); }
+            uint address2 = c.V0 + 48U;
+            c.V0 = mPS.ReadU32(address2);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, (c.V0)); }
             // The CLUT is re-fetched with (960, 240) only when the stored halfword equals the
             // saved stack word.
             if (c.V1 != c.V0)

@@ -46,8 +46,9 @@ public static partial class CastlevaniaChronicles_stage3
         if (Pgxp.CpuTracking) PgxpCpu.Sw(0x10, c.SP + 16, c.S0);
         c.V0 = ram.ReadU32(c.S2 + 88);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(0x02, c.S2 + 88, c.V0);
-        c.V1 = ram.ReadU32(c.V1 - 22520);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(0x03, c.V1 - 22520, c.V1);
+        uint address1 = c.V1 - 22520;
+        c.V1 = ram.ReadU32(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(0x03, address1, c.V1);
         tmp = c.V0;
         // Adding -32768 turns this into the signed test field(+88) < global + 32768. For example,
         // a field of 100000 and a global of 70000 give 67232 < 70000, so the walk runs.
@@ -226,8 +227,9 @@ public static partial class CastlevaniaChronicles_stage3
                 {
                     c.V1 = ram.ReadU32(c.S2 + 88);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(0x03, c.S2 + 88, c.V1);
-                    c.V0 = ram.ReadU32(c.V0 - 22520);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(0x02, c.V0 - 22520, c.V0);
+                    uint address2 = c.V0 - 22520;
+                    c.V0 = ram.ReadU32(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(0x02, address2, c.V0);
                     tmp = c.V1;
                     c.V1 = c.V1 - 16384;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(0x03, 0x03, unchecked((short)0xC000), c.V1, tmp);
@@ -285,8 +287,9 @@ public static partial class CastlevaniaChronicles_stage3
                         if (Pgxp.CpuTracking) PgxpCpu.Addi(0x10, 0x10, (short)180, c.S0, tmp);
                         c.V0 = 2147876864;
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(0x02, c.V0);
-                        c.V0 = ram.ReadU32(c.V0 - 27896);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(0x02, c.V0 - 27896, c.V0);
+                        uint address3 = c.V0 - 27896;
+                        c.V0 = ram.ReadU32(address3);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(0x02, address3, c.V0);
                         c.V1 = 2147876864;
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(0x03, c.V1);
                         tmp = c.V0;

@@ -63,8 +63,9 @@ public static partial class CastlevaniaChronicles_stage3
         c.V0 = 2147876864u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // This reads the word at 2147848968 but stores to 2147848960, eight bytes lower.
-        c.V0 = P.ReadU32(c.V0 - 27896u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27896u, c.V0);
+        var __address = c.V0 - 27896u;
+        c.V0 = P.ReadU32(__address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, __address, c.V0);
         c.V1 = 2147876864u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
         var __pre2 = c.V0;

@@ -23,11 +23,12 @@ var e = (PSMemory)m;
 // lui       $v0, 0x8006                  
 c.V0 = 2147876864 /* 8006 0000 */;if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 // lw        $v0, -0x6D08($v0)            
-c.V0 = e.ReadU32(c.V0 - 27912);
+var address1 = c.V0 - 27912;
+c.V0 = e.ReadU32(address1);
 // Each Pgxp call mirrors the instruction above it, using MIPS register numbers: 2 V0, 3 V1, 4 to 7
 // A0 to A3, 16 to 19 S0 to S3, 29 SP, 31 RA. Keep the numbers and operands in step when editing a
 // line.
-if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 27912, c.V0); }
+if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address1, c.V0); }
 // addiu     $sp, $sp, -0x58              
 var dzd = c.SP;
 c.SP = c.SP - 88;
@@ -69,8 +70,9 @@ if (Pgxp.CpuTracking) { PgxpCpu.Addi(6, 29, (short)56, c.A2, u); }
 c.A0 = e.ReadU32(c.A1 + 88);
 if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, c.A1 + 88, c.A0); }
 // lw        $a1, 0x5C($a1)               
-c.A1 = e.ReadU32(c.A1 + 92);
-if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, c.A1 + 92, c.A1); }
+var address2 = c.A1 + 92;
+c.A1 = e.ReadU32(address2);
+if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, address2, c.A1); }
 // addiu     $a3, $sp, 0x3C               
 var v = c.SP;
 c.A3 = c.SP + 60;
@@ -92,11 +94,12 @@ CastlevaniaChronicles_main.SetPolyFT4(c, m);
 // lui       $v0, 0x8006                  
 c.V0 = 2147876864 /* 8006 0000 */;if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 // lh        $v0, -0x6CE4($v0)            
-c.V0 = e.ReadU16(c.V0 - 27876);
+var address3 = c.V0 - 27876;
+c.V0 = e.ReadU16(address3);
 // The halfword just read picks the tint. Zero gives 128,128,128, the neutral texture modulation,
 // and any other value gives 151,103,64. The bytes land in r0, g0 and b0 of the primitive at SP+20
 // to 22.
-if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 27876, c.V0); }
+if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
 // beqz      $v0, grey tint
 // addiu     $v0, $zero, 0x97             
 if (c.V0 == 0) {
@@ -140,8 +143,9 @@ if (Pgxp.CpuTracking) { PgxpCpu.Move(17, 0, c.S1); }
 // lui       $v0, 0x8016                  
 c.V0 = 2148597760 /* 8016 0000 */;if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 // lw        $v0, 0x27D8($v0)             
-c.V0 = e.ReadU32(c.V0 + 10200);
-if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 10200, c.V0); }
+var address4 = c.V0 + 10200;
+c.V0 = e.ReadU32(address4);
+if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address4, c.V0); }
 // addiu     $s2, $zero, -0x50            
 c.S2 = 4294967216;
 // S2 is -80 stored as 4294967216 and grows by 32 per tile. With base X 0 the tiles start at -80,
@@ -422,8 +426,9 @@ c.V0 = 2148597760 /* 8016 0000 */;if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); 
 c.S1 = 0;
 if (Pgxp.CpuTracking) { PgxpCpu.Move(17, 0, c.S1); }
 // lw        $v0, 0x27D8($v0)             
-c.V0 = e.ReadU32(c.V0 + 10200);
-if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 10200, c.V0); }
+var address5 = c.V0 + 10200;
+c.V0 = e.ReadU32(address5);
+if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address5, c.V0); }
 // addiu     $s2, $zero, -0x50            
 c.S2 = 4294967216;
 if (Pgxp.CpuTracking) { PgxpCpu.Const(18, c.S2); }

@@ -172,8 +172,9 @@ namespace Recompiled
             // S0 becomes the word stored at 0x801127D8 plus 4718. Each step then reads the low
             // halfword of one 4-byte entry and moves on by 4, so 31 entries (124 bytes) are
             // consumed per batch.
-            c.V0 = mem.ReadU32(c.V0 + 10200);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 10200, c.V0);
+            uint address = c.V0 + 10200;
+            c.V0 = mem.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             // This is -80 in two's complement. The first quad of the batch sits 80 left of the
             // base x at SP+56. After 31 steps of 32 the last one starts at base+880.
             c.S2 = 4294967216;

@@ -161,8 +161,9 @@ public static partial class CastlevaniaChronicles_stage3 {
         if (Pgxp.CpuTracking) PgxpCpu.Move(17, 0, c.S1);
         // The table base is read from the word at 0x801127D8 each time this point is reached, then
         // offset by 0x126E.
-        c.V0 = p.ReadU32(c.V0 + 0x27D8);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 0x27D8, c.V0);
+        uint address = c.V0 + 0x27D8;
+        c.V0 = p.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
         // S2 is -80 as a 32-bit value. Each quad's x starts 80 pixels left of the origin halfword
         // at SP+56 and moves 32 right per pass, so 31 quads span -80 to 912 relative to that
         // origin.

@@ -66,8 +66,9 @@ public static partial class CastlevaniaChronicles_stage3 {
                 if (CpuTracking) { Addi(2, 6, (short)(-22520), c.V0, A2); }
                 c.V1 = mem.ReadU32(c.S0 + 0x5C);
                 if (CpuTracking) { Lw(3, c.S0 + 0x5C, c.V1); }
-                c.V0 = mem.ReadU32(c.V0 + 0x4);
-                if (CpuTracking) { Lw(2, c.V0 + 0x4, c.V0); }
+                uint address1 = c.V0 + 0x4;
+                c.V0 = mem.ReadU32(address1);
+                if (CpuTracking) { Lw(2, address1, c.V0); }
                 // Each tmp holds a source register's value before it is overwritten, so the
                 // tracking call receives both the old and the new value.
                 tmp4 = c.V1;
@@ -276,8 +277,9 @@ public static partial class CastlevaniaChronicles_stage3 {
                             if (CpuTracking) { Lui(2, c.V0); }
                             c.V1 = mem.ReadU32(c.S0 + 0x58);
                             if (CpuTracking) { Lw(3, c.S0 + 0x58, c.V1); }
-                            c.V0 = mem.ReadU32(c.V0 - 0x57F8);
-                            if (CpuTracking) { Lw(2, c.V0 - 0x57F8, c.V0); }
+                            uint address2 = c.V0 - 0x57F8;
+                            c.V0 = mem.ReadU32(address2);
+                            if (CpuTracking) { Lw(2, address2, c.V0); }
                             tmp7 = c.V1;
                             tmp8 = c.V0;
                             c.V1 = tmp7 - tmp8;

@@ -154,8 +154,9 @@ namespace Recompiled
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                         c.V1 = psmem.ReadU32(c.S0+88u);
                         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0+88u, c.V1);
-                        c.V0 = psmem.ReadU32(c.V0-22520u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0-22520u, c.V0);
+                        uint _address = c.V0-22520u;
+                        c.V0 = psmem.ReadU32(_address);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);
                         uint _sub_lhs_2 = c.V1;
                         uint _sub_rhs_2 = c.V0;
                         c.V1 = _sub_lhs_2 - _sub_rhs_2;

@@ -263,8 +263,9 @@ public static partial class CastlevaniaChronicles_stage3 {
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             // This halfword flag picks the tint. Zero keeps 128/128/128, and anything else uses
             // 151/103/64.
-            c.V0 = mem.ReadU16(c.V0 - 27876);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 27876, c.V0); }
+            var address = c.V0 - 27876;
+            c.V0 = mem.ReadU16(address);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); }
             if (c.V0 == 0) {
                 // The struct starts with a 32-bit attribute word, set to 0 on both paths.
                 mem.WriteU32(c.SP + 16, 0U);

@@ -104,7 +104,7 @@ public static partial class CastlevaniaChronicles_stage3
             c.V1 = 2147876864u; if (Pgxp.CpuTracking) PgxpCpu.Lui(3, 2147876864u);
             c.T0 = m.ReadU8(0u + c.V0 - 28095); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(8);
             c.V0 = m.ReadU16(0u + c.T1 - 28088); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.T1 - 28088u, c.V0);
-            c.V1 = m.ReadU16(0u + c.V1 - 28086); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 28086u, c.V1);
+            { uint _address = 0u + c.V1 - 28086; c.V1 = m.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, _address, c.V1); }
             uint _t59 = c.V0; uint _t60 = c.T0; c.V0 = _t59 + _t60; if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 8, c.V0, _t59, _t60);
             m.WriteU16(c.A0 + 12u, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.A0 + 12u, c.V0);
             m.WriteU16(c.A0 + 14u, (ushort)c.V1); if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.A0 + 14u, c.V1);
@@ -158,7 +158,7 @@ public static partial class CastlevaniaChronicles_stage3
         uint _t62 = c.A3; c.A0 = c.A3 + 16436u; if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 7, unchecked((short)16436), c.A0, _t62);
         c.A1 = c.S1; if (Pgxp.CpuTracking) PgxpCpu.Move(5, 17, c.A1);
         c.V0 = 2147876864u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, 2147876864u);
-        c.V0 = m.ReadU16(0u + c.V0 - 28088); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+        { uint _address = 0u + c.V0 - 28088; c.V0 = m.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address, c.V0); }
         c.A2 = 31u; if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
         // This and the next line sign-extend the low 16 bits of the halfword just read.
         uint _t70 = c.V0; c.V0 = c.V0 << 16; if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 16, c.V0, _t70);

@@ -164,8 +164,9 @@ public static partial class CastlevaniaChronicles_stage3
                     CastlevaniaChronicles_main.func_80022118(c,m);
                     c.V0 = (uint)(2148597760u);
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)(mem.ReadU32(c.V0 + 9772u));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 9772u, c.V0);
+                    var address = c.V0 + 9772u;
+                    c.V0 = (uint)(mem.ReadU32(address));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                     // The counter at 2148597760+9772 runs 0..383 and is reset to 0 once it reaches
                     // 384. This setup block therefore runs only on the tick where it reads 0.
                     if (c.V0 != 0u) {

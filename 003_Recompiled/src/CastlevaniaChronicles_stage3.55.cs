@@ -239,10 +239,11 @@ public static partial class CastlevaniaChronicles_stage3
                 PgxpCpu.Lw(6, c.A0 + 88, c.A2);
             }
 
-            c.V1 = ps.ReadU32(c.V1 - 22520);
+            uint address1 = c.V1 - 22520;
+            c.V1 = ps.ReadU32(address1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                PgxpCpu.Lw(3, address1, c.V1);
             }
 
             t_saved = c.V0;
@@ -836,10 +837,11 @@ public static partial class CastlevaniaChronicles_stage3
                 {
                     // A0 is replaced by the word it points to at offset 92, so no field of the
                     // original object can be read after this point.
-                    c.A0 = ps.ReadU32(c.A0 + 92);
+                    uint address2 = c.A0 + 92;
+                    c.A0 = ps.ReadU32(address2);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(4, c.A0 + 92, c.A0);
+                        PgxpCpu.Lw(4, address2, c.A0);
                     }
 
                     c.V1 = ps.ReadU32(c.A3 + 4);

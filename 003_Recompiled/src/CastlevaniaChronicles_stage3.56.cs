@@ -102,8 +102,9 @@ namespace Recompiled
     // before A1 is replaced by the field at +0x5C.
     c.A0 = e.ReadU32(c.A1 + 0x58);
     if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 0x58, c.A0);
-    c.A1 = e.ReadU32(c.A1 + 0x5C);
-    if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x5C, c.A1);
+    var address = c.A1 + 0x5C;
+    c.A1 = e.ReadU32(address);
+    if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
     temp_v0_6 = c.SP;
     // A2 and A3 point at SP+0x40 and SP+0x44, where func_80028638 leaves two words. Each later
     // call rereads them, since argument registers are not preserved across calls.

@@ -228,8 +228,9 @@ public static partial class CastlevaniaChronicles_stage3 {
         c.A0 = e.ReadU32(c.A1 + 88);
         if (CpuTracking) Lw( 4, c.A1 + 88, c.A0);
         // A1 holds the object pointer, so +88 has to be read before A1 is overwritten with +92.
-        c.A1 = e.ReadU32(c.A1 + 92);
-        if (CpuTracking) Lw( 5, c.A1 + 92, c.A1);
+        var address = c.A1 + 92;
+        c.A1 = e.ReadU32(address);
+        if (CpuTracking) Lw( 5, address, c.A1);
         var v = c.SP;
         // func_80028638 gets the position in A0/A1 and writes two results through A2 (SP+32) and
         // A3 (SP+36), which are read back below.

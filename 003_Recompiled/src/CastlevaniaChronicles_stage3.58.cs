@@ -291,9 +291,10 @@ public static partial class CastlevaniaChronicles_stage3 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(4, c.A1 + 88, c.A0);
         }
-        c.A1 = mem.ReadU32(c.A1 + 92);
+        uint address = c.A1 + 92;
+        c.A1 = mem.ReadU32(address);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(5, c.A1 + 92, c.A1);
+            PgxpCpu.Lw(5, address, c.A1);
         }
         uint eah = c.SP;
         c.A3 = c.SP + 36;

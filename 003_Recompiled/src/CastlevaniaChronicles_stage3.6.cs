@@ -13,8 +13,9 @@ public static partial class CastlevaniaChronicles_stage3 {
         // number (2 = V0, 16 = S0, 29 = SP). This keeps its record in step only while tracking is
         // on.
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU32(c.V0+0x262cu);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0+0x262cu, c.V0);
+        var address = c.V0+0x262cu;
+        c.V0 = mem.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
         // A counter of 0 means first entry and runs the setup. Both paths set S0 to 0x80110000.
         if (c.V0 != 0u) {
             c.S0 = 0x80110000u;

@@ -490,8 +490,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if (ready)
                 {
                     // lh $v0, -0x6ce4 ($v0)
-                    c.V0 = mem.ReadU16(c.V0 - 27876u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                    var address1 = c.V0 - 27876u;
+                    c.V0 = mem.ReadU16(address1);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
 
                     if (c.V0 == 0u)
                     {
@@ -558,8 +559,9 @@ public static partial class CastlevaniaChronicles_stage3
                                     }
 
                                     // lw $v0, -0x57f8 ($v0)
-                                    c.V0 = mem.ReadU32(c.V0 - 22520u);
-                                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                    var address2 = c.V0 - 22520u;
+                                    c.V0 = mem.ReadU32(address2);
+                                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                                 }
                                 else
                                 {
@@ -713,8 +715,9 @@ public static partial class CastlevaniaChronicles_stage3
                                         }
 
                                         // lw $v0, -0x57f8 ($v0)
-                                        c.V0 = mem.ReadU32(c.V0 - 22520u);
-                                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                        var address3 = c.V0 - 22520u;
+                                        c.V0 = mem.ReadU32(address3);
+                                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                                     }
                                     else
                                     {
@@ -769,11 +772,12 @@ public static partial class CastlevaniaChronicles_stage3
                                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
                                     // lw $v0, -0x57f4 ($v0)
-                                    c.V0 = mem.ReadU32(c.V0 - 22516u);
+                                    var address4 = c.V0 - 22516u;
+                                    c.V0 = mem.ReadU32(address4);
                                     // 0x80070000 - 0x57F4 = 0x8006A80C, the word after the one
                                     // used for the first difference. Adjustment = (global/256 -
                                     // word 0x5c/256 - 28) >> 2, which is subtracted from a1.
-                                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22516u, c.V0);
+                                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
 
                                     if ((int)c.V0 < 0)
                                     {

@@ -205,7 +205,7 @@ public static partial class CastlevaniaChronicles_stage3
                 else
                 {
                     c.V0 = 2147876864u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)(System.Int16)mem.ReadU16(c.V0 - 27876u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                    { uint _address = c.V0 - 27876u; c.V0 = (uint)(System.Int16)mem.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address, c.V0); }
                     if (c.V0 == 0u)
                     {
                         // S0+5 is the sub-state: 0 waits and then checks distance, 1 plays the
@@ -255,7 +255,7 @@ public static partial class CastlevaniaChronicles_stage3
                                         uint _or = c.V1;
                                         c.V1 = (uint)(c.V1 + 255u); if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, (System.Int16)255, c.V1, _or);
                                     }
-                                    c.V0 = mem.ReadU32(c.V0 - 22520u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                    { uint _address = c.V0 - 22520u; c.V0 = mem.ReadU32(_address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0); }
                                     uint _add = c.V1;
                                     c.V1 = (uint)((int)c.V1 >> 8); if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 8, c.V1, _add);
                                 }
@@ -342,7 +342,7 @@ public static partial class CastlevaniaChronicles_stage3
                                                 uint _dzs = c.V1;
                                                 c.V1 = (uint)(c.V1 + 255u); if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, (System.Int16)255, c.V1, _dzs);
                                             }
-                                            c.V0 = mem.ReadU32(c.V0 - 22520u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                            { uint _address = c.V0 - 22520u; c.V0 = mem.ReadU32(_address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0); }
                                             uint _dzt = c.V1;
                                             c.V1 = (uint)((int)c.V1 >> 8); if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 8, c.V1, _dzt);
                                         }
@@ -362,7 +362,7 @@ public static partial class CastlevaniaChronicles_stage3
                                         // 80 and 40 give (40 - 28) >> 2 = 3, and a difference of
                                         // 10 gives -18 >> 2 = -5.
                                         c.V0 = 2147876864u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                                        c.V0 = mem.ReadU32(c.V0 - 22516u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22516u, c.V0);
+                                        { uint _address = c.V0 - 22516u; c.V0 = mem.ReadU32(_address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0); }
                                         if ((int)(c.V0) < 0)
                                         {
                                             uint _eab = c.V0;

@@ -334,8 +334,9 @@ namespace Recompiled {
                         c.V1 = (uint)(c.V1 + 0xFF);
                         if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, 255, c.V1, val_v1_dzx);
                     }
-                    c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0 - 0x6DB6));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (uint)(c.V0 - 0x6DB6), c.V0);
+                    uint address1 = (uint)(c.V0 - 0x6DB6);
+                    c.V0 = (uint)(short)mem.ReadU16(address1);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                     uint val_v1_dzy = c.V1;
                     c.V1 = (uint)((int)c.V1 >> 8);
                     if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 8, c.V1, val_v1_dzy);
@@ -373,8 +374,9 @@ namespace Recompiled {
                 } else {
                     c.V0 = 2147876864;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.V0 - 0x6CE4));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (uint)(c.V0 - 0x6CE4), c.V0);
+                    uint address2 = (uint)(c.V0 - 0x6CE4);
+                    c.V0 = mem.ReadU16(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                     halted = c.V0 != 0;
                 }
                 if (!halted) {

@@ -71,8 +71,9 @@ namespace Recompiled
             var p = (PSMemory)m;
             // V0 holds the slot address. The word read there is the handler address that control
             // jumps to.
-            c.V0 = p.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            var _address = c.V0;
+            c.V0 = p.ReadU32(_address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);
             Dispatcher.Call(c, m, c.V0);
         }
 

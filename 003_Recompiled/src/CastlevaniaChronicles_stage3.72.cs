@@ -94,8 +94,9 @@ public static partial class CastlevaniaChronicles_stage3 {
                     uint table = c.S4;
                     c.V0 = offset + table;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, offset, table);
-                    c.V0 = _m.ReadU32(c.V0);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                    uint address = c.V0;
+                    c.V0 = _m.ReadU32(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                     // Table entries are code addresses inside this routine, and each case stands
                     // for the call made at that address.
                     switch (c.V0) {

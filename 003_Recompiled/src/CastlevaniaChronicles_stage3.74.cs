@@ -262,8 +262,9 @@ public static partial class CastlevaniaChronicles_stage3
                     if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.S0 + 86, 0u);
                     mem.WriteU8(c.S0 + 3, (byte)0);
                     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 3, 0);
-                    c.V0 = mem.ReadU32(c.V0 - 22520);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                    var address1 = c.V0 - 22520;
+                    c.V0 = mem.ReadU32(address1);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                     c.V1 = mem.ReadU32(c.S0 + 88);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88, c.V1);
                     // This is a signed compare of the word at 0x8002A808 with the value at +88.
@@ -337,8 +338,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 96, 0u);
                 mem.WriteU16(c.S0 + 86, (ushort)0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sh(0, c.S0 + 86, 0u);
-                c.V1 = mem.ReadU32(c.V1 - 22520);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                var address2 = c.V1 - 22520;
+                c.V1 = mem.ReadU32(address2);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address2, c.V1);
                 var t2 = c.V0;
                 var t3 = c.V1;
                 // This is a signed compare of the value at +88 with the word at 0x8002A808. +6

@@ -250,8 +250,9 @@ public static partial class CastlevaniaChronicles_stage3 {
         // object pointer in A1.
         c.A0 = p.ReadU32(c.A1 + 88);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 88, c.A0);
-        c.A1 = p.ReadU32(c.A1 + 92);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 92, c.A1);
+        uint _address = c.A1 + 92;
+        c.A1 = p.ReadU32(_address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, _address, c.A1);
         uint _v0_dzz = c.SP;
         c.A3 = c.SP + 60;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, 60, c.A3, _v0_dzz);

@@ -336,7 +336,7 @@ public static partial class CastlevaniaChronicles_stage3 {
             uint sp_val = c.SP;
             uint offset = c.V0;
             c.V0 = (sp_val + offset); if (CpuTracking) { Add(2, 29, 2, c.V0, sp_val, offset); }
-            c.V0 = (uint)mem.ReadU32(c.V0 + 0x10); if (CpuTracking) { Lw(2, c.V0 + 0x10, c.V0); }
+            { uint address = c.V0 + 0x10; c.V0 = (uint)mem.ReadU32(address); if (CpuTracking) { Lw(2, address, c.V0); } }
             c.A0 = c.S0; if (CpuTracking) { Move(4, 16, c.A0); }
             // RA points at the no-op table target, so the handler's return lands on the shared
             // tail.

@@ -151,8 +151,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(31, c.SP + 20u, c.RA);
                 c.V0 = 2148597760u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = mem.ReadU32(c.V0 + 9932u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 9932u, c.V0);
+                uint address = c.V0 + 9932u;
+                c.V0 = mem.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                 // A zero counter marks the first frame in this state. Only then are the entry's X
                 // and Y words scaled into halfwords at +52 and +54.
                 if (c.V0 != 0u)

@@ -301,8 +301,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
                 // The step only moves when the low two bits of the word at 0x80060000-0x6D08 are
                 // zero. Otherwise the angle set above is left as is.
-                c.V0 = m.ReadU32(c.V0 - 0x6D08);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x6D08, c.V0); }
+                uint address1 = c.V0 - 0x6D08;
+                c.V0 = m.ReadU32(address1);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address1, c.V0); }
                 temp_lo_10 = c.V0;
                 c.V0 = (uint)(c.V0 & 3);
                 if (Pgxp.CpuTracking) { PgxpCpu.Andi(2, 2, unchecked((ushort)(0x3)), c.V0, temp_lo_10); }
@@ -435,8 +436,9 @@ namespace Recompiled
             // Record offset 0 is the attribute word 0x40, shared by all twelve sprites.
             c.V1 = 0x40;
             if (Pgxp.CpuTracking) { PgxpCpu.Const(3, c.V1); }
-            c.V0 = m.ReadU32(c.V0 - 0x55A8);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x55A8, c.V0); }
+            uint address2 = c.V0 - 0x55A8;
+            c.V0 = m.ReadU32(address2);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address2, c.V0); }
             temp_a0_9 = c.A0;
             c.A0 = (uint)(((int) c.A0 >> 31));
             if (Pgxp.CpuTracking) { PgxpCpu.Sra(4, 4, 31, c.A0, temp_a0_9); }

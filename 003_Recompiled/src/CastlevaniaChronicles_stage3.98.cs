@@ -156,8 +156,9 @@ public static partial class CastlevaniaChronicles_stage3 {
         // effect steps above have already run.
         c.V0 = 2147876864u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = ms.ReadU32(c.V0 - 27912);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+        var address = c.V0 - 27912;
+        c.V0 = ms.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
         var cpu12 = c.V0;
         c.V0 &= 1;
         if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, (ushort)1, c.V0, cpu12);

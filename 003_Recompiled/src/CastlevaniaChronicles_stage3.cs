@@ -79,7 +79,7 @@ c.V0 = mem.ReadU8(c.A0 + 9);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.Pgxp
 c.A2 = mem.ReadU32(c.A0 + 88);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(6, c.A0 + 88, c.A2);}
 // The load address is taken from V1 before V1 receives the loaded word, so this reads 0x8007A808
 // itself.
-c.V1 = mem.ReadU32(c.V1 - 22520);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);}
+{uint __address=c.V1 - 22520;c.V1 = mem.ReadU32(__address);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, __address, c.V1);}}
 uint __pgxpTmp16=c.V0;
 // n is the +9 byte plus one, so 1 to 256. It scales both sides of the accepted window.
 c.A1 = c.V0 + 1;if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Addi(5, 2, 1, c.A1, __pgxpTmp16);}
@@ -170,7 +170,7 @@ uint __pgxpTmp52=c.V1;
 c.A3 = c.V1 - 0x57F8 /*  22520 */;if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Addi(7, 3, -0x57F8 /*  -22520 */, c.A3, __pgxpTmp52);}
 c.V0 = mem.ReadU8(c.A0 + 9);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Invalidate(2);}
 c.A2 = mem.ReadU32(c.A0 + 88);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(6, c.A0 + 88, c.A2);}
-c.V1 = mem.ReadU32(c.V1 - 22520);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);}
+{uint __address=c.V1 - 22520;c.V1 = mem.ReadU32(__address);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, __address, c.V1);}}
 uint __pgxpTmp53=c.V0;
 c.A1 = c.V0 + 1;if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Addi(5, 2, 1, c.A1, __pgxpTmp53);}
 uint __pgxpTmp54=c.A1;
@@ -337,7 +337,7 @@ uint __pgxpTmp118=c.V0;
 c.V0 = ((int)__pgxpTmp117 < (int)__pgxpTmp118) ? 1u : 0u;if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Slt(2, 6, 2, c.V0, __pgxpTmp117, __pgxpTmp118);}
 // A0 is replaced by the object's +92 word. The address uses the old A0, and from here on A0 no
 // longer points at the object.
-if (c.V0 != 0) {c.A0 = mem.ReadU32(c.A0 + 92);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(4, c.A0 + 92, c.A0);}
+if (c.V0 != 0) {{uint __address=c.A0 + 92;c.A0 = mem.ReadU32(__address);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(4, __address, c.A0);}}
 c.V1 = mem.ReadU32(c.A3 + 4);if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.A3 + 4, c.V1);}
 uint __pgxpTmp119=c.A0;
 c.V0 = c.A0 - 0x1000 /*  4096 */;if(PgxpMode.CpuTracking){RecompOne.Runtime.Pgxp.PgxpCpu.Addi(2, 4, -0x1000 /*  -4096 */, c.V0, __pgxpTmp119);}

@@ -92,8 +92,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if(Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, c.SP, prev);
                 c.V1 = mem.ReadU16(c.S1 + 16490u);
                 if(Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S1 + 16490u, c.V1);
-                c.V0 = mem.ReadU32(c.V0 + 72u);
-                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 72u, c.V0);
+                uint address1 = c.V0 + 72u;
+                c.V0 = mem.ReadU32(address1);
+                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 c.A0 = 976u;
                 if(Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
                 // The halfword at S1+16490 is rewritten in place on a match. Later words of this
@@ -136,8 +137,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if(Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, c.SP, prev);
                 c.V1 = mem.ReadU16(c.S1 + 16490u);
                 if(Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S1 + 16490u, c.V1);
-                c.V0 = mem.ReadU32(c.V0 + 200u);
-                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 200u, c.V0);
+                uint address2 = c.V0 + 200u;
+                c.V0 = mem.ReadU32(address2);
+                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                 c.A0 = 976u;
                 if(Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
                 if (c.V1 == c.V0) {
@@ -174,8 +176,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if(Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, c.SP, prev);
                 c.V1 = mem.ReadU16(c.S1 + 16490u);
                 if(Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S1 + 16490u, c.V1);
-                c.V0 = mem.ReadU32(c.V0 + 408u);
-                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 408u, c.V0);
+                uint address3 = c.V0 + 408u;
+                c.V0 = mem.ReadU32(address3);
+                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                 c.A0 = 976u;
                 if(Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
                 if (c.V1 == c.V0) {
@@ -212,8 +215,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if(Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, c.SP, prev);
                 c.V1 = mem.ReadU16(c.S1 + 16490u);
                 if(Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S1 + 16490u, c.V1);
-                c.V0 = mem.ReadU32(c.V0 + 448u);
-                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 448u, c.V0);
+                uint address4 = c.V0 + 448u;
+                c.V0 = mem.ReadU32(address4);
+                if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
                 c.A0 = 976u;
                 if(Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
                 if (c.V1 == c.V0) {

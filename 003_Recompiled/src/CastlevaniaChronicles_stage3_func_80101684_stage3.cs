@@ -57,8 +57,9 @@ public static partial class CastlevaniaChronicles_stage3
                 if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, stack, offset);
                 c.V1 = rdram.ReadU16(c.S1 + entryOffset);
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S1 + entryOffset, c.V1);
-                c.V0 = rdram.ReadU32(c.V0 + tableOffset);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + tableOffset, c.V0);
+                uint address = c.V0 + tableOffset;
+                c.V0 = rdram.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                 c.A0 = clutX;
                 if (Pgxp.CpuTracking) PgxpCpu.Const(4, c.A0);
                 // S1 stays fixed for the whole loop, so the same halfword is tested against every

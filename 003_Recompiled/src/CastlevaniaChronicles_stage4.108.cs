@@ -238,8 +238,9 @@ namespace Recompiled
                 // register V0.
                 c.V1 = e.ReadU32(c.V0 + 0x10);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V0 + 0x10, c.V1);
-                c.V0 = e.ReadU32(c.V0);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                var address1 = c.V0;
+                c.V0 = e.ReadU32(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                 cpuCopy = c.V1;
                 cpuCopy2 = c.V0;
                 // Sums two table words and keeps the integer part of the 16.16 result. Shifting
@@ -285,8 +286,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 18, c.V0, cpuCopy, cpuCopy2);
                 c.V1 = e.ReadU32(c.V0 + 0x14);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V0 + 0x14, c.V1);
-                c.V0 = e.ReadU32(c.V0 + 0x4);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 0x4, c.V0);
+                var address2 = c.V0 + 0x4;
+                c.V0 = e.ReadU32(address2);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                 // This global byte selects how the stack halfwords are scaled below. Both branches
                 // store the same Y position at +92.
                 c.A0 = e.ReadU8(c.A0-0x6D14);

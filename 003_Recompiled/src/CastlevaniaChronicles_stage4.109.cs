@@ -49,8 +49,9 @@ namespace Recompiled
                 c.V0 = 2147876864U;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 // Signed halfword global; only zero versus non-zero matters for the branch below.
-                c.V0 = (uint)(short)e.ReadU16((c.V0 - 27914U));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27914U, c.V0);
+                uint _address = c.V0 - 27914U;
+                c.V0 = (uint)(short)e.ReadU16(_address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address, c.V0);
                 // A0 is set before the branch, so 57 reaches both func_80029658 and func_8010BE90
                 // as their first argument.
                 c.A0 = 57U;

@@ -120,8 +120,9 @@ public static partial class CastlevaniaChronicles_stage4
             c.V1 = c.V1 + 255;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Addi(3, 3, unchecked((short)255), c.V1, __old_24); }
         }
-        c.V0 = (uint)((short)(p.ReadU16(c.V0 - 28086)));
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 28086, c.V0); }
+        var __address1 = c.V0 - 28086;
+        c.V0 = (uint)((short)(p.ReadU16(__address1)));
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, __address1, c.V0); }
         var __old_27 = c.V1;
         // From here on, +92 is treated as having 8 fraction bits, and only its whole part takes
         // part in the compare.
@@ -293,8 +294,9 @@ public static partial class CastlevaniaChronicles_stage4
             c.V1 = c.V1 + 255;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Addi(3, 3, unchecked((short)255), c.V1, __old_26); }
         }
-        c.V0 = (uint)(p.ReadU32(c.V0 - 22520));
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22520, c.V0); }
+        var __address2 = c.V0 - 22520;
+        c.V0 = (uint)(p.ReadU32(__address2));
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, __address2, c.V0); }
         if ((int)(c.V0) >= 0)
         {
             // Branch happens

@@ -53,8 +53,9 @@ public static partial class CastlevaniaChronicles_stage4 {
                 if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
                 c.V0 = 0x80060000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = (uint)(short)ps.ReadU16(c.V0 - 0x6DB8);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB8, c.V0);
+                uint address1 = c.V0 - 0x6DB8;
+                c.V0 = (uint)(short)ps.ReadU16(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                 t = c.V0;
                 // This compare is signed, so negative halfwords also count as below 1214 and leave
                 // the word at 1.
@@ -82,8 +83,9 @@ public static partial class CastlevaniaChronicles_stage4 {
                 } else {
                     c.V0 = 0x80060000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU16(c.V0 - 0x6DB8);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB8, c.V0);
+                    uint address2 = c.V0 - 0x6DB8;
+                    c.V0 = ps.ReadU16(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                     t = c.V0;
                     // Subtract then compare unsigned: values below 1200 wrap to huge numbers, so
                     // only 1200 through 1210 pass. Example: 1205 - 1200 = 5 < 11 clears the word
@@ -167,8 +169,9 @@ public static partial class CastlevaniaChronicles_stage4 {
                 } else {
                     c.V0 = 0x80060000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = ps.ReadU16(c.V0 - 0x6CE4);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6CE4, c.V0);
+                    uint address3 = c.V0 - 0x6CE4;
+                    c.V0 = ps.ReadU16(address3);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
                     // While the halfword at 0x8005931C is nonzero the object is frozen: it gets no
                     // movement, no edge test and no handler.
                     if (c.V0 == 0) {

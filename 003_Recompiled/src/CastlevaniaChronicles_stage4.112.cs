@@ -538,11 +538,12 @@ public static partial class CastlevaniaChronicles_stage4
         {
             PgxpCpu.Sw(4, c.S0 + 100u, c.A0);
         }
-        c.V0 = mem.ReadU32(c.V0 - 22520u);
+        var address = c.V0 - 22520u;
+        c.V0 = mem.ReadU32(address);
         // PGXP: propagate load V0
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            PgxpCpu.Lw(2, address, c.V0);
         }
         c.V1 = mem.ReadU32(c.S0 + 88u);
         // PGXP: propagate load V1

@@ -31,8 +31,9 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             // This is the counter at 0x800592F8 that func_80101A48 increments. Because of the
             // divide by 4, the frame steps every fourth increment and the cycle repeats every 12.
-            c.V1 = mem.ReadU32(c.V1 - 0x6D08u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x6D08u, c.V1);
+            uint address = c.V1 - 0x6D08u;
+            c.V1 = mem.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address, c.V1);
 
             uint flagsBefore = c.V0;
             c.V0 |= 64u;

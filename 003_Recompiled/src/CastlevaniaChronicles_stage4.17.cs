@@ -94,8 +94,9 @@ public static partial class CastlevaniaChronicles_stage4 {
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             c.V1 = mem.ReadU32(c.S2 + 88u);
             if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S2 + 88u, c.V1); }
-            c.V0 = mem.ReadU32(c.V0 - 22520u);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, (c.V0 - 22520u), c.V0); }
+            var address1 = c.V0 - 22520u;
+            c.V0 = mem.ReadU32(address1);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address1, c.V0); }
             {
                 var old = c.V1;
                 c.V1 = c.V1 + 16384u;
@@ -193,8 +194,9 @@ public static partial class CastlevaniaChronicles_stage4 {
             if (Pgxp.CpuTracking) { PgxpCpu.Const(4, c.A0); }
             c.V0 = mem.ReadU32(c.S2 + 88u);
             if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.S2 + 88u, c.V0); }
-            c.V1 = mem.ReadU32(c.V1 - 22520u);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, (c.V1 - 22520u), c.V1); }
+            var address2 = c.V1 - 22520u;
+            c.V1 = mem.ReadU32(address2);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, address2, c.V1); }
             {
                 var lhs = c.V0;
                 var rhs = c.A0;

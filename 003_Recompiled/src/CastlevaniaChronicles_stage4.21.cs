@@ -1380,10 +1380,11 @@ namespace Recompiled
 			{
 				PgxpCpu.Sh(5, c.S0 + 18u, c.A1);
 			}
-			c.V1 = psMemory.ReadU16(c.V1);
+			uint address = c.V1;
+			c.V1 = psMemory.ReadU16(address);
 			if (Pgxp.CpuTracking)
 			{
-				PgxpCpu.Lh(3, c.V1, c.V1);
+				PgxpCpu.Lh(3, address, c.V1);
 			}
 			c.V0 = 8u;
 			if (Pgxp.CpuTracking)

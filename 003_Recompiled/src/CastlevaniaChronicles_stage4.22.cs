@@ -1067,9 +1067,10 @@ public static partial class CastlevaniaChronicles_stage4 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Sh(5, unchecked(c.S0 + 18), c.A1);
         }
-        c.V1 = memory.ReadU16(c.V1);
+        var address = c.V1;
+        c.V1 = memory.ReadU16(address);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(3, c.V1, c.V1);
+            PgxpCpu.Lh(3, address, c.V1);
         }
         c.V0 = 8u;
         if (Pgxp.CpuTracking) {

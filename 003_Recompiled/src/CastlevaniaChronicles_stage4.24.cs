@@ -504,8 +504,9 @@ public static partial class CastlevaniaChronicles_stage4 {
         if (Pgxp.CpuTracking) PgxpCpu.Add(3, 3, 2, c.V1, lhs, rhs);
         p.WriteU16(c.S0 + 18u, (ushort)c.A1);
         if (Pgxp.CpuTracking) PgxpCpu.Sh(5, c.S0 + 18u, c.A1);
-        c.V1 = p.ReadU16(c.V1);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+        var address = c.V1;
+        c.V1 = p.ReadU16(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1);
         c.V0 = 8u;
         if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
         p.WriteU16(c.S0 + 24u, (ushort)c.V0);

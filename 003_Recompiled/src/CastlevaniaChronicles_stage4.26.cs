@@ -188,7 +188,7 @@ namespace Recompiled {
             cpu.V1 = unchecked(entryBase + entryOffset); if (Pgxp.CpuTracking) PgxpCpu.Add(3, 3, 2, cpu.V1, entryBase, entryOffset);
             mem.WriteU16(cpu.S0 + 18, (ushort)cpu.A1);
             if (Pgxp.CpuTracking) PgxpCpu.Sh(5, cpu.S0 + 18, cpu.A1);
-            cpu.V1 = mem.ReadU16(cpu.V1); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, cpu.V1, cpu.V1);
+            { uint address = cpu.V1; cpu.V1 = mem.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, cpu.V1); }
             cpu.V0 = 8; if (Pgxp.CpuTracking) PgxpCpu.Const(2, cpu.V0);
             mem.WriteU16(cpu.S0 + 24, (ushort)cpu.V0);
             if (Pgxp.CpuTracking) PgxpCpu.Sh(2, cpu.S0 + 24, cpu.V0);

@@ -24,7 +24,7 @@ namespace Recompiled
             // for SP. They must name the register actually written, or the tracked values drift
             // from the real ones.
             c.V0 = 0x80060000; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
-            c.V0 = p.ReadU16(c.V0 - 0x6CE4); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 0x6CE4, c.V0);
+            { uint address = c.V0 - 0x6CE4; c.V0 = p.ReadU16(address); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address, c.V0); }
             before = c.SP;
             // 104-byte frame. S0 to S6 and RA go in 72..100, the sprite record in 16..39 and the
             // call results in 56..67.

@@ -127,8 +127,9 @@ if(Pgxp.CpuTracking) PgxpCpu.Sh(2, c.SP + 0x32, c.V0);
 // A0 must be loaded before A1 is overwritten, because both addresses come from the incoming A1.
 c.A0 = Do.ReadU32(c.A1 + 0x58);
 if(Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 0x58, c.A0);
-c.A1 = Do.ReadU32(c.A1 + 0x5C);
-if(Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x5C, c.A1);
+uint address = c.A1 + 0x5C;
+c.A1 = Do.ReadU32(address);
+if(Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
 uint const_tmp_8;
 const_tmp_8 = c.SP;
 // func_80028638 gets SP+0x48 and SP+0x4C in A2 and A3. The words read back from those slots below

@@ -251,8 +251,9 @@ public static partial class CastlevaniaChronicles_stage4 {
         // object pointer here.
         c.A0 = e.ReadU32(c.A1 + 0x68);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 0x68, c.A0);
-        c.A1 = e.ReadU32(c.A1 + 0x6C);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x6C, c.A1);
+        uint address = c.A1 + 0x6C;
+        c.A1 = e.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
         uint ADDRESS_sp_2 = c.SP;
         c.A3 = c.SP + 0x24;
         if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, 36, c.A3, ADDRESS_sp_2);

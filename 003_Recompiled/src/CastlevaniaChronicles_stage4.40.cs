@@ -245,8 +245,9 @@ public static partial class CastlevaniaChronicles_stage4
         // both loads use.
         c.A0 = ps.ReadU32(c.A1 + 88u);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 88u, c.A0);
-        c.A1 = ps.ReadU32(c.A1 + 92u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 92u, c.A1);
+        uint address = c.A1 + 92u;
+        c.A1 = ps.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
         t0 = c.SP;
         // A2 and A3 point at stack slots SP+16 and SP+20. The halfwords in those slots are read
         // back inside the loop as the x and y position.

@@ -145,8 +145,9 @@ namespace Recompiled {
                 CastlevaniaChronicles_main.GsSortFastSprite(c, m);
                 c.V0 = 2147876864u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = mem.ReadU32(c.V0 - 27912u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+                uint address = c.V0 - 27912u;
+                c.V0 = mem.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                 // Signed division of the global counter by 4, rounding toward zero. A negative
                 // value gets 3 added before the shift, so -5 gives -1, not -2.
                 if ((int)(c.V0) >= 0) {

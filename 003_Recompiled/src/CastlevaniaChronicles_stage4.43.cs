@@ -51,8 +51,9 @@ public static partial class CastlevaniaChronicles_stage4 {
             c.V0 = 0x80060000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // This global word at 0x8005F2F8 is the counter that picks the animation frame.
-            c.V0 = e.ReadU32(c.V0 - 0x6D08);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6D08, c.V0);
+            var address1 = c.V0 - 0x6D08;
+            c.V0 = e.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
             // This is a signed divide by 4 that rounds toward zero. A negative value gets +3
             // before the arithmetic shift, and only the second shift's V1 is kept.
             if ((int)c.V0 >= 0) {
@@ -173,8 +174,9 @@ public static partial class CastlevaniaChronicles_stage4 {
         CastlevaniaChronicles_main.GsSortFastSprite(c, m);
         c.V0 = 0x80060000;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = e.ReadU32(c.V0 - 0x6D08);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x6D08, c.V0);
+        var address2 = c.V0 - 0x6D08;
+        c.V0 = e.ReadU32(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         if ((int)c.V0 >= 0) {
             var tmp_25 = c.V0;
             c.V1 = (uint)((int)c.V0 >> 2);

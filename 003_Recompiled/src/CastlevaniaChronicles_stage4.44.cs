@@ -118,8 +118,9 @@ public static partial class CastlevaniaChronicles_stage4
             uint offset = c.V0;
             c.V0 = offset + table;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, tableReg, c.V0, offset, table);
-            c.V0 = py.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address = c.V0;
+            c.V0 = py.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
         }
 
         bool PrepareObjectDispatch(ushort tableSize)

@@ -91,8 +91,9 @@ public static partial class CastlevaniaChronicles_stage4
                 c.V0 = asPgxp + byPgxp;
                 if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 19, c.V0, asPgxp, byPgxp);
             }
-            c.V0 = M.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address1 = c.V0;
+            c.V0 = M.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
             Dispatcher.Call(c, m, c.V0);
             return;
         }
@@ -250,8 +251,9 @@ public static partial class CastlevaniaChronicles_stage4
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 19, c.V0, asPgxp, byPgxp);
         }
         // The handler address comes from S3 + index * 4 in this walk's table.
-        c.V0 = M.ReadU32(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+        uint address2 = c.V0;
+        c.V0 = M.ReadU32(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         Dispatcher.Call(c, m, c.V0);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]

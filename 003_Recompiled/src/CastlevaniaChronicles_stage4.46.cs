@@ -103,8 +103,9 @@ namespace Recompiled
                         before_V1 = c.S4;
                         c.V0 = before_V0 + before_V1;
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, before_V0, before_V1);
-                        c.V0 = r.ReadU32(c.V0);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                        uint address1 = c.V0;
+                        c.V0 = r.ReadU32(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                         target = c.V0;
                         handler = FirstPassHandler(target);
                         if (handler != null)
@@ -234,8 +235,9 @@ namespace Recompiled
                             before_V1 = c.S3;
                             c.V0 = before_V0 + before_V1;
                             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 19, c.V0, before_V0, before_V1);
-                            c.V0 = r.ReadU32(c.V0);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                            uint address2 = c.V0;
+                            c.V0 = r.ReadU32(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                             target = c.V0;
                             if (target != 2148547880u && SecondPassHandler(target) == null)
                             {

@@ -64,8 +64,9 @@ namespace Recompiled
             // overwritten.
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, c.V0 - c.S4, c.S4);
             // 0x80103A20: lw          $v0, 0x0($v0)
-            c.V0 = p.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address = c.V0;
+            c.V0 = p.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             // The dispatched handler must carry the loop on itself. Nothing here advances S2, S3
             // or S0 after the call.
             Dispatcher.Call(c, m, c.V0);

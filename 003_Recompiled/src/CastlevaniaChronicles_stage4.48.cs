@@ -147,8 +147,9 @@ public static unsafe partial class CastlevaniaChronicles_stage4
                         c.V0 = (uint)((int)c.V0 + (int)c.S3);
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 19, c.V0, t103, t104); }
                         // 0x80103CB4: lw            $v0, 0x0($v0)
-                        c.V0 = _m.ReadU32(c.V0);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0, c.V0); }
+                        uint address = c.V0;
+                        c.V0 = _m.ReadU32(address);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); }
                         uint t105 = c.V0;
                         // 0x80103CBC: jr            $v0
                         switch (t105)

@@ -111,8 +111,9 @@ public static partial class CastlevaniaChronicles_stage4 {
                     p9 = c.V0;
                     c.V0 = p9 + c.S3;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 19, c.V0, p9, c.S3);
-                    c.V0 = e.ReadU32(c.V0);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                    var address = c.V0;
+                    c.V0 = e.ReadU32(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                     // Each known table target maps to its own call. A0 carries the slot pointer,
                     // and RA is set to the return address the routine would see natively.
                     switch (c.V0) {

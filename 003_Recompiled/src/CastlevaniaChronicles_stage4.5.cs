@@ -76,9 +76,10 @@ public static partial class CastlevaniaChronicles_stage4 {
 			if (Pgxp.CpuTracking) {
 				PgxpCpu.Lui(2, c.V0);
 			}
-			c.V0 = e.ReadU32(c.V0 - 4112u);
+			uint address1 = c.V0 - 4112u;
+			c.V0 = e.ReadU32(address1);
 			if (Pgxp.CpuTracking) {
-				PgxpCpu.Lw(2, c.V0 - 4112u, c.V0);
+				PgxpCpu.Lw(2, address1, c.V0);
 			}
 			c.A0 = 2148597760u;
 			if (Pgxp.CpuTracking) {
@@ -241,9 +242,10 @@ public static partial class CastlevaniaChronicles_stage4 {
 				if (Pgxp.CpuTracking) {
 					PgxpCpu.Lui(2, c.V0);
 				}
-				c.V0 = e.ReadU32(c.V0 - 4112u);
+				uint address2 = c.V0 - 4112u;
+				c.V0 = e.ReadU32(address2);
 				if (Pgxp.CpuTracking) {
-					PgxpCpu.Lw(2, c.V0 - 4112u, c.V0);
+					PgxpCpu.Lw(2, address2, c.V0);
 				}
 				c.A0 = 2148597760u;
 				if (Pgxp.CpuTracking) {

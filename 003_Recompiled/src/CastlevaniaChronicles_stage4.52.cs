@@ -799,8 +799,9 @@ public static partial class CastlevaniaChronicles_stage4 {
                         if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
                         // The halfword is read signed, so any nonzero value, negative ones
                         // included, leaves bit 1 unset on this call.
-                        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 0x4AF8u);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4AF8u, c.V0); }
+                        uint address = c.V0 - 0x4AF8u;
+                        c.V0 = (uint)(short)mem.ReadU16(address);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); }
                         if (c.V0 != 0u) {
                             c.V0 = 0x80120000u;
                             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }

@@ -257,9 +257,10 @@ public static partial class CastlevaniaChronicles_stage4 {
         c.V1 = (uint)(short)e.ReadU16(c.V0 - 19240);
         if (Pgxp.CpuTracking)
             PgxpCpu.Lh(3, c.V0 - 19240u, c.V1);
-        c.V0 = e.ReadU16(c.V0 - 19240);
+        uint address = c.V0 - 19240;
+        c.V0 = e.ReadU16(address);
         if (Pgxp.CpuTracking)
-            PgxpCpu.Lh(2, c.V0 - 19240u, c.V0);
+            PgxpCpu.Lh(2, address, c.V0);
         // The halfword at 0x80120000 - 19240 gates the whole row. Drawing goes on when it is zero
         // or odd, and the routine returns when it is even and nonzero. The bit test in the zero
         // branch does not change the outcome.

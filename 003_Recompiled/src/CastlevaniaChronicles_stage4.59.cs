@@ -134,9 +134,10 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Add(2, 2, 11, c.V0, v044, t3046);
             }
-            c.V0 = (uint)(short)e.ReadU16(c.V0);
+            uint address = c.V0;
+            c.V0 = (uint)(short)e.ReadU16(address);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, address, c.V0);
             }
             // Adding 15 before the arithmetic shift makes negative values divide by 16 toward
             // zero. -17 gives -1 here; a plain shift would give -2.

@@ -132,12 +132,13 @@ public static partial class CastlevaniaChronicles_stage4
             }
             // A counter of 0 marks the first call of a phase-2 cycle. Because the counter is reset
             // to 0 at 951, this setup runs again on the next call if the phase is still 2.
-            c.V0 = m_ps.ReadU32(c.V0 - 4108u);
+            uint address = c.V0 - 4108u;
+            c.V0 = m_ps.ReadU32(address);
 
             // PGXP lw track
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(2, c.V0 - 4108u, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
             }
             if (c.V0 != 0u)
             {

@@ -70,8 +70,9 @@ public static partial class CastlevaniaChronicles_stage4
         var tmp_801055A8_r3 = c.V1;
         c.V0 = tmp_801055A4 + tmp_801055A8_r3;
         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 3, c.V0, tmp_801055A4, tmp_801055A8_r3); }
-        c.V0 = unchecked((uint)unchecked((short)(psMem.ReadU16(c.V0 + 0x0))));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 0x0, c.V0); }
+        var address1 = c.V0 + 0x0;
+        c.V0 = unchecked((uint)unchecked((short)(psMem.ReadU16(address1))));
+        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
         c.V1 = psMem.ReadU8(c.A0 + 0x6);
         if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(3); }
         var tmp_801055BC = c.V0;
@@ -79,8 +80,9 @@ public static partial class CastlevaniaChronicles_stage4
         if (Pgxp.CpuTracking) { PgxpCpu.Sll(5, 2, 16, c.A1, tmp_801055BC); }
         c.V0 = unchecked((uint)((int)(32786 & 0xFFFF) << 16));
         if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-        c.V0 = psMem.ReadU32(c.V0 + unchecked((uint)((short)(-18560))));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + unchecked((uint)((short)(-18560))), c.V0); }
+        var address2 = c.V0 + unchecked((uint)((short)(-18560)));
+        c.V0 = psMem.ReadU32(address2);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address2, c.V0); }
         // A nonzero byte at offset 6 of the A0 record makes the starting offset the word at -18560
         // minus the scaled table value. A zero byte makes it the sum of the two.
         if (c.V1 != 0)
@@ -228,8 +230,9 @@ public static partial class CastlevaniaChronicles_stage4
         if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
         c.V0 = psMem.ReadU16(c.A0 + unchecked((uint)((short)(-19128))));
         if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.A0 + unchecked((uint)((short)(-19128))), c.V0); }
-        c.V1 = psMem.ReadU16(c.V1 + unchecked((uint)((short)(-19132))));
-        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 + unchecked((uint)((short)(-19132))), c.V1); }
+        var address3 = c.V1 + unchecked((uint)((short)(-19132)));
+        c.V1 = psMem.ReadU16(address3);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address3, c.V1); }
         // A2 is the slot of the stored accumulator before this update. It is the first slot the
         // copy loop fills.
         c.A2 = c.V0 >> 8;
@@ -347,8 +350,9 @@ public static partial class CastlevaniaChronicles_stage4
                 if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 3, 8, c.V1, tmp_8010580C, tmp_80105810_r8); }
                 psMem.WriteU16(c.V1 + 0x0, unchecked((ushort)c.A0));
                 if (Pgxp.CpuTracking) { PgxpCpu.Sh(4, c.V1, c.A0); }
-                c.V0 = psMem.ReadU16(c.V0 + unchecked((uint)((short)(22))));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 22, c.V0); }
+                var address4 = c.V0 + unchecked((uint)((short)(22)));
+                c.V0 = psMem.ReadU16(address4);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address4, c.V0); }
                 c.A0 = c.A1;
                 if (Pgxp.CpuTracking) { PgxpCpu.Move(4, 5, c.A0); }
                 psMem.WriteU16(c.V1 + 0x2, unchecked((ushort)c.V0));

@@ -102,8 +102,9 @@ namespace Recompiled
                 // The last field is read into V1, which overwrites the row pointer, so it must
                 // stay the final read from the row. The sixth field's write below uses A0, which
                 // was loaded before this line.
-                c.V1 = mem.ReadU16(c.V1+12);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1+12, c.V1);
+                var address = c.V1+12;
+                c.V1 = mem.ReadU16(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1);
                 c.V0 = 0x80120000;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 mem.WriteU16(c.V0-0x4AC2, (ushort)c.A0);

@@ -203,8 +203,9 @@ namespace Recompiled
             }
             c.V0 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = unchecked((uint)(short)mem.ReadU16(c.V0 - 19218u));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19218u, c.V0);
+            uint address1 = c.V0 - 19218u;
+            c.V0 = unchecked((uint)(short)mem.ReadU16(address1));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             c.V1 = 2148663296u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             prev = c.V0;
@@ -253,8 +254,9 @@ namespace Recompiled
                 // column * 2, so each row holds four halfwords. Example: row 2, column 3 reads at
                 // base + 16 + 6 = base + 22. The row comes from -19230, which this routine writes
                 // at 792 and 809.
-                c.V0 = unchecked((uint)(short)mem.ReadU16(c.V0 - 19230u));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19230u, c.V0);
+                uint address2 = c.V0 - 19230u;
+                c.V0 = unchecked((uint)(short)mem.ReadU16(address2));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                 prev = c.V1;
                 c.V1 = c.V1 << 1;
                 if (Pgxp.CpuTracking) PgxpCpu.Sll(3, 3, 1, c.V1, prev);

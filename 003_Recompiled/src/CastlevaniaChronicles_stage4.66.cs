@@ -121,8 +121,9 @@ namespace Recompiled
             }
             c.V0 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B26u)))));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B26u)), c.V0);
+            uint address1 = (uint)((c.V0 - 0x4B26u));
+            c.V0 = (uint)((int)((short)mem.ReadU16(address1)));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             uint lhs1, rhs1, lhs2, rhs2, lhs3, rhs3, zero1, neg1, lhs4, rhs4, src6, src7, src8, lhs5, rhs5, src9, lhs6, rhs6, src10, src11, src12, src13, src14, lhs7, rhs7, src15, src16, lhs8, rhs8, lhs9, rhs9, src17, src18, src19, src20, lhs10, rhs10, lhs11, rhs11, src21, src22, src23, lhs12, rhs12, zero2, neg2, src24, src25, lhs13, rhs13, src26;
             // A nonzero halfword at base-0x4B26 skips the decision tree and goes straight to the
             // position comparison at 565. Several behaviour branches below store a value there
@@ -148,8 +149,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4ADEu)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4ADEu)), c.V0);
+                    uint address2 = (uint)((c.V0 - 0x4ADEu));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address2)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                     lhs1 = c.V1;
                     rhs1 = c.V0;
                     c.V0 = (((int)(lhs1)) < ((int)(rhs1)) ? 1u : 0u);
@@ -183,8 +185,9 @@ namespace Recompiled
                 // From here the path falls to L1, choosing no bit in this stretch, when the word
                 // at base-0x4878 is zero, when the byte at base-0x4B0B is 1, or when the value at
                 // base-0x4B24 is not below the halfword at base-0x4AD2.
-                c.V0 = mem.ReadU32((uint)((c.V0 - 0x4878u)));
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ((c.V0 - 0x4878u)), c.V0);
+                uint address3 = (uint)((c.V0 - 0x4878u));
+                c.V0 = mem.ReadU32(address3);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                 if ((c.V0 == 0u))  {
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
@@ -205,8 +208,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 c.V1 = 0x80120000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-                c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B24u)))));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B24u)), c.V0);
+                uint address4 = (uint)((c.V0 - 0x4B24u));
+                c.V0 = (uint)((int)((short)mem.ReadU16(address4)));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
                 c.A0 = (uint)((int)((short)mem.ReadU16((uint)((c.V1 - 0x4AD2u)))));
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(4, ((c.V1 - 0x4AD2u)), c.A0);
                 lhs2 = c.V0;
@@ -281,8 +285,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B0Au)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B0Au)), c.V0);
+                    uint address5 = (uint)((c.V0 - 0x4B0Au));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address5)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
                     src7 = c.V0;
                     c.V0 = (((int)(c.V0)) < 0x4 ? 1u : 0u);
                     if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, unchecked((short)(4)), c.V0, src7);
@@ -317,8 +322,9 @@ namespace Recompiled
                 else  {
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4ADCu)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4ADCu)), c.V0);
+                    uint address6 = (uint)((c.V0 - 0x4ADCu));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address6)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address6, c.V0);
                     lhs5 = c.V1;
                     rhs5 = c.V0;
                     c.V0 = (((int)(lhs5)) < ((int)(rhs5)) ? 1u : 0u);
@@ -349,8 +355,9 @@ namespace Recompiled
                     }
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4AD8u)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4AD8u)), c.V0);
+                    uint address7 = (uint)((c.V0 - 0x4AD8u));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address7)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address7, c.V0);
                     // Between the limits at base-0x4ADC and base-0x4AD8, bit 0x20 is chosen in two
                     // cases. One is when the halfword at 0x80060000-0x57E0 is 8 and the byte at
                     // 0x80060000-0x57CC is below 21. The other is when that halfword is not 8 and
@@ -445,8 +452,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4ADAu)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4ADAu)), c.V0);
+                    uint address8 = (uint)((c.V0 - 0x4ADAu));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address8)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address8, c.V0);
                     lhs7 = c.V0;
                     rhs7 = c.V1;
                     c.V0 = (((int)(lhs7)) < ((int)(rhs7)) ? 1u : 0u);
@@ -479,8 +487,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B0Au)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B0Au)), c.V0);
+                    uint address9 = (uint)((c.V0 - 0x4B0Au));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address9)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address9, c.V0);
                     src16 = c.V0;
                     c.V0 = (((int)(c.V0)) < 0x3 ? 1u : 0u);
                     if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, unchecked((short)(3)), c.V0, src16);
@@ -601,8 +610,9 @@ namespace Recompiled
                 else  {
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4AFCu)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4AFCu)), c.V0);
+                    uint address10 = (uint)((c.V0 - 0x4AFCu));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address10)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address10, c.V0);
                     if (unchecked((int)(c.V0)) < 0)  {
                         zero2 = 0u;
                         neg2 = c.V0;
@@ -640,8 +650,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = 0x80120000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4AD0u)))));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4AD0u)), c.V0);
+                    uint address11 = (uint)((c.V0 - 0x4AD0u));
+                    c.V0 = (uint)((int)((short)mem.ReadU16(address11)));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address11, c.V0);
                     lhs13 = c.V0;
                     rhs13 = c.A1;
                     c.V0 = (((int)(lhs13)) < ((int)(rhs13)) ? 1u : 0u);
@@ -706,8 +717,9 @@ namespace Recompiled
                 }
                 c.V0 = 0x80120000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4AFCu)))));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4AFCu)), c.V0);
+                uint address12 = (uint)((c.V0 - 0x4AFCu));
+                c.V0 = (uint)((int)((short)mem.ReadU16(address12)));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address12, c.V0);
                 src29 = c.V0;
                 // Values up to 32 keep bit 4; 33 and above choose bit 8 at L10.
                 c.V0 = (((int)(c.V0)) < 0x21 ? 1u : 0u);
@@ -733,8 +745,9 @@ namespace Recompiled
                 }
                 c.V0 = 0x80120000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4AFCu)))));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4AFCu)), c.V0);
+                uint address13 = (uint)((c.V0 - 0x4AFCu));
+                c.V0 = (uint)((int)((short)mem.ReadU16(address13)));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address13, c.V0);
                 src31 = c.V0;
                 // Only -32 or less chooses bit 8; anything higher goes back to L8 for bit 4.
                 c.V0 = (((int)(c.V0)) < -31 ? 1u : 0u);
@@ -968,8 +981,9 @@ namespace Recompiled
                 }
                 c.V0 = 0x80120000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B24u)))));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B24u)), c.V0);
+                uint address14 = (uint)((c.V0 - 0x4B24u));
+                c.V0 = (uint)((int)((short)mem.ReadU16(address14)));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address14, c.V0);
                 if (unchecked((int)(c.V0)) >= 0)  {
                     c.A0 = 0x80060000u;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(4, c.A0);
@@ -1056,8 +1070,9 @@ namespace Recompiled
                     c.A1 = (uint)(c.A1 + 0xFFu);
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(5, 5, unchecked((short)(255)), c.A1, src48);
                 }
-                c.A0 = mem.ReadU32((uint)((c.A0 + 0x4u)));
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(4, ((c.A0 + 0x4u)), c.A0);
+                uint address15 = (uint)((c.A0 + 0x4u));
+                c.A0 = mem.ReadU32(address15);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(4, address15, c.A0);
                 if (unchecked((int)(c.A0)) >= 0)  {
                     src49 = c.A1;
                     c.T0 = (uint)((int)((int)c.A1) >> 8);
@@ -1443,8 +1458,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, unchecked((short)(36)), c.V1, src92);
                 c.V0 = 0x80120000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B28u)))));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B28u)), c.V0);
+                uint address16 = (uint)((c.V0 - 0x4B28u));
+                c.V0 = (uint)((int)((short)mem.ReadU16(address16)));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address16, c.V0);
                 // A zero halfword at base-0x4B28 also sets the byte at base-0x4AEC (20 here, 28
                 // for bit 0x100) and, at L18, the byte at base-0x4AEB to 2. A nonzero halfword
                 // returns without touching either byte.
@@ -1568,8 +1584,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, unchecked((short)(36)), c.A0, src98);
             c.V0 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = (uint)((int)((short)mem.ReadU16((uint)((c.V0 - 0x4B28u)))));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ((c.V0 - 0x4B28u)), c.V0);
+            uint address17 = (uint)((c.V0 - 0x4B28u));
+            c.V0 = (uint)((int)((short)mem.ReadU16(address17)));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address17, c.V0);
             if (c.V0 != 0u)  {
                 c.V1 = 0x80120000u;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);

@@ -398,9 +398,10 @@ public static partial class CastlevaniaChronicles_stage4 {
                 PgxpCpu.Lui(2, c.V0);
             }
 
-            c.V0 = (uint)(short)e.ReadU16((c.V0 - 19240) + 0);
+            uint address1 = (c.V0 - 19240) + 0;
+            c.V0 = (uint)(short)e.ReadU16(address1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19240u, c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             }
 
             // Both paths reload the base into V1. The follow-up bytes 20 and 2 go to base-19180
@@ -573,9 +574,10 @@ public static partial class CastlevaniaChronicles_stage4 {
                 PgxpCpu.Lui(2, c.V0);
             }
 
-            c.V0 = (uint)(short)e.ReadU16((c.V0 - 19240) + 0);
+            uint address2 = (c.V0 - 19240) + 0;
+            c.V0 = (uint)(short)e.ReadU16(address2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19240u, c.V0);
+                PgxpCpu.Lh(2, address2, c.V0);
             }
 
             if (c.V0 != 0u) {

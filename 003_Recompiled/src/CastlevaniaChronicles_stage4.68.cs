@@ -78,8 +78,9 @@ public static partial class CastlevaniaChronicles_stage4
             c.V0 = 2148663296;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // lh $v0, -0x4A8C($v0)
-            c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 - 19084));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19084, c.V0);
+            uint address1 = (uint)(c.V0 - 19084);
+            c.V0 = (uint)(short)e.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             // A nonzero halfword at 0x80120000 - 0x4A8C leaves 0x7C untouched; only T0 is
             // computed.
             if (c.V0 != 0) {
@@ -187,8 +188,9 @@ public static partial class CastlevaniaChronicles_stage4
         c.V0 = 2148663296;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // lh $v0, -0x4B38($v0)
-        c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 - 19256));
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19256, c.V0);
+        uint address2 = (uint)(c.V0 - 19256);
+        c.V0 = (uint)(short)e.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
         // A nonzero halfword at 0x80120000 - 0x4B38 skips both table steps, leaving 0x7C and 0x8C
         // as set above.
         if (c.V0 != 0) {

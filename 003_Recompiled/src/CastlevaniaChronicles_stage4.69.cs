@@ -324,8 +324,9 @@ public static partial class CastlevaniaChronicles_stage4
         {
             c.V0 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 + (unchecked((uint)-0x4A8Cu)));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + (unchecked((uint)-0x4A8Cu)), c.V0);
+            uint address1 = c.V0 + (unchecked((uint)-0x4A8Cu));
+            c.V0 = (uint)(short)mem.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             // A nonzero halfword at -0x4A8C also leaves +124 untouched.
             if (c.V0 != 0)
             {
@@ -411,8 +412,9 @@ public static partial class CastlevaniaChronicles_stage4
         }
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = (uint)(short)mem.ReadU16(c.V0 + (unchecked((uint)-0x4B38u)));
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + (unchecked((uint)-0x4B38u)), c.V0);
+        uint address2 = c.V0 + (unchecked((uint)-0x4B38u));
+        c.V0 = (uint)(short)mem.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
         // The table adjustment runs only when the halfword at -0x4B38 is zero. The reset path sets
         // it to 2, so that call skips it.
         if (c.V0 != 0)

@@ -72,8 +72,9 @@ namespace Recompiled {
             } else {
                 c.V0 = 0x80120000U;
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-                c.V0 = (uint)((short)p.ReadU16(c.V0 - 19084U));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 19084U, c.V0); }
+                var address1 = c.V0 - 19084U;
+                c.V0 = (uint)((short)p.ReadU16(address1));
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
                 if (c.V0 != 0U) {
                     temp_a0 = c.A0;
                     c.T0 = c.A0 & 0xFEU;
@@ -153,8 +154,9 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             // A nonzero halfword at 0x80120000 - 19256 skips the table step, leaving 0x7C and 0x8C
             // as set above.
-            c.V0 = (uint)((short)p.ReadU16(c.V0 - 19256U));
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 19256U, c.V0); }
+            var address2 = c.V0 - 19256U;
+            c.V0 = (uint)((short)p.ReadU16(address2));
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
             if (c.V0 != 0U) {
                 c.V1 = 0x80050000U;
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }

@@ -54,10 +54,11 @@ public static partial class CastlevaniaChronicles_stage4
             }
             // A signed halfword flag. When it is nonzero, +124 is left unchanged and T0 is
             // computed but not stored.
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19084);
+            uint address1 = c.V0 - 19084;
+            c.V0 = (uint)(short)mem.ReadU16(address1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 19084, c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             }
             if (c.V0 != 0u)
             {
@@ -215,10 +216,11 @@ public static partial class CastlevaniaChronicles_stage4
         {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19256);
+        uint address2 = c.V0 - 19256;
+        c.V0 = (uint)(short)mem.ReadU16(address2);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lh(2, c.V0 - 19256, c.V0);
+            PgxpCpu.Lh(2, address2, c.V0);
         }
         // When this signed halfword is nonzero, both table offsets are skipped and only the
         // clamping and the final sums run.

@@ -142,8 +142,9 @@ namespace Recompiled
                 if(CpuTracking) PgxpCpu.Lui(2, c.V0);
                 c.V1 = 0x80120000u;
                 if(CpuTracking) PgxpCpu.Lui(3, c.V1);
-                c.V1 = (uint)((short)(mem.ReadU16(c.V1 - 0x4A88u)));
-                if(CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x4A88u, c.V1);
+                uint address1 = c.V1 - 0x4A88u;
+                c.V1 = (uint)((short)(mem.ReadU16(address1)));
+                if(CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
                 uint pgxp_134217811 = c.V0; c.V0 = (uint)(c.V0 - 0x4880u);
                 if(CpuTracking) PgxpCpu.Addi(2, 2, -18560, c.V0, pgxp_134217811);
                 mem.WriteU32(c.V0 + 8u, 0u);
@@ -292,8 +293,9 @@ namespace Recompiled
             {
                 c.V0 = 0x80120000u;
                 if(CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = (uint)((short)(mem.ReadU16(c.V0 - 0x4A8Cu)));
-                if(CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4A8Cu, c.V0);
+                uint address2 = c.V0 - 0x4A8Cu;
+                c.V0 = (uint)((short)(mem.ReadU16(address2)));
+                if(CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                 if (c.V0 != 0u)
                 {
                     uint pgxp_134217785 = c.A0; c.T0 = (uint)(c.A0 & 254u);
@@ -359,8 +361,9 @@ namespace Recompiled
             }
             c.V0 = 0x80120000u;
             if(CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = (uint)((short)(mem.ReadU16(c.V0 - 0x4B38u)));
-            if(CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4B38u, c.V0);
+            uint address3 = c.V0 - 0x4B38u;
+            c.V0 = (uint)((short)(mem.ReadU16(address3)));
+            if(CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
             if (c.V0 != 0u)
             {
                 c.V1 = 0x80050000u;

@@ -57,8 +57,9 @@ public static partial class CastlevaniaChronicles_stage4 {
 		c.V0 += c.A1;
 		if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 5, c.V0, pre_ra, pre_fp);
 		// lh $v0, 0x0($v0)
-		c.V0 = (uint)(short)mem.ReadU16(c.V0);
-		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+		uint address1 = c.V0;
+		c.V0 = (uint)(short)mem.ReadU16(address1);
+		if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
 		// addiu $a2, $v1, -0x4aa8
 		pre_SP = c.V1;
 		c.A2 = c.V1 - 19112;
@@ -96,8 +97,9 @@ public static partial class CastlevaniaChronicles_stage4 {
 			c.V0 += c.T0;
 			if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 8, c.V0, pre_ra, pre_fp);
 			// lhu $v0, 0x16($v0)
-			c.V0 = mem.ReadU16(c.V0 + 22);
-			if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 22, c.V0);
+			uint address2 = c.V0 + 22;
+			c.V0 = mem.ReadU16(address2);
+			if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
 			// addiu $v1, $a3, 0x1
 			pre_SP = c.A3;
 			c.V1 = c.A3 + 1;
@@ -116,8 +118,9 @@ public static partial class CastlevaniaChronicles_stage4 {
 			c.V0 += c.A1;
 			if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 5, c.V0, pre_ra, pre_fp);
 			// lh $v0, 0x0($v0)
-			c.V0 = (uint)(short)mem.ReadU16(c.V0);
-			if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+			uint address3 = c.V0;
+			c.V0 = (uint)(short)mem.ReadU16(address3);
+			if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
 			// or $a3, $v1, $zero
 			c.A3 = c.V1;
 			if (Pgxp.CpuTracking) PgxpCpu.Move(7, 3, c.A3);
@@ -535,8 +538,9 @@ public static partial class CastlevaniaChronicles_stage4 {
 			c.V0 = 0x8012_0000;
 			if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 			// lw $v0, -0x4a38($v0)
-			c.V0 = mem.ReadU32(c.V0 - 19000);
-			if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 19000, c.V0);
+			uint address4 = c.V0 - 19000;
+			c.V0 = mem.ReadU32(address4);
+			if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
 			// addiu $a0, $a0, -0x57b8
 			pre_SP = c.A0;
 			// This base is 18 bytes below T4's. With the +16 offset, the flag byte lands 2 bytes

@@ -159,8 +159,9 @@ namespace Recompiled {
             c.V0 = (int)c.V1 < 3 ? 1U : 0U;
             if (CpuTracking) Slti(2, 3, unchecked((short)3), c.V0, SF);
             if (c.V0 == 0) {
-                c.S1 = e.ReadU32(c.S1 + 132);
-                if (CpuTracking) Lw(17, c.S1 + 132, c.S1);
+                uint address = c.S1 + 132;
+                c.S1 = e.ReadU32(address);
+                if (CpuTracking) Lw(17, address, c.S1);
                 // The step is the word at offset 132 divided by 256, rounding toward zero. Adding
                 // 255 before the arithmetic shift makes negative values round the same way. For
                 // example, -300 becomes -45 >> 8 = -1, where a plain shift would give -2. A

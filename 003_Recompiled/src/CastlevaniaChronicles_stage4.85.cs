@@ -56,8 +56,9 @@ public static partial class CastlevaniaChronicles_stage4
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             // If this global word is nonzero, the object goes to func_80029498 and the countdown
             // is skipped for this frame.
-            c.V0 = e.ReadU32(c.V0 - 19248);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 19248, c.V0);
+            uint _address = c.V0 - 19248;
+            c.V0 = e.ReadU32(_address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);
             if (c.V0 != 0)
             {
                 uint _v1 = 0;

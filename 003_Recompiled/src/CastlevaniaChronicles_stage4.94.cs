@@ -94,8 +94,9 @@ namespace Recompiled {
             L_Update:;
             // This reads the halfword at 0x8005931C (0x80060000 - 0x6CE4). While it is nonzero,
             // the object is left untouched for this update.
-            c.V0 = mem.ReadU16(c.V0 - 0x6CE4u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6CE4u, c.V0);
+            uint _address1 = c.V0 - 0x6CE4u;
+            c.V0 = mem.ReadU16(_address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address1, c.V0);
             if (c.V0 == 0u) {
                 c.V0 = mem.ReadU32(c.S0 + 0x58u);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 0x58u, c.V0);
@@ -122,8 +123,9 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 mem.WriteU32(c.S0 + 0x74u, (0x0u));
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(0, c.S0 + 0x74u, 0x0u);
-                c.V0 = mem.ReadU32(c.V0 - 0x57F4u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F4u, c.V0);
+                uint _address2 = c.V0 - 0x57F4u;
+                c.V0 = mem.ReadU32(_address2);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address2, c.V0);
                 c.V1 = mem.ReadU32(c.S0 + 0x5Cu);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 0x5Cu, c.V1);
                 { uint _dz = c.V0; uint _ds = c.V1; c.V0 = _dz - _ds; if (Pgxp.CpuTracking) PgxpCpu.Sub(2, 2, 3, c.V0, _dz, _ds); }
@@ -327,8 +329,9 @@ namespace Recompiled {
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     mem.WriteU32(c.S0 + 0x58u, c.V1);
                     if (Pgxp.CpuTracking) PgxpCpu.Sw(3, c.S0 + 0x58u, c.V1);
-                    c.V0 = mem.ReadU32(c.V0 - 0x57F8u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8u, c.V0);
+                    uint _address3 = c.V0 - 0x57F8u;
+                    c.V0 = mem.ReadU32(_address3);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address3, c.V0);
                     { uint _dz = c.V0; uint _ds = c.V1; c.V0 = (uint)((int)_dz < (int)_ds ? 1 : 0); if (Pgxp.CpuTracking) PgxpCpu.Slt(2, 2, 3, c.V0, _dz, _ds); }
                     if (c.V0 == 0u) {
                         c.V0 = 0xFFFFFF20u;

@@ -446,8 +446,9 @@ namespace Recompiled {
         c.V1 = 2147876864U;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
         // 0x8010B478: lw          $v1, -0x57F8($v1)
-        c.V1 = e.ReadU32(c.V1 - 22520U);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520U, c.V1);
+        uint address = c.V1 - 22520U;
+        c.V1 = e.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address, c.V1);
         // Signed compare of +88 with a global word. Only when +88 is smaller is byte +6 set to 1;
         // otherwise +6 keeps its earlier value. V0 = 5 on both paths.
         uint32 on;

@@ -31,8 +31,9 @@ namespace Recompiled {
             // wraparound, to reach a fixed 16-bit global.
             c.SetReg(2, 2147876864u);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.GetRegu32(2)); }
-            c.SetReg(2, _mem.ReadU16(c.GetRegu32(2) - 27876));
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.GetRegu32(2) - 27876u, c.GetRegu32(2)); }
+            uint _address1 = c.GetRegu32(2) - 27876;
+            c.SetReg(2, _mem.ReadU16(_address1));
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, _address1, c.GetRegu32(2)); }
             // While this 16-bit global is nonzero, objects with bit 0 of +9 clear stop here.
             // Objects with bit 0 set still run the countdown below, but L0 tests the same global
             // again and skips all movement.
@@ -201,8 +202,9 @@ namespace Recompiled {
             c.SetReg(2, 2147876864u);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.GetRegu32(2)); }
 L0:
-            c.SetReg(2, _mem.ReadU16(c.GetRegu32(2) - 27876));
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.GetRegu32(2) - 27876u, c.GetRegu32(2)); }
+            uint _address2 = c.GetRegu32(2) - 27876;
+            c.SetReg(2, _mem.ReadU16(_address2));
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, _address2, c.GetRegu32(2)); }
             // Everything from here to L8 runs only while the 16-bit global is zero.
             if (c.GetRegu32(2) == 0) {
                 c.SetReg(2, _mem.ReadU8((c.GetRegu32(16) + 9)));
@@ -535,12 +537,13 @@ L2:
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Sw(2, c.GetRegu32(16) + 96u, c.GetRegu32(2)); }
                             c.SetReg(2, _mem.ReadU32(c.GetRegu32(16) + 88));
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.GetRegu32(16) + 88u, c.GetRegu32(2)); }
-                            c.SetReg(3, _mem.ReadU32(c.GetRegu32(3) - 22520));
+                            uint _address3 = c.GetRegu32(3) - 22520;
+                            c.SetReg(3, _mem.ReadU32(_address3));
                             // The signed 32-bit global at the base minus 22520 is compared with
                             // +88. Only when +88 is below it does +6 become 1 and +96 become
                             // positive. When +88 is equal or above, +6 keeps its previous value
                             // and +96 stays as computed.
-                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.GetRegu32(3) - 22520u, c.GetRegu32(3)); }
+                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, _address3, c.GetRegu32(3)); }
                             uint _t2jj = c.GetRegu32(2);
                             uint _t3jk = c.GetRegu32(3);
                             c.SetReg(2, (uint)((int)(_t2jj) < (int)(_t3jk) ? 1 : 0));
@@ -915,8 +918,9 @@ L6:
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Sw(2, c.GetRegu32(16) + 124u, c.GetRegu32(2)); }
                                 c.SetReg(2, 2147876864u);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.GetRegu32(2)); }
-                                c.SetReg(2, _mem.ReadU32(c.GetRegu32(2) - 22520));
-                                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.GetRegu32(2) - 22520u, c.GetRegu32(2)); }
+                                uint _address4 = c.GetRegu32(2) - 22520;
+                                c.SetReg(2, _mem.ReadU32(_address4));
+                                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, _address4, c.GetRegu32(2)); }
                                 uint _t2vl = c.GetRegu32(2);
                                 uint _t3vm = c.GetRegu32(3);
                                 // Here +6 becomes 1 when +88 is at or below the global and stays 0

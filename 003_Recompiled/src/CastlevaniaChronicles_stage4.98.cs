@@ -250,8 +250,9 @@ public static void func_8010B72C_stage4(CpuContext c, IMemory m)
                if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0+96, c.V0);
                c.V0 = mm.ReadU32(c.S0+88);
                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0+88, c.V0);
-               c.V1 = mm.ReadU32(c.V1-22520);
-               if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1-22520, c.V1);
+               var address1 = c.V1-22520;
+               c.V1 = mm.ReadU32(address1);
+               if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address1, c.V1);
                var a_from_lw2 = c.V0;
                var a_from_lw3 = c.V1;
                c.V0 = (uint)((int)a_from_lw2 < (int)a_from_lw3 ? 1 : 0);
@@ -687,8 +688,9 @@ public static void func_8010B72C_stage4(CpuContext c, IMemory m)
                   if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0+124, c.V0);
                   c.V0 = 2147876864;
                   if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                  c.V0 = mm.ReadU32(c.V0-22520);
-                  if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0-22520, c.V0);
+                  var address2 = c.V0-22520;
+                  c.V0 = mm.ReadU32(address2);
+                  if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                   var a_from_lw9 = c.V0;
                   var a_from_lw10 = c.V1;
                   c.V0 = (uint)((int)a_from_lw9 < (int)a_from_lw10 ? 1 : 0);

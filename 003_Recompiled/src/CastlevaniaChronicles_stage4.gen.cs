@@ -54,8 +54,9 @@ public static void func_8010AB04(CpuContext c, IMemory m)
     if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A0 - 0x4AF8u, c.V0);
     // The limit is a signed halfword. Index 4 with limit 6 becomes 6, fails 6 < 6 and is reset to
     // 0.
-    c.V1 = unchecked((uint)(short)ps.ReadU16(c.V1 - 0x4AEEu));
-    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x4AEEu, c.V1);
+    uint _address1 = c.V1 - 0x4AEEu;
+    c.V1 = unchecked((uint)(short)ps.ReadU16(_address1));
+    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, _address1, c.V1);
     uint _old4 = c.V0;
     c.V0 += 2;
     if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)2, c.V0, _old4);
@@ -86,8 +87,9 @@ public static void func_8010AB04(CpuContext c, IMemory m)
     // The index is re-read from memory so that a wrapped index yields 0 and not the stepped value.
     c.V1 = unchecked((uint)(short)ps.ReadU16(c.A0 - 0x4AF8u));
     if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.A0 - 0x4AF8u, c.V1);
-    c.V0 = ps.ReadU32(c.V0 - 0x4AF4u);
-    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x4AF4u, c.V0);
+    uint _address2 = c.V0 - 0x4AF4u;
+    c.V0 = ps.ReadU32(_address2);
+    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address2, c.V0);
     uint _old8 = c.V0;
     uint _add8 = c.V1;
     c.V0 = _old8 + _add8;

@@ -99,8 +99,9 @@ public static partial class CastlevaniaChronicles_stage4
             // This reads a signed halfword from the table at T2, indexed by byte +31 (byte offset
             // 0..510). The value is divided by 16 and stored into +20 directly, so +20 is replaced
             // rather than stepped.
-            c.V0 = (uint)(short)pm.ReadU16(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+            uint __address = c.V0;
+            c.V0 = (uint)(short)pm.ReadU16(__address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __address, c.V0);
             // Adding 15 before the shift makes negatives round toward zero: -20 gives -1, while a
             // bare shift would give -2.
             if ((int)c.V0 < 0)

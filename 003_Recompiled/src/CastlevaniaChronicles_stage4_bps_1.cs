@@ -99,8 +99,9 @@ namespace Recompiled {
                         // entry, at 0x800803CC.
                         c.V0 = __sp_v0_2b48 + __sp_s3_f99c;
                         if (CpuTracking) { Add(2, 2, 19, c.V0, __sp_v0_2b48, __sp_s3_f99c); }
-                        c.V0 = mem.ReadU32(c.V0);
-                        if (CpuTracking) { Lw(2, c.V0, c.V0); }
+                        uint __address = c.V0;
+                        c.V0 = mem.ReadU32(__address);
+                        if (CpuTracking) { Lw(2, __address, c.V0); }
                         // The loaded word is a code address taken from the table and matched here
                         // to a native routine. Each handler gets the slot base in A0 and RA set to
                         // the address just after its call site.

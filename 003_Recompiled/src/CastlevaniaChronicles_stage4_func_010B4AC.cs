@@ -135,7 +135,7 @@ namespace Recompiled {
             // While the global halfword at 0x80060000 - 0x6CE4 is nonzero, objects with bit 0 of
             // +9 clear end the pass here without moving. The others go on, and the recheck at L0
             // then skips the ground probe.
-            c.V0 = psm.ReadU16(c.V0 - 0x6CE4); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6CE4, c.V0);
+            { uint address = c.V0 - 0x6CE4; c.V0 = psm.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); }
             if (c.V0 != 0) {
                 c.V0 = psm.ReadU8(c.S0 + 9); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                 temp1 = c.V0; c.V0 = c.V0 & 1; if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, (ushort)1, c.V0, temp1);
@@ -230,7 +230,7 @@ namespace Recompiled {
         L0: ;
             // The global halfword is read again. A nonzero value skips both the ground probe and
             // the +100 change.
-            c.V0 = psm.ReadU16(c.V0 - 0x6CE4); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6CE4, c.V0);
+            { uint address = c.V0 - 0x6CE4; c.V0 = psm.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); }
             if (c.V0 == 0) {
                 c.V0 = psm.ReadU8(c.S0 + 9); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                 temp1 = c.V0; c.V0 = c.V0 & 0x2; if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, (ushort)2, c.V0, temp1);
@@ -414,7 +414,7 @@ namespace Recompiled {
                             // 0x80060000 - 0x57F8. When +88 is smaller, +6 becomes 1 and the speed
                             // is made positive; otherwise +6 keeps its old value and the speed
                             // stays negative.
-                            c.V1 = psm.ReadU32(c.V1 - 0x57F8); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x57F8, c.V1);
+                            { uint address = c.V1 - 0x57F8; c.V1 = psm.ReadU32(address); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address, c.V1); }
                             temp1 = c.V0; temp2 = c.V1; c.V0 = ((int)temp1 < (int)temp2) ? 1u : 0u; if (Pgxp.CpuTracking) PgxpCpu.Slt(2, 2, 3, c.V0, temp1, temp2);
                             if (c.V0 == 0) {
                                 c.V1 = 0x1; if (Pgxp.CpuTracking) PgxpCpu.Const(3, c.V1);
@@ -629,7 +629,7 @@ namespace Recompiled {
                                 psm.WriteU8(c.S0 + 6, 0); if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 6, 0);
                                 psm.WriteU32(c.S0 + 124, c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 + 124, c.V0);
                                 c.V0 = 0x80060000; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                                c.V0 = psm.ReadU32(c.V0 - 0x57F8); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0);
+                                { uint address = c.V0 - 0x57F8; c.V0 = psm.ReadU32(address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0); }
                                 temp1 = c.V0; temp2 = c.V1; c.V0 = ((int)temp1 < (int)temp2) ? 1u : 0u; if (Pgxp.CpuTracking) PgxpCpu.Slt(2, 2, 3, c.V0, temp1, temp2);
                                 if (c.V0 != 0) {
                                     c.V0 = 0x1; if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);

@@ -151,8 +151,9 @@ public static partial class CastlevaniaChronicles_stage4
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 10, c.V0, tmp102, tmp103); }
                         // The table holds signed halfwords at c.T2. Byte 31 times 2 is the byte
                         // offset of the entry.
-                        c.V0 = (uint)((short)(memory.ReadU16(c.V0)));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                        uint address1 = c.V0;
+                        c.V0 = (uint)((short)(memory.ReadU16(address1)));
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
                         // Adding 15 to negative values before >> 4 makes the shift truncate toward
                         // zero, like dividing by 16. So -17 gives -1, not -2.
                         if ((int)(c.V0) < 0) {
@@ -396,8 +397,9 @@ public static partial class CastlevaniaChronicles_stage4
                         uint tmp56 = c.T3;
                         c.V0 = (tmp55 + tmp56);
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 11, c.V0, tmp55, tmp56); }
-                        c.V0 = (uint)((short)(memory.ReadU16(c.V0)));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                        uint address2 = c.V0;
+                        c.V0 = (uint)((short)(memory.ReadU16(address2)));
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
                         if ((int)(c.V0) < 0) {
                             uint tmp57 = c.V0;
                             c.V0 = (c.V0 + 15u);
@@ -578,8 +580,9 @@ public static partial class CastlevaniaChronicles_stage4
                         c.V0 = (tmp3 + tmp4);
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 18, c.V0, tmp3, tmp4); }
                         // offset 16 = table[byte 30] / 16, truncated toward zero.
-                        c.V0 = (uint)((short)(memory.ReadU16(c.V0)));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                        uint address3 = c.V0;
+                        c.V0 = (uint)((short)(memory.ReadU16(address3)));
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
                         if ((int)(c.V0) < 0) {
                             uint tmp5 = c.V0;
                             c.V0 = (c.V0 + 15u);

@@ -189,8 +189,9 @@ namespace Recompiled
 
 						c.V0 = 0x80120000u;
 						if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-						c.V0 = (uint)(short)ps.ReadU16(c.V0 - 0x4C0Au);
-						if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4C0Au, c.V0);
+						uint address1 = c.V0 - 0x4C0Au;
+						c.V0 = (uint)(short)ps.ReadU16(address1);
+						if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
 						if (c.V0 != 0)
 						{
 							c.V0 = 0x80120000u;
@@ -242,8 +243,9 @@ namespace Recompiled
 									Interrupts.Poll(c, m);
 									c.V0 = 0x80120000u;
 									if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-									c.V0 = ps.ReadU16(c.V0 - 0x4C50u);
-									if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4C50u, c.V0);
+									uint address2 = c.V0 - 0x4C50u;
+									c.V0 = ps.ReadU16(address2);
+									if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
 									c.V1 = ps.ReadU32(c.S1 + 0x5Cu);
 									if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S1 + 0x5Cu, c.V1);
 									uint old_v0_1713 = c.V0;

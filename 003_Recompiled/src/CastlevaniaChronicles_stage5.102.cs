@@ -64,8 +64,9 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V0 - 19484, c.A0);
         c.V0 = 2148663296;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU16(c.V0 - 19536);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19536, c.V0);
+        uint address = c.V0 - 19536;
+        c.V0 = mem.ReadU16(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
         c.V1 = mem.ReadU32(c.S1 + 92);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S1 + 92, c.V1);
         // Shifting left by 8 brings the halfword into the same 8-fractional-bit scale as the value

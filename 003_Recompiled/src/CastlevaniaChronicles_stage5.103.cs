@@ -26,9 +26,10 @@ public static partial class CastlevaniaChronicles_stage5
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = e.ReadU16((c.V0-19536u));
+        uint address = c.V0-19536u;
+        c.V0 = e.ReadU16(address);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19536u, c.V0);
+            PgxpCpu.Lh(2, address, c.V0);
         }
         c.V1 = e.ReadU32((c.S1+92u));
         if (Pgxp.CpuTracking) {

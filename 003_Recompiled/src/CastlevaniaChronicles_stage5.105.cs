@@ -74,10 +74,12 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         c.V1 = 2148663296;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-        c.V0 = mem.ReadU16(c.V0 - 19538);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19538, c.V0);
-        c.V1 = mem.ReadU16(c.V1 - 19536);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 19536, c.V1);
+        uint address1 = c.V0 - 19538;
+        c.V0 = mem.ReadU16(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
+        uint address2 = c.V1 - 19536;
+        c.V1 = mem.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
         c.A1 = 2148663296;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(5, c.A1);
         // On expiry, +96 and +100 are both zeroed, overwriting the value written at +100 moments
@@ -103,8 +105,9 @@ public static partial class CastlevaniaChronicles_stage5 {
         // written back as a byte.
         c.V0 = mem.ReadU8(c.A1 - 19484);
         if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
-        c.V1 = mem.ReadU32(c.V1 - 22520);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+        uint address3 = c.V1 - 22520;
+        c.V1 = mem.ReadU32(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address3, c.V1);
         c.A0 = mem.ReadU32(c.S1 + 88);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.S1 + 88, c.A0);
         uint dz_tt2 = c.V0;

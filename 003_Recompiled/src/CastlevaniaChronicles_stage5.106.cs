@@ -20,10 +20,11 @@ public static partial class CastlevaniaChronicles_stage5
     {
         // Memory must be a PSMemory here, or the cast throws InvalidCastException.
         PSMemory e = (PSMemory)m;
-        c.V0 = (uint)(short)e.ReadU16(c.V0 - 19466u);
+        uint address1 = c.V0 - 19466u;
+        c.V0 = (uint)(short)e.ReadU16(address1);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lh(2, c.V0 - 19466u, c.V0);
+            PgxpCpu.Lh(2, address1, c.V0);
         }
         // Each of these single-use locals captures a source register before it is overwritten, so
         // the Pgxp call gets both the old and the new value.
@@ -117,10 +118,11 @@ public static partial class CastlevaniaChronicles_stage5
             {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = e.ReadU16(c.V0 - 19518u);
+            uint address2 = c.V0 - 19518u;
+            c.V0 = e.ReadU16(address2);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 19518u, c.V0);
+                PgxpCpu.Lh(2, address2, c.V0);
             }
             // Only when the halfword at base-19518 also equals A0 does the event spawn. Otherwise
             // V0 is reset to the base and control falls through as above.
@@ -951,10 +953,11 @@ public static partial class CastlevaniaChronicles_stage5
         {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = e.ReadU16(c.V0 - 19512u);
+        uint address3 = c.V0 - 19512u;
+        c.V0 = e.ReadU16(address3);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lh(2, c.V0 - 19512u, c.V0);
+            PgxpCpu.Lh(2, address3, c.V0);
         }
         uint ebe = c.V0;
         // With bit 0x20 of the halfword at base-19512 set, the byte at base-19484 is cleared and

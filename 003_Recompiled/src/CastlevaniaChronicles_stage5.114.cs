@@ -66,8 +66,9 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = (uint)(0x8012u << 16); if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // 0x80120000 - 19532 gives 0x8011B3B4. The halfword there is sign-extended before it is
         // stored at A0+132.
-        c.V0 = (uint)((int)unchecked((short)(rm.ReadU16((uint)((uint)((uint)(c.V0 - 19532)))))));
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19532u, c.V0);
+        uint address = (uint)((uint)((uint)(c.V0 - 19532)));
+        c.V0 = (uint)((int)unchecked((short)(rm.ReadU16(address))));
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
         c.V1 = (uint)(rm.ReadU32((uint)((uint)((uint)(c.A1 + 92)))));
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, (uint)(c.A1 + 92), c.V1);
         rm.WriteU32((uint)((uint)((uint)(c.A0 + 132))), (uint)(c.V0));

@@ -99,8 +99,9 @@ L_8010AB50:
             // becomes 46, 23 becomes 46 and 24 becomes 47. All other numbers are unchanged. The
             // remapped values are 38 or more, so they take the row path below. When the halfword
             // is zero, nothing is remapped.
-            c.V0 = e.ReadU16(c.V0 - 19694u);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2,c.V0 - 19694u,c.V0); }
+            var address1 = c.V0 - 19694u;
+            c.V0 = e.ReadU16(address1);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2,address1,c.V0); }
             if (c.V0 != 0u) goto L_8010ABA0;
             var j = c.S0; c.V0 = c.S0 - 17u;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Addi(2,16,-17,c.V0,j); }
@@ -252,8 +253,9 @@ L_8010AD70:
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2,c.V0); }
             c.V0 = 2148663296u;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2,c.V0); }
-            c.V0 = e.ReadU16(c.V0 - 19532u);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2,c.V0 - 19532u,c.V0); }
+            var address2 = c.V0 - 19532u;
+            c.V0 = e.ReadU16(address2);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2,address2,c.V0); }
             var ao = c.V0; c.V0 = c.V0 & 128u;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Andi(2,2,128,c.V0,ao); }
             if (c.V0 == 0u) goto L_8010AD98;

@@ -526,8 +526,9 @@ namespace Recompiled
                                         rhs = c.A1;
                                         c.V0 = lhs + rhs;
                                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 5, c.V0, lhs, rhs);
-                                        c.V0 = e.ReadU16(c.V0);
-                                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                                        uint address = c.V0;
+                                        c.V0 = e.ReadU16(address);
+                                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
                                         // The byte at +0xA8, just rewritten with the decremented
                                         // timer, indexes the same table for the Y offset.
                                         c.V1 = e.ReadU8(c.S1 + 0xA8);

@@ -134,8 +134,9 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         c.V1 = 0x80060000;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-        c.V1 = rdram.ReadU32(c.V1 - 0x6d08);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x6d08, c.V1);
+        uint address = c.V1 - 0x6d08;
+        c.V1 = rdram.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address, c.V1);
         old = c.V0;
         c.V0 |= 0x40;
         if (Pgxp.CpuTracking) PgxpCpu.Ori(2, 2, 0x40, c.V0, old);

@@ -28,7 +28,7 @@ namespace Recompiled
             c.V0 = 1073741824u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 2147876864u; if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             // Reads the word at 0x800592F8 (0x80060000 - 0x6D08); it is treated as signed below.
-            c.V1 = ps.ReadU32(c.V1 - 0x6D08u); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x6D08u, c.V1);
+            { var __address = c.V1 - 0x6D08u; c.V1 = ps.ReadU32(__address); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, __address, c.V1); }
             var __pgxp__ = c.V0;
             // The descriptor starts at SP+0x10. It gets the word 0x40000040 at +0 and the halfword
             // 20 at +0x0C.

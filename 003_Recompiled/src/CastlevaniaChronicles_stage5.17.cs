@@ -191,8 +191,9 @@ namespace Recompiled {
 					uint temp_v1_2 = c.V1;
 					c.V1 = c.SP + c.V1;
 					if (Pgxp.CpuTracking) PgxpCpu.Add(3, 29, 3, c.V1, temp_sp_1, temp_v1_2);
-					c.V1 = (ushort)cast_m.ReadU16(c.V1 + 16);
-					if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 16, c.V1);
+					uint address = c.V1 + 16;
+					c.V1 = (ushort)cast_m.ReadU16(address);
+					if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1);
 					uint temp_s3_3 = c.S3;
 					uint temp_v1_3 = c.V1;
 					// The offset is lowered after the call, so child k spawns at the base from

@@ -132,8 +132,9 @@ namespace Recompiled
                     uint dz10 = c.SP; uint dz11 = c.V1;
                     c.V1 = c.SP + c.V1;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(3, 29, 3, c.V1, dz10, dz11);
-                    c.V1 = ram.ReadU16((uint)(c.V1 + 16));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, (uint)c.V1 + 16, c.V1);
+                    uint address = (uint)(c.V1 + 16);
+                    c.V1 = ram.ReadU16(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1);
                     uint dz12 = c.S3; uint dz13 = c.V1;
                     c.S3 = c.S3 - c.V1;
                     if (Pgxp.CpuTracking) PgxpCpu.Sub(19, 19, 3, c.S3, dz12, dz13);

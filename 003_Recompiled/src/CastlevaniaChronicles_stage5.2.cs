@@ -336,8 +336,9 @@ public static partial class CastlevaniaChronicles_stage5
             _c.T1 = m.ReadU8(_c.S3 - 0x6daeU);
             if (CpuTracking) Invalidate(9);
             // V0 is reused: it holds the 0x80060000 base for this read and then the loaded y.
-            _c.V0 = m.ReadU16(_c.V0 - 0x6db6U);
-            if (CpuTracking) Lh(2, _c.V0 - 28086, _c.V0);
+            uint address = _c.V0 - 0x6db6U;
+            _c.V0 = m.ReadU16(address);
+            if (CpuTracking) Lh(2, address, _c.V0);
             _c.T0 = m.ReadU16(_c.S2 - 0x6db8U);
             if (CpuTracking) Lh(8, _c.S2 - 28088, _c.T0);
             uint vs_931 = _c.V0;

@@ -169,8 +169,9 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, cps.V0); }
             // 0x80060000 + 0xFFFF931C wraps in 32 bits to the halfword at 0x8005931C. Zero gives
             // the colour 0x80/0x80/0x80, and any other value gives 0x97/0x67/0x40.
-            cps.V0 = ctx.ReadU16(cps.V0 + 0xFFFF931C);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, cps.V0 + 0xFFFF931C, cps.V0); }
+            uint address1 = cps.V0 + 0xFFFF931C;
+            cps.V0 = ctx.ReadU16(address1);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address1, cps.V0); }
             if (cps.V0 == 0) {
                 cps.V0 = 0x97;
                 if (Pgxp.CpuTracking) { PgxpCpu.Const(2, cps.V0); }
@@ -322,8 +323,9 @@ public static partial class CastlevaniaChronicles_stage5 {
                         cps.V1 = cps.V1 + cps.S2;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 3, 18, cps.V1, temp_v1, cps.S2); }
                         // The attribute comes from entry S2 of the word array at SP+0x48.
-                        cps.V0 = ctx.ReadU32(cps.V0 + 0x48);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, cps.V0 + 0x48, cps.V0); }
+                        uint address2 = cps.V0 + 0x48;
+                        cps.V0 = ctx.ReadU32(address2);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address2, cps.V0); }
                         cps.A2 = 0x10;
                         if (Pgxp.CpuTracking) { PgxpCpu.Const(6, cps.A2); }
                         ctx.WriteU32(cps.SP + 0x10, cps.V0);

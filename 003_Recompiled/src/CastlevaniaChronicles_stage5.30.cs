@@ -40,8 +40,9 @@ namespace Recompiled
             {
                 c.V0 = 2147876864U;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = ram.ReadU16(c.V0 - 27876U);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876U, c.V0);
+                uint address1 = c.V0 - 27876U;
+                c.V0 = ram.ReadU16(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                 // A zero halfword selects 128 for all three colour bytes at SP+36 to SP+38. Any
                 // other value selects 151, 103 and 64. Only zero versus non-zero matters.
                 if (c.V0 == 0U)
@@ -211,8 +212,9 @@ namespace Recompiled
                             uint tmpO = c.S2;
                             c.V1 = tmpN + tmpO;
                             if (Pgxp.CpuTracking) PgxpCpu.Add(3, 3, 18, c.V1, tmpN, tmpO);
-                            c.V0 = ram.ReadU32(c.V0 + 72U);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 72U, c.V0);
+                            uint address2 = c.V0 + 72U;
+                            c.V0 = ram.ReadU32(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                             c.A2 = 16U;
                             if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
                             ram.WriteU32(c.SP + 16U, c.V0);

@@ -412,10 +412,11 @@ public static partial class CastlevaniaChronicles_stage5
                                 {
                                     PgxpCpu.Lui(2, c.V0);
                                 }
-                                c.V0 = psMem.ReadU32(c.V0 - 27912u);
+                                uint address1 = c.V0 - 27912u;
+                                c.V0 = psMem.ReadU32(address1);
                                 if (Pgxp.CpuTracking)
                                 {
-                                    PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+                                    PgxpCpu.Lw(2, address1, c.V0);
                                 }
                                 // A negative word gets 3 added before the arithmetic shift by 2,
                                 // so the shift truncates toward zero like a signed divide by 4.

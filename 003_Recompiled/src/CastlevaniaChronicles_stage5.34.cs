@@ -363,10 +363,11 @@ public static partial class CastlevaniaChronicles_stage5
                                 // Signed word at 0x800592F8 (0x80060000 - 0x6D08). The next steps
                                 // derive two phases from it, and each phase is in 0..2 when the
                                 // word is non-negative.
-                                c.V0 = e.ReadU32(c.V0 - 0x6D08u); // Lw
+                                uint _address = c.V0 - 0x6D08u;
+                                c.V0 = e.ReadU32(_address); // Lw
                                 if (Pgxp.CpuTracking)
                                 {
-                                    PgxpCpu.Lw(2, c.V0 - 0x6D08u, c.V0);
+                                    PgxpCpu.Lw(2, _address, c.V0);
                                 }
                                 // Adding 3 before the arithmetic shift by 2 makes the division by
                                 // 4 round toward zero for negative values. For example, -5 becomes

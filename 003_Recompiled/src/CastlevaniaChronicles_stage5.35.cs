@@ -159,10 +159,11 @@ public static partial class CastlevaniaChronicles_stage5 {
             PgxpCpu.Lui(CpuReg.R2, c.V0);
         }
 #endif
-        c.V0 = e.ReadU32(c.V0 - 27912u);
+        uint address = c.V0 - 27912u;
+        c.V0 = e.ReadU32(address);
 #if RECOMP_FLOAT_TRACKING
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(CpuReg.R2, c.V0 - 27912u, c.V0);
+            PgxpCpu.Lw(CpuReg.R2, address, c.V0);
         }
 #endif
         if ((int)c.V0 >= 0) {

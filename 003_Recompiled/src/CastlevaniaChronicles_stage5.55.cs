@@ -479,9 +479,10 @@ public static partial class CastlevaniaChronicles_stage5
             c.V1 = c.SP + 56u;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Addi(3, 29, (short)56, c.V1, src);
-            c.V0 = mem.ReadU32(c.V0 + 64u);
+            uint address = c.V0 + 64u;
+            c.V0 = mem.ReadU32(address);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lw(2, c.V0 + 64u, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
             lhs = c.V1;
             rhs = c.S0;
             c.V1 = lhs + rhs;

@@ -349,8 +349,9 @@ namespace Recompiled {
                 temp_v0 = c.SP;
                 c.V1 = (uint)(c.SP + 0x38);
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 29, 0x38, c.V1, temp_v0);
-                c.V0 = mem.ReadU32((uint)(c.V0 + 0x40));
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, (uint)(c.V0 + 0x40), c.V0);
+                var address = (uint)(c.V0 + 0x40);
+                c.V0 = mem.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                 temp_v1 = c.V1;
                 temp_v1_2 = c.S0;
                 c.V1 = (uint)(temp_v1 + temp_v1_2);

@@ -629,9 +629,10 @@ namespace Recompiled
                 
                 // The attribute word comes from a table of five words at SP+64 to SP+80, indexed
                 // by S0 * 4.
-                c.V0 = e.ReadU32(c.V0 + 64U);
+                uint address = c.V0 + 64U;
+                c.V0 = e.ReadU32(address);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(2, c.V0 + 64U, c.V0);
+                    PgxpCpu.Lw(2, address, c.V0);
                 }
                 
                 

@@ -969,8 +969,9 @@ public static partial class CastlevaniaChronicles_stage5
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // func_80015C88 is only reached when the low three bits of the word at 2147876864 − 27912
         // are all zero. A value that rises by one per call gives one call in eight.
-        c.V0 = mem.ReadU32(c.V0 - 27912u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+        uint address1 = c.V0 - 27912u;
+        c.V0 = mem.ReadU32(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
         uint v0pre_1808 = c.V0;
         c.V0 = c.V0 & 7u;
         if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, (ushort)7, c.V0, v0pre_1808);
@@ -1173,8 +1174,9 @@ public static partial class CastlevaniaChronicles_stage5
         if (Pgxp.CpuTracking) PgxpCpu.Sll(20, 2, 14, c.S4, v0pre_1268);
         c.V0 = mem.ReadU32(c.S2 + 88u);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S2 + 88u, c.V0);
-        c.V1 = mem.ReadU32(c.V1 - 22520u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+        uint address2 = c.V1 - 22520u;
+        c.V1 = mem.ReadU32(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address2, c.V1);
         uint v0pre_1274 = c.V0;
         uint a1pre_1274 = c.A1;
         // The window is centred on x + A1 and reaches 6144 to each side.
@@ -1657,8 +1659,9 @@ public static partial class CastlevaniaChronicles_stage5
         }
         c.V0 = 2147876864u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU32(c.V0 - 27912u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+        uint address3 = c.V0 - 27912u;
+        c.V0 = mem.ReadU32(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
         uint v0pre_135 = c.V0;
         c.V0 = c.V0 & 7u;
         if (Pgxp.CpuTracking) PgxpCpu.Andi(2, 2, (ushort)7, c.V0, v0pre_135);
@@ -1760,8 +1763,9 @@ public static partial class CastlevaniaChronicles_stage5
         // The handler address is the word at S3 + 4·(type − 16).
         c.V0 = v0pre_2068 + s3pre_206c;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 19, c.V0, v0pre_2068, s3pre_206c);
-        c.V0 = mem.ReadU32(c.V0 + 0u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 0u, c.V0);
+        uint address4 = c.V0 + 0u;
+        c.V0 = mem.ReadU32(address4);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
         uint targetAddr_2070 = c.V0;
         // Listed targets become direct calls. Any other target goes to the dispatcher, and the
         // method returns after it.
@@ -2020,8 +2024,9 @@ public static partial class CastlevaniaChronicles_stage5
         uint s4pre_1FFC = c.S4;
         c.V0 = v0pre_1FFC + s4pre_1FFC;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, v0pre_1FFC, s4pre_1FFC);
-        c.V0 = mem.ReadU32(c.V0 + 0u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 0u, c.V0);
+        uint address5 = c.V0 + 0u;
+        c.V0 = mem.ReadU32(address5);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address5, c.V0);
         uint targetAddr_2004 = c.V0;
         switch (targetAddr_2004)
         {

@@ -66,7 +66,7 @@ public static void func_8010530C_stage5(RecompOne.Runtime.Context.CpuContext c, 
                 // Each table entry is 4 bytes. For example, type 20 gives index 4 and offset 16,
                 // so the entry is read from S3+16.
                 index = c.V0; table = c.S3; c.V0 = index + table; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 2, 19, c.V0, index, table);
-                c.V0 = e.ReadU32(c.V0); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0, c.V0);
+                { uint address = c.V0; c.V0 = e.ReadU32(address); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address, c.V0); }
                 // The table holds code addresses, and each known address is mapped here to its
                 // routine. The numbers are labels and must match the table contents exactly.
                 switch (c.V0)
@@ -237,7 +237,7 @@ public static void func_8010530C_stage5(RecompOne.Runtime.Context.CpuContext c, 
                     prev = c.V1; c.V0 = c.V1 << 2; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sll(2, 3, 2, c.V0, prev);
                     // The index is scaled by 4 as before, but the base is S4 rather than S3.
                     index = c.V0; table = c.S4; c.V0 = index + table; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 2, 20, c.V0, index, table);
-                    c.V0 = e.ReadU32(c.V0); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0, c.V0);
+                    { uint address = c.V0; c.V0 = e.ReadU32(address); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address, c.V0); }
                     target = c.V0;
                 }
             }

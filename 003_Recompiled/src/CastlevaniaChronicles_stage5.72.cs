@@ -124,8 +124,9 @@ namespace Recompiled
                             c.V0 = tmp6 + tmp7;
                             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, tmp6, tmp7);
                             // lw          $v0, 0x0($v0)
-                            c.V0 = e.ReadU32(c.V0);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                            uint address = c.V0;
+                            c.V0 = e.ReadU32(address);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                             // The table holds code addresses. Each case below is one address the
                             // table can hold, mapped to the call made there.
                             switch (c.V0)

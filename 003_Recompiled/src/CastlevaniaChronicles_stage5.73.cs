@@ -63,8 +63,9 @@ public static partial class CastlevaniaChronicles_stage5 {
             v_t9 = c.S4;
             c.V0 = u_t9 + v_t9;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, u_t9, v_t9);
-            c.V0 = r.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address = c.V0;
+            c.V0 = r.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             // This method returns right after the handler call, so the advance code below is not
             // reached for this record.
             Dispatcher.Call(c, m, c.V0);

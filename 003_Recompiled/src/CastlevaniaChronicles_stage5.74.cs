@@ -183,8 +183,9 @@ namespace Recompiled
             c.V0 = 2147876864u;
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
         L09:
-            c.V0 = (ushort)e.ReadU16(c.V0 - 27876u);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 27876u, c.V0); }
+            uint address = c.V0 - 27876u;
+            c.V0 = (ushort)e.ReadU16(address);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); }
             if (c.V0 == 0u) goto L10;
             src = c.SP;
             c.A2 = (uint)(c.SP + 32u);

@@ -425,8 +425,9 @@ namespace Recompiled {
                 c.V0 = dzBE + dzBF;
                 if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 4, c.V0, dzBE, dzBF);
                 // The +56 field is copied from the area at SP+152, at the same offset as x.
-                c.V0 = e.ReadU16(c.V0 + 152u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 152u, c.V0);
+                uint address = c.V0 + 152u;
+                c.V0 = e.ReadU16(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
                 e.WriteU16(c.S0 + 56u, (ushort)c.V0);
                 if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.S0 + 56u, c.V0);
                 // The halfword is read again after each use because the call below may change A, T

@@ -74,8 +74,9 @@ namespace Recompiled
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                         // Backward wrap: the index becomes count - 1, where count is the halfword
                         // at 0x80050000-0x4c3c. Example: with count 4, index 0 steps to 3.
-                        c.V0 = memory.ReadU16(c.V0 - 0x4c3c);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4c3c, c.V0);
+                        uint address1 = c.V0 - 0x4c3c;
+                        c.V0 = memory.ReadU16(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                         uint oldV0_6 = c.V0;
                         c.V0 = c.V0 - 0x1;
                         if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, unchecked((short)0xffff), c.V0, oldV0_6);
@@ -96,8 +97,9 @@ namespace Recompiled
                     c.V0 = memory.ReadU16(c.A0 - 0x4c0a);
                     if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A0 - 0x4c0a, c.V0);
                     // The count is sign-extended, so the comparison below is a signed 16-bit one.
-                    c.V1 = (uint)unchecked((short)memory.ReadU16(c.V1 - 0x4c3c));
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x4c3c, c.V1);
+                    uint address2 = c.V1 - 0x4c3c;
+                    c.V1 = (uint)unchecked((short)memory.ReadU16(address2));
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
                     uint oldV0_1 = c.V0;
                     c.V0 = c.V0 + 0x1;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, oldV0_1);
@@ -133,10 +135,12 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                 // Entries are two bytes each, at table + index * 2, where the table pointer is the
                 // word at 0x80050000-0x4c44. Example: index 3 reads table+6 and table+7.
-                c.V0 = (uint)unchecked((short)memory.ReadU16(c.V0 - 0x4c0a));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4c0a, c.V0);
-                c.V1 = memory.ReadU32(c.V1 - 0x4c44);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x4c44, c.V1);
+                uint address3 = c.V0 - 0x4c0a;
+                c.V0 = (uint)unchecked((short)memory.ReadU16(address3));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
+                uint address4 = c.V1 - 0x4c44;
+                c.V1 = memory.ReadU32(address4);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address4, c.V1);
                 uint rt_0 = c.V0;
                 c.V0 = c.V0 << 0x1;
                 if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 0x1, c.V0, rt_0);
@@ -205,8 +209,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                     c.V0 = 0x80050000;
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                    c.V0 = memory.ReadU16(c.V0 - 0x4c3c);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4c3c, c.V0);
+                    uint address5 = c.V0 - 0x4c3c;
+                    c.V0 = memory.ReadU16(address5);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
                     uint oldV0_6 = c.V0;
                     c.V0 = c.V0 - 0x1;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, unchecked((short)0xffff), c.V0, oldV0_6);
@@ -226,8 +231,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                 c.V0 = memory.ReadU16(c.A0 - 0x4c0a);
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A0 - 0x4c0a, c.V0);
-                c.V1 = (uint)unchecked((short)memory.ReadU16(c.V1 - 0x4c3c));
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x4c3c, c.V1);
+                uint address6 = c.V1 - 0x4c3c;
+                c.V1 = (uint)unchecked((short)memory.ReadU16(address6));
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address6, c.V1);
                 uint oldV0_1 = c.V0;
                 c.V0 = c.V0 + 0x1;
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, oldV0_1);
@@ -258,10 +264,12 @@ namespace Recompiled
             }
             c.V1 = 0x80050000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V0 = (uint)unchecked((short)memory.ReadU16(c.V0 - 0x4c0a));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4c0a, c.V0);
-            c.V1 = memory.ReadU32(c.V1 - 0x4c44);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 0x4c44, c.V1);
+            uint address7 = c.V0 - 0x4c0a;
+            c.V0 = (uint)unchecked((short)memory.ReadU16(address7));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address7, c.V0);
+            uint address8 = c.V1 - 0x4c44;
+            c.V1 = memory.ReadU32(address8);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address8, c.V1);
             uint rt_0 = c.V0;
             c.V0 = c.V0 << 0x1;
             if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 0x1, c.V0, rt_0);

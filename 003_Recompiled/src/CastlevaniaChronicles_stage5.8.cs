@@ -113,10 +113,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lui(2, c.V0);
                 }
-                c.V0 = e.ReadU32(c.V0 - 13376);
+                uint address1 = c.V0 - 13376;
+                c.V0 = e.ReadU32(address1);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(2, c.V0 - 13376, c.V0);
+                    PgxpCpu.Lw(2, address1, c.V0);
                 }
                 // The scaling block runs only when the counter is zero: on the first frame of a
                 // count and on the frame after each reset.
@@ -367,10 +368,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lui(2, c.V0);
                 }
-                c.V0 = e.ReadU32(c.V0 - 13376);
+                uint address2 = c.V0 - 13376;
+                c.V0 = e.ReadU32(address2);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(2, c.V0 - 13376, c.V0);
+                    PgxpCpu.Lw(2, address2, c.V0);
                 }
                 // This mirrors the state 4/7 path. Only the call argument (4096) and the expiry
                 // byte value (20) differ, so a change to one path usually needs the same change in

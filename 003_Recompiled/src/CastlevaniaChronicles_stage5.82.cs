@@ -362,8 +362,9 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) { PgxpCpu.Sw(10, c.SP + 328u, c.T2); }
         // A0 is replaced here by the flag word at offset 116. Later code tests bits 32 and 128 of
         // this word, not the pointer.
-        c.A0 = e.ReadU32(c.A0 + 116u);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, c.A0 + 116u, c.A0); }
+        uint address1 = c.A0 + 116u;
+        c.A0 = e.ReadU32(address1);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, address1, c.A0); }
         uint dzv = c.A0;
         c.V0 = c.A0 & 32u;
         if (Pgxp.CpuTracking) { PgxpCpu.Andi(2, 4, (ushort)32, c.V0, dzv); }
@@ -483,8 +484,9 @@ public static partial class CastlevaniaChronicles_stage5 {
                 CastlevaniaChronicles_main.func_80014754(c, m);
                 c.V1 = 2148663296u;
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-                c.V1 = e.ReadU16(c.V1 - 19500u);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 19500u, c.V1); }
+                uint address2 = c.V1 - 19500u;
+                c.V1 = e.ReadU16(address2);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address2, c.V1); }
                 uint eai = c.V0;
                 // The callee's result in V0, masked to 0..7, becomes the start bit of the scan. V1
                 // holds the mask read just above.
@@ -535,10 +537,12 @@ L1:
                 if (Pgxp.CpuTracking) { PgxpCpu.Bitwise(3, 0, 3, c.V1, ear, eas); }
                 c.A0 = 2148663296u;
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(4, c.A0); }
-                c.V0 = e.ReadU16(c.V0 - 19500u);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 19500u, c.V0); }
-                c.A0 = e.ReadU16(c.A0 - 19526u);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(4, c.A0 - 19526u, c.A0); }
+                uint address3 = c.V0 - 19500u;
+                c.V0 = e.ReadU16(address3);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
+                uint address4 = c.A0 - 19526u;
+                c.A0 = e.ReadU16(address4);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(4, address4, c.A0); }
                 uint eat = c.V0;
                 uint eau = c.V1;
                 c.V0 = eat & eau;

@@ -303,8 +303,9 @@ public static partial class CastlevaniaChronicles_stage5 {
         mem.WriteU32(c.SP + 328, c.T2);
         if (Pgxp.CpuTracking) { PgxpCpu.Sw(10, c.SP + 328, c.T2); }
         // Bit 0x20 of the word at A0+116 returns S0 unchanged without writing any state.
-        c.A0 = mem.ReadU32(c.A0 + 116);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, c.A0 + 116, c.A0); }
+        uint address1 = c.A0 + 116;
+        c.A0 = mem.ReadU32(address1);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, address1, c.A0); }
         previous = c.A0;
         c.V0 = c.A0 & 32;
         if (Pgxp.CpuTracking) { PgxpCpu.Andi(2, 4, 32, c.V0, previous); }
@@ -371,8 +372,9 @@ public static partial class CastlevaniaChronicles_stage5 {
                         Recompiled.CastlevaniaChronicles_main.func_80014754(c, m);
                         c.V1 = 2148663296;
                         if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-                        c.V1 = mem.ReadU16(c.V1 - 19500);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 19500, c.V1); }
+                        uint address2 = c.V1 - 19500;
+                        c.V1 = mem.ReadU16(address2);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address2, c.V1); }
                         previous = c.V0;
                         // Only the low three bits of the helper's V0 are kept, giving a start bit
                         // of 0..7.
@@ -422,10 +424,12 @@ public static partial class CastlevaniaChronicles_stage5 {
                         if (Pgxp.CpuTracking) { PgxpCpu.Bitwise(3, 0, 3, c.V1, left, right); }
                         c.A0 = 2148663296;
                         if (Pgxp.CpuTracking) { PgxpCpu.Lui(4, c.A0); }
-                        c.V0 = mem.ReadU16(c.V0 - 19500);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 19500, c.V0); }
-                        c.A0 = mem.ReadU16(c.A0 - 19526);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(4, c.A0 - 19526, c.A0); }
+                        uint address3 = c.V0 - 19500;
+                        c.V0 = mem.ReadU16(address3);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
+                        uint address4 = c.A0 - 19526;
+                        c.A0 = mem.ReadU16(address4);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(4, address4, c.A0); }
                         left = c.V0;
                         right = c.V1;
                         c.V0 = left & right;

@@ -158,7 +158,7 @@ public static partial class CastlevaniaChronicles_stage5
         }
 
         // Mode halfword at -19464. Zero skips the search and leaves -19550 untouched.
-        c.V0 = e.ReadU16(c.V0 - 19464u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19464u, c.V0);
+        { uint address = c.V0 - 19464u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
         // Starting best distance. An entry wins only if its absolute distance is strictly below
         // the current best, so 32768 is what gets stored when no entry is active.
         c.A2 = 32768u; if (Pgxp.CpuTracking) Ori(6, 0, 32768, c.A2, 0u);
@@ -293,7 +293,7 @@ public static partial class CastlevaniaChronicles_stage5
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
             // The mask is read only after DecideInputs, which can rewrite -19468; reading it
             // earlier would drop those changes.
-            c.V0 = e.ReadU16(c.V0 - 19468u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19468u, c.V0);
+            { uint address = c.V0 - 19468u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
             { uint old = c.V0; c.V0 = old & c.S1; if (Pgxp.CpuTracking) Bitwise(2, 2, 17, c.V0, old, c.S1); }
             e.WriteU16(c.V1 - 19512u, (ushort)c.V0); if (Pgxp.CpuTracking) Sh(2, c.V1 - 19512u, c.V0);
@@ -365,8 +365,8 @@ public static partial class CastlevaniaChronicles_stage5
                         // are zero.
                         c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                         c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
-                        c.V0 = (uint)(short)e.ReadU16(c.V0 - 19506u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19506u, c.V0);
-                        c.V1 = e.ReadU16(c.V1 - 19558u); if (Pgxp.CpuTracking) Lh(3, c.V1 - 19558u, c.V1);
+                        { uint address = c.V0 - 19506u; c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
+                        { uint address = c.V1 - 19558u; c.V1 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(3, address, c.V1); }
                         if ((int)c.V0 < 0) { uint old = c.V0; c.V0 = 0u - old; if (Pgxp.CpuTracking) Sub(2, 0, 2, c.V0, 0u, old); }
                         { uint old = c.V0; c.V0 = (int)old < (int)c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Slt(2, 2, 3, c.V0, old, c.V1); }
                         if (c.V0 == 0u)
@@ -482,7 +482,7 @@ public static partial class CastlevaniaChronicles_stage5
             // distance. Below 96, comparing the global word with +88 picks 2 or 1; from 129 up,
             // the same comparison picks the opposite bit; 96..128 adds neither. Example: 100 adds
             // nothing.
-            c.V0 = e.ReadU16(c.V0 - 19486u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19486u, c.V0);
+            { uint address = c.V0 - 19486u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             if (c.V0 != 0u)
             {
                 c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
@@ -493,7 +493,7 @@ public static partial class CastlevaniaChronicles_stage5
                 c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                 // This read is sign-extended, so a negative stored value is turned into its
                 // magnitude below.
-                c.V0 = (uint)(short)e.ReadU16(c.V0 - 19506u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19506u, c.V0);
+                { uint address = c.V0 - 19506u; c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
                 c.V1 = c.V0; if (Pgxp.CpuTracking) Move(3, 2, c.V1);
                 if ((int)c.V0 < 0) { uint old = c.V1; c.V1 = 0u - old; if (Pgxp.CpuTracking) Sub(3, 0, 3, c.V1, 0u, old); }
                 c.V0 = (int)c.V1 < 96 ? 1u : 0u; if (Pgxp.CpuTracking) Slti(2, 3, 96, c.V0, c.V1);
@@ -501,7 +501,7 @@ public static partial class CastlevaniaChronicles_stage5
                 {
                     c.V0 = 2147876864u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                     c.V1 = e.ReadU32(c.S2 + 88u); if (Pgxp.CpuTracking) Lw(3, c.S2 + 88u, c.V1);
-                    c.V0 = e.ReadU32(c.V0 - 22520u); if (Pgxp.CpuTracking) Lw(2, c.V0 - 22520u, c.V0);
+                    { uint address = c.V0 - 22520u; c.V0 = e.ReadU32(address); if (Pgxp.CpuTracking) Lw(2, address, c.V0); }
                     { uint old = c.V0; c.V0 = (int)old < (int)c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Slt(2, 2, 3, c.V0, old, c.V1); }
                     if (c.V0 != 0u) OrInput(2); else OrInput(1);
                     c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
@@ -519,7 +519,7 @@ public static partial class CastlevaniaChronicles_stage5
                         c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                         c.V0 = 2147876864u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                         c.V1 = e.ReadU32(c.S2 + 88u); if (Pgxp.CpuTracking) Lw(3, c.S2 + 88u, c.V1);
-                        c.V0 = e.ReadU32(c.V0 - 22520u); if (Pgxp.CpuTracking) Lw(2, c.V0 - 22520u, c.V0);
+                        { uint address = c.V0 - 22520u; c.V0 = e.ReadU32(address); if (Pgxp.CpuTracking) Lw(2, address, c.V0); }
                         { uint old = c.V0; c.V0 = (int)old < (int)c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Slt(2, 2, 3, c.V0, old, c.V1); }
                         if (c.V0 != 0u) OrInput(1); else OrInput(2);
                         c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
@@ -579,7 +579,7 @@ public static partial class CastlevaniaChronicles_stage5
         {
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
             // The window test passes when the stored distance plus 5376 is below 12288 (signed).
-            c.V0 = e.ReadU16(c.V0 - 19550u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19550u, c.V0);
+            { uint address = c.V0 - 19550u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             { uint old = c.V0; c.V0 = old + 5376u; if (Pgxp.CpuTracking) Addi(2, 2, 5376, c.V0, old); }
             { uint old = c.V0; c.V0 = (int)old < 12288 ? 1u : 0u; if (Pgxp.CpuTracking) Slti(2, 2, 12288, c.V0, old); }
             if (c.V0 != 0u)
@@ -606,8 +606,8 @@ public static partial class CastlevaniaChronicles_stage5
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
             c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
-            c.V0 = e.ReadU16(c.V0 - 19558u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19558u, c.V0);
-            c.V1 = e.ReadU16(c.V1 - 19506u); if (Pgxp.CpuTracking) Lh(3, c.V1 - 19506u, c.V1);
+            { uint address = c.V0 - 19558u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
+            { uint address = c.V1 - 19506u; c.V1 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(3, address, c.V1); }
             { uint old = c.V0; c.V0 = old + 32u; if (Pgxp.CpuTracking) Addi(2, 2, 32, c.V0, old); }
             { uint old = c.V0; c.V0 = (int)old < (int)c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Slt(2, 2, 3, c.V0, old, c.V1); }
             if (c.V0 != 0u)
@@ -639,8 +639,8 @@ public static partial class CastlevaniaChronicles_stage5
             {
                 c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                 c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
-                c.V0 = e.ReadU16(c.V0 - 19558u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19558u, c.V0);
-                c.V1 = e.ReadU16(c.V1 - 19506u); if (Pgxp.CpuTracking) Lh(3, c.V1 - 19506u, c.V1);
+                { uint address = c.V0 - 19558u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
+                { uint address = c.V1 - 19506u; c.V1 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(3, address, c.V1); }
                 { uint old = c.V0; c.V0 = old < c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Sltu(2, 2, 3, c.V0, old, c.V1); }
                 if (c.V0 != 0u)
                 {
@@ -650,7 +650,7 @@ public static partial class CastlevaniaChronicles_stage5
                 {
                     OrInput(8);
                     c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-                    c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19508u, c.V0);
+                    { uint address = c.V0 - 19508u; c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
                     if ((int)c.V0 <= 0)
                     {
                         return;
@@ -679,8 +679,8 @@ public static partial class CastlevaniaChronicles_stage5
             }
             c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-            c.V0 = e.ReadU16(c.V0 - 19558u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19558u, c.V0);
-            c.V1 = e.ReadU16(c.V1 - 19506u); if (Pgxp.CpuTracking) Lh(3, c.V1 - 19506u, c.V1);
+            { uint address = c.V0 - 19558u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
+            { uint address = c.V1 - 19506u; c.V1 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(3, address, c.V1); }
             { uint old = c.V0; c.V0 = old < c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Sltu(2, 2, 3, c.V0, old, c.V1); }
             if (c.V0 == 0u)
             {
@@ -689,7 +689,7 @@ public static partial class CastlevaniaChronicles_stage5
                 return;
             }
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-            c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19508u, c.V0);
+            { uint address = c.V0 - 19508u; c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
             if ((int)c.V0 <= 0)
             {
@@ -717,7 +717,7 @@ public static partial class CastlevaniaChronicles_stage5
         void SteerMode3()
         {
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-            c.V0 = e.ReadU16(c.V0 - 19550u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19550u, c.V0);
+            { uint address = c.V0 - 19550u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             { uint old = c.V0; c.V0 = old < 12288u ? 1u : 0u; if (Pgxp.CpuTracking) Sltiu(2, 2, 12288, c.V0, old); }
             if (c.V0 == 0u)
             {
@@ -770,7 +770,7 @@ public static partial class CastlevaniaChronicles_stage5
         void SteerMode4()
         {
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-            c.V0 = e.ReadU16(c.V0 - 19550u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19550u, c.V0);
+            { uint address = c.V0 - 19550u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             { uint old = c.V0; c.V0 = old < 12288u ? 1u : 0u; if (Pgxp.CpuTracking) Sltiu(2, 2, 12288, c.V0, old); }
             if (c.V0 == 0u)
             {
@@ -778,9 +778,9 @@ public static partial class CastlevaniaChronicles_stage5
                 return;
             }
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-            c.V0 = e.ReadU32(c.V0 - 19504u); if (Pgxp.CpuTracking) Lw(2, c.V0 - 19504u, c.V0);
+            { uint address = c.V0 - 19504u; c.V0 = e.ReadU32(address); if (Pgxp.CpuTracking) Lw(2, address, c.V0); }
             c.V1 = e.ReadU32(c.S2 + 88u); if (Pgxp.CpuTracking) Lw(3, c.S2 + 88u, c.V1);
-            c.V0 = e.ReadU32(c.V0 + 8u); if (Pgxp.CpuTracking) Lw(2, c.V0 + 8u, c.V0);
+            { uint address = c.V0 + 8u; c.V0 = e.ReadU32(address); if (Pgxp.CpuTracking) Lw(2, address, c.V0); }
             { uint old = c.V0; c.V0 = old - c.V1; if (Pgxp.CpuTracking) Sub(2, 2, 3, c.V0, old, c.V1); }
             c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
             if ((int)c.V0 <= 0)
@@ -897,8 +897,8 @@ public static partial class CastlevaniaChronicles_stage5
             {
                 c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                 c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
-                c.V0 = e.ReadU16(c.V0 - 19558u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19558u, c.V0);
-                c.V1 = e.ReadU16(c.V1 - 19506u); if (Pgxp.CpuTracking) Lh(3, c.V1 - 19506u, c.V1);
+                { uint address = c.V0 - 19558u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
+                { uint address = c.V1 - 19506u; c.V1 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(3, address, c.V1); }
                 { uint old = c.V0; c.V0 = old < c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Sltu(2, 2, 3, c.V0, old, c.V1); }
                 if (c.V0 != 0u)
                 {
@@ -1017,8 +1017,8 @@ public static partial class CastlevaniaChronicles_stage5
         {
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
             c.V1 = 2148663296u; if (Pgxp.CpuTracking) Lui(3, c.V1);
-            c.V0 = e.ReadU16(c.V0 - 19558u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19558u, c.V0);
-            c.V1 = e.ReadU16(c.V1 - 19506u); if (Pgxp.CpuTracking) Lh(3, c.V1 - 19506u, c.V1);
+            { uint address = c.V0 - 19558u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
+            { uint address = c.V1 - 19506u; c.V1 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(3, address, c.V1); }
             { uint old = c.V0; c.V0 = old < c.V1 ? 1u : 0u; if (Pgxp.CpuTracking) Sltu(2, 2, 3, c.V0, old, c.V1); }
             if (c.V0 != 0u)
             {
@@ -1074,7 +1074,7 @@ public static partial class CastlevaniaChronicles_stage5
         {
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
-            c.V0 = e.ReadU16(c.V0 - 19506u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19506u, c.V0);
+            { uint address = c.V0 - 19506u; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
             { uint old = c.V0; c.V0 = old < 49u ? 1u : 0u; if (Pgxp.CpuTracking) Sltiu(2, 2, 49, c.V0, old); }
             if (c.V0 == 0u)
             {
@@ -1090,7 +1090,7 @@ public static partial class CastlevaniaChronicles_stage5
             {
                 c.V0 = 2148663296u; if (Pgxp.CpuTracking) Lui(2, c.V0);
                 c.V1 = e.ReadU16(c.A0 - 19468u); if (Pgxp.CpuTracking) Lh(3, c.A0 - 19468u, c.V1);
-                c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u); if (Pgxp.CpuTracking) Lh(2, c.V0 - 19508u, c.V0);
+                { uint address = c.V0 - 19508u; c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) Lh(2, address, c.V0); }
                 { uint old = c.V1; c.V1 = old & 65371u; if (Pgxp.CpuTracking) Andi(3, 3, 65371, c.V1, old); }
                 e.WriteU16(c.A0 - 19468u, (ushort)c.V1); if (Pgxp.CpuTracking) Sh(3, c.A0 - 19468u, c.V1);
                 if ((int)c.V0 > 0)

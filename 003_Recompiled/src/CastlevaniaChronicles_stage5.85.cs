@@ -75,8 +75,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 			c.V0 = 0x80120000u;
 			if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 		}
-		c.V0 = m.ReadU16(c.V0 - 0x4C08u);
-		if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C08u, c.V0); }
+		uint address1 = c.V0 - 0x4C08u;
+		c.V0 = m.ReadU16(address1);
+		if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
 		if (c.V0 == 0u) {
 			c.A2 = 0x8000u;
 			if (Pgxp.CpuTracking) { PgxpCpu.Ori(6, 0, (ushort)0x8000, c.A2, 0u); }
@@ -321,10 +322,12 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
 								// This read is sign-extended, unlike most halfword reads here, so
 								// the absolute value below is taken of a signed offset.
-								c.V0 = (uint)(short)m.ReadU16(c.V0 - 0x4C32u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C32u, c.V0); }
-								c.V1 = m.ReadU16(c.V1 - 0x4C66u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 0x4C66u, c.V1); }
+								uint address2 = c.V0 - 0x4C32u;
+								c.V0 = (uint)(short)m.ReadU16(address2);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
+								uint address3 = c.V1 - 0x4C66u;
+								c.V1 = m.ReadU16(address3);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address3, c.V1); }
 								if ((int)c.V0 < 0) {
 									lhs = 0u;
 									rhs = c.V0;
@@ -483,8 +486,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 						}
 					}
 					// V0 holds 0x80120000 on every path into this read.
-					c.V0 = m.ReadU16(c.V0 - 0x4C1Eu);
-					if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C1Eu, c.V0); }
+					uint address4 = c.V0 - 0x4C1Eu;
+					c.V0 = m.ReadU16(address4);
+					if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address4, c.V0); }
 					if (c.V0 != 0u) {
 						c.V0 = 0x80120000u;
 						if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
@@ -493,8 +497,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 						if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 						c.V0 = 0x80120000u;
 						if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-						c.V0 = (uint)(short)m.ReadU16(c.V0 - 0x4C32u);
-						if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C32u, c.V0); }
+						uint address5 = c.V0 - 0x4C32u;
+						c.V0 = (uint)(short)m.ReadU16(address5);
+						if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address5, c.V0); }
 						if ((int)c.V0 >= 0) {
 							c.V1 = c.V0;
 							if (Pgxp.CpuTracking) { PgxpCpu.Move(3, 2, c.V1); }
@@ -528,8 +533,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 								c.V1 = m.ReadU32(c.S2 + 0x58u);
 								if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S2 + 0x58u, c.V1); }
-								c.V0 = m.ReadU32(c.V0 - 0x57F8u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x57F8u, c.V0); }
+								uint address6 = c.V0 - 0x57F8u;
+								c.V0 = m.ReadU32(address6);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address6, c.V0); }
 								lhs = c.V0;
 								rhs = c.V1;
 								c.V0 = (uint)((int)lhs < (int)rhs ? 1 : 0);
@@ -551,8 +557,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 							if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 							c.V1 = m.ReadU32(c.S2 + 0x58u);
 							if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S2 + 0x58u, c.V1); }
-							c.V0 = m.ReadU32(c.V0 - 0x57F8u);
-							if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x57F8u, c.V0); }
+							uint address7 = c.V0 - 0x57F8u;
+							c.V0 = m.ReadU32(address7);
+							if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address7, c.V0); }
 							lhs = c.V0;
 							rhs = c.V1;
 							c.V0 = (uint)((int)lhs < (int)rhs ? 1 : 0);
@@ -644,10 +651,12 @@ public static partial class CastlevaniaChronicles_stage5 {
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
 									c.V0 = 0x80120000u;
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-									c.V0 = m.ReadU16(c.V0 - 0x4C66u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C66u, c.V0); }
-									c.V1 = m.ReadU16(c.V1 - 0x4C32u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 0x4C32u, c.V1); }
+									uint address8 = c.V0 - 0x4C66u;
+									c.V0 = m.ReadU16(address8);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address8, c.V0); }
+									uint address9 = c.V1 - 0x4C32u;
+									c.V1 = m.ReadU16(address9);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address9, c.V1); }
 									lhs = c.V0;
 									rhs = c.V1;
 									c.V0 = (uint)(lhs < rhs ? 1 : 0);
@@ -661,8 +670,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 									} else {
 										c.V0 = 0x80120000u;
 										if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-										c.V0 = (uint)(short)m.ReadU16(c.V0 - 0x4C34u);
-										if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C34u, c.V0); }
+										uint address10 = c.V0 - 0x4C34u;
+										c.V0 = (uint)(short)m.ReadU16(address10);
+										if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address10, c.V0); }
 										if ((int)c.V0 <= 0) {
 											c.V1 = 0x80120000u;
 											if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
@@ -741,10 +751,12 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 								c.V1 = 0x80120000u;
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-								c.V0 = m.ReadU16(c.V0 - 0x4C66u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C66u, c.V0); }
-								c.V1 = m.ReadU16(c.V1 - 0x4C32u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 0x4C32u, c.V1); }
+								uint address11 = c.V0 - 0x4C66u;
+								c.V0 = m.ReadU16(address11);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address11, c.V0); }
+								uint address12 = c.V1 - 0x4C32u;
+								c.V1 = m.ReadU16(address12);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address12, c.V1); }
 								lhs = c.V0;
 								rhs = c.V1;
 								c.V0 = (uint)(lhs < rhs ? 1 : 0);
@@ -767,8 +779,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 									if (Pgxp.CpuTracking) { PgxpCpu.Ori(17, 17, (ushort)0x8, c.S1, prev); }
 									c.V0 = 0x80120000u;
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-									c.V0 = (uint)(short)m.ReadU16(c.V0 - 0x4C34u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C34u, c.V0); }
+									uint address13 = c.V0 - 0x4C34u;
+									c.V0 = (uint)(short)m.ReadU16(address13);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address13, c.V0); }
 									// With the halfword at -0x4C34 at or below zero, the mask is
 									// left unchanged and not written.
 									if ((int)c.V0 > 0) {
@@ -802,8 +815,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Const(2, c.V0); }
 								c.V0 = 0x80120000u;
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-								c.V0 = m.ReadU16(c.V0 - 0x4C5Eu);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C5Eu, c.V0); }
+								uint address14 = c.V0 - 0x4C5Eu;
+								c.V0 = m.ReadU16(address14);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address14, c.V0); }
 								prev = c.V0;
 								c.V0 = (uint)(c.V0 < 0x3000u ? 1 : 0);
 								if (Pgxp.CpuTracking) { PgxpCpu.Sltiu(2, 2, (ushort)0x3000, c.V0, prev); }
@@ -924,8 +938,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(16, c.S0); }
 									c.V0 = 0x80120000u;
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-									c.V0 = m.ReadU16(c.V0 - 0x4C5Eu);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C5Eu, c.V0); }
+									uint address15 = c.V0 - 0x4C5Eu;
+									c.V0 = m.ReadU16(address15);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address15, c.V0); }
 									prev = c.V0;
 									c.V0 = (uint)(c.V0 < 0x3000u ? 1 : 0);
 									if (Pgxp.CpuTracking) { PgxpCpu.Sltiu(2, 2, (ushort)0x3000, c.V0, prev); }
@@ -935,12 +950,14 @@ public static partial class CastlevaniaChronicles_stage5 {
 									} else {
 										c.V0 = 0x80120000u;
 										if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-										c.V0 = m.ReadU32(c.V0 - 0x4C30u);
-										if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x4C30u, c.V0); }
+										uint address16 = c.V0 - 0x4C30u;
+										c.V0 = m.ReadU32(address16);
+										if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address16, c.V0); }
 										c.V1 = m.ReadU32(c.S2 + 0x58u);
 										if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S2 + 0x58u, c.V1); }
-										c.V0 = m.ReadU32(c.V0 + 0x8u);
-										if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 0x8u, c.V0); }
+										uint address17 = c.V0 + 0x8u;
+										c.V0 = m.ReadU32(address17);
+										if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address17, c.V0); }
 										lhs = c.V0;
 										rhs = c.V1;
 										c.V0 = lhs - rhs;
@@ -983,8 +1000,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(16, c.S0); }
 								c.V0 = 0x80120000u;
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-								c.V0 = m.ReadU16(c.V0 - 0x4C5Eu);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C5Eu, c.V0); }
+								uint address18 = c.V0 - 0x4C5Eu;
+								c.V0 = m.ReadU16(address18);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address18, c.V0); }
 								prev = c.V0;
 								// Adding 0x1500 before a signed compare with 0x3000 splits the
 								// distance at 0x1B00. For example, 0x1A00 + 0x1500 = 0x2F00 takes
@@ -1002,10 +1020,12 @@ public static partial class CastlevaniaChronicles_stage5 {
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 									c.V1 = 0x80120000u;
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-									c.V0 = m.ReadU16(c.V0 - 0x4C66u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C66u, c.V0); }
-									c.V1 = m.ReadU16(c.V1 - 0x4C32u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 0x4C32u, c.V1); }
+									uint address19 = c.V0 - 0x4C66u;
+									c.V0 = m.ReadU16(address19);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address19, c.V0); }
+									uint address20 = c.V1 - 0x4C32u;
+									c.V1 = m.ReadU16(address20);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address20, c.V1); }
 									prev = c.V0;
 									// Both halves are zero-extended, so this signed compare asks
 									// whether -0x4C32 exceeds -0x4C66 by more than 32.
@@ -1116,8 +1136,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 									c.V0 = 0x80120000u;
 									if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-									c.V0 = m.ReadU16(c.V0 - 0x4C32u);
-									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C32u, c.V0); }
+									uint address21 = c.V0 - 0x4C32u;
+									c.V0 = m.ReadU16(address21);
+									if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address21, c.V0); }
 									prev = c.V0;
 									// Value 3 acts only when -0x4C32 is below 49.
 									c.V0 = (uint)(c.V0 < 49u ? 1 : 0);
@@ -1137,8 +1158,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 											if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 											c.V1 = m.ReadU16(c.A0 - 0x4C0Cu);
 											if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.A0 - 0x4C0Cu, c.V1); }
-											c.V0 = (uint)(short)m.ReadU16(c.V0 - 0x4C34u);
-											if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C34u, c.V0); }
+											uint address22 = c.V0 - 0x4C34u;
+											c.V0 = (uint)(short)m.ReadU16(address22);
+											if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address22, c.V0); }
 											prev = c.V1;
 											// 0xFF5B clears 0x80, 0x20 and 0x4. In the else branch
 											// 0x20 is put back and also requested, so with -0x4C34
@@ -1237,10 +1259,12 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 								c.V1 = 0x80120000u;
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-								c.V0 = m.ReadU16(c.V0 - 0x4C66u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C66u, c.V0); }
-								c.V1 = m.ReadU16(c.V1 - 0x4C32u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 0x4C32u, c.V1); }
+								uint address23 = c.V0 - 0x4C66u;
+								c.V0 = m.ReadU16(address23);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address23, c.V0); }
+								uint address24 = c.V1 - 0x4C32u;
+								c.V1 = m.ReadU16(address24);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address24, c.V1); }
 								lhs = c.V0;
 								rhs = c.V1;
 								c.V0 = (uint)(lhs < rhs ? 1 : 0);
@@ -1470,10 +1494,12 @@ public static partial class CastlevaniaChronicles_stage5 {
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 								c.V1 = 0x80120000u;
 								if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-								c.V0 = m.ReadU16(c.V0 - 0x4C66u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C66u, c.V0); }
-								c.V1 = m.ReadU16(c.V1 - 0x4C32u);
-								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 0x4C32u, c.V1); }
+								uint address25 = c.V0 - 0x4C66u;
+								c.V0 = m.ReadU16(address25);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address25, c.V0); }
+								uint address26 = c.V1 - 0x4C32u;
+								c.V1 = m.ReadU16(address26);
+								if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address26, c.V1); }
 								lhs = c.V0;
 								rhs = c.V1;
 								c.V0 = (uint)(lhs < rhs ? 1 : 0);
@@ -1620,8 +1646,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 			}
 			c.V0 = 0x80120000u;
 			if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-			c.V0 = m.ReadU16(c.V0 - 0x4C0Cu);
-			if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 0x4C0Cu, c.V0); }
+			uint address27 = c.V0 - 0x4C0Cu;
+			c.V0 = m.ReadU16(address27);
+			if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address27, c.V0); }
 			c.V1 = 0x80120000u;
 			if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
 			lhs = c.V0;

@@ -23,15 +23,17 @@ namespace Recompiled
             var mem = (PSMemory)m;
             // This read is sign-extended, but the one below is zero-extended. The sign matters
             // because the next step takes the absolute value.
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19506);
+            uint _address1 = c.V0 - 19506;
+            c.V0 = (uint)(short)mem.ReadU16(_address1);
             // Every register write is followed by its PgxpCpu call. The first argument is the MIPS
             // number of the destination register: 2 is V0, 3 is V1, 4 is A0, 5 is A1, 6 is A2, 16
             // is S0, 17 is S1, 18 is S2, 29 is SP, 31 is RA.
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0 - 19506, c.V0);
-            c.V1 = mem.ReadU16(c.V1 - 19558);
+                PgxpCpu.Lh(2, _address1, c.V0);
+            uint _address2 = c.V1 - 19558;
+            c.V1 = mem.ReadU16(_address2);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(3, c.V1 - 19558, c.V1);
+                PgxpCpu.Lh(3, _address2, c.V1);
             // Absolute value through 0 - x, the way MIPS negates. For example, -40 becomes 40.
             // Because the value was sign-extended from 16 bits, -32768 becomes a plain 32768 with
             // no overflow.
@@ -308,9 +310,10 @@ namespace Recompiled
             }
             // Every path into this point leaves V0 = 0x80120000. The read is of 0x80120000 -
             // 19486.
-            c.V0 = mem.ReadU16(c.V0 - 19486);
+            uint _address3 = c.V0 - 19486;
+            c.V0 = mem.ReadU16(_address3);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0 - 19486, c.V0);
+                PgxpCpu.Lh(2, _address3, c.V0);
             // A nonzero halfword skips the left/right choice below.
             if (c.V0 != 0)
             {
@@ -327,9 +330,10 @@ namespace Recompiled
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(2, c.V0);
                 // Sign-extended again, so the absolute value works as in the opening test.
-                c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19506);
+                uint _address4 = c.V0 - 19506;
+                c.V0 = (uint)(short)mem.ReadU16(_address4);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lh(2, c.V0 - 19506, c.V0);
+                    PgxpCpu.Lh(2, _address4, c.V0);
                 if ((int)c.V0 >= 0)
                 {
                     c.V1 = c.V0;
@@ -388,9 +392,10 @@ namespace Recompiled
                             PgxpCpu.Lw(3, c.S2 + 88, c.V1);
                         // 0x80060000 - 22520 = 0x8005A808. This is the same base later kept in A1,
                         // so this reads its first word.
-                        c.V0 = mem.ReadU32(c.V0 - 22520);
+                        uint _address5 = c.V0 - 22520;
+                        c.V0 = mem.ReadU32(_address5);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                            PgxpCpu.Lw(2, _address5, c.V0);
                         {
                             uint _a = c.V0;
                             uint _b = c.V1;
@@ -427,9 +432,10 @@ namespace Recompiled
                     c.V1 = mem.ReadU32(c.S2 + 88);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lw(3, c.S2 + 88, c.V1);
-                    c.V0 = mem.ReadU32(c.V0 - 22520);
+                    uint _address6 = c.V0 - 22520;
+                    c.V0 = mem.ReadU32(_address6);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                        PgxpCpu.Lw(2, _address6, c.V0);
                     {
                         uint _a = c.V0;
                         uint _b = c.V1;
@@ -592,12 +598,14 @@ namespace Recompiled
                             c.V0 = 2148663296;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, c.V0);
-                            c.V0 = mem.ReadU16(c.V0 - 19558);
+                            uint _address7 = c.V0 - 19558;
+                            c.V0 = mem.ReadU16(_address7);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 19558, c.V0);
-                            c.V1 = mem.ReadU16(c.V1 - 19506);
+                                PgxpCpu.Lh(2, _address7, c.V0);
+                            uint _address8 = c.V1 - 19506;
+                            c.V1 = mem.ReadU16(_address8);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(3, c.V1 - 19506, c.V1);
+                                PgxpCpu.Lh(3, _address8, c.V1);
                             {
                                 uint _a = c.V0;
                                 uint _b = c.V1;
@@ -617,9 +625,10 @@ namespace Recompiled
                                 c.V0 = 2148663296;
                                 if (Pgxp.CpuTracking)
                                     PgxpCpu.Lui(2, c.V0);
-                                c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19508);
+                                uint _address9 = c.V0 - 19508;
+                                c.V0 = (uint)(short)mem.ReadU16(_address9);
                                 if (Pgxp.CpuTracking)
-                                    PgxpCpu.Lh(2, c.V0 - 19508, c.V0);
+                                    PgxpCpu.Lh(2, _address9, c.V0);
                                 // The halfword at 0x80120000 - 19508 is sign-extended, so values
                                 // 0x8000..0xFFFF count as not positive.
                                 if ((int)c.V0 <= 0)
@@ -710,12 +719,14 @@ namespace Recompiled
                         c.V1 = 2148663296;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(3, c.V1);
-                        c.V0 = mem.ReadU16(c.V0 - 19558);
+                        uint _address10 = c.V0 - 19558;
+                        c.V0 = mem.ReadU16(_address10);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(2, c.V0 - 19558, c.V0);
-                        c.V1 = mem.ReadU16(c.V1 - 19506);
+                            PgxpCpu.Lh(2, _address10, c.V0);
+                        uint _address11 = c.V1 - 19506;
+                        c.V1 = mem.ReadU16(_address11);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(3, c.V1 - 19506, c.V1);
+                            PgxpCpu.Lh(3, _address11, c.V1);
                         {
                             uint _a = c.V0;
                             uint _b = c.V1;
@@ -740,9 +751,10 @@ namespace Recompiled
                             c.V0 = 2148663296;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, c.V0);
-                            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19508);
+                            uint _address12 = c.V0 - 19508;
+                            c.V0 = (uint)(short)mem.ReadU16(_address12);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 19508, c.V0);
+                                PgxpCpu.Lh(2, _address12, c.V0);
                             if ((int)c.V0 <= 0)
                             {
                                 c.S0 = 2147876864;
@@ -806,9 +818,10 @@ namespace Recompiled
                             PgxpCpu.Lui(2, c.V0);
                         // Mode 3: when the halfword at -19550 is 12288 or more, only the tail
                         // runs.
-                        c.V0 = mem.ReadU16(c.V0 - 19550);
+                        uint _address13 = c.V0 - 19550;
+                        c.V0 = mem.ReadU16(_address13);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(2, c.V0 - 19550, c.V0);
+                            PgxpCpu.Lh(2, _address13, c.V0);
                         {
                             uint _w = c.V0;
                             c.V0 = (uint)(c.V0 < 12288u ? 1 : 0);
@@ -1015,9 +1028,10 @@ namespace Recompiled
                             c.V0 = 2148663296;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, c.V0);
-                            c.V0 = mem.ReadU16(c.V0 - 19550);
+                            uint _address14 = c.V0 - 19550;
+                            c.V0 = mem.ReadU16(_address14);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 19550, c.V0);
+                                PgxpCpu.Lh(2, _address14, c.V0);
                             {
                                 uint _w = c.V0;
                                 c.V0 = (uint)(c.V0 < 12288u ? 1 : 0);
@@ -1035,15 +1049,17 @@ namespace Recompiled
                                 c.V0 = 2148663296;
                                 if (Pgxp.CpuTracking)
                                     PgxpCpu.Lui(2, c.V0);
-                                c.V0 = mem.ReadU32(c.V0 - 19504);
+                                uint _address15 = c.V0 - 19504;
+                                c.V0 = mem.ReadU32(_address15);
                                 if (Pgxp.CpuTracking)
-                                    PgxpCpu.Lw(2, c.V0 - 19504, c.V0);
+                                    PgxpCpu.Lw(2, _address15, c.V0);
                                 c.V1 = mem.ReadU32(c.S2 + 88);
                                 if (Pgxp.CpuTracking)
                                     PgxpCpu.Lw(3, c.S2 + 88, c.V1);
-                                c.V0 = mem.ReadU32(c.V0 + 8);
+                                uint _address16 = c.V0 + 8;
+                                c.V0 = mem.ReadU32(_address16);
                                 if (Pgxp.CpuTracking)
-                                    PgxpCpu.Lw(2, c.V0 + 8, c.V0);
+                                    PgxpCpu.Lw(2, _address16, c.V0);
                                 {
                                     uint _prev_v0 = c.V0;
                                     uint _prev_v1 = c.V1;
@@ -1118,9 +1134,10 @@ namespace Recompiled
                         c.V0 = 2148663296;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(2, c.V0);
-                        c.V0 = mem.ReadU16(c.V0 - 19550);
+                        uint _address17 = c.V0 - 19550;
+                        c.V0 = mem.ReadU16(_address17);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(2, c.V0 - 19550, c.V0);
+                            PgxpCpu.Lh(2, _address17, c.V0);
                         {
                             uint _v = c.V0;
                             // Adding 5376 and then testing < 12288 is the same as testing the
@@ -1143,12 +1160,14 @@ namespace Recompiled
                             c.V1 = 2148663296;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(3, c.V1);
-                            c.V0 = mem.ReadU16(c.V0 - 19558);
+                            uint _address18 = c.V0 - 19558;
+                            c.V0 = mem.ReadU16(_address18);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 19558, c.V0);
-                            c.V1 = mem.ReadU16(c.V1 - 19506);
+                                PgxpCpu.Lh(2, _address18, c.V0);
+                            uint _address19 = c.V1 - 19506;
+                            c.V1 = mem.ReadU16(_address19);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(3, c.V1 - 19506, c.V1);
+                                PgxpCpu.Lh(3, _address19, c.V1);
                             {
                                 uint _v = c.V0;
                                 // A signed test of h(-19558) + 32 < h(-19506). Both are
@@ -1358,12 +1377,14 @@ namespace Recompiled
                         c.V1 = 2148663296;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(3, c.V1);
-                        c.V0 = mem.ReadU16(c.V0 - 19558);
+                        uint _address20 = c.V0 - 19558;
+                        c.V0 = mem.ReadU16(_address20);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(2, c.V0 - 19558, c.V0);
-                        c.V1 = mem.ReadU16(c.V1 - 19506);
+                            PgxpCpu.Lh(2, _address20, c.V0);
+                        uint _address21 = c.V1 - 19506;
+                        c.V1 = mem.ReadU16(_address21);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(3, c.V1 - 19506, c.V1);
+                            PgxpCpu.Lh(3, _address21, c.V1);
                         {
                             uint _a = c.V0;
                             uint _b = c.V1;
@@ -1763,12 +1784,14 @@ namespace Recompiled
                         c.V1 = 2148663296;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(3, c.V1);
-                        c.V0 = mem.ReadU16(c.V0 - 19558);
+                        uint _address22 = c.V0 - 19558;
+                        c.V0 = mem.ReadU16(_address22);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(2, c.V0 - 19558, c.V0);
-                        c.V1 = mem.ReadU16(c.V1 - 19506);
+                            PgxpCpu.Lh(2, _address22, c.V0);
+                        uint _address23 = c.V1 - 19506;
+                        c.V1 = mem.ReadU16(_address23);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lh(3, c.V1 - 19506, c.V1);
+                            PgxpCpu.Lh(3, _address23, c.V1);
                         {
                             uint _a = c.V0;
                             uint _b = c.V1;
@@ -1908,9 +1931,10 @@ namespace Recompiled
                             // Unlike the opening read of this address, this one is not
                             // sign-extended. 0xFFCE therefore counts as 65486 and fails the < 49
                             // test.
-                            c.V0 = mem.ReadU16(c.V0 - 19506);
+                            uint _address24 = c.V0 - 19506;
+                            c.V0 = mem.ReadU16(_address24);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 19506, c.V0);
+                                PgxpCpu.Lh(2, _address24, c.V0);
                             {
                                 uint _prev_v0 = c.V0;
                                 c.V0 = (uint)(c.V0 < 49u ? 1 : 0);
@@ -1944,9 +1968,10 @@ namespace Recompiled
                                     c.V1 = mem.ReadU16(c.A0 - 19468);
                                     if (Pgxp.CpuTracking)
                                         PgxpCpu.Lh(3, c.A0 - 19468, c.V1);
-                                    c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19508);
+                                    uint _address25 = c.V0 - 19508;
+                                    c.V0 = (uint)(short)mem.ReadU16(_address25);
                                     if (Pgxp.CpuTracking)
-                                        PgxpCpu.Lh(2, c.V0 - 19508, c.V0);
+                                        PgxpCpu.Lh(2, _address25, c.V0);
                                     {
                                         uint _prev_v1 = c.V1;
                                         c.V1 = c.V1 & 65371u;
@@ -2144,9 +2169,10 @@ namespace Recompiled
             c.V0 = 2148663296;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Lui(2, c.V0);
-            c.V0 = mem.ReadU16(c.V0 - 19468);
+            uint _address26 = c.V0 - 19468;
+            c.V0 = mem.ReadU16(_address26);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0 - 19468, c.V0);
+                PgxpCpu.Lh(2, _address26, c.V0);
             c.V1 = 2148663296;
             if (Pgxp.CpuTracking)
                 PgxpCpu.Lui(3, c.V1);

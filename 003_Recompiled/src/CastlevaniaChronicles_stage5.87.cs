@@ -297,9 +297,10 @@ public static partial class CastlevaniaChronicles_stage5 {
         L1: ;
         // A nonzero halfword at base minus 19486 skips the whole magnitude test, so S1 bits 1 and
         // 2 are not added here.
-        c.V0 = e.ReadU16(c.V0 - 19486u);
+        uint address1 = c.V0 - 19486u;
+        c.V0 = e.ReadU16(address1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19486u, c.V0);
+            PgxpCpu.Lh(2, address1, c.V0);
         }
         if (c.V0 != 0u) {
             c.V0 = 2148663296u;
@@ -317,9 +318,10 @@ public static partial class CastlevaniaChronicles_stage5 {
             }
             // This halfword is sign-extended so negative values fold to their magnitude below.
             // -32768 becomes 32768, which still falls in the top band.
-            c.V0 = (uint)(short)e.ReadU16(c.V0 - 19506u);
+            uint address2 = c.V0 - 19506u;
+            c.V0 = (uint)(short)e.ReadU16(address2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19506u, c.V0);
+                PgxpCpu.Lh(2, address2, c.V0);
             }
             if ((int)c.V0 >= 0) {
                 c.V1 = c.V0;
@@ -361,9 +363,10 @@ public static partial class CastlevaniaChronicles_stage5 {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lw(3, c.S2 + 88u, c.V1);
                 }
-                c.V0 = e.ReadU32(c.V0 - 22520u);
+                uint address3 = c.V0 - 22520u;
+                c.V0 = e.ReadU32(address3);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                    PgxpCpu.Lw(2, address3, c.V0);
                 }
                 dzj = c.V0;
                 dzk = c.V1;
@@ -406,9 +409,10 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lw(3, c.S2 + 88u, c.V1);
             }
-            c.V0 = e.ReadU32(c.V0 - 22520u);
+            uint address4 = c.V0 - 22520u;
+            c.V0 = e.ReadU32(address4);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                PgxpCpu.Lw(2, address4, c.V0);
             }
             dzn = c.V0;
             dzo = c.V1;
@@ -527,9 +531,10 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = e.ReadU16(c.V0 - 19550u);
+            uint address5 = c.V0 - 19550u;
+            c.V0 = e.ReadU16(address5);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19550u, c.V0);
+                PgxpCpu.Lh(2, address5, c.V0);
             }
             dzv = c.V0;
             // With the zero-extended read, the sum is below 12288 only for halfwords below 6912.
@@ -605,13 +610,15 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(3, c.V1);
             }
-            c.V0 = e.ReadU16(c.V0 - 19558u);
+            uint address6 = c.V0 - 19558u;
+            c.V0 = e.ReadU16(address6);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+                PgxpCpu.Lh(2, address6, c.V0);
             }
-            c.V1 = e.ReadU16(c.V1 - 19506u);
+            uint address7 = c.V1 - 19506u;
+            c.V1 = e.ReadU16(address7);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+                PgxpCpu.Lh(3, address7, c.V1);
             }
             eab = c.V0;
             c.V0 = c.V0 + 32u;
@@ -685,13 +692,15 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(3, c.V1);
             }
-            c.V0 = e.ReadU16(c.V0 - 19558u);
+            uint address8 = c.V0 - 19558u;
+            c.V0 = e.ReadU16(address8);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+                PgxpCpu.Lh(2, address8, c.V0);
             }
-            c.V1 = e.ReadU16(c.V1 - 19506u);
+            uint address9 = c.V1 - 19506u;
+            c.V1 = e.ReadU16(address9);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+                PgxpCpu.Lh(3, address9, c.V1);
             }
             eai = c.V0;
             eaj = c.V1;
@@ -717,9 +726,10 @@ public static partial class CastlevaniaChronicles_stage5 {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lui(2, c.V0);
                 }
-                c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u);
+                uint address10 = c.V0 - 19508u;
+                c.V0 = (uint)(short)e.ReadU16(address10);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+                    PgxpCpu.Lh(2, address10, c.V0);
                 }
                 if ((int)c.V0 <= 0) {
                     c.S0 = 2147876864u;
@@ -844,13 +854,15 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = e.ReadU16(c.V0 - 19558u);
+        uint address11 = c.V0 - 19558u;
+        c.V0 = e.ReadU16(address11);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+            PgxpCpu.Lh(2, address11, c.V0);
         }
-        c.V1 = e.ReadU16(c.V1 - 19506u);
+        uint address12 = c.V1 - 19506u;
+        c.V1 = e.ReadU16(address12);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+            PgxpCpu.Lh(3, address12, c.V1);
         }
         eau = c.V0;
         eav = c.V1;
@@ -866,9 +878,10 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u);
+        uint address13 = c.V0 - 19508u;
+        c.V0 = (uint)(short)e.ReadU16(address13);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+            PgxpCpu.Lh(2, address13, c.V0);
         }
         if ((int)c.V0 <= 0) {
             c.V1 = 2148663296u;
@@ -988,9 +1001,10 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = e.ReadU16(c.V0 - 19550u);
+        uint address14 = c.V0 - 19550u;
+        c.V0 = e.ReadU16(address14);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19550u, c.V0);
+            PgxpCpu.Lh(2, address14, c.V0);
         }
         ebe = c.V0;
         c.V0 = (uint)(c.V0 < 12288u ? 1 : 0);
@@ -1187,9 +1201,10 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = e.ReadU16(c.V0 - 19550u);
+        uint address15 = c.V0 - 19550u;
+        c.V0 = e.ReadU16(address15);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19550u, c.V0);
+            PgxpCpu.Lh(2, address15, c.V0);
         }
         ebv = c.V0;
         c.V0 = (uint)(c.V0 < 12288u ? 1 : 0);
@@ -1207,17 +1222,19 @@ public static partial class CastlevaniaChronicles_stage5 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(2, c.V0);
         }
-        c.V0 = e.ReadU32(c.V0 - 19504u);
+        uint address16 = c.V0 - 19504u;
+        c.V0 = e.ReadU32(address16);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(2, c.V0 - 19504u, c.V0);
+            PgxpCpu.Lw(2, address16, c.V0);
         }
         c.V1 = e.ReadU32(c.S2 + 88u);
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.S2 + 88u, c.V1);
         }
-        c.V0 = e.ReadU32(c.V0 + 8u);
+        uint address17 = c.V0 + 8u;
+        c.V0 = e.ReadU32(address17);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(2, c.V0 + 8u, c.V0);
+            PgxpCpu.Lw(2, address17, c.V0);
         }
         ebw = c.V0;
         ebx = c.V1;
@@ -1337,13 +1354,15 @@ public static partial class CastlevaniaChronicles_stage5 {
                     if (Pgxp.CpuTracking) {
                         PgxpCpu.Lui(3, c.V1);
                     }
-                    c.V0 = e.ReadU16(c.V0 - 19558u);
+                    uint address18 = c.V0 - 19558u;
+                    c.V0 = e.ReadU16(address18);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+                        PgxpCpu.Lh(2, address18, c.V0);
                     }
-                    c.V1 = e.ReadU16(c.V1 - 19506u);
+                    uint address19 = c.V1 - 19506u;
+                    c.V1 = e.ReadU16(address19);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+                        PgxpCpu.Lh(3, address19, c.V1);
                     }
                     ecd = c.V0;
                     ece = c.V1;
@@ -1706,13 +1725,15 @@ public static partial class CastlevaniaChronicles_stage5 {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lui(3, c.V1);
                 }
-                c.V0 = e.ReadU16(c.V0 - 19558u);
+                uint address20 = c.V0 - 19558u;
+                c.V0 = e.ReadU16(address20);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+                    PgxpCpu.Lh(2, address20, c.V0);
                 }
-                c.V1 = e.ReadU16(c.V1 - 19506u);
+                uint address21 = c.V1 - 19506u;
+                c.V1 = e.ReadU16(address21);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+                    PgxpCpu.Lh(3, address21, c.V1);
                 }
                 edp = c.V0;
                 edq = c.V1;
@@ -1845,9 +1866,10 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = e.ReadU16(c.V0 - 19506u);
+            uint address22 = c.V0 - 19506u;
+            c.V0 = e.ReadU16(address22);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, c.V0 - 19506u, c.V0);
+                PgxpCpu.Lh(2, address22, c.V0);
             }
             eea = c.V0;
             // 49 or more reaches L27 with no change.
@@ -1893,9 +1915,10 @@ public static partial class CastlevaniaChronicles_stage5 {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lh(3, c.A0 - 19468u, c.V1);
                 }
-                c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u);
+                uint address23 = c.V0 - 19508u;
+                c.V0 = (uint)(short)e.ReadU16(address23);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+                    PgxpCpu.Lh(2, address23, c.V0);
                 }
                 eec = c.V1;
                 // 65371 clears bits 4, 32 and 128 (65535 minus 65371 is 164). Each store reaches
@@ -2119,9 +2142,10 @@ public static partial class CastlevaniaChronicles_stage5 {
             PgxpCpu.Lui(2, c.V0);
         }
         L27: ;
-        c.V0 = e.ReadU16(c.V0 - 19468u);
+        uint address24 = c.V0 - 19468u;
+        c.V0 = e.ReadU16(address24);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 19468u, c.V0);
+            PgxpCpu.Lh(2, address24, c.V0);
         }
         c.V1 = 2148663296u;
         if (Pgxp.CpuTracking) {

@@ -96,8 +96,9 @@ public static partial class CastlevaniaChronicles_stage5
     Label_Mode1:
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU16(c.V0 - 19550u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19550u, c.V0);
+        var address1 = c.V0 - 19550u;
+        c.V0 = mem.ReadU16(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
 
         prev = c.V0;
         c.V0 = c.V0 + 5376u;
@@ -152,10 +153,12 @@ public static partial class CastlevaniaChronicles_stage5
         c.V1 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
 
-        c.V0 = mem.ReadU16(c.V0 - 19558u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-        c.V1 = mem.ReadU16(c.V1 - 19506u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+        var address2 = c.V0 - 19558u;
+        c.V0 = mem.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
+        var address3 = c.V1 - 19506u;
+        c.V1 = mem.ReadU16(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address3, c.V1);
 
         prev = c.V0;
         c.V0 = c.V0 + 32u;
@@ -209,10 +212,12 @@ public static partial class CastlevaniaChronicles_stage5
             c.V1 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
 
-            c.V0 = mem.ReadU16(c.V0 - 19558u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-            c.V1 = mem.ReadU16(c.V1 - 19506u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+            var address4 = c.V0 - 19558u;
+            c.V0 = mem.ReadU16(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
+            var address5 = c.V1 - 19506u;
+            c.V1 = mem.ReadU16(address5);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address5, c.V1);
 
             lhs = c.V0;
             rhs = c.V1;
@@ -237,8 +242,9 @@ public static partial class CastlevaniaChronicles_stage5
 
                 // This is the only sign-extended halfword in the routine, so the test below can
                 // see negative values. All other halfword reads are zero-extended.
-                c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19508u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+                var address6 = c.V0 - 19508u;
+                c.V0 = (uint)(short)mem.ReadU16(address6);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address6, c.V0);
                 if ((int)c.V0 <= 0)
                 {
                     c.S0 = 0x80060000u;
@@ -341,10 +347,12 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
-        c.V0 = mem.ReadU16(c.V0 - 19558u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-        c.V1 = mem.ReadU16(c.V1 - 19506u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+        var address7 = c.V0 - 19558u;
+        c.V0 = mem.ReadU16(address7);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address7, c.V0);
+        var address8 = c.V1 - 19506u;
+        c.V1 = mem.ReadU16(address8);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address8, c.V1);
 
         lhs = c.V0;
         rhs = c.V1;
@@ -355,8 +363,9 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
-        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19508u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+        var address9 = c.V0 - 19508u;
+        c.V0 = (uint)(short)mem.ReadU16(address9);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address9, c.V0);
         if ((int)c.V0 <= 0)
         {
             c.V1 = 0x80120000u;
@@ -446,8 +455,9 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
-        c.V0 = mem.ReadU16(c.V0 - 19550u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19550u, c.V0);
+        var address10 = c.V0 - 19550u;
+        c.V0 = mem.ReadU16(address10);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address10, c.V0);
         prev = c.V0;
         c.V0 = (uint)(c.V0 < 12288u ? 1 : 0);
         if (Pgxp.CpuTracking) PgxpCpu.Sltiu(2, 2, 12288, c.V0, prev);
@@ -598,8 +608,9 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
-        c.V0 = mem.ReadU16(c.V0 - 19550u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19550u, c.V0);
+        var address11 = c.V0 - 19550u;
+        c.V0 = mem.ReadU16(address11);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address11, c.V0);
         prev = c.V0;
         c.V0 = (uint)(c.V0 < 12288u ? 1 : 0);
         if (Pgxp.CpuTracking) PgxpCpu.Sltiu(2, 2, 12288, c.V0, prev);
@@ -613,12 +624,14 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
-        c.V0 = mem.ReadU32(c.V0 - 19504u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 19504u, c.V0);
+        var address12 = c.V0 - 19504u;
+        c.V0 = mem.ReadU32(address12);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address12, c.V0);
         c.V1 = mem.ReadU32(c.S2 + 88u);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S2 + 88u, c.V1);
-        c.V0 = mem.ReadU32(c.V0 + 8u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 8u, c.V0);
+        var address13 = c.V0 + 8u;
+        c.V0 = mem.ReadU32(address13);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address13, c.V0);
 
         lhs = c.V0;
         rhs = c.V1;
@@ -708,10 +721,12 @@ public static partial class CastlevaniaChronicles_stage5
             c.V1 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
 
-            c.V0 = mem.ReadU16(c.V0 - 19558u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-            c.V1 = mem.ReadU16(c.V1 - 19506u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+            var address14 = c.V0 - 19558u;
+            c.V0 = mem.ReadU16(address14);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address14, c.V0);
+            var address15 = c.V1 - 19506u;
+            c.V1 = mem.ReadU16(address15);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address15, c.V1);
 
             lhs = c.V0;
             rhs = c.V1;
@@ -1012,10 +1027,12 @@ public static partial class CastlevaniaChronicles_stage5
         c.V1 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
 
-        c.V0 = mem.ReadU16(c.V0 - 19558u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-        c.V1 = mem.ReadU16(c.V1 - 19506u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+        var address16 = c.V0 - 19558u;
+        c.V0 = mem.ReadU16(address16);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address16, c.V0);
+        var address17 = c.V1 - 19506u;
+        c.V1 = mem.ReadU16(address17);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address17, c.V1);
 
         lhs = c.V0;
         rhs = c.V1;
@@ -1116,8 +1133,9 @@ public static partial class CastlevaniaChronicles_stage5
         c.V0 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 
-        c.V0 = mem.ReadU16(c.V0 - 19506u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19506u, c.V0);
+        var address18 = c.V0 - 19506u;
+        c.V0 = mem.ReadU16(address18);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address18, c.V0);
 
         prev = c.V0;
         c.V0 = (uint)(c.V0 < 49u ? 1 : 0);
@@ -1150,8 +1168,9 @@ public static partial class CastlevaniaChronicles_stage5
 
             c.V1 = mem.ReadU16(c.A0 - 19468u);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.A0 - 19468u, c.V1);
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 19508u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+            var address19 = c.V0 - 19508u;
+            c.V0 = (uint)(short)mem.ReadU16(address19);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address19, c.V0);
 
             prev = c.V1;
             c.V1 = c.V1 & 65371u;
@@ -1335,8 +1354,9 @@ public static partial class CastlevaniaChronicles_stage5
     // Entry requires V0 to already hold 0x80120000. Branches that jump straight here set it
     // themselves, and LoadFlagsBase sets it for the fall-through.
     Label_MaskFlags:
-        c.V0 = mem.ReadU16(c.V0 - 19468u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19468u, c.V0);
+        var address20 = c.V0 - 19468u;
+        c.V0 = mem.ReadU16(address20);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address20, c.V0);
 
         c.V1 = 0x80120000u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);

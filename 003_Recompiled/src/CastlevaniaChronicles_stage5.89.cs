@@ -206,15 +206,17 @@ public static partial class CastlevaniaChronicles_stage5 {
                     {
                         PgxpCpu.Lui(3, c.V1);
                     }
-                    c.V0 = e.ReadU16(c.V0 - 19558u);
+                    uint address1 = c.V0 - 19558u;
+                    c.V0 = e.ReadU16(address1);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+                        PgxpCpu.Lh(2, address1, c.V0);
                     }
-                    c.V1 = e.ReadU16(c.V1 - 19506u);
+                    uint address2 = c.V1 - 19506u;
+                    c.V1 = e.ReadU16(address2);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+                        PgxpCpu.Lh(3, address2, c.V1);
                     }
                     uint oldV0 = c.V0;
                     uint oldV1 = c.V1;
@@ -673,15 +675,17 @@ public static partial class CastlevaniaChronicles_stage5 {
                 {
                     PgxpCpu.Lui(3, c.V1);
                 }
-                c.V0 = e.ReadU16(c.V0 - 19558u);
+                uint address3 = c.V0 - 19558u;
+                c.V0 = e.ReadU16(address3);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
+                    PgxpCpu.Lh(2, address3, c.V0);
                 }
-                c.V1 = e.ReadU16(c.V1 - 19506u);
+                uint address4 = c.V1 - 19506u;
+                c.V1 = e.ReadU16(address4);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+                    PgxpCpu.Lh(3, address4, c.V1);
                 }
                 uint oldV0_9 = c.V0;
                 uint oldV1_9 = c.V1;
@@ -840,10 +844,11 @@ public static partial class CastlevaniaChronicles_stage5 {
             }
             // Mode 3. A halfword at 0x8011B3CE of 49 or more applies S1 unchanged. Below 49, flag
             // 2048 chooses the path; it is tested here but never cleared.
-            c.V0 = e.ReadU16(c.V0 - 19506u);
+            uint address5 = c.V0 - 19506u;
+            c.V0 = e.ReadU16(address5);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 19506u, c.V0);
+                PgxpCpu.Lh(2, address5, c.V0);
             }
             uint oldV0_16 = c.V0;
             c.V0 = (uint)(c.V0 < 49u ? 1 : 0);
@@ -903,10 +908,11 @@ public static partial class CastlevaniaChronicles_stage5 {
                 }
                 // Sign-extended, so values 0x8000..0xFFFF count as negative and take the same path
                 // as 0.
-                c.V0 = (uint)(short)e.ReadU16(c.V0 - 19508u);
+                uint address6 = c.V0 - 19508u;
+                c.V0 = (uint)(short)e.ReadU16(address6);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+                    PgxpCpu.Lh(2, address6, c.V0);
                 }
                 uint origV1_2 = c.V1;
                 // 65371 = 0xFF5B clears bits 4, 32 and 128. If the halfword at 0x8011B3CC is above
@@ -1197,10 +1203,11 @@ public static partial class CastlevaniaChronicles_stage5 {
         }
 
         ApplyMask:
-        c.V0 = e.ReadU16(c.V0 - 19468u);
+        uint address7 = c.V0 - 19468u;
+        c.V0 = e.ReadU16(address7);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lh(2, c.V0 - 19468u, c.V0);
+            PgxpCpu.Lh(2, address7, c.V0);
         }
         c.V1 = 0x80120000u;
         if (Pgxp.CpuTracking)

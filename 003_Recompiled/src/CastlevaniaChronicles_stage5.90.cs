@@ -45,8 +45,9 @@ public static partial class CastlevaniaChronicles_stage5 {
 
         // Reads back the control mask, which the mode handlers may have rewritten, and keeps only
         // the bits also set in S1.
-        c.V0 = ((uint)(e.ReadU16((c.V0 - 19468u))));
-        if (Tracking) PgxpCpu.Lh(2, c.V0 - 19468u, c.V0);
+        uint address1 = c.V0 - 19468u;
+        c.V0 = ((uint)(e.ReadU16(address1)));
+        if (Tracking) PgxpCpu.Lh(2, address1, c.V0);
         c.V1 = 2148663296u;
         if (Tracking) PgxpCpu.Lui(3, c.V1);
         uint flags = c.V0;
@@ -247,10 +248,12 @@ public static partial class CastlevaniaChronicles_stage5 {
     private static bool SelectFlagsForModeOneOther(CpuContext c, IMemory m, PSMemory e) {
         c.V1 = 2148663296u;
         if (Tracking) PgxpCpu.Lui(3, c.V1);
-        c.V0 = ((uint)(e.ReadU16((c.V0 - 19558u))));
-        if (Tracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-        c.V1 = ((uint)(e.ReadU16((c.V1 - 19506u))));
-        if (Tracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+        uint address2 = c.V0 - 19558u;
+        c.V0 = ((uint)(e.ReadU16(address2)));
+        if (Tracking) PgxpCpu.Lh(2, address2, c.V0);
+        uint address3 = c.V1 - 19506u;
+        c.V1 = ((uint)(e.ReadU16(address3)));
+        if (Tracking) PgxpCpu.Lh(3, address3, c.V1);
         uint left = c.V0;
         uint right = c.V1;
         c.V0 = ((left < right) ? 1u : 0u);
@@ -319,10 +322,12 @@ public static partial class CastlevaniaChronicles_stage5 {
         LoadUpperV0(c);
         c.V1 = 2148663296u;
         if (Tracking) PgxpCpu.Lui(3, c.V1);
-        c.V0 = ((uint)(e.ReadU16((c.V0 - 19558u))));
-        if (Tracking) PgxpCpu.Lh(2, c.V0 - 19558u, c.V0);
-        c.V1 = ((uint)(e.ReadU16((c.V1 - 19506u))));
-        if (Tracking) PgxpCpu.Lh(3, c.V1 - 19506u, c.V1);
+        uint address4 = c.V0 - 19558u;
+        c.V0 = ((uint)(e.ReadU16(address4)));
+        if (Tracking) PgxpCpu.Lh(2, address4, c.V0);
+        uint address5 = c.V1 - 19506u;
+        c.V1 = ((uint)(e.ReadU16(address5)));
+        if (Tracking) PgxpCpu.Lh(3, address5, c.V1);
         uint left = c.V0;
         uint right = c.V1;
         c.V0 = ((left < right) ? 1u : 0u);
@@ -397,8 +402,9 @@ public static partial class CastlevaniaChronicles_stage5 {
     private static bool SelectFlagsForModeThree(CpuContext c, IMemory m, PSMemory e) {
         LoadUpperV0(c);
         LoadUpperV0(c);
-        c.V0 = ((uint)(e.ReadU16((c.V0 - 19506u))));
-        if (Tracking) PgxpCpu.Lh(2, c.V0 - 19506u, c.V0);
+        uint address6 = c.V0 - 19506u;
+        c.V0 = ((uint)(e.ReadU16(address6)));
+        if (Tracking) PgxpCpu.Lh(2, address6, c.V0);
         uint count = c.V0;
         c.V0 = ((c.V0 < 49u) ? 1u : 0u);
         if (Tracking) PgxpCpu.Sltiu(2, 2, (ushort)49, c.V0, count);
@@ -423,8 +429,9 @@ public static partial class CastlevaniaChronicles_stage5 {
             if (Tracking) PgxpCpu.Lh(3, c.A0 - 19468u, c.V1);
             // Sign-extended so halfwords of 0x8000 and up count as negative, e.g. 0xFFFF is -1 and
             // takes the path that restores bit 32.
-            c.V0 = ((uint)(short)e.ReadU16((c.V0 - 19508u)));
-            if (Tracking) PgxpCpu.Lh(2, c.V0 - 19508u, c.V0);
+            uint address7 = c.V0 - 19508u;
+            c.V0 = ((uint)(short)e.ReadU16(address7));
+            if (Tracking) PgxpCpu.Lh(2, address7, c.V0);
             uint current = c.V1;
             // 65371 = 0xFFFF - 0xA4, clearing bits 4, 32 and 128 of the control mask.
             c.V1 = c.V1 & 65371u;

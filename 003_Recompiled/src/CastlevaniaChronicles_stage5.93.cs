@@ -18,8 +18,9 @@ namespace Recompiled {
 			if (CpuTracking) PgxpCpu.Lui(2, c.V0);
 			Interrupts.Poll(c, m);
 			// Any nonzero halfword here skips the whole event, but the tail at the end still runs.
-			c.V0 = p.ReadU16(c.V0 - 19534u);
-			if (CpuTracking) PgxpCpu.Lh(2, c.V0 - 19534u, c.V0);
+			var address = c.V0 - 19534u;
+			c.V0 = p.ReadU16(address);
+			if (CpuTracking) PgxpCpu.Lh(2, address, c.V0);
 			if ((int)c.V0 != 0) {
 				c.V0 = 2148663296u;
 				if (CpuTracking) PgxpCpu.Lui(2, c.V0);

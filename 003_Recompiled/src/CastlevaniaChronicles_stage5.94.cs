@@ -15,11 +15,12 @@ namespace Recompiled
         public static void func_80108240(CpuContext c, IMemory m)
         {
             var mem = (PSMemory)m;
-            c.V0 = mem.ReadU16(c.V0 - 19534u);
+            uint address = c.V0 - 19534u;
+            c.V0 = mem.ReadU16(address);
             // Each PgxpCpu call mirrors the operation just before it, naming registers by number
             // (2 is V0, 3 is V1, 4 is A0, 31 is RA); keep it after that operation and with the
             // same values.
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 19534u, c.V0);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
             // A nonzero halfword skips all setup. The 64 stored into this halfword further down
             // makes later entries take this branch.
             if (c.V0 != 0u) {

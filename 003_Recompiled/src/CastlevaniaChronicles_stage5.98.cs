@@ -346,16 +346,18 @@ namespace Recompiled
                 PgxpCpu.Lui(3, c.V1);
             }
             // 0x80108BAC: lw          $v0, -0x4C5C($v0)
-            c.V0 = psm.ReadU32(c.V0 - 19548u);
+            uint address1 = c.V0 - 19548u;
+            c.V0 = psm.ReadU32(address1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(2, c.V0 - 19548u, c.V0);
+                PgxpCpu.Lw(2, address1, c.V0);
             }
             // 0x80108BB0: lw          $v1, -0x4C58($v1)
-            c.V1 = psm.ReadU32(c.V1 - 19544u);
+            uint address2 = c.V1 - 19544u;
+            c.V1 = psm.ReadU32(address2);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(3, c.V1 - 19544u, c.V1);
+                PgxpCpu.Lw(3, address2, c.V1);
             }
             // 0x80108BB4: sw          $v0, 0x60($s1)
             psm.WriteU32(c.S1 + 96u, c.V0);

@@ -225,10 +225,11 @@ public static partial class CastlevaniaChronicles_stage5
             {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = mem.ReadU16(c.V0 - 19512);
+            var address = c.V0 - 19512;
+            c.V0 = mem.ReadU16(address);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 19512, c.V0);
+                PgxpCpu.Lh(2, address, c.V0);
             }
             source = c.V0;
             c.V0 = c.V0 & 8;

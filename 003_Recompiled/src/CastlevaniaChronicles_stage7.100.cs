@@ -72,7 +72,7 @@ public static partial class CastlevaniaChronicles_stage7
             c.V0 = mem.ReadU32(c.S0 + 12u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 12u, c.V0);
             // Signed mode halfword. 0 aims at the halfwords S1+158/162; 1 and 2 aim at the words
             // S1+128/132 and scale by S1+124.
-            c.V1 = unchecked((uint)(short)mem.ReadU16(c.V1 + 3298u)); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 3298u, c.V1);
+            { uint _address = c.V1 + 3298u; c.V1 = unchecked((uint)(short)mem.ReadU16(_address)); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, _address, c.V1); }
             {
                 uint _tmp4 = c.A0; uint _tmp5 = c.V0;
                 // A0 keeps the new y word. Branches that shift it right by 16 use its upper half

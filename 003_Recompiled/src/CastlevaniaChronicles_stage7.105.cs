@@ -128,8 +128,9 @@ public static partial class CastlevaniaChronicles_stage7
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(3, c.V1);
             c.V0 = mem.ReadU32(c.S2 + 156);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S2 + 156, c.V0);
-            c.V1 = mem.ReadU32(c.V1 + 3320);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 + 3320, c.V1);
+            uint address1 = c.V1 + 3320;
+            c.V1 = mem.ReadU32(address1);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address1, c.V1);
             uint original_v0_2 = c.V0;
             uint original_v1_2 = c.V1;
             c.V0 = (uint)((int)c.V0 + (int)c.V1);
@@ -143,8 +144,9 @@ public static partial class CastlevaniaChronicles_stage7
             // 0x00500000 and a halfword of 3 give 0x5000 + 0x300 = 0x5300.
             c.V0 = (uint)((int)c.V0 >> 8);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sra(2, 2, 8, c.V0, original_v0_3);
-            c.V1 = (uint)(short)mem.ReadU16(c.V1 - 28088);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1 - 28088, c.V1);
+            uint address2 = c.V1 - 28088;
+            c.V1 = (uint)(short)mem.ReadU16(address2);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, address2, c.V1);
             c.A0 = (uint)(short)mem.ReadU16(c.S2 + 158);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(4, c.S2 + 158, c.A0);
             uint original_v1_3 = c.V1;
@@ -232,8 +234,9 @@ public static partial class CastlevaniaChronicles_stage7
             }
             c.V1 = mem.ReadU32(c.S2 + 156);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.S2 + 156, c.V1);
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 28088);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+            uint address3 = c.V0 - 28088;
+            c.V0 = (uint)(short)mem.ReadU16(address3);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address3, c.V0);
             uint original_v1_5 = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sra(3, 3, 8, c.V1, original_v1_5);
@@ -250,8 +253,9 @@ public static partial class CastlevaniaChronicles_stage7
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sw(3, c.S2 + 88, c.V1);
             c.V1 = mem.ReadU32(c.S2 + 160);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.S2 + 160, c.V1);
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 28086);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 28086, c.V0);
+            uint address4 = c.V0 - 28086;
+            c.V0 = (uint)(short)mem.ReadU16(address4);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address4, c.V0);
             uint original_v1_7 = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sra(3, 3, 8, c.V1, original_v1_7);
@@ -472,8 +476,9 @@ public static partial class CastlevaniaChronicles_stage7
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(4, c.A0);
         c.V0 = mem.ReadU32(c.S2 + 156);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S2 + 156, c.V0);
-        c.V1 = (uint)(short)mem.ReadU16(c.V1 - 28088);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1 - 28088, c.V1);
+        uint address5 = c.V1 - 28088;
+        c.V1 = (uint)(short)mem.ReadU16(address5);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, address5, c.V1);
         uint original_v0_15 = c.V0;
         c.V0 = (uint)((int)c.V0 >> 8);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sra(2, 2, 8, c.V0, original_v0_15);
@@ -493,8 +498,9 @@ public static partial class CastlevaniaChronicles_stage7
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sw(2, c.S2 + 88, c.V0);
         c.V0 = mem.ReadU32(c.S2 + 160);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S2 + 160, c.V0);
-        c.V1 = (uint)(short)mem.ReadU16(c.V1 - 28086);
-        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1 - 28086, c.V1);
+        uint address6 = c.V1 - 28086;
+        c.V1 = (uint)(short)mem.ReadU16(address6);
+        if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, address6, c.V1);
         uint original_v0_17 = c.V0;
         c.V0 = (uint)((int)c.V0 >> 8);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sra(2, 2, 8, c.V0, original_v0_17);

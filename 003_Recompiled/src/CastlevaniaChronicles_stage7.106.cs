@@ -24,9 +24,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(2, c.S2 + 156u, c.V0);
         }
-        c.V1 = ((IMemory)e).ReadU32(c.V1 + 3320u);
+        uint address1 = c.V1 + 3320u;
+        c.V1 = ((IMemory)e).ReadU32(address1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(3, c.V1 + 3320u, c.V1);
+            PgxpCpu.Lw(3, address1, c.V1);
         }
         // The sources are copied before the add because V0 is also the destination, and the
         // tracker needs the operands as they were before the write.
@@ -50,9 +51,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Sra(2, 2, 8, c.V0, a);
         }
-        c.V1 = (uint)(short)((IMemory)e).ReadU16(c.V1 - 28088u);
+        uint address2 = c.V1 - 28088u;
+        c.V1 = (uint)(short)((IMemory)e).ReadU16(address2);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(3, c.V1 - 28088u, c.V1);
+            PgxpCpu.Lh(3, address2, c.V1);
         }
         // The signed halfword at +158 is the integer half of the little-endian word at +156. It is
         // read after the store above, so it sees the new sum.
@@ -184,9 +186,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         }
         // 0x80060000 minus 28088 is 0x80059248. The Y halfword sits two bytes further on, at
         // 0x8005924A.
-        c.V0 = (uint)(short)((IMemory)e).ReadU16(c.V0 - 28088u);
+        uint address3 = c.V0 - 28088u;
+        c.V0 = (uint)(short)((IMemory)e).ReadU16(address3);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+            PgxpCpu.Lh(2, address3, c.V0);
         }
         uint a6 = c.V1;
         c.V1 = (uint)((int)c.V1 >> 8);
@@ -218,9 +221,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.S2 + 160u, c.V1);
         }
-        c.V0 = (uint)(short)((IMemory)e).ReadU16(c.V0 - 28086u);
+        uint address4 = c.V0 - 28086u;
+        c.V0 = (uint)(short)((IMemory)e).ReadU16(address4);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+            PgxpCpu.Lh(2, address4, c.V0);
         }
         uint a8 = c.V1;
         c.V1 = (uint)((int)c.V1 >> 8);
@@ -305,9 +309,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.S2 + 156u, c.V1);
         }
-        c.V0 = (uint)(short)((IMemory)e).ReadU16(c.V0 - 28088u);
+        uint address5 = c.V0 - 28088u;
+        c.V0 = (uint)(short)((IMemory)e).ReadU16(address5);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+            PgxpCpu.Lh(2, address5, c.V0);
         }
         uint a3 = c.V1;
         c.V1 = (uint)((int)c.V1 >> 8);
@@ -337,9 +342,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.S2 + 160u, c.V1);
         }
-        c.V0 = (uint)(short)((IMemory)e).ReadU16(c.V0 - 28086u);
+        uint address6 = c.V0 - 28086u;
+        c.V0 = (uint)(short)((IMemory)e).ReadU16(address6);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+            PgxpCpu.Lh(2, address6, c.V0);
         }
         uint a5 = c.V1;
         c.V1 = (uint)((int)c.V1 >> 8);
@@ -387,9 +393,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.S2 + 156u, c.V1);
         }
-        c.V0 = (uint)(short)((IMemory)e).ReadU16(c.V0 - 28088u);
+        uint address7 = c.V0 - 28088u;
+        c.V0 = (uint)(short)((IMemory)e).ReadU16(address7);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+            PgxpCpu.Lh(2, address7, c.V0);
         }
         uint a = c.V1;
         c.V1 = (uint)((int)c.V1 >> 8);
@@ -419,9 +426,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.S2 + 160u, c.V1);
         }
-        c.V0 = (uint)(short)((IMemory)e).ReadU16(c.V0 - 28086u);
+        uint address8 = c.V0 - 28086u;
+        c.V0 = (uint)(short)((IMemory)e).ReadU16(address8);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+            PgxpCpu.Lh(2, address8, c.V0);
         }
         uint a3 = c.V1;
         c.V1 = (uint)((int)c.V1 >> 8);

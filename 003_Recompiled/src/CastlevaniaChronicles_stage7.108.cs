@@ -239,9 +239,10 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lw(2, c.S2 + 156U, c.V0);
             }
-            c.V1 = (uint) (short) q.ReadU16(c.V1 - 28088U);
+            uint address1 = c.V1 - 28088U;
+            c.V1 = (uint) (short) q.ReadU16(address1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(3, c.V1 - 28088U, c.V1);
+                PgxpCpu.Lh(3, address1, c.V1);
             }
             uint rawPosX = c.V0;
             c.V0 = (uint) ((int)c.V0 >> 8);
@@ -271,9 +272,10 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lw(2, c.S2 + 160U, c.V0);
             }
-            c.V1 = (uint) (short) q.ReadU16(c.V1 - 28086U);
+            uint address2 = c.V1 - 28086U;
+            c.V1 = (uint) (short) q.ReadU16(address2);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(3, c.V1 - 28086U, c.V1);
+                PgxpCpu.Lh(3, address2, c.V1);
             }
             uint rawPosY = c.V0;
             c.V0 = (uint) ((int)c.V0 >> 8);

@@ -173,8 +173,9 @@ namespace Recompiled
                 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lui(2, c.V0);
                 c.V1 = p.ReadU32(c.S2 + 88);
                 if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lw(3, c.S2 + 88, c.V1);
-                c.V0 = p.ReadU32(c.V0 - 22520);
-                if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                uint address = c.V0 - 22520;
+                c.V0 = p.ReadU32(address);
+                if (Pgxp.Pgxp.CpuTracking) Pgxp.PgxpCpu.Lw(2, address, c.V0);
                 uint vV0_slt2 = c.V0;
                 uint vV1_slt2 = c.V1;
                 // S2+6 becomes 0 only when the global word is signed-less than S2+88. Equal or

@@ -160,8 +160,9 @@ public static unsafe partial class CastlevaniaChronicles_stage7 {
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = e.ReadU32(c.S2 + 88u);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S2 + 88u, c.V1);
-            c.V0 = e.ReadU32(c.V0 - 22520u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            var address = c.V0 - 22520u;
+            c.V0 = e.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             uint _87;
             uint _88;
             // This is a signed compare. The flag at +6 becomes 1 when the global word is not less

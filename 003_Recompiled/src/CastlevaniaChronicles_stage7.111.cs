@@ -35,9 +35,10 @@ namespace Recompiled {
             }
             // The halfword is sign-extended, so a negative value becomes a large unsigned number
             // and the comparison with S0 uses all 32 bits.
-            c.V0 = ((uint)(((int)(short)(e.ReadU16((c.V0 + 3324)))))); // lh $v0, 3324($v0)
+            uint address1 = c.V0 + 3324;
+            c.V0 = ((uint)(((int)(short)(e.ReadU16(address1))))); // lh $v0, 3324($v0)
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lh(2, (c.V0 + 3324), c.V0);
+                PgxpCpu.Lh(2, address1, c.V0);
             }
             if ((c.V0 != c.S0)) {
                 // A1 must hold 0x80130000 on both ways into the code below, because the second
@@ -155,9 +156,10 @@ namespace Recompiled {
                     }
                     // A1 was advanced to 0x8006A808 above, so this loads the word at 0x8006A80C,
                     // and that word replaces the base.
-                    c.A1 = e.ReadU32((c.A1 + 4)); // lw $a1, 4($a1)
+                    uint address2 = c.A1 + 4;
+                    c.A1 = e.ReadU32(address2); // lw $a1, 4($a1)
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lw(5, (c.A1 + 4), c.A1);
+                        PgxpCpu.Lw(5, address2, c.A1);
                     }
                     c.V0 = 32;
                     if (Pgxp.CpuTracking) {

@@ -41,15 +41,17 @@ public static partial class CastlevaniaChronicles_stage7
         }
         // V0 is not set in this method, so the caller must leave the base address for this read in
         // V0.
-        c.V0 = e.ReadU16(c.V0 - 28088u);
+        uint address1 = c.V0 - 28088u;
+        c.V0 = e.ReadU16(address1);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+            PgxpCpu.Lh(2, address1, c.V0);
         }
-        c.V1 = e.ReadU16(c.V1 - 28086u);
+        uint address2 = c.V1 - 28086u;
+        c.V1 = e.ReadU16(address2);
         if (Pgxp.CpuTracking)
         {
-            PgxpCpu.Lh(3, c.V1 - 28086u, c.V1);
+            PgxpCpu.Lh(3, address2, c.V1);
         }
         uint temp_at = c.A0;
         // The arithmetic shift drops the low 8 bits and keeps the sign: 0x1280 gives 18, and -256

@@ -144,8 +144,9 @@ public static partial class CastlevaniaChronicles_stage7
         if(CpuTracking) Lui(2, c.V0);
         c.V1 = mem.ReadU32((uint)(c.S2 + 88));
         if(CpuTracking) Lw(3, (c.S2 + 88), c.V1);
-        c.V0 = mem.ReadU32((uint)(c.V0 - 22520));
-        if(CpuTracking) Lw(2, (c.V0 - 22520), c.V0);
+        var address = (uint)(c.V0 - 22520);
+        c.V0 = mem.ReadU32(address);
+        if(CpuTracking) Lw(2, address, c.V0);
         var temp_v0_3 = c.V0;
         var temp_v1_2 = c.V1;
         // This compare is signed. The byte at S2+6 becomes 1 when the word at 0x80060000 - 22520

@@ -160,9 +160,10 @@ namespace Recompiled {
                 c.V1 = em.ReadU32(c.S2 + 88U);
                 if (Pgxp.CpuTracking)
                 PgxpCpu.Lw(3, c.S2 + 88U, c.V1);
-                c.V0 = em.ReadU32(c.V0 - 22520U);
+                uint address = c.V0 - 22520U;
+                c.V0 = em.ReadU32(address);
                 if (Pgxp.CpuTracking)
-                PgxpCpu.Lw(2, c.V0 - 22520U, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
                 temp_V0 = c.V0;
                 uint temp_V1 = c.V1;
                 // This is a signed compare, so words with the top bit set count as negative. S2+6

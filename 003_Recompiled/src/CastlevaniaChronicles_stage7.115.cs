@@ -76,8 +76,9 @@ public static partial class CastlevaniaChronicles_stage7 {
             if(Pgxp.CpuTracking){ PgxpCpu.Lui(2, c.V0); }
             c.V1 = ps.ReadU32(c.S2 + 88u);
             if(Pgxp.CpuTracking){ PgxpCpu.Lw(3, c.S2 + 88u, c.V1); }
-            c.V0 = ps.ReadU32(c.V0 - 22520u);
-            if(Pgxp.CpuTracking){ PgxpCpu.Lw(2, c.V0 - 22520u, c.V0); }
+            uint _address1 = c.V0 - 22520u;
+            c.V0 = ps.ReadU32(_address1);
+            if(Pgxp.CpuTracking){ PgxpCpu.Lw(2, _address1, c.V0); }
             {
                 uint _a = c.V0;
                 uint _b = c.V1;
@@ -245,8 +246,9 @@ public static partial class CastlevaniaChronicles_stage7 {
             if(Pgxp.CpuTracking){ PgxpCpu.Lui(2, c.V0); }
             c.V1 = ps.ReadU32(c.S2 + 88u);
             if(Pgxp.CpuTracking){ PgxpCpu.Lw(3, c.S2 + 88u, c.V1); }
-            c.V0 = ps.ReadU32(c.V0 - 22520u);
-            if(Pgxp.CpuTracking){ PgxpCpu.Lw(2, c.V0 - 22520u, c.V0); }
+            uint _address2 = c.V0 - 22520u;
+            c.V0 = ps.ReadU32(_address2);
+            if(Pgxp.CpuTracking){ PgxpCpu.Lw(2, _address2, c.V0); }
             {
                 uint _a = c.V0;
                 uint _b = c.V1;

@@ -56,9 +56,10 @@ namespace Recompiled {
                 PgxpCpu.Lw(3, c.S2 + 88, c.V1);
             }
             // This reads the word at 0x8007A808, which is 0x80080000 minus 22520.
-            c.V0 = e.ReadU32(c.V0 - 22520);
+            uint address = c.V0 - 22520;
+            c.V0 = e.ReadU32(address);
             if (CpuTracking) {
-                PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
             }
             uint u = c.V0;
             uint v = c.V1;

@@ -913,8 +913,9 @@ public static partial class CastlevaniaChronicles_stage7
                         // shades 27..31 on the first five columns and then 0..26. The wrap test
                         // further down is an equality with 32, so only a value from 0 to 32 keeps
                         // every index inside the 32 shade bytes at SP+0x68.
-                        c.V0 = (uint)(short)memory.ReadU16(c.V0 - 0x210u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 528u, c.V0);
+                        uint address1 = c.V0 - 0x210u;
+                        c.V0 = (uint)(short)memory.ReadU16(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                         if (c.V0 == 0) {
                             c.S0 = 0u;
                             if (Pgxp.CpuTracking) PgxpCpu.Move(16, 0, c.S0);
@@ -959,8 +960,9 @@ public static partial class CastlevaniaChronicles_stage7
                             // nothing after the grid may rely on that position.
                             c.V1 = memory.ReadU32(c.V0 + 0x10);
                             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V0 + 16u, c.V1);
-                            c.V0 = memory.ReadU32(c.V0 + 0x14);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 20u, c.V0);
+                            uint address2 = c.V0 + 0x14;
+                            c.V0 = memory.ReadU32(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                             memory.WriteU32(c.SP + 0x174, c.V0);
                             if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.SP + 372u, c.V0);
                             uint temp_v0_85 = c.SP;
@@ -1000,8 +1002,9 @@ public static partial class CastlevaniaChronicles_stage7
                             // sort call. A value below 2, negatives included, gives 0x11, and
                             // anything else gives 0xE. Both branches store the last y corner
                             // first, because the packet must be complete before the call.
-                            c.V0 = (uint)(short)memory.ReadU16(c.V0 + 0xCE0);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 3296u, c.V0);
+                            uint address3 = c.V0 + 0xCE0;
+                            c.V0 = (uint)(short)memory.ReadU16(address3);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
                             memory.WriteU8(c.SP + 0x3D, (byte)0);
                             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 61u, 0u);
                             memory.WriteU8(c.SP + 0x3E, (byte)0);
@@ -1271,8 +1274,9 @@ public static partial class CastlevaniaChronicles_stage7
                                 if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 29, (short)16, c.A0, temp_v0_115);
                                 c.V0 = 0x80120000u;
                                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                                c.V0 = (uint)(short)memory.ReadU16(c.V0 - 0x212u);
-                                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 530u, c.V0);
+                                uint address4 = c.V0 - 0x212u;
+                                c.V0 = (uint)(short)memory.ReadU16(address4);
+                                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
                                 c.A1 = c.FP;
                                 if (Pgxp.CpuTracking) PgxpCpu.Move(5, 30, c.A1);
                                 uint temp_v0_116 = c.V0;

@@ -1258,8 +1258,9 @@ while (true) {
 Poll(c, m);
 c.V0 = 0x80120000u;
 if (CpuTracking) { Lui(2, c.V0); }
-c.V0 = (uint)(short)(e.ReadU16(c.V0 - 0x0210u));
-if (CpuTracking) { Lh(2, c.V0 - 0x0210u, c.V0); }
+uint address1 = c.V0 - 0x0210u;
+c.V0 = (uint)(short)(e.ReadU16(address1));
+if (CpuTracking) { Lh(2, address1, c.V0); }
 // A zero halfword at 0x8011FDF0 starts the column index at 0. Any other value v starts it at 32 -
 // v. Zero needs its own case because 32 - 0 would start at 32, one past the 32-byte shade table at
 // SP+0x68, and the wrap test at the foot of the loop only fires right after an increment. Example:
@@ -1300,8 +1301,9 @@ c.V0 = lhs + rhs;
 if (CpuTracking) { Add(2, 2, 10, c.V0, lhs, rhs); }
 c.V1 = e.ReadU32((uint)((int)c.V0 + 0x0010u));
 if (CpuTracking) { Lw(3, c.V0 + 0x0010u, c.V1); }
-c.V0 = e.ReadU32((uint)((int)c.V0 + 0x0014u));
-if (CpuTracking) { Lw(2, c.V0 + 0x0014u, c.V0); }
+uint address2 = (uint)((int)c.V0 + 0x0014u);
+c.V0 = e.ReadU32(address2);
+if (CpuTracking) { Lw(2, address2, c.V0); }
 e.WriteU32((uint)((int)c.SP + 0x0174u), c.V0);
 if (CpuTracking) { Sw(2, c.SP + 0x0174u, c.V0); }
 lhs = c.SP; rhs = c.S0;
@@ -1332,8 +1334,9 @@ e.WriteU16((uint)((int)c.SP + 0x0048u), (ushort)c.V0);
 if (CpuTracking) { Sh(2, c.SP + 0x0048u, c.V0); }
 c.V0 = 0x80120000u;
 if (CpuTracking) { Lui(2, c.V0); }
-c.V0 = (uint)(short)(e.ReadU16(c.V0 + 0x0CE0u));
-if (CpuTracking) { Lh(2, c.V0 + 0x0CE0u, c.V0); }
+uint address3 = c.V0 + 0x0CE0u;
+c.V0 = (uint)(short)(e.ReadU16(address3));
+if (CpuTracking) { Lh(2, address3, c.V0); }
 e.WriteU8((uint)((int)c.SP + 0x003Du), (byte)0);
 if (CpuTracking) { InvalidateMem(c.SP + 0x003Du, 0u); }
 e.WriteU8((uint)((int)c.SP + 0x003Eu), (byte)0);
@@ -1763,8 +1766,9 @@ c.A0 = c.SP + 0x0010u;
 if (CpuTracking) { Addi(4, 29, (short)0x0010, c.A0, src); }
 c.V0 = 0x80120000u;
 if (CpuTracking) { Lui(2, c.V0); }
-c.V0 = (uint)(short)(e.ReadU16(c.V0 - 0x0212u));
-if (CpuTracking) { Lh(2, c.V0 - 0x0212u, c.V0); }
+uint address4 = c.V0 - 0x0212u;
+c.V0 = (uint)(short)(e.ReadU16(address4));
+if (CpuTracking) { Lh(2, address4, c.V0); }
 c.A1 = c.FP;
 if (CpuTracking) { Move(5, 30, c.A1); }
 src = c.V0;

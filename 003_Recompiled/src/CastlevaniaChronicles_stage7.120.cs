@@ -648,10 +648,11 @@ namespace Recompiled
                                 // The word at 0x8011794C is a pointer. Its first byte goes to the
                                 // object's offset 116, and its second byte goes both to the
                                 // halfword at 0x80120CE4 and to A1 for func_80015C88.
-                                c.V1 = mem.ReadU32((c.V1 + 31052));
+                                uint address1 = c.V1 + 31052;
+                                c.V1 = mem.ReadU32(address1);
                                 if (Pgxp.Pgxp.CpuTracking)
                                 {
-                                    PgxpCpu.Lw(3, c.V1 + 31052, c.V1);
+                                    PgxpCpu.Lw(3, address1, c.V1);
                                 }
                                 uint s0179 = c.V0;
                                 c.V0 += 1;
@@ -852,10 +853,11 @@ namespace Recompiled
                     {
                         PgxpCpu.Lh(3, c.S0 + 158, c.V1);
                     }
-                    c.V0 = (uint)((short)(mem.ReadU16((c.V0 + 3312))));
+                    uint address2 = c.V0 + 3312;
+                    c.V0 = (uint)((short)(mem.ReadU16(address2)));
                     if (Pgxp.Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lh(2, c.V0 + 3312, c.V0);
+                        PgxpCpu.Lh(2, address2, c.V0);
                     }
                     c.A0 = (uint)((short)(mem.ReadU16((c.S0 + 162))));
                     if (Pgxp.Pgxp.CpuTracking)
@@ -900,10 +902,11 @@ namespace Recompiled
                         {
                             PgxpCpu.Lui(2, c.V0);
                         }
-                        c.V0 = (uint)((short)(mem.ReadU16((c.V0 + 3314))));
+                        uint address3 = c.V0 + 3314;
+                        c.V0 = (uint)((short)(mem.ReadU16(address3)));
                         if (Pgxp.Pgxp.CpuTracking)
                         {
-                            PgxpCpu.Lh(2, c.V0 + 3314, c.V0);
+                            PgxpCpu.Lh(2, address3, c.V0);
                         }
                         uint s0016 = c.A0; uint s0018 = c.V0;
                         c.V0 = s0016 - s0018;

@@ -219,9 +219,10 @@ public static void func_8010CD40(CpuContext C, IMemory M) {
         }
         // The base is a signed halfword at 0x80059248. The jitter is added to it, so the result
         // lies within base-255 to base+255.
-        C.V1 = (uint)(short)ctx.ReadU16(C.V1 - 0x00006DB8);
+        var address1 = C.V1 - 0x00006DB8;
+        C.V1 = (uint)(short)ctx.ReadU16(address1);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(3, C.V1 - 0x00006DB8, C.V1);
+            PgxpCpu.Lh(3, address1, C.V1);
         }
         t6 = C.A0;
         t7 = C.V0;
@@ -283,9 +284,10 @@ public static void func_8010CD40(CpuContext C, IMemory M) {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lui(3, C.V1);
         }
-        C.V1 = (uint)(short)ctx.ReadU16(C.V1 - 0x00006DB6);
+        var address2 = C.V1 - 0x00006DB6;
+        C.V1 = (uint)(short)ctx.ReadU16(address2);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lh(3, C.V1 - 0x00006DB6, C.V1);
+            PgxpCpu.Lh(3, address2, C.V1);
         }
         t6 = C.A0;
         t7 = C.V0;

@@ -113,8 +113,9 @@ public static void func_8010CE5C(CpuContext c, IMemory m) {
             func_8010A174(c, m);
             c.V0 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = (uint)((int)(short)memory.ReadU16(c.V0 - 528u));
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 528u, c.V0);
+            uint address = c.V0 - 528u;
+            c.V0 = (uint)((int)(short)memory.ReadU16(address));
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
             // A stored value of 0 selects slot 31, and any other value n selects slot n-1, so slot
             // 0 is reached with 1.
             if (c.V0 == 0u) {

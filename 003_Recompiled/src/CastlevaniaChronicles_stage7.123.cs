@@ -77,8 +77,9 @@ public static partial class CastlevaniaChronicles_stage7
             // The scroll offset is read as a signed halfword. An offset of 0 starts at column
             // index 0, and an offset of k starts at 32 - k. For example, an offset of 5 reads
             // indices 27 to 31 and then 0 to 26.
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 - 528);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 528, c.V0);
+            uint address = c.V0 - 528;
+            c.V0 = (uint)(short)mem.ReadU16(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
             if (c.V0 == 0)
             {
                 c.S0 = 0;

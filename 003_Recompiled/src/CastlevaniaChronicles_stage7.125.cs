@@ -45,7 +45,7 @@ namespace Recompiled
      e.WriteU32((uint)(c.A0 + 160), c.V0); if (Pgxp.CpuTracking) { PgxpCpu.Sw(2, c.A0 + 160, c.V0); }
      c.V0 = 2147876864u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
      } } c.V1 = e.ReadU32((uint)(c.A0 + 156)); if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.A0 + 156, c.V1); }
-    c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 - 28088)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 28088, c.V0); }
+    { uint address = (uint)(c.V0 - 28088); c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } }
     uint tV104 = c.V1;
     // The 16.16 position is cut to 24.8 and a signed halfword offset, shifted to 24.8, is added.
     // Example: 0x00780000 >> 8 = 0x7800 (120.0), offset 100 << 8 = 0x6400, sum 0xDC00 (220.0).
@@ -58,7 +58,7 @@ namespace Recompiled
     c.V0 = 2147876864u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
     e.WriteU32((uint)(c.A0 + 88), c.V1); if (Pgxp.CpuTracking) { PgxpCpu.Sw(3, c.A0 + 88, c.V1); }
     c.V1 = e.ReadU32((uint)(c.A0 + 160)); if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.A0 + 160, c.V1); }
-    c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 - 28086)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 28086, c.V0); }
+    { uint address = (uint)(c.V0 - 28086); c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } }
     uint tV105 = c.V1;
     c.V1 = (uint)((int)c.V1 >> 8); if (Pgxp.CpuTracking) { PgxpCpu.Sra(3, 3, 8, c.V1, tV105); }
     uint tV202 = c.V0;
@@ -76,7 +76,7 @@ namespace Recompiled
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010D39C(CpuContext c, IMemory m) { PSMemory e = (PSMemory)(object)m; c.V0 = 2148663296u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-    c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 + 3304)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 3304, c.V0); }
+    { uint address = (uint)(c.V0 + 3304); c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } }
     uint tV101 = c.V0;
     uint tV201 = c.A0;
     c.V1 = (uint)(tV101 + tV201); if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 2, 4, c.V1, tV101, tV201); }
@@ -113,7 +113,7 @@ namespace Recompiled
     // The call may change V0, so the base is set again before the reads that depend on it.
     func_8010915C(c, m); c.V0 = 2148663296u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
      } c.V1 = (uint)(short)e.ReadU16((uint)(c.S0 + 158)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.S0 + 158, c.V1); }
-    c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 + 3312)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 3312, c.V0); }
+    { uint address = (uint)(c.V0 + 3312); c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } }
     c.A0 = (uint)(short)e.ReadU16((uint)(c.S0 + 162)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(4, c.S0 + 162, c.A0); }
     uint tV102 = c.V1;
     uint tV202 = c.V0;
@@ -127,7 +127,7 @@ namespace Recompiled
     c.V1 = ((int)c.V1 < 8 ? 1u : 0u); if (Pgxp.CpuTracking) { PgxpCpu.Slti(3, 3, 8, c.V1, tV103); }
     if (c.V1 == 0) { c.V0 = 2148663296u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
      } else { c.V0 = 2148663296u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-     c.V0 = (uint)(short)e.ReadU16((uint)(c.V0 + 3314)); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 + 3314, c.V0); }
+     { uint address = (uint)(c.V0 + 3314); c.V0 = (uint)(short)e.ReadU16(address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } }
     uint tV201 = c.A0;
     uint tV301 = c.V0;
     c.V0 = (uint)(tV201 - tV301); if (Pgxp.CpuTracking) { PgxpCpu.Sub(2, 4, 2, c.V0, tV201, tV301); }

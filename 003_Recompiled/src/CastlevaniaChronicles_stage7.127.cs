@@ -207,10 +207,11 @@ public static partial class CastlevaniaChronicles_stage7
                 PgxpCpu.Lh(2, c.A0 + 3296u, c.V0);
             }
             // lw
-            c.V1 = e.ReadU32(c.V1 + 31052u);
+            uint __address = c.V1 + 31052u;
+            c.V1 = e.ReadU32(__address);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(3, c.V1 + 31052u, c.V1);
+                PgxpCpu.Lw(3, __address, c.V1);
             }
             // addiu
             uint __rhs3 = c.V0;

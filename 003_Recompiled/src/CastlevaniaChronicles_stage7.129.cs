@@ -172,8 +172,9 @@ public static partial class CastlevaniaChronicles_stage7 {
 			}
 			// While this global halfword is nonzero, a creature without 255 at +8 does nothing
 			// this frame, not even advance +84.
-			c.V0 = m.ReadU16(c.V0 - 27876u);
-			if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+			uint address1 = c.V0 - 27876u;
+			c.V0 = m.ReadU16(address1);
+			if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
 			if (c.V0 != 0) {
 				c.V0 = 255u;
 				if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
@@ -236,8 +237,9 @@ public static partial class CastlevaniaChronicles_stage7 {
 				if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 10u, c.V0);
 				c.V0 = 2147876864u;
 				if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-				c.V0 = m.ReadU32(c.V0 - 22520u);
-				if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+				uint address2 = c.V0 - 22520u;
+				c.V0 = m.ReadU32(address2);
+				if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
 				uint limitHi = c.V1;
 				// 196608 | 65535 = 262143. Movement starts only once the signed global position
 				// exceeds this value.

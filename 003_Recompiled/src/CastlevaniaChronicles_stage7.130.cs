@@ -1309,8 +1309,9 @@ public static partial class CastlevaniaChronicles_stage7 {
                                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
                                 c.A0 = ms.ReadU8(c.A2);
                                 if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(4); }
-                                c.V0 = ms.ReadU16((uint)(c.V0 - 27876));
-                                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, (uint)(c.V0 - 27876), c.V0); }
+                                uint address = (uint)(c.V0 - 27876);
+                                c.V0 = ms.ReadU16(address);
+                                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); }
                                 c.S2 = 64;
                                 if (Pgxp.CpuTracking) { PgxpCpu.Const(18, 64); }
                                 if (c.V0 == 0)

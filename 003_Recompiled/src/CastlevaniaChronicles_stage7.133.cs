@@ -1566,8 +1566,9 @@ public static partial class CastlevaniaChronicles_stage7
                     if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
                     c.V0 = ps.ReadU8(c.S2 + 6u);
                     if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
-                    c.V1 = ps.ReadU16(c.V1 - 27876u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 27876u, c.V1);
+                    uint address = c.V1 - 27876u;
+                    c.V1 = ps.ReadU16(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1);
                     uint s_801104F0 = c.V0;
                     // The byte at +6 is shifted into bit 23 and up, so a value of 1 gives
                     // 0x800000. It is then combined with 0x40 for the icon's attribute.

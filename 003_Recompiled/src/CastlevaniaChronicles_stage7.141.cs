@@ -424,10 +424,11 @@ namespace Recompiled
                     PgxpCpu.Lui(3, c.V1);
                 }
                 // lw $v1, -0x57F8($v1)
-                c.V1 = mem.ReadU32(c.V1 - 22520u);
+                var address1 = c.V1 - 22520u;
+                c.V1 = mem.ReadU32(address1);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                    PgxpCpu.Lw(3, address1, c.V1);
                 }
                 // or $v0, $a1, $zero
                 c.V0 = (uint)(0 | c.A1);
@@ -850,7 +851,8 @@ namespace Recompiled
                     }
                 }
                 // lh $v0, -0x6CE4($v0)
-                c.V0 = mem.ReadU16(c.V0 - 27876u);
+                var address2 = c.V0 - 27876u;
+                c.V0 = mem.ReadU16(address2);
                 // Global halfword at offset -0x6CE4. While it is nonzero, only objects with bit 0
                 // of byte 9 set get past the next test. Even those skip the movement part below,
                 // which runs only while this halfword reads zero.
@@ -858,7 +860,7 @@ namespace Recompiled
                 {
                     // Only zero versus nonzero of this value is tested, so reading it
                     // zero-extended rather than sign-extended gives the same branch.
-                    PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                    PgxpCpu.Lh(2, address2, c.V0);
                 }
                 // bnez $v0
                 if (c.V0 != 0)
@@ -1159,12 +1161,13 @@ namespace Recompiled
                     }
                 }
                 // lh $v0, -0x6CE4($v0)
-                c.V0 = mem.ReadU16(c.V0 - 27876u);
+                var address3 = c.V0 - 27876u;
+                c.V0 = mem.ReadU16(address3);
                 // Same global halfword as above. Nonzero skips straight to the frame restore, so
                 // no state handler runs and the position is not integrated.
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                    PgxpCpu.Lh(2, address3, c.V0);
                 }
                 // bnez $v0
                 if (c.V0 == 0)
@@ -1869,10 +1872,11 @@ namespace Recompiled
                                 PgxpCpu.Lw(2, c.S0 + 88u, c.V0);
                             }
                             // lw $v1, -0x57F8($v1)
-                            c.V1 = mem.ReadU32(c.V1 - 22520u);
+                            var address4 = c.V1 - 22520u;
+                            c.V1 = mem.ReadU32(address4);
                             if (Pgxp.CpuTracking)
                             {
-                                PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                                PgxpCpu.Lw(3, address4, c.V1);
                             }
                             // slt $v0, $v0, $v1
                             {
@@ -3031,10 +3035,11 @@ namespace Recompiled
                                         PgxpCpu.Lui(2, c.V0);
                                     }
                                     // lw $v0, -0x57F8($v0)
-                                    c.V0 = mem.ReadU32(c.V0 - 22520u);
+                                    var address5 = c.V0 - 22520u;
+                                    c.V0 = mem.ReadU32(address5);
                                     if (Pgxp.CpuTracking)
                                     {
-                                        PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                        PgxpCpu.Lw(2, address5, c.V0);
                                     }
                                     // slt $v0, $v0, $v1
                                     {

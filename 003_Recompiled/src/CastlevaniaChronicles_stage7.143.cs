@@ -65,8 +65,9 @@ public static partial class CastlevaniaChronicles_stage7 {
             func_80029720(c, m);
             goto L_80116624;
         L_8011651C:
-            c.V0 = mem.ReadU16(c.V0 - 27876u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (uint)(c.V0 - 27876), c.V0);
+            var address1 = c.V0 - 27876u;
+            c.V0 = mem.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             // While this global halfword is nonzero, the object is left untouched this frame.
             if (c.V0 != 0) goto L_80116624;
             c.A0 = mem.ReadU8(c.S0 + 5);
@@ -76,8 +77,9 @@ public static partial class CastlevaniaChronicles_stage7 {
             if (c.A0 != 0) goto L_80116590;
             c.V0 = 2147876864u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, 2147876864u);
-            c.V0 = (uint)(int)(short)mem.ReadU16(c.V0 - 28088u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (uint)(c.V0 - 28088), c.V0);
+            var address2 = c.V0 - 28088u;
+            c.V0 = (uint)(int)(short)mem.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
             uint oldV0_1;
             oldV0_1 = c.V0;
             c.V0 = ((int)c.V0 < 1064) ? 1u : 0;

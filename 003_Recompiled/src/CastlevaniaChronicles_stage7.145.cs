@@ -86,8 +86,9 @@ public static partial class CastlevaniaChronicles_stage7
         if (Pgxp.CpuTracking) PgxpCpu.Sw(3, c.A3 + 152u, c.V1);
         c.V1 = 2147876864u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-        c.V1 = e.ReadU32(c.V1 - 22520u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+        var _address = c.V1 - 22520u;
+        c.V1 = e.ReadU32(_address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(3, _address, c.V1);
         c.V0 = c.A1;
         if (Pgxp.CpuTracking) PgxpCpu.Move(2, 5, c.V0);
         { var _l = c.V0; var _r = c.V1; c.V0 = (uint)((int)_l < (int)_r ? 1 : 0); if (Pgxp.CpuTracking) PgxpCpu.Slt(2, 2, 3, c.V0, _l, _r); }

@@ -101,10 +101,11 @@ public static partial class CastlevaniaChronicles_stage7
             {
                 PgxpCpu.Lw(2, c.S2 + 88, c.V0);
             }
-            c.V1 = ps.ReadU32(c.V1 - 22520);
+            uint address1 = c.V1 - 22520;
+            c.V1 = ps.ReadU32(address1);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                PgxpCpu.Lw(3, address1, c.V1);
             }
             uint sa = c.V0;
             uint p = c.A0;
@@ -362,10 +363,11 @@ public static partial class CastlevaniaChronicles_stage7
                     // The phase byte is unsigned, so "below 2 and not 1" means exactly phase 0.
                     if (c.V1 == 0)
                     {
-                        c.V0 = ps.ReadU32(c.V0 - 22520);
+                        uint address2 = c.V0 - 22520;
+                        c.V0 = ps.ReadU32(address2);
                         if (Pgxp.CpuTracking)
                         {
-                            PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                            PgxpCpu.Lw(2, address2, c.V0);
                         }
                         c.V1 = ps.ReadU32(c.S2 + 88);
                         if (Pgxp.CpuTracking)

@@ -129,8 +129,9 @@ c.V0 = 0x80060000U;
 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
 // 0x80060000 plus 0xFFFFA808 wraps to 0x8005A808. The other 0x80060000-based addresses here wrap
 // the same way.
-c.V0 = ram.ReadU32((c.V0 + 0xFFFFA808U));
-if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 0xFFFFA808U, c.V0);
+var address = c.V0 + 0xFFFFA808U;
+c.V0 = ram.ReadU32(address);
+if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
 c.V1 = ram.ReadU32((c.S2 + 88U));
 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S2 + 88U, c.V1);
 var dz12 = c.V0;

@@ -73,7 +73,7 @@ namespace Recompiled {
             }
             if (fadeLimit != 0) {
                 c.V0 = 0x80110000; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-                c.V0 = mem.ReadU32(c.V0 + 0x7494); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 + 0x7494, c.V0); }
+                { uint address = c.V0 + 0x7494; c.V0 = mem.ReadU32(address); if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); } }
                 bool counterRunning = c.V0 != 0;
                 c.A0 = 0x80110000; if (Pgxp.CpuTracking) { PgxpCpu.Lui(4, c.A0); }
                 // The two words are converted to halfwords at +52 and +54 only on the first step,

@@ -25,10 +25,11 @@ public static partial class CastlevaniaChronicles_stage7
 			PgxpCpu.Lui(2, c.V0);
 		}
 		// This value is only tested against zero, to pick the colour.
-		c.V0 = psMemory.ReadU16(c.V0 - 27876u);
+		uint address = c.V0 - 27876u;
+		c.V0 = psMemory.ReadU16(address);
 		if (Pgxp.CpuTracking)
 		{
-			PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+			PgxpCpu.Lh(2, address, c.V0);
 		}
 		// The frame is 104 bytes. S0..S6 and RA are saved at 72..100 and restored at the end, so
 		// any new use of a saved register needs its own slot.

@@ -165,8 +165,9 @@ namespace Recompiled
                 c.V0 = 2148597760U;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 
-                c.V0 = e.ReadU32(c.V0 + 29848U);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 29848U, c.V0);
+                uint _address = c.V0 + 29848U;
+                c.V0 = e.ReadU32(_address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);
                 
                 // The counter is 0 only on the first step 2 call after it was zeroed. The step 2
                 // block increments it every call, so this setup runs once per pass.

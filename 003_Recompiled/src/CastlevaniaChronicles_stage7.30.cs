@@ -106,8 +106,9 @@ namespace Recompiled
             uint prev_10 = c.S3;
             c.V0 = prev_9 + prev_10;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 19, c.V0, prev_9, prev_10);
-            c.V0 = psmem.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address1 = c.V0;
+            c.V0 = psmem.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
             // The case list covers every label in this method that a jump table can name,
             // including the second loop's handlers and the inline handlers further down. Which one
             // runs depends only on the table contents in emulated memory.
@@ -510,8 +511,9 @@ namespace Recompiled
             uint prev_47 = c.S4;
             c.V0 = prev_46 + prev_47;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, prev_46, prev_47);
-            c.V0 = psmem.ReadU32(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+            uint address2 = c.V0;
+            c.V0 = psmem.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             switch (c.V0)
             {
                 case 0x80103784: goto L_80103784;
@@ -927,8 +929,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             c.V0 = 2147876864;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = psmem.ReadU32(c.V0 - 22520);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+            uint address3 = c.V0 - 22520;
+            c.V0 = psmem.ReadU32(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
             uint prev_83 = c.V1;
             c.V1 = c.V1 | 18942;
             if (Pgxp.CpuTracking) PgxpCpu.Ori(3, 3, 18942, c.V1, prev_83);
@@ -1966,8 +1969,9 @@ namespace Recompiled
             c.V0 = 2148663296;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             L_80104560:
-            c.V0 = psmem.ReadU32(c.V0 - 1244);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 1244, c.V0);
+            uint address4 = c.V0 - 1244;
+            c.V0 = psmem.ReadU32(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address4, c.V0);
             psmem.WriteU32(c.S1 + 96, c.V0);
             if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S1 + 96, c.V0);
             goto L_801046D4;

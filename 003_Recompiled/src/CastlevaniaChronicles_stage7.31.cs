@@ -76,8 +76,9 @@ public static void func_801034FC(CpuContext c, IMemory m) {
         c.V0 += c.S3;
         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 19, c.V0, prev_v0, c.S3); }
     }
-    c.V0 = psm.ReadU32(c.V0);
-    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0, c.V0); }
+    var address = c.V0;
+    c.V0 = psm.ReadU32(address);
+    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, c.V0); }
     Dispatcher.Call(c, m, c.V0);
 }
 

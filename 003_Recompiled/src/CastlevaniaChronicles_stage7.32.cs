@@ -99,8 +99,9 @@ public static partial class CastlevaniaChronicles_stage7
         uint temp_s4 = (uint)(c.S4);
         c.V0 = temp_v0_3 + temp_s4;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, temp_v0_3, temp_s4);
-        c.V0 = m.ReadU32(c.V0);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+        uint address1 = c.V0;
+        c.V0 = m.ReadU32(address1);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
         uint switchVal = (uint)(c.V0);
     // The table holds guest code addresses, and each case maps one of them to its handler. Adding
     // a table entry needs a matching case here, or the entry goes to the dispatcher below.
@@ -531,8 +532,9 @@ public static partial class CastlevaniaChronicles_stage7
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // This word is shared with the distance checks further down, which subtract it from the
         // object's +88 word.
-        c.V0 = m.ReadU32(c.V0 - 22520);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+        uint address2 = c.V0 - 22520;
+        c.V0 = m.ReadU32(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
         uint temp_v1_7 = (uint)(c.V1);
         c.V1 = c.V1 | 18942u;
         if (Pgxp.CpuTracking) PgxpCpu.Ori(3, 3, (ushort)(18942u), c.V1, temp_v1_7);
@@ -1440,8 +1442,9 @@ public static partial class CastlevaniaChronicles_stage7
         c.V0 = 2148663296u;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
     L_8010454C:
-        c.V0 = m.ReadU32((c.V0 - 1244));
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 1244, c.V0);
+        uint address3 = c.V0 - 1244;
+        c.V0 = m.ReadU32(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
         m.WriteU32((c.S1 + 96), (c.V0));
         if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S1 + 96, c.V0);
         goto L_801046D0;

@@ -84,8 +84,9 @@ namespace Recompiled
                         var s4_132 = c.S4;
                         c.V0 = v0_128 + s4_132;
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, v0_128, s4_132);
-                        c.V0 = mem.ReadU32(c.V0);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                        var address1 = c.V0;
+                        c.V0 = mem.ReadU32(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
                         Dispatcher.Call(c, m, c.V0); return;
                     }
                 }
@@ -172,8 +173,9 @@ namespace Recompiled
                 var s4_132 = c.S4;
                 c.V0 = v0_128 + s4_132;
                 if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, v0_128, s4_132);
-                c.V0 = mem.ReadU32(c.V0);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                var address2 = c.V0;
+                c.V0 = mem.ReadU32(address2);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
                 Dispatcher.Call(c, m, c.V0); return;
             }
             var s2_144 = c.S2;

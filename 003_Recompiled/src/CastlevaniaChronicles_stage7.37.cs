@@ -206,9 +206,10 @@ namespace Recompiled
 							PgxpCpu.Lui(2, c.V0);
 						if (c.V1 == 0u)
 						{
-							c.V0 = mem.ReadU32(c.V0 - 1244u);
+							uint address1 = c.V0 - 1244u;
+							c.V0 = mem.ReadU32(address1);
 							if (Pgxp.CpuTracking)
-								PgxpCpu.Lw(2, (c.V0 - 1244u), c.V0);
+								PgxpCpu.Lw(2, address1, c.V0);
 							mem.WriteU32(c.S1 + 96u, c.V0);
 							if (Pgxp.CpuTracking)
 								PgxpCpu.Sw(2, (c.S1 + 96u), c.V0);
@@ -227,9 +228,10 @@ namespace Recompiled
 							c.V0 = 2148663296u;
 							if (Pgxp.CpuTracking)
 								PgxpCpu.Lui(2, c.V0);
-							c.V0 = mem.ReadU32(c.V0 - 1244u);
+							uint address2 = c.V0 - 1244u;
+							c.V0 = mem.ReadU32(address2);
 							if (Pgxp.CpuTracking)
-								PgxpCpu.Lw(2, (c.V0 - 1244u), c.V0);
+								PgxpCpu.Lw(2, address2, c.V0);
 							mem.WriteU32(c.S1 + 96u, c.V0);
 							if (Pgxp.CpuTracking)
 								PgxpCpu.Sw(2, (c.S1 + 96u), c.V0);

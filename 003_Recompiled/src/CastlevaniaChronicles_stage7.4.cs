@@ -183,10 +183,11 @@ namespace Recompiled
                     PgxpCpu.Lui(2, c.V0);
                 }
 
-                c.V0 = e.ReadU32(c.V0 + 29848u);
+                uint address = c.V0 + 29848u;
+                c.V0 = e.ReadU32(address);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(2, c.V0 + 29848u, (uint)c.V0);
+                    PgxpCpu.Lw(2, address, (uint)c.V0);
                 }
 
                 // The setup below runs only on a frame where the counter reads 0. Every phase-end

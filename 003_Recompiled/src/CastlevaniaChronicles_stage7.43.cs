@@ -100,8 +100,9 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 // Reads the halfword at 0x8011FB3C. V1 is still -1 from the test above, so the add
                 // subtracts one.
-                c.V0 = mem.ReadU16(c.V0 - 0x4C4);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x4C4, c.V0);
+                uint address1 = c.V0 - 0x4C4;
+                c.V0 = mem.ReadU16(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                 lhs = c.V0;
                 rhs = c.V1;
                 c.V0 = lhs + rhs;
@@ -381,8 +382,9 @@ namespace Recompiled {
                             rhs = c.V0;
                             c.V0 = lhs + rhs;
                             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 21, 2, c.V0, lhs, rhs);
-                            c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0xE);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 0xE, c.V0);
+                            uint address2 = c.V0 + 0xE;
+                            c.V0 = (uint)(short)mem.ReadU16(address2);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                             lhs = c.V1;
                             rhs = c.V0;
                             c.V1 = lhs + rhs;

@@ -729,8 +729,9 @@ public static partial class CastlevaniaChronicles_stage7 {
             c.V0 = unchecked(ht + hu);
             if (Pgxp.CpuTracking) {PgxpCpu.Add(2, 21, 2, c.V0, ht, hu);}
         // v0 = *(s16*)(v0 + 0xE)
-            c.V0 = (uint)(short)e.ReadU16(unchecked(c.V0 + 14U));
-            if (Pgxp.CpuTracking) {PgxpCpu.Lh(2, unchecked(c.V0 + 14U), c.V0);}
+            var address = unchecked(c.V0 + 14U);
+            c.V0 = (uint)(short)e.ReadU16(address);
+            if (Pgxp.CpuTracking) {PgxpCpu.Lh(2, address, c.V0);}
         // v1 += v0
         var hv = c.V1;
         var hw = c.V0;

@@ -535,8 +535,9 @@ public static partial class CastlevaniaChronicles_stage7
                     uint eca = c.V0;
                     c.V0 = ebz + eca;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 21, 2, c.V0, ebz, eca);
-                    c.V0 = (uint)(short)mem.ReadU16(c.V0 + 14U);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 14U, c.V0);
+                    uint address = c.V0 + 14U;
+                    c.V0 = (uint)(short)mem.ReadU16(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
                     uint ecb = c.V1;
                     uint ecc = c.V0;
                     c.V1 = ecb + ecc;

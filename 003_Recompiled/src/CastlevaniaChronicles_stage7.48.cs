@@ -220,8 +220,9 @@ public static partial class CastlevaniaChronicles_stage7
         uint HU_29 = c.V0;
         c.V0 = (HU_28 + HU_29) & 0xFFFFFFFF;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 21, 2, c.V0, HU_28, HU_29);
-        c.V0 = (uint)(short)e.ReadU16(c.V0 + 14);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 14, c.V0);
+        uint address = c.V0 + 14;
+        c.V0 = (uint)(short)e.ReadU16(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
         uint HU_30 = c.V1;
         uint HU_31 = c.V0;
         c.V1 = (HU_30 + HU_31) & 0xFFFFFFFF;

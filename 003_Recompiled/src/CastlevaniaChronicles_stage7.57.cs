@@ -311,8 +311,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, ctx.V0); }
                 ctx.V1 = (uint)(memory.ReadU32((uint)(ctx.A3 + 88)));
                 if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, ctx.A3 + 88, ctx.V1); }
-                ctx.V0 = (uint)(memory.ReadU32((uint)(ctx.V0 - 22520)));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, ctx.V0 - 22520, ctx.V0); }
+                uint address = (uint)(ctx.V0 - 22520);
+                ctx.V0 = (uint)(memory.ReadU32(address));
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address, ctx.V0); }
                 uint fv6__2146875195 = ctx.V1;
                 uint fv7__2146875252 = ctx.V0;
                 ctx.V1 = (uint)(((int)ctx.V1 < (int)ctx.V0) ? 1 : 0);

@@ -199,9 +199,10 @@ public static partial class CastlevaniaChronicles_stage7 {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lw(3, c.A3 + 88u, c.V1);
             }
-            c.V0 = mem.ReadU32(c.V0 - 22520u);
+            uint address1 = c.V0 - 22520u;
+            c.V0 = mem.ReadU32(address1);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                PgxpCpu.Lw(2, address1, c.V0);
             }
             uint current = c.V1;
             uint limit = c.V0;
@@ -425,9 +426,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.A3 + 88u, c.V1);
         }
-        c.V0 = mem.ReadU32(c.V0 - 22520u);
+        uint address2 = c.V0 - 22520u;
+        c.V0 = mem.ReadU32(address2);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            PgxpCpu.Lw(2, address2, c.V0);
         }
         uint current = c.V1;
         uint limit = c.V0;
@@ -513,9 +515,10 @@ public static partial class CastlevaniaChronicles_stage7 {
         if (Pgxp.CpuTracking) {
             PgxpCpu.Lw(3, c.A3 + 88u, c.V1);
         }
-        c.V0 = mem.ReadU32(c.V0 - 22520u);
+        uint address3 = c.V0 - 22520u;
+        c.V0 = mem.ReadU32(address3);
         if (Pgxp.CpuTracking) {
-            PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            PgxpCpu.Lw(2, address3, c.V0);
         }
         uint current = c.V1;
         uint limit = c.V0;

@@ -129,10 +129,11 @@ namespace Recompiled
                     {
                         PgxpCpu.Lui((int)2, c.V0);
                     }
-                    c.V0 = _m.ReadU16((c.V0 - 0x4E0) & 0xFFFFFFFF);
+                    uint address1 = (c.V0 - 0x4E0) & 0xFFFFFFFF;
+                    c.V0 = _m.ReadU16(address1);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lh((int)2, (c.V0 - 0x4E0) & 0xFFFFFFFF, c.V0);
+                        PgxpCpu.Lh((int)2, address1, c.V0);
                     }
                     _m.WriteU16((c.V1 - 0x4EC) & 0xFFFFFFFF, (ushort)c.V0);
                     if (Pgxp.CpuTracking)
@@ -185,10 +186,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lh((int)2, (c.A0 - 0x4EC) & 0xFFFFFFFF, c.V0);
                 }
-                c.V1 = _m.ReadU16((c.V1 - 0x4E0) & 0xFFFFFFFF);
+                uint address2 = (c.V1 - 0x4E0) & 0xFFFFFFFF;
+                c.V1 = _m.ReadU16(address2);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh((int)3, (c.V1 - 0x4E0) & 0xFFFFFFFF, c.V1);
+                    PgxpCpu.Lh((int)3, address2, c.V1);
                 }
                 PsxPointer prevIndex = c.V0;
                 c.V0 = c.V0 + 0x1;
@@ -246,15 +248,17 @@ namespace Recompiled
             {
                 PgxpCpu.Lui((int)3, c.V1);
             }
-            c.V0 = _m.ReadU16((c.V0 - 0x4EC) & 0xFFFFFFFF);
+            uint address3 = (c.V0 - 0x4EC) & 0xFFFFFFFF;
+            c.V0 = _m.ReadU16(address3);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh((int)2, (c.V0 - 0x4EC) & 0xFFFFFFFF, c.V0);
+                PgxpCpu.Lh((int)2, address3, c.V0);
             }
-            c.V1 = _m.ReadU32((c.V1 - 0x4BC) & 0xFFFFFFFF);
+            uint address4 = (c.V1 - 0x4BC) & 0xFFFFFFFF;
+            c.V1 = _m.ReadU32(address4);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw((int)3, (c.V1 - 0x4BC) & 0xFFFFFFFF, c.V1);
+                PgxpCpu.Lw((int)3, address4, c.V1);
             }
             PsxPointer frameIndex = c.V0;
             // Each table entry is two bytes, so index 3 reads from table+6 (image) and table+7

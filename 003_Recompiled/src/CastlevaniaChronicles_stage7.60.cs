@@ -691,8 +691,9 @@ public static partial class CastlevaniaChronicles_stage7
                             src2 = c.V0;
                             c.V0 = src + src2;
                             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 4, 2, c.V0, src, src2);
-                            c.V1 = (uint)(short)e.ReadU16(c.V1);
-                            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+                            var address1 = c.V1;
+                            c.V1 = (uint)(short)e.ReadU16(address1);
+                            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
                             c.V0 = e.ReadU8(c.V0);
                             if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                             src = 0;
@@ -1125,8 +1126,9 @@ public static partial class CastlevaniaChronicles_stage7
                         src = c.V0;
                         c.S2 = c.V0 << 16;
                         if (Pgxp.CpuTracking) PgxpCpu.Sll(18, 2, 16, c.S2, src);
-                        c.V1 = e.ReadU16(c.V1 - 1254);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 1254, c.V1);
+                        var address2 = c.V1 - 1254;
+                        c.V1 = e.ReadU16(address2);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
                         c.T2 = 0x80120000;
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(10, c.T2);
                         e.WriteU32(c.T2 - 1120, c.S3);

@@ -62,8 +62,9 @@ namespace Recompiled {
                     uint val15 = c.V0;
                     c.V0 = val14 + val15;
                     if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 4, 2, c.V0, val14, val15); }
-                    c.V1 = unchecked((uint)(short)mem.ReadU16(c.V1));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); }
+                    uint address = c.V1;
+                    c.V1 = unchecked((uint)(short)mem.ReadU16(address));
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address, c.V1); }
                     c.V0 = mem.ReadU8(c.V0);
                     if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(2); }
                     uint val16 = 0;

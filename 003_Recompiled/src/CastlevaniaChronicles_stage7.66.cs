@@ -130,9 +130,10 @@ public static partial class CastlevaniaChronicles_stage7
                 PgxpCpu.Sll(2, 2, 1, c.V0, plainAngle);
             // The loaded halfword is sign-extended, so negative table values stay negative after
             // the shift.
-            c.V1 = ((UInt32)(Int16)mem.ReadU16(c.V1));
+            var address1 = c.V1;
+            c.V1 = ((UInt32)(Int16)mem.ReadU16(address1));
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(3, c.V1, c.V1);
+                PgxpCpu.Lh(3, address1, c.V1);
             UInt32 secondOffset = c.V0;
             UInt32 secondTable = c.S3;
             c.V0 = secondOffset + secondTable;
@@ -146,9 +147,10 @@ public static partial class CastlevaniaChronicles_stage7
             mem.WriteU32(c.S0 + 8, c.V1);
             if (Pgxp.CpuTracking)
                 PgxpCpu.Sw(3, c.S0 + 8, c.V1);
-            c.V0 = ((UInt32)(Int16)mem.ReadU16(c.V0));
+            var address2 = c.V0;
+            c.V0 = ((UInt32)(Int16)mem.ReadU16(address2));
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(2, c.V0, c.V0);
+                PgxpCpu.Lh(2, address2, c.V0);
             UInt32 prevCount = c.S2;
             c.S2 = c.S2 + 1;
             if (Pgxp.CpuTracking)
@@ -299,9 +301,10 @@ public static partial class CastlevaniaChronicles_stage7
         c.V0 = c.V0 << 1;
         if (Pgxp.CpuTracking)
             PgxpCpu.Sll(2, 2, 1, c.V0, plainAngle);
-        c.V1 = ((UInt32)(Int16)mem.ReadU16(c.V1));
+        var address3 = c.V1;
+        c.V1 = ((UInt32)(Int16)mem.ReadU16(address3));
         if (Pgxp.CpuTracking)
-            PgxpCpu.Lh(3, c.V1, c.V1);
+            PgxpCpu.Lh(3, address3, c.V1);
         UInt32 secondOffset = c.V0;
         UInt32 secondTable = c.S3;
         c.V0 = secondOffset + secondTable;
@@ -314,9 +317,10 @@ public static partial class CastlevaniaChronicles_stage7
         mem.WriteU32(c.S0 + 8, c.V1);
         if (Pgxp.CpuTracking)
             PgxpCpu.Sw(3, c.S0 + 8, c.V1);
-        c.V0 = ((UInt32)(Int16)mem.ReadU16(c.V0));
+        var address4 = c.V0;
+        c.V0 = ((UInt32)(Int16)mem.ReadU16(address4));
         if (Pgxp.CpuTracking)
-            PgxpCpu.Lh(2, c.V0, c.V0);
+            PgxpCpu.Lh(2, address4, c.V0);
         UInt32 prevCount = c.S2;
         c.S2 = c.S2 + 1;
         if (Pgxp.CpuTracking)

@@ -50,8 +50,9 @@ namespace Recompiled
             _pgxp_tmp0 = c.V0;
             c.V0 = c.V0 << 1;
             if (Pgxp.CpuTracking) { PgxpCpu.Sll(2, 2, 1, c.V0, _pgxp_tmp0); }
-            c.V1 = (uint)(short)psMem.ReadU16(c.V1);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); }
+            uint address1 = c.V1;
+            c.V1 = (uint)(short)psMem.ReadU16(address1);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address1, c.V1); }
             _pgxp_tmp0 = c.V0;
             _pgxp_tmp1 = c.S3;
             c.V0 = c.V0 + c.S3;
@@ -62,8 +63,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) { PgxpCpu.Sll(3, 3, 2, c.V1, _pgxp_tmp0); }
             psMem.WriteU32(c.S0 + 8, c.V1);
             if (Pgxp.CpuTracking) { PgxpCpu.Sw(3, c.S0 + 8, c.V1); }
-            c.V0 = (uint)(short)psMem.ReadU16(c.V0);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+            uint address2 = c.V0;
+            c.V0 = (uint)(short)psMem.ReadU16(address2);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
             _pgxp_tmp0 = c.S2;
             c.S2 += 1;
             if (Pgxp.CpuTracking) { PgxpCpu.Addi(18, 18, 1, c.S2, _pgxp_tmp0); }
@@ -236,8 +238,9 @@ namespace Recompiled
                 _pgxp_tmp1 = c.S2;
                 c.V0 = c.V0 + c.S2;
                 if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 18, c.V0, _pgxp_tmp0, _pgxp_tmp1); }
-                c.V0 = (uint)(short)psMem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                uint address3 = c.V0;
+                c.V0 = (uint)(short)psMem.ReadU16(address3);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address3, c.V0); }
                 _pgxp_tmp0 = c.V0;
                 // Both samples keep their sign here and are scaled by 8. func_80106F44 instead
                 // scales by 4 and 2 and takes the magnitude of the second.
@@ -252,8 +255,9 @@ namespace Recompiled
                 _pgxp_tmp1 = c.S2;
                 c.V0 = c.V0 + c.S2;
                 if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 18, c.V0, _pgxp_tmp0, _pgxp_tmp1); }
-                c.V0 = (uint)(short)psMem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                uint address4 = c.V0;
+                c.V0 = (uint)(short)psMem.ReadU16(address4);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address4, c.V0); }
                 _pgxp_tmp0 = c.S1;
                 // Incremented after S1 has fed the angle, so the first record uses count 0.
                 c.S1 += 1;
@@ -350,8 +354,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             c.V1 = psMem.ReadU32(c.A0 + 0x58);
             if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.A0 + 0x58, c.V1); }
-            c.V0 = psMem.ReadU32(c.V0 - 0x57F8);
-            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0); }
+            uint address5 = c.V0 - 0x57F8;
+            c.V0 = psMem.ReadU32(address5);
+            if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address5, c.V0); }
             _pgxp_tmp0 = c.V1;
             _pgxp_tmp1 = c.V0;
             c.V1 = (uint)((int)c.V1 < (int)c.V0 ? 1 : 0);

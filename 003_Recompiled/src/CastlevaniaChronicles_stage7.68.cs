@@ -26,8 +26,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.A0 + 0x58, c.V1);
 
             // 8010710c: lw          v0,-0x57f8(v0)
-            c.V0 = ps.ReadU32(c.V0 - 0x57F8);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0);
+            uint address = c.V0 - 0x57F8;
+            c.V0 = ps.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
 
             // 80107110: subu        v1,v1,v0
             {

@@ -21,9 +21,10 @@ public unsafe static partial class CastlevaniaChronicles_stage7 {
             RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
         }
         // lw       $v0, -0x228($v0)
-        c.V0 = e.ReadU32(((c.V0 - 552u)));
+        uint address1 = c.V0 - 552u;
+        c.V0 = e.ReadU32(address1);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-            RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 552u, c.V0);
+            RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address1, c.V0);
         }
         // A 40-byte frame holds S0 to S3 at offsets 16 to 28 and RA at 32. The epilogue restores
         // them from the same offsets, so the offsets must stay paired.
@@ -344,9 +345,10 @@ public unsafe static partial class CastlevaniaChronicles_stage7 {
                     }
                 }
                 // lw       $v0, -0x228($v0)
-                c.V0 = e.ReadU32(((c.V0 - 552u)));
+                uint address2 = c.V0 - 552u;
+                c.V0 = e.ReadU32(address2);
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 552u, c.V0);
+                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, c.V0);
                 }
                 uint dz_tmp_019 = c.S1;
                 c.S1 = unchecked(c.S1 + 1);

@@ -52,7 +52,7 @@ public static partial class CastlevaniaChronicles_stage7
             c.V1 = (uint)(c.V1 + 255); if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, (short)255, c.V1, t111);
         }
         c.V0 = 2147876864; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-        c.V0 = mem.ReadU32((uint)(c.V0 - 22520)); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+        { uint address = (uint)(c.V0 - 22520); c.V0 = mem.ReadU32(address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0); }
         uint t114, t117, t119;
         if (unchecked((int)c.V0) >= 0)
         {

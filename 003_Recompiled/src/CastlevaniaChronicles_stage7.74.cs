@@ -64,8 +64,9 @@ if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(
 }
 {
 // lw          $v0, -0x57f8($v0)
-c.V0 = (uint)(int)(mem.ReadU32((uint)c.V0 - 0x000057F8));
-if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, unchecked(c.V0 - 0x000057F8), c.V0);
+uint address = (uint)c.V0 - 0x000057F8;
+c.V0 = (uint)(int)(mem.ReadU32(address));
+if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address, c.V0);
 }
 {
 // bgez        $v0

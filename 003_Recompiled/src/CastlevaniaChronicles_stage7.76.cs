@@ -219,8 +219,9 @@ public static partial class CastlevaniaChronicles_stage7 {
             }
             c.V0 = 0x80060000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = memory.ReadU32(c.V0 - 0x57F8);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0);
+            var address = c.V0 - 0x57F8;
+            c.V0 = memory.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             if ((int)c.V0 >= 0) {
                 old = c.A0;
                 c.V1 = (uint)((int)c.A0 >> 8);

@@ -120,10 +120,11 @@ public static partial class CastlevaniaChronicles_stage7
             {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = memory.ReadU32(c.V0 - 22520);
+            var __address = c.V0 - 22520;
+            c.V0 = memory.ReadU32(__address);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                PgxpCpu.Lw(2, __address, c.V0);
             }
             // The global value gets the same biased shift, so both values are scaled to whole
             // 256ths the same way.

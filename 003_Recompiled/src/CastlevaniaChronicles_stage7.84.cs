@@ -638,8 +638,9 @@ namespace Recompiled {
                 c.V1 = c.V1 + 0xFF;
                 if (CpuTracking) PgxpCpu.Addi(3, 3, 0xFF, c.V1, t);
             }
-            c.V0 = ps.ReadU32(c.V0 - 0x57F8);
-            if (CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0);
+            var address = c.V0 - 0x57F8;
+            c.V0 = ps.ReadU32(address);
+            if (CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             if ((int)c.V0 >= 0)
             {
                 t = c.V1;

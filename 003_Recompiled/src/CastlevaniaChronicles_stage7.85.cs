@@ -471,10 +471,11 @@ namespace Recompiled
                     // The halfword at 0x8005931C (0x80060000 - 27876) is read as unsigned. Any
                     // nonzero value skips movement, bounds checks, handlers and animation; the
                     // epilogue still runs.
-                    c.V0 = e.ReadU16(c.V0 - 27876u);
+                    uint __address1 = c.V0 - 27876u;
+                    c.V0 = e.ReadU16(__address1);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                        PgxpCpu.Lh(2, __address1, c.V0);
                     }
                     if (c.V0 == 0u)
                     {
@@ -1197,10 +1198,11 @@ namespace Recompiled
                                             PgxpCpu.Addi(3, 3, unchecked((short)255), c.V1, __x204);
                                         }
                                     }
-                                    c.V0 = e.ReadU32(c.V0 - 22520u);
+                                    uint __address2 = c.V0 - 22520u;
+                                    c.V0 = e.ReadU32(__address2);
                                     if (Pgxp.CpuTracking)
                                     {
-                                        PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                                        PgxpCpu.Lw(2, __address2, c.V0);
                                     }
                                     // Delay slot
                                     if ((int)c.V0 >= 0)
@@ -3166,10 +3168,11 @@ namespace Recompiled
             }
             // The view offsets are read as signed halfwords before the << 8, so a negative view x
             // lowers the stored x.
-            c.V0 = unchecked((uint)unchecked((short)e.ReadU16(c.V0 - 28088u)));
+            uint __address3 = c.V0 - 28088u;
+            c.V0 = unchecked((uint)unchecked((short)e.ReadU16(__address3)));
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 28088u, c.V0);
+                PgxpCpu.Lh(2, __address3, c.V0);
             }
             uint __x790 = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);
@@ -3205,10 +3208,11 @@ namespace Recompiled
             {
                 PgxpCpu.Lw(3, c.S0 + 160u, c.V1);
             }
-            c.V0 = unchecked((uint)unchecked((short)e.ReadU16(c.V0 - 28086u)));
+            uint __address4 = c.V0 - 28086u;
+            c.V0 = unchecked((uint)unchecked((short)e.ReadU16(__address4)));
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 28086u, c.V0);
+                PgxpCpu.Lh(2, __address4, c.V0);
             }
             uint __x798 = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);

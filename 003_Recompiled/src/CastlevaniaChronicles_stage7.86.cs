@@ -79,7 +79,7 @@ namespace Recompiled
                 else {
                     { c.V0 = 2147876864u; if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); } }
                     // 0x801088E8: lh           $v0, -0x6CE4($v0)
-                    { c.V0 = e.ReadU16(c.V0 - 27876); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 27876, c.V0); } }
+                    { uint address = c.V0 - 27876; c.V0 = e.ReadU16(address); if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address, c.V0); } }
                     // The halfword at 0x8005931C picks the tint: zero gives r=g=b=128, nonzero
                     // gives 151/103/64. Either arm leaves V0 holding the blue value for the shared
                     // store at SP+38. tpage is then fixed at 27 for every sprite this routine
@@ -412,7 +412,7 @@ namespace Recompiled
                     // 0x80108CCC: lui          $v0, 0x2
                     { c.V0 = 131072u; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); } }
                     { c.V1 = 2147876864u; if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); } }
-                    { c.V1 = e.ReadU32(c.V1 - 22520); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.V1 - 22520, c.V1); } }
+                    { uint address = c.V1 - 22520; c.V1 = e.ReadU32(address); if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(3, address, c.V1); } }
                     // 0x80108CD8: ori          $v0, $v0, 0x7800
                     { uint t = c.V0; c.V0 = c.V0 | 30720u; if (Pgxp.CpuTracking) { PgxpCpu.Ori(2, 2, unchecked((ushort)30720), c.V0, t); } }
                     // 0x80108CDC: slt          $v0, $v0, $v1

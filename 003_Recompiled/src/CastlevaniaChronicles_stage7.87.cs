@@ -63,8 +63,9 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 2147876864u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V1 = M.ReadU32((uint)((c.V1) - 22520u));
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+            var address1 = (uint)((c.V1) - 22520u);
+            c.V1 = M.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address1, c.V1);
             t = c.V0;
             c.V0 = c.V0 | 30720u;
             if (Pgxp.CpuTracking) PgxpCpu.Ori(2, 2, (ushort)30720, c.V0, t);
@@ -151,8 +152,9 @@ namespace Recompiled {
             c.V1 = (uint)((c.V1) + 255u);
             if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, (short)255, c.V1, t);
         L_80108C3C:
-            c.V0 = M.ReadU32((uint)((c.V0) - 22520u));
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+            var address2 = (uint)((c.V0) - 22520u);
+            c.V0 = M.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             if ((int)c.V0 < 0) goto L_80108C60;
             t = c.V1;
             c.V1 = (uint)((int)c.V1 >> 8);

@@ -260,8 +260,9 @@ namespace Recompiled
                     if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
                     c.V0 = p.ReadU16((c.A1 + 3324));
                     if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.A1 + 3324, c.V0); }
-                    c.V1 = (uint)(short)p.ReadU16((c.V1 - 538));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 538, c.V1); }
+                    uint address1 = c.V1 - 538;
+                    c.V1 = (uint)(short)p.ReadU16(address1);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address1, c.V1); }
                     // The incremented index is sign-extended to 16 bits before the compare. For
                     // example, a count of 4 at index 3 gives 4, which resets to 0.
                     uint originalV4 = c.V0;
@@ -293,8 +294,9 @@ namespace Recompiled
                     }
                     c.V0 = 2148663296;
                     if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-                    c.V0 = (uint)(short)p.ReadU16((c.V0 - 524));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 524, c.V0); }
+                    uint address2 = c.V0 - 524;
+                    c.V0 = (uint)(short)p.ReadU16(address2);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
                     uint originalV1 = c.V1;
                     // 0x80110000 + 31052 is a table of 32-bit pointers, selected by the signed
                     // halfword at base - 524 times 4. For example, selector 2 reads the pointer at
@@ -312,8 +314,9 @@ namespace Recompiled
                     // +116, then the duration. Index 3 therefore reads bytes 6 and 7.
                     c.V1 = (uint)(short)p.ReadU16((c.A1 + 3324));
                     if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.A1 + 3324, c.V1); }
-                    c.V0 = p.ReadU32(c.V0);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0, c.V0); }
+                    uint address3 = c.V0;
+                    c.V0 = p.ReadU32(address3);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address3, c.V0); }
                     uint originalV1_3 = c.V1;
                     c.V1 = c.V1 << 1;
                     if (Pgxp.CpuTracking) { PgxpCpu.Sll(3, 3, 1, c.V1, originalV1_3); }

@@ -62,9 +62,10 @@ public static partial class CastlevaniaChronicles_stage7 {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lh(2, c.A1 + 0x0cfcu, c.V0);
                 }
-                c.V1 = (uint)unchecked((short)mem.ReadU16(c.V1 - 0x021Au));
+                var address1 = c.V1 - 0x021Au;
+                c.V1 = (uint)unchecked((short)mem.ReadU16(address1));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(3, c.V1 - 0x021Au, c.V1);
+                    PgxpCpu.Lh(3, address1, c.V1);
                 }
                 {
                     var temp_t6 = c.V0;
@@ -115,9 +116,10 @@ public static partial class CastlevaniaChronicles_stage7 {
                 }
                 // The table selector is read from 0x8011FDF4. Times 4, it indexes a table of
                 // 32-bit pointers at 0x80110000 + 0x794C = 0x8011794C.
-                c.V0 = (uint)unchecked((short)mem.ReadU16(c.V0 - 0x020Cu));
+                var address2 = c.V0 - 0x020Cu;
+                c.V0 = (uint)unchecked((short)mem.ReadU16(address2));
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lh(2, c.V0 - 0x020Cu, c.V0);
+                    PgxpCpu.Lh(2, address2, c.V0);
                 }
                 {
                     var temp_t6 = c.V1;
@@ -148,9 +150,10 @@ public static partial class CastlevaniaChronicles_stage7 {
                 if (Pgxp.CpuTracking) {
                     PgxpCpu.Lh(3, c.A1 + 0x0cfcu, c.V1);
                 }
-                c.V0 = mem.ReadU32(c.V0);
+                var address3 = c.V0;
+                c.V0 = mem.ReadU32(address3);
                 if (Pgxp.CpuTracking) {
-                    PgxpCpu.Lw(2, c.V0, c.V0);
+                    PgxpCpu.Lw(2, address3, c.V0);
                 }
                 {
                     var temp_t6 = c.V1;
@@ -434,9 +437,10 @@ public static partial class CastlevaniaChronicles_stage7 {
                     if (Pgxp.CpuTracking) {
                         PgxpCpu.Lui(3, c.V1);
                     }
-                    c.V1 = mem.ReadU16(c.V1 + 0x0ce8u);
+                    var address4 = c.V1 + 0x0ce8u;
+                    c.V1 = mem.ReadU16(address4);
                     if (Pgxp.CpuTracking) {
-                        PgxpCpu.Lh(3, c.V1 + 0x0ce8u, c.V1);
+                        PgxpCpu.Lh(3, address4, c.V1);
                     }
                     {
                         var temp_at = c.V0;

@@ -15,8 +15,9 @@ namespace Recompiled
 	if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
 	c.V1 = p.ReadU32(c.S0+0x9C);
 	if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S0+0x9C, c.V1); }
-	c.V0 = (uint)(short)p.ReadU16(c.V0 - 28088);
-	if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 28088, c.V0); }
+	var address1 = c.V0 - 28088;
+	c.V0 = (uint)(short)p.ReadU16(address1);
+	if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address1, c.V0); }
 	var v1_old = c.V1;
 	// Arithmetic shift keeps the sign, so a negative offset stays negative: 0xFFFFFE00 becomes
 	// 0xFFFFFFFE (-2).
@@ -38,8 +39,9 @@ namespace Recompiled
 	// V0.
 	c.V1 = p.ReadU32(c.S0+0xA0);
 	if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S0+0xA0, c.V1); }
-	c.V0 = (uint)(short)p.ReadU16(c.V0 - 28086);
-	if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 28086, c.V0); }
+	var address2 = c.V0 - 28086;
+	c.V0 = (uint)(short)p.ReadU16(address2);
+	if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
 	var v1_old2 = c.V1;
 	c.V1 = (uint)((int)c.V1 >> 8);
 	if (Pgxp.CpuTracking) { PgxpCpu.Sra(3, 3, 8, c.V1, v1_old2); }

@@ -17,10 +17,12 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
             // Live count (0x80080D0E) and limit (0x80080CEE) are sign-extended and compared as
             // signed. A new object is made only when count < limit.
-            c.V0 = (uint)(short)mem.ReadU16(c.V0 + 3342U);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (c.V0 + 3342U), c.V0);
-            c.V1 = (uint)(short)mem.ReadU16(c.V1 + 3310U);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, (c.V1 + 3310U), c.V1);
+            var address1 = c.V0 + 3342U;
+            c.V0 = (uint)(short)mem.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
+            var address2 = c.V1 + 3310U;
+            c.V1 = (uint)(short)mem.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
             // Frame of 0x38 bytes with RA and S4..S0 at 0x34 down to 0x20. The epilogue reads the
             // same offsets, so they must change together. SP+0x10..0x18 is the argument block for
             // func_8002921C.
@@ -229,8 +231,9 @@ namespace Recompiled {
                         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                         c.V1 = mem.ReadU32(c.S4 + 0x4U);
                         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, (c.S4 + 0x4U), c.V1);
-                        c.V0 = (uint)(short)mem.ReadU16(c.V0 - 0x6DB6U);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, (c.V0 - 0x6DB6U), c.V0);
+                        var address3 = c.V0 - 0x6DB6U;
+                        c.V0 = (uint)(short)mem.ReadU16(address3);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
                         var old_v1_0B98 = c.V1;
                         c.V1 = (uint)((int)c.V1 >> 8);
                         if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, (byte)0x8, c.V1, old_v1_0B98);

@@ -220,8 +220,9 @@ namespace Recompiled {
             // gives 18, and a halfword of 2 adds 512, storing 530.
             c.V1 = _m.ReadU32(c.S0 + 156);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 156, c.V1);
-            c.V0 = (uint)(short)_m.ReadU16(c.V0 - 28088);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+            var address1 = c.V0 - 28088;
+            c.V0 = (uint)(short)_m.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
             tracking_u = c.V1;
             c.V1 = (uint)((int)(c.V1) >> 8);
             if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 8, c.V1, tracking_u);
@@ -239,8 +240,9 @@ namespace Recompiled {
             // Screen y at +92 is worked out the same way, using the next halfword.
             c.V1 = _m.ReadU32(c.S0 + 160);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 160, c.V1);
-            c.V0 = (uint)(short)_m.ReadU16(c.V0 - 28086);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28086, c.V0);
+            var address2 = c.V0 - 28086;
+            c.V0 = (uint)(short)_m.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
             tracking_u = c.V1;
             c.V1 = (uint)((int)(c.V1) >> 8);
             if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 8, c.V1, tracking_u);

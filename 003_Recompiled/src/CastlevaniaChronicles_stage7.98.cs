@@ -87,8 +87,9 @@ public static partial class CastlevaniaChronicles_stage7
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, ctx.S0 + 156u, ctx.V1);
             // The global halfword is sign-extended before the shift, so a negative base stays
             // negative after << 8.
-            ctx.V0 = (uint)(short)r.ReadU16(ctx.V0 - 28088u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ctx.V0 - 28088u, ctx.V0);
+            uint address1 = ctx.V0 - 28088u;
+            ctx.V0 = (uint)(short)r.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, ctx.V0);
             uint tmp_6 = ctx.V1;
             // This is an arithmetic shift, so it drops 8 fraction bits and keeps the sign. For
             // example, with +156 = 0x1234 and a base of 2, +88 = 18 + 512 = 530. With +156 = -256,
@@ -110,8 +111,9 @@ public static partial class CastlevaniaChronicles_stage7
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, ctx.S0 + 160u, ctx.V1);
             // This is the halfword 2 bytes after the one used for +88. It is combined with +160 in
             // the same way to give +92.
-            ctx.V0 = (uint)(short)r.ReadU16(ctx.V0 - 28086u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, ctx.V0 - 28086u, ctx.V0);
+            uint address2 = ctx.V0 - 28086u;
+            ctx.V0 = (uint)(short)r.ReadU16(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, ctx.V0);
             uint tmp_10 = ctx.V1;
             ctx.V1 = (uint)((int)ctx.V1 >> 8);
             if (Pgxp.CpuTracking) PgxpCpu.Sra(3, 3, 8, ctx.V1, tmp_10);
@@ -210,8 +212,9 @@ public static partial class CastlevaniaChronicles_stage7
                     }
                     ctx.V1 = r.ReadU32(ctx.S0 + 92u);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(3, ctx.S0 + 92u, ctx.V1);
-                    ctx.V0 = r.ReadU32(ctx.V0 - 22516u);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, ctx.V0 - 22516u, ctx.V0);
+                    uint address3 = ctx.V0 - 22516u;
+                    ctx.V0 = r.ReadU32(address3);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, ctx.V0);
                     uint tmp_17 = ctx.V1;
                     ctx.V1 += 22016u;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, (short)22016, ctx.V1, tmp_17);

@@ -520,9 +520,9 @@ namespace Recompiled {
                     RecompOne.Runtime.Pgxp.PgxpCpu.Const(7, c.A3);
                 }
             }
-            /* 80101978 */ c.V1 = e.ReadU16(c.V1 - 28088);
+            /* 80101978 */ uint address = c.V1 - 28088; c.V1 = e.ReadU16(address);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1 - 28088, c.V1);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, address, c.V1);
             }
             uint x = c.V0;
             /* 8010197C */ c.V0 = c.V0 + c.T0;

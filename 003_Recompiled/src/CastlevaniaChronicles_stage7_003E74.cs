@@ -454,8 +454,9 @@ public static partial class CastlevaniaChronicles_stage7
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, stackBase, srcOff);
                     // Only the low 16 bits reach the halfword store below, so how the loaded value
                     // is widened does not change what is written.
-                    c.V0 = (ushort)mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                    var address1 = c.V0;
+                    c.V0 = (ushort)mem.ReadU16(address1);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                     var countPrev = c.V1;
                     // V1 is bumped before the bound test, so the test sees the count of columns
                     // already written and exits after the sixth.
@@ -555,8 +556,9 @@ public static partial class CastlevaniaChronicles_stage7
                     var srcOff = c.V0;
                     c.V0 = stackBase + srcOff;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 13, 2, c.V0, stackBase, srcOff);
-                    c.V0 = (ushort)mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                    var address2 = c.V0;
+                    c.V0 = (ushort)mem.ReadU16(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
                     var countPrev = c.V1;
                     c.V1 = c.V1 + 0x1;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, 1, c.V1, countPrev);
@@ -647,8 +649,9 @@ public static partial class CastlevaniaChronicles_stage7
                     var srcOff = c.V0;
                     c.V0 = stackBase + srcOff;
                     if (Pgxp.CpuTracking) PgxpCpu.Add(2, 10, 2, c.V0, stackBase, srcOff);
-                    c.V0 = (ushort)mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                    var address3 = c.V0;
+                    c.V0 = (ushort)mem.ReadU16(address3);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
                     var countPrev = c.V1;
                     c.V1 = c.V1 + 0x1;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, 1, c.V1, countPrev);

@@ -171,10 +171,11 @@ public static partial class CastlevaniaChronicles_stage7
             {
                 RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S2 + 144, c.V0);
             }
-            c.V1 = (uint)(short)e.ReadU16(c.V1 - 28088);
+            uint addr1 = c.V1 - 28088;
+            c.V1 = (uint)(short)e.ReadU16(addr1);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
             {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1 - 28088, c.V1);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, addr1, c.V1);
             }
             uint hi = c.V0;
             uint lo = c.A0;
@@ -212,15 +213,17 @@ public static partial class CastlevaniaChronicles_stage7
             {
                 RecompOne.Runtime.Pgxp.PgxpCpu.Lui(3, c.V1);
             }
-            c.V0 = e.ReadU32(c.V0 - 22516);
+            uint addr2 = c.V0 - 22516;
+            c.V0 = e.ReadU32(addr2);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
             {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22516, c.V0);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, addr2, c.V0);
             }
-            c.V1 = (uint)(short)e.ReadU16(c.V1 - 28086);
+            uint addr3 = c.V1 - 28086;
+            c.V1 = (uint)(short)e.ReadU16(addr3);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
             {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1 - 28086, c.V1);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, addr3, c.V1);
             }
             hi = c.V0;
             // The +132 value follows the same pattern as +128: the word is shifted right by 8,
@@ -248,10 +251,11 @@ public static partial class CastlevaniaChronicles_stage7
             func_8010BDE8(c, m);
             return;
         }
-        c.V0 = (uint)(short)e.ReadU16(c.V0 + 3340);
+        uint addr4 = c.V0 + 3340;
+        c.V0 = (uint)(short)e.ReadU16(addr4);
         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
         {
-            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 + 3340, c.V0);
+            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, addr4, c.V0);
         }
         if (c.V0 != 0)
         {

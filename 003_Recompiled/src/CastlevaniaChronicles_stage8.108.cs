@@ -200,10 +200,11 @@ namespace Recompiled
                     PgxpCpu.Addi(3, 3, (short)255, c.V1, oldV1b);
                 }
             }
-            c.V0 = e.ReadU32(c.V0 + 4u);
+            uint address = c.V0 + 4u;
+            c.V0 = e.ReadU32(address);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(2, c.V0 + 4u, c.V0);
+                PgxpCpu.Lw(2, address, c.V0);
             }
             // The same pattern applies to the second global word. A2 is shifted on both paths, and
             // the bias applies only when this word is negative.

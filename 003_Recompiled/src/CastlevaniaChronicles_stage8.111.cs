@@ -146,9 +146,10 @@ public static partial class CastlevaniaChronicles_stage8 {
 				PgxpCpu.Lw( 2,  c.S0 + 88u,  c.V0);
 			// The value at +88 is compared, signed, with a global word. +6 becomes 1 when +88 is
 			// smaller and 0 otherwise.
-			c.V1 = ps.ReadU32(c.V1 - 22520u);
+			uint address1 = c.V1 - 22520u;
+			c.V1 = ps.ReadU32(address1);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lw( 3,  c.V1 - 22520u,  c.V1);
+				PgxpCpu.Lw( 3,  address1,  c.V1);
 			uint T15 = c.V0;
 			uint T16 = c.V1;
 			c.V0 = (int) T15 < (int) T16 ? 1u : 0u;
@@ -277,9 +278,10 @@ public static partial class CastlevaniaChronicles_stage8 {
 			c.V0 = ps.ReadU32(c.S0 + 88u);
 			if (Pgxp.CpuTracking)
 				PgxpCpu.Lw( 2,  c.S0 + 88u,  c.V0);
-			c.V1 = ps.ReadU32(c.V1 - 22520u);
+			uint address2 = c.V1 - 22520u;
+			c.V1 = ps.ReadU32(address2);
 			if (Pgxp.CpuTracking)
-				PgxpCpu.Lw( 3,  c.V1 - 22520u,  c.V1);
+				PgxpCpu.Lw( 3,  address2,  c.V1);
 			uint TD = c.V0;
 			uint TE = c.V1;
 			c.V0 = (int) TD < (int) TE ? 1u : 0u;

@@ -176,10 +176,11 @@ public static partial class CastlevaniaChronicles_stage8
         {
             PgxpCpu.Lw(4,c.A1+88,c.A0);
         }
-        c.A1 = ps.ReadU32(c.A1+92);
+        uint address = c.A1+92;
+        c.A1 = ps.ReadU32(address);
         if(Pgxp.CpuTracking)
         {
-            PgxpCpu.Lw(5,c.A1+92,c.A1);
+            PgxpCpu.Lw(5,address,c.A1);
         }
         orig = c.SP;
         // func_80028638 gets output pointers SP+144 and SP+148, and both words are read back as

@@ -261,9 +261,10 @@ namespace Recompiled {
                         cpu.V0 = 0x80060000;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(2, cpu.V0);
-                        cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                        uint address1 = cpu.V0 - 0x57F8;
+                        cpu.V0 = rsp.ReadU32(address1);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                            PgxpCpu.Lw(2, address1, cpu.V0);
                         uint zero12 = 0;
                         // For a 0x8 byte of 1, the 0x58 word is placed 0xC000 above the word at
                         // 0x8005A808. label_0000 handles a 0x8 byte of 2 with -0xC000. A 0x8 byte
@@ -284,9 +285,10 @@ namespace Recompiled {
                         cpu.V0 = 0x80060000;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(2, cpu.V0);
-                        cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                        uint address2 = cpu.V0 - 0x57F8;
+                        cpu.V0 = rsp.ReadU32(address2);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                            PgxpCpu.Lw(2, address2, cpu.V0);
                         cpu.A0 = cpu.S0;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Move(4, 16, cpu.A0);
@@ -315,9 +317,10 @@ namespace Recompiled {
                             PgxpCpu.Lui(2, cpu.V0);
                     }
                 label_0002:
-                    cpu.V0 = rsp.ReadU16(cpu.V0 - 0x6CE4);
+                    uint address3 = cpu.V0 - 0x6CE4;
+                    cpu.V0 = rsp.ReadU16(address3);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lh(2, cpu.V0 - 0x6CE4, cpu.V0);
+                        PgxpCpu.Lh(2, address3, cpu.V0);
                     // While the halfword at 0x8005931C is nonzero, the 0x58 word is set again
                     // every frame. It becomes the word at 0x8005A808 plus 0xC000 for a 0x8 byte of
                     // 1, or minus 0xC000 for 2. A 0x8 byte of 0 leaves it unchanged.
@@ -349,9 +352,10 @@ namespace Recompiled {
                             cpu.V0 = 0x80060000;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, cpu.V0);
-                            cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                            uint address4 = cpu.V0 - 0x57F8;
+                            cpu.V0 = rsp.ReadU32(address4);
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                                PgxpCpu.Lw(2, address4, cpu.V0);
                             uint zero15 = 0;
                             cpu.V1 = 0xC000;
                             if (!Pgxp.CpuTracking)
@@ -373,9 +377,10 @@ namespace Recompiled {
                         cpu.V0 = 0x80060000;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(2, cpu.V0);
-                        cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                        uint address5 = cpu.V0 - 0x57F8;
+                        cpu.V0 = rsp.ReadU32(address5);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                            PgxpCpu.Lw(2, address5, cpu.V0);
                         uint src16 = cpu.V1;
                         cpu.V1 = cpu.V1 | 0x4000;
                         if (Pgxp.CpuTracking)
@@ -1201,9 +1206,10 @@ namespace Recompiled {
                 cpu.V0 = 0x80060000;
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(2, cpu.V0);
-                cpu.V0 = rsp.ReadU16(cpu.V0 - 0x6CE4);
+                uint address6 = cpu.V0 - 0x6CE4;
+                cpu.V0 = rsp.ReadU16(address6);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lh(2, cpu.V0 - 0x6CE4, cpu.V0);
+                    PgxpCpu.Lh(2, address6, cpu.V0);
                 if (cpu.V0 != 0)
                     goto label_0058;
                 // The 0x54 halfword advances once per frame that gets this far. It is written back
@@ -1512,9 +1518,10 @@ namespace Recompiled {
                     cpu.V1 = rsp.ReadU32(cpu.S0 + 0x58);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lw(3, cpu.S0 + 0x58, cpu.V1);
-                    cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                    uint address7 = cpu.V0 - 0x57F8;
+                    cpu.V0 = rsp.ReadU32(address7);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                        PgxpCpu.Lw(2, address7, cpu.V0);
                     uint lhs125 = cpu.V1;
                     uint rhs125 = cpu.V0;
                     cpu.V1 = lhs125 - rhs125;
@@ -1718,9 +1725,10 @@ namespace Recompiled {
                     cpu.V1 = rsp.ReadU32(cpu.S0 + 0x58);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lw(3, cpu.S0 + 0x58, cpu.V1);
-                    cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                    uint address8 = cpu.V0 - 0x57F8;
+                    cpu.V0 = rsp.ReadU32(address8);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                        PgxpCpu.Lw(2, address8, cpu.V0);
                     uint lhs134 = cpu.V1;
                     uint rhs134 = cpu.V0;
                     cpu.V1 = lhs134 - rhs134;
@@ -2031,9 +2039,10 @@ namespace Recompiled {
                         rsp.WriteU32(cpu.S0 + 0x80, 0);
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Sw(0, cpu.S0 + 0x80, 0);
-                        cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                        uint address9 = cpu.V0 - 0x57F8;
+                        cpu.V0 = rsp.ReadU32(address9);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                            PgxpCpu.Lw(2, address9, cpu.V0);
                         uint lhs149 = cpu.V1;
                         uint rhs149 = cpu.V0;
                         cpu.V1 = lhs149 - rhs149;
@@ -2360,9 +2369,10 @@ namespace Recompiled {
                     cpu.V0 = rsp.ReadU32(cpu.S0 + 0x58);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lw(2, cpu.S0 + 0x58, cpu.V0);
-                    cpu.V1 = rsp.ReadU32(cpu.V1 - 0x57F8);
+                    uint address10 = cpu.V1 - 0x57F8;
+                    cpu.V1 = rsp.ReadU32(address10);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lw(3, cpu.V1 - 0x57F8, cpu.V1);
+                        PgxpCpu.Lw(3, address10, cpu.V1);
                     uint lhs170 = cpu.V0;
                     uint rhs170 = cpu.V1;
                     cpu.V0 = lhs170 - rhs170;
@@ -2708,9 +2718,10 @@ namespace Recompiled {
                     cpu.V1 = rsp.ReadU32(cpu.S0 + 0x58);
                     if (Pgxp.CpuTracking)
                         PgxpCpu.Lw(3, cpu.S0 + 0x58, cpu.V1);
-                    cpu.V0 = rsp.ReadU32(cpu.V0 - 0x57F8);
+                    uint address11 = cpu.V0 - 0x57F8;
+                    cpu.V0 = rsp.ReadU32(address11);
                     if (Pgxp.CpuTracking)
-                        PgxpCpu.Lw(2, cpu.V0 - 0x57F8, cpu.V0);
+                        PgxpCpu.Lw(2, address11, cpu.V0);
                     uint lhs180 = cpu.V1;
                     uint rhs180 = cpu.V0;
                     cpu.V1 = lhs180 - rhs180;

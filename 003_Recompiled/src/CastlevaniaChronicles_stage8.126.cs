@@ -118,8 +118,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 5u, c.V0);
                 c.V0 = ps.ReadU32(c.S0 + 88u);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 88u, c.V0);
-                c.V1 = ps.ReadU32(c.V1 - 22520u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                var address = c.V1 - 22520u;
+                c.V1 = ps.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address, c.V1);
                 var t8 = c.V0;
                 var t9 = c.V1;
                 c.V0 = t8 - t9;

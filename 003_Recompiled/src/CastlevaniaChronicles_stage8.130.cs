@@ -630,9 +630,10 @@ namespace Recompiled {
                                     if (Pgxp.CpuTracking) {
                                         PgxpCpu.Sh(3, c.SP + 24u, c.V1);
                                     }
-                                    c.V0 = e.ReadU16(c.V0 + 6u);
+                                    uint address1 = c.V0 + 6u;
+                                    c.V0 = e.ReadU16(address1);
                                     if (Pgxp.CpuTracking) {
-                                        PgxpCpu.Lh(2, c.V0 + 6u, c.V0);
+                                        PgxpCpu.Lh(2, address1, c.V0);
                                     }
                                     c.A1 = c.S3;
                                     if (Pgxp.CpuTracking) {
@@ -1822,9 +1823,10 @@ namespace Recompiled {
                                         if (Pgxp.CpuTracking) {
                                             PgxpCpu.Sh(3, c.SP + 24u, c.V1);
                                         }
-                                        c.V0 = e.ReadU16(c.V0 + 6u);
+                                        uint address2 = c.V0 + 6u;
+                                        c.V0 = e.ReadU16(address2);
                                         if (Pgxp.CpuTracking) {
-                                            PgxpCpu.Lh(2, c.V0 + 6u, c.V0);
+                                            PgxpCpu.Lh(2, address2, c.V0);
                                         }
                                         c.A1 = c.S3;
                                         if (Pgxp.CpuTracking) {

@@ -272,8 +272,9 @@ public static partial class CastlevaniaChronicles_stage8
             uint table = c.A0;
             c.V1 = entryOffset + table;
             if (Pgxp.CpuTracking) PgxpCpu.Add(3, 3, 4, c.V1, entryOffset, table);
-            c.V1 = e.ReadU32(c.V1);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1, c.V1);
+            uint address1 = c.V1;
+            c.V1 = e.ReadU32(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address1, c.V1);
             uint frameIndex = c.V0;
             c.V0 = c.V0 << 1;
             if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 1, c.V0, frameIndex);
@@ -298,8 +299,9 @@ public static partial class CastlevaniaChronicles_stage8
 
             c.V0 = e.ReadU32(c.S0 + 140u);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 + 140u, c.V0);
-            c.V1 = e.ReadU32(c.V1);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.V1, c.V1);
+            uint address2 = c.V1;
+            c.V1 = e.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(3, address2, c.V1);
             frameIndex = c.V0;
             c.V0 = c.V0 << 1;
             if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 1, c.V0, frameIndex);
@@ -346,8 +348,9 @@ public static partial class CastlevaniaChronicles_stage8
 
         c.V1 = e.ReadU32(c.A0 + 88u);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.A0 + 88u, c.V1);
-        c.V0 = e.ReadU32(c.V0 - 22520u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+        uint address3 = c.V0 - 22520u;
+        c.V0 = e.ReadU32(address3);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
         uint ownX = c.V1;
         uint targetX = c.V0;
         c.V1 = ownX - targetX;

@@ -136,8 +136,9 @@ namespace Recompiled
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             c.V1 = mm.ReadU32(c.A0 + 88);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.A0 + 88, c.V1); }
-            c.V0 = mm.ReadU32(c.V0 - 22520);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 22520, c.V0); }
+            var __address1 = c.V0 - 22520;
+            c.V0 = mm.ReadU32(__address1);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(2, __address1, c.V0); }
             var __left = c.V1;
             var __right = c.V0;
             c.V1 = c.V1 - c.V0;
@@ -208,8 +209,9 @@ namespace Recompiled
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
             c.V1 = mm.ReadU32(c.A0 + 92);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.A0 + 92, c.V1); }
-            c.V0 = mm.ReadU32(c.V0 - 22516);
-            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 22516, c.V0); }
+            var __address2 = c.V0 - 22516;
+            c.V0 = mm.ReadU32(__address2);
+            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Lw(2, __address2, c.V0); }
             var __right = c.V0;
             c.V0 = c.V1 - c.V0;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { PgxpCpu.Sub(2, 3, 2, c.V0, c.V1, __right); }

@@ -29,8 +29,9 @@ public static partial class CastlevaniaChronicles_stage8
         if (Pgxp.CpuTracking) PgxpCpu.Sw(31, c.SP + 52u, c.RA);
         c.A0 = e.ReadU32(c.A1 + 88u);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.A1 + 88u, c.A0);
-        c.A1 = e.ReadU32(c.A1 + 92u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 92u, c.A1);
+        uint address = c.A1 + 92u;
+        c.A1 = e.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
         uint u = c.SP;
         c.A3 = (uint)(c.SP + 44u);
         if (Pgxp.CpuTracking) PgxpCpu.Addi(7, 29, unchecked((short)(44u)), c.A3, u);

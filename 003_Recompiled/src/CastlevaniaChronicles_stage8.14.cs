@@ -16,8 +16,9 @@ public static void func_80101DAC(CpuContext c, IMemory m)
     PSMemory mem = (PSMemory)m;
     c.V0 = 0x80060000;
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-    c.V0 = (ushort)mem.ReadU16(c.V0 - 28034);
-    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28034, c.V0);
+    uint address1 = c.V0 - 28034;
+    c.V0 = (ushort)mem.ReadU16(address1);
+    if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
     uint sec0 = c.SP;
     c.SP = c.SP - 24;
     if (Pgxp.CpuTracking) PgxpCpu.Addi(29, 29, (short)-24, c.SP, sec0);
@@ -153,8 +154,9 @@ private static bool AdvanceFrameCounter(CpuContext c, PSMemory mem, IMemory m, u
 {
     c.V0 = 0x80120000;
     if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-    c.V0 = mem.ReadU32(c.V0 - 30784);
-    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 30784, c.V0);
+    uint address2 = c.V0 - 30784;
+    c.V0 = mem.ReadU32(address2);
+    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
     c.A0 = 0x80120000;
     if (Pgxp.CpuTracking) PgxpCpu.Lui(4, c.A0);
     // A zero counter marks the first call since a reset. Only then are the two words at the block

@@ -357,10 +357,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lui(2, c.V0);
                 }
-                c.V0 = psm.ReadU16(c.V0 - 27876u);
+                uint address1 = c.V0 - 27876u;
+                c.V0 = psm.ReadU16(address1);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                    PgxpCpu.Lh(2, address1, c.V0);
                 }
                 // When the halfword is zero, +9 = 0 leads to UpdateApproach. Any other +9 leads to
                 // UpdateEmerge, which acts only when +9 is 255.
@@ -923,10 +924,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lw(3, c.S0 + 92u, c.V1);
                 }
-                c.V0 = psm.ReadU32(c.V0 - 22516u);
+                uint address2 = c.V0 - 22516u;
+                c.V0 = psm.ReadU32(address2);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(2, c.V0 - 22516u, c.V0);
+                    PgxpCpu.Lw(2, address2, c.V0);
                 }
                 uint invTemp40 = c.V1;
                 uint invTemp41 = c.V0;
@@ -1193,10 +1195,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lw(2, c.S0 + 88u, c.V0);
                 }
-                c.V1 = psm.ReadU32(c.V1 - 22520u);
+                uint address3 = c.V1 - 22520u;
+                c.V1 = psm.ReadU32(address3);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                    PgxpCpu.Lw(3, address3, c.V1);
                 }
                 uint tmp_eaw = c.V0;
                 uint tmp_eax = c.V1;
@@ -1281,10 +1284,11 @@ namespace Recompiled
                 {
                     PgxpCpu.Lw(3, c.S0 + 88u, c.V1);
                 }
-                c.V0 = psm.ReadU32(c.V0 - 22520u);
+                uint address4 = c.V0 - 22520u;
+                c.V0 = psm.ReadU32(address4);
                 if (Pgxp.CpuTracking)
                 {
-                    PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                    PgxpCpu.Lw(2, address4, c.V0);
                 }
                 // +116 = |(+88 - global word) / 256|, truncated toward zero. For example, a
                 // difference of -12000 gives (-12000 + 255) >> 8 = -46, stored as 46.
@@ -2391,10 +2395,11 @@ namespace Recompiled
             {
                 PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = psm.ReadU16(c.V0 - 27876u);
+            uint address5 = c.V0 - 27876u;
+            c.V0 = psm.ReadU16(address5);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                PgxpCpu.Lh(2, address5, c.V0);
             }
             if (c.V0 != 0)
             {

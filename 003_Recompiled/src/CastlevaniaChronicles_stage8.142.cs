@@ -1668,12 +1668,13 @@ namespace Recompiled
                                 {
                                     PgxpCpu.Add(2, 29, 2, c.V0, ebm, ebn);
                                 }
-                                c.V0 = (uint)(short)e.ReadU16(c.V0 + 116);
+                                uint address1 = c.V0 + 116;
+                                c.V0 = (uint)(short)e.ReadU16(address1);
                                 if (!Pgxp.CpuTracking)
                                 {
                                     goto L4;
                                 }
-                                PgxpCpu.Lh(2, c.V0 + 116, c.V0);
+                                PgxpCpu.Lh(2, address1, c.V0);
                                 goto L4;
                             }
                             ebo = c.V0;
@@ -1696,10 +1697,11 @@ namespace Recompiled
                             {
                                 PgxpCpu.Add(2, 29, 2, c.V0, ebr, ebs);
                             }
-                            c.V0 = (uint)(short)e.ReadU16(c.V0 + 112);
+                            uint address2 = c.V0 + 112;
+                            c.V0 = (uint)(short)e.ReadU16(address2);
                             if (Pgxp.CpuTracking)
                             {
-                                PgxpCpu.Lh(2, c.V0 + 112, c.V0);
+                                PgxpCpu.Lh(2, address2, c.V0);
                             }
                             L4:
                             c.V1 = e.ReadU32(c.SP + 224);
@@ -1751,10 +1753,11 @@ namespace Recompiled
                             {
                                 PgxpCpu.Add(2, 29, 2, c.V0, eca, ecb);
                             }
-                            c.V0 = (uint)(short)e.ReadU16(c.V0 + 114);
+                            uint address3 = c.V0 + 114;
+                            c.V0 = (uint)(short)e.ReadU16(address3);
                             if (Pgxp.CpuTracking)
                             {
-                                PgxpCpu.Lh(2, c.V0 + 114, c.V0);
+                                PgxpCpu.Lh(2, address3, c.V0);
                             }
                             c.V1 = e.ReadU32(c.SP + 228);
                             if (Pgxp.CpuTracking)

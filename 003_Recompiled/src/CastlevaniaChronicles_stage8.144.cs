@@ -406,10 +406,11 @@ public static partial class CastlevaniaChronicles_stage8
                         {
                             PgxpCpu.Lui(2, c.V0);
                         }
-                        c.V0 = memory.ReadU16(c.V0 - 0x6CE4u);
+                        var address = c.V0 - 0x6CE4u;
+                        c.V0 = memory.ReadU16(address);
                         if (Pgxp.CpuTracking)
                         {
-                            PgxpCpu.Lh(2, c.V0 - 0x6CE4u, c.V0);
+                            PgxpCpu.Lh(2, address, c.V0);
                         }
                         // While the halfword at 0x8005931C is nonzero, this call leaves all state,
                         // timers and counters unchanged.

@@ -72,8 +72,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 4, c.A3);
             mem.WriteU8(c.S0 + 11, unchecked((byte)(0)));
             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.S0 + 11, 0);
-            c.V0 = mem.ReadU32(c.V0 - 22520);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+            uint address = c.V0 - 22520;
+            c.V0 = mem.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             uint sltLhs = c.V0; uint sltRhs = c.A1; c.V0 = (int)sltLhs < (int)sltRhs ? 1u : 0u;
             if (Pgxp.CpuTracking) PgxpCpu.Slt(2, 2, 5, c.V0, sltLhs, sltRhs);
             // Both branches form the same entry address and differ only in byte +6. It is 1 when

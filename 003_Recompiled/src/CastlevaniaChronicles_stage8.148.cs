@@ -149,8 +149,9 @@ namespace Recompiled
                 // including func_80111054.
                 c.V0 = 2147876864u;
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0); }
-                c.V0 = p.ReadU16(c.V0 - 27876u);
-                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876u, c.V0); }
+                uint address1 = c.V0 - 27876u;
+                c.V0 = p.ReadU16(address1);
+                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address1, c.V0); }
                 if (c.V0 != 0)
                 {
                     goto L2;
@@ -175,8 +176,9 @@ namespace Recompiled
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0); }
                     c.V1 = p.ReadU32(c.S0 + 88u);
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.S0 + 88u, c.V1); }
-                    c.V0 = p.ReadU32(c.V0 - 22520u);
-                    if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22520u, c.V0); }
+                    uint address2 = c.V0 - 22520u;
+                    c.V0 = p.ReadU32(address2);
+                    if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, c.V0); }
                     uint sltLhs = c.V0;
                     uint sltRhs = c.V1;
                     c.V0 = (int)sltLhs < (int)sltRhs ? 1u : 0u;
@@ -378,8 +380,9 @@ namespace Recompiled
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.S0 + 88u, c.V1); }
                             p.WriteU8(c.S0 + 5u, 0);
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.InvalidateMem(c.S0 + 5u, 0u); }
-                            c.V0 = p.ReadU32(c.V0 - 22520u);
-                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22520u, c.V0); }
+                            uint address3 = c.V0 - 22520u;
+                            c.V0 = p.ReadU32(address3);
+                            if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) { RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address3, c.V0); }
                             uint offsetA = c.V1;
                             uint offsetB = c.V0;
                             c.V1 = offsetA - offsetB;

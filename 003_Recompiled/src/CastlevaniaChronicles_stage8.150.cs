@@ -231,8 +231,9 @@ public static partial class CastlevaniaChronicles_stage8
         if (Pgxp.CpuTracking) PgxpCpu.Sw(2,c.S0+92,c.V0);
         c.V0 = 2147876864;
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2,c.V0);
-        c.V0 = ps.ReadU32(c.V0 - 0x57F8); // lw V0, -0x57F8(V0)
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2,c.V0-22520,c.V0);
+        uint address1 = c.V0 - 0x57F8;
+        c.V0 = ps.ReadU32(address1); // lw V0, -0x57F8(V0)
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2,address1,c.V0);
         // Signed compare of the global word against the new +88 value: byte +6 becomes 0 when the
         // global is smaller, else 1.
         ctx36 = c.V0;
@@ -310,8 +311,9 @@ public static partial class CastlevaniaChronicles_stage8
         uint ctx42 = c.V0;
         c.V0 = ctx41 + ctx42;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2,29,2,c.V0,ctx41,ctx42);
-        c.V0 = (uint) (short) ps.ReadU16(c.V0 + 32); // lh V0, 0x20(V0)
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2,c.V0+32,c.V0);
+        uint address2 = c.V0 + 32;
+        c.V0 = (uint) (short) ps.ReadU16(address2); // lh V0, 0x20(V0)
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2,address2,c.V0);
         ps.WriteU32(c.S0 + 144, c.V0);
         if (Pgxp.CpuTracking) PgxpCpu.Sw(2,c.S0+144,c.V0);
         goto L_8011AE20;
@@ -328,8 +330,9 @@ public static partial class CastlevaniaChronicles_stage8
         uint ctx46 = c.V1;
         c.V0 = ctx45 + ctx46;
         if (Pgxp.CpuTracking) PgxpCpu.Add(2,2,3,c.V0,ctx45,ctx46);
-        c.V0 = ps.ReadU16(c.V0 + 2); // lhu V0, 0x2(V0)
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2,c.V0+2,c.V0);
+        uint address3 = c.V0 + 2;
+        c.V0 = ps.ReadU16(address3); // lhu V0, 0x2(V0)
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2,address3,c.V0);
         uint ctx47 = c.V0;
         c.V0 = c.V0 << 16;
         if (Pgxp.CpuTracking) PgxpCpu.Sll(2,2,16,c.V0,ctx47);

@@ -668,9 +668,10 @@ namespace Recompiled
                         c.V0 = 0x80060000;
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                             RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
-                        c.V0 = d.ReadU16(c.V0 - 27876);
+                        uint address1 = c.V0 - 27876;
+                        c.V0 = d.ReadU16(address1);
                         if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                            RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address1, c.V0);
                         if (c.V0 == 0) {
                             // Movement: +88 += +96 and +92 += +100, both as 32-bit words that wrap
                             // on overflow.
@@ -712,9 +713,10 @@ namespace Recompiled
                             // distance tests below. Byte +6 becomes 1 when the new +88 is at most
                             // that signed word, and 0 when it is greater. Example: +88 = 0x3000
                             // against 0x3000 gives 1.
-                            c.V0 = d.ReadU32(c.V0 - 22520);
+                            uint address2 = c.V0 - 22520;
+                            c.V0 = d.ReadU32(address2);
                             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+                                RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address2, c.V0);
                             t13 = c.V0;
                             t14 = c.V1;
                             c.V0 = (((int)t13) < ((int)t14)) ? 1u : 0u;
@@ -1008,9 +1010,10 @@ namespace Recompiled
                                 c.V0 = d.ReadU32(c.S0 + 88);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                                     RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S0 + 88, c.V0);
-                                c.V1 = d.ReadU32(c.V1 - 22520);
+                                uint address3 = c.V1 - 22520;
+                                c.V1 = d.ReadU32(address3);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address3, c.V1);
                                 t13 = c.V0;
                                 t14 = c.V1;
                                 c.V0 = t13 - t14;
@@ -1168,9 +1171,10 @@ namespace Recompiled
                                 c.V0 = d.ReadU32(c.S0 + 88);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                                     RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S0 + 88, c.V0);
-                                c.V1 = d.ReadU32(c.V1 - 22520);
+                                uint address4 = c.V1 - 22520;
+                                c.V1 = d.ReadU32(address4);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address4, c.V1);
                                 t13 = c.V0;
                                 t14 = c.V1;
                                 c.V0 = t13 - t14;
@@ -1331,9 +1335,10 @@ namespace Recompiled
                                 c.V0 = d.ReadU32(c.S0 + 88);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                                     RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S0 + 88, c.V0);
-                                c.V1 = d.ReadU32(c.V1 - 22520);
+                                uint address5 = c.V1 - 22520;
+                                c.V1 = d.ReadU32(address5);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address5, c.V1);
                                 t13 = c.V0;
                                 t14 = c.V1;
                                 c.V0 = t13 - t14;
@@ -1755,9 +1760,10 @@ namespace Recompiled
                                 c.V0 = d.ReadU32(c.S0 + 88);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                                     RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.S0 + 88, c.V0);
-                                c.V1 = d.ReadU32(c.V1 - 22520);
+                                uint address6 = c.V1 - 22520;
+                                c.V1 = d.ReadU32(address6);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address6, c.V1);
                                 t13 = c.V0;
                                 t14 = c.V1;
                                 c.V0 = t13 - t14;
@@ -2111,9 +2117,10 @@ namespace Recompiled
                                     c.V0 = t13 + t14;
                                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                                         RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 3, 2, c.V0, t13, t14);
-                                    c.V0 = (uint)(short)d.ReadU16(c.V0 + 0);
+                                    uint address7 = c.V0 + 0;
+                                    c.V0 = (uint)(short)d.ReadU16(address7);
                                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 + 0, c.V0);
+                                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address7, c.V0);
                                     d.WriteU32(c.S0 + 144, c.V0);
                                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
                                         RecompOne.Runtime.Pgxp.PgxpCpu.Sw(2, c.S0 + 144, c.V0);
@@ -2134,9 +2141,10 @@ namespace Recompiled
                                 // The zero-extended half-word is shifted left then right by 16, so
                                 // +144 gets it sign-extended, the same as the signed read on the
                                 // other arm. Example: 0xFFF0 becomes -16.
-                                c.V0 = d.ReadU16(c.V0 + 2);
+                                uint address8 = c.V0 + 2;
+                                c.V0 = d.ReadU16(address8);
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)
-                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0 + 2, c.V0);
+                                    RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address8, c.V0);
                                 t13 = c.V0;
                                 c.V0 = c.V0 << 16;
                                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking)

@@ -1020,8 +1020,9 @@ public static void func_80113254(CpuContext c, IMemory m) {
                 c.A0 = mem.ReadU32(c.S1 + 116);
                 if (Pgxp.CpuTracking) Lw(4, c.S1 + 116, c.A0);
                 /* lw $v0, ($v0) */
-                c.V0 = mem.ReadU32(c.V0);
-                if (Pgxp.CpuTracking) Lw(2, c.V0, c.V0);
+                uint address = c.V0;
+                c.V0 = mem.ReadU32(address);
+                if (Pgxp.CpuTracking) Lw(2, address, c.V0);
                 /* addu $v0, $v0, $a0 */
                 uint aaaa = c.V0;
                 uint bbbb = c.A0;

@@ -138,8 +138,9 @@ public static partial class CastlevaniaChronicles_stage8 {
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         c.V1 = ps.ReadU32(c.A2 + 88u);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.A2 + 88u, c.V1);
-        c.V0 = ps.ReadU32(c.V0 - 22520u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+        uint address = c.V0 - 22520u;
+        c.V0 = ps.ReadU32(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
         {
             uint a = c.V0;
             uint b = c.V1;

@@ -252,8 +252,9 @@ namespace Recompiled
 				if (CpuTracking) Move(5, 0, c.A1);
 				c.V0 = e.ReadU32(c.A0 + 88u);
 				if (CpuTracking) Lw(2, c.A0 + 88u, c.V0);
-				c.V1 = e.ReadU32(c.V1 - 22520u);
-				if (CpuTracking) Lw(3, c.V1 - 22520u, c.V1);
+				uint address = c.V1 - 22520u;
+				c.V1 = e.ReadU32(address);
+				if (CpuTracking) Lw(3, address, c.V1);
 				uint t17 = c.V0;
 				uint t18 = c.V1;
 				c.V0 = t17 - t18;

@@ -26,8 +26,9 @@ namespace Recompiled
             // The state is the 16-bit word at 0x80060000 - 28034 = 0x8005927E.
             c.V0 = 2147876864u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = writeMemory.ReadU16(c.V0 - 28034u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28034u, c.V0);
+            uint address = c.V0 - 28034u;
+            c.V0 = writeMemory.ReadU16(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
             // This is a 32-byte frame with S0 at SP+16, S1 at SP+20 and RA at SP+24. Every exit
             // except the dispatcher fallback reloads these and pops the frame.
             uint var_SP_param_prolog = c.SP;

@@ -255,8 +255,9 @@ public static void func_80113DB4(CpuContext c, IMemory m)
             // Each entry holds two halfwords. The one at +2 is used while bit 2048 of +136 is
             // clear, and the one at +0 while it is set. The shift pair below sign-extends it, so
             // 0xFFF0 is stored as -16, matching the signed read in the other branch.
-            c.V0 = (ushort)e.ReadU16(c.V0 + 2);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 2, c.V0);
+            var __address1 = c.V0 + 2;
+            c.V0 = (ushort)e.ReadU16(__address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __address1, c.V0);
             var __in_1 = c.V0;
             c.V0 = c.V0 << 16;
             if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 16, c.V0, __in_1);
@@ -279,8 +280,9 @@ public static void func_80113DB4(CpuContext c, IMemory m)
             var __by_1 = c.V0;
             c.V0 = c.SP + c.V0;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 29, 2, c.V0, __as_1, __by_1);
-            c.V0 = (uint)(short)e.ReadU16(c.V0 + 0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 + 0, c.V0);
+            var __address2 = c.V0 + 0;
+            c.V0 = (uint)(short)e.ReadU16(__address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __address2, c.V0);
             e.WriteU32(c.A0 + 144, c.V0);
             if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.A0 + 144, c.V0);
         }

@@ -195,8 +195,9 @@ public static unsafe partial class CastlevaniaChronicles_stage8 {
         // The distance is a global word minus the object's word at +88.
         c.V0 = 2147876864u;
         if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-        c.V0 = e.ReadU32(c.V0 - 22520);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 22520, c.V0); }
+        var address1 = c.V0 - 22520;
+        c.V0 = e.ReadU32(address1);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address1, c.V0); }
         c.V1 = e.ReadU32(c.S0 + 88);
         if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.S0 + 88, c.V1); }
         u32 by = c.V0;
@@ -385,8 +386,9 @@ public static unsafe partial class CastlevaniaChronicles_stage8 {
         SetPolyFT4(c, m);
         c.V0 = 2147876864u;
         if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); }
-        c.V0 = e.ReadU16(c.V0 - 27876);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0 - 27876, c.V0); }
+        var address2 = c.V0 - 27876;
+        c.V0 = e.ReadU16(address2);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address2, c.V0); }
         // Same status flag as before. On the flag-set path, blue comes from S0, which holds 64.
         if (c.V0 == 0) {
             c.V0 = 151u;

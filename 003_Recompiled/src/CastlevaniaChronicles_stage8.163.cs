@@ -396,9 +396,10 @@ namespace Recompiled
                         c.V0 = 2147876864U;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(2, c.V0);
-                        c.V0 = memory.ReadU32(c.V0 - 22516);
+                        uint address1 = c.V0 - 22516;
+                        c.V0 = memory.ReadU32(address1);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, c.V0 - 22516, c.V0);
+                            PgxpCpu.Lw(2, address1, c.V0);
                         // Adding 255 to a negative value before the arithmetic shift makes this a
                         // signed division by 256 that rounds toward zero. Example: -300 becomes
                         // -45 >> 8 = -1, where a plain shift would give -2.
@@ -430,9 +431,10 @@ namespace Recompiled
                             c.V0 = 2147876864U;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, c.V0);
-                            c.V0 = (uint)unchecked((short)memory.ReadU16(c.V0 - 28088));
+                            uint address2 = c.V0 - 28088;
+                            c.V0 = (uint)unchecked((short)memory.ReadU16(address2));
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+                                PgxpCpu.Lh(2, address2, c.V0);
                             uint temp_14 = c.V0;
                             c.V0 = ((int)c.V0 < 2281) ? 1U : 0U;
                             if (Pgxp.CpuTracking)
@@ -502,9 +504,10 @@ namespace Recompiled
                             c.V0 = 2147876864U;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, c.V0);
-                            c.V0 = (uint)unchecked((short)memory.ReadU16(c.V0 - 28088));
+                            uint address3 = c.V0 - 28088;
+                            c.V0 = (uint)unchecked((short)memory.ReadU16(address3));
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+                                PgxpCpu.Lh(2, address3, c.V0);
                             uint temp_15 = c.V0;
                             c.V0 = ((int)c.V0 < 1261) ? 1U : 0U;
                             if (Pgxp.CpuTracking)
@@ -742,9 +745,10 @@ namespace Recompiled
                         c.V0 = 2147876864U;
                         if (Pgxp.CpuTracking)
                             PgxpCpu.Lui(2, c.V0);
-                        c.V0 = memory.ReadU32(c.V0 - 22516);
+                        uint address4 = c.V0 - 22516;
+                        c.V0 = memory.ReadU32(address4);
                         if (Pgxp.CpuTracking)
-                            PgxpCpu.Lw(2, c.V0 - 22516, c.V0);
+                            PgxpCpu.Lw(2, address4, c.V0);
                         if ((int)c.V0 < 0)
                         {
                             uint temp_18 = c.V0;
@@ -771,9 +775,10 @@ namespace Recompiled
                             c.V0 = 2147876864U;
                             if (Pgxp.CpuTracking)
                                 PgxpCpu.Lui(2, c.V0);
-                            c.V0 = (uint)unchecked((short)memory.ReadU16(c.V0 - 28088));
+                            uint address5 = c.V0 - 28088;
+                            c.V0 = (uint)unchecked((short)memory.ReadU16(address5));
                             if (Pgxp.CpuTracking)
-                                PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+                                PgxpCpu.Lh(2, address5, c.V0);
                             uint temp_21 = c.V0;
                             c.V0 = ((int)c.V0 < 2281) ? 1U : 0U;
                             if (Pgxp.CpuTracking)
@@ -1167,9 +1172,10 @@ namespace Recompiled
                 c.V0 = 2147876864U;
                 if (Pgxp.CpuTracking)
                     PgxpCpu.Lui(2, c.V0);
-                c.V0 = memory.ReadU16(c.V0 - 27876);
+                uint address6 = c.V0 - 27876;
+                c.V0 = memory.ReadU16(address6);
                 if (Pgxp.CpuTracking)
-                    PgxpCpu.Lh(2, c.V0 - 27876, c.V0);
+                    PgxpCpu.Lh(2, address6, c.V0);
                 if (c.V0 == 0)
                 {
                     c.V0 = 2;
@@ -1340,9 +1346,10 @@ namespace Recompiled
             c.A2 = memory.ReadU16(c.A0 + 4);
             if (Pgxp.CpuTracking)
                 PgxpCpu.Lh(6, c.A0 + 4, c.A2);
-            c.A0 = memory.ReadU16(c.A0 + 6);
+            uint address7 = c.A0 + 6;
+            c.A0 = memory.ReadU16(address7);
             if (Pgxp.CpuTracking)
-                PgxpCpu.Lh(4, c.A0 + 6, c.A0);
+                PgxpCpu.Lh(4, address7, c.A0);
             // Halves the width as a signed 16-bit value, rounding toward zero: the sign bit is
             // added before the shift. Width 33 gives 16; width -3 gives (-3 + 1) >> 1 = -1.
             uint temp_48 = c.A2;

@@ -55,8 +55,9 @@ public static void func_801148B4(CpuContext c, IMemory m) {
             // After the update, only states below 64 reach func_80117C28. When the global halfword
             // is nonzero, it is called only if word +132 equals 2.
             if (regularState) {
-                c.V0 = e.ReadU16(c.V0 - 27876u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                uint address1 = c.V0 - 27876u;
+                c.V0 = e.ReadU16(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address1, c.V0);
                 bool frozen = c.V0 != 0u;
                 c.V0 = 2u;
                 if (Pgxp.CpuTracking) PgxpCpu.Const(2, c.V0);
@@ -154,8 +155,9 @@ public static void func_801148B4(CpuContext c, IMemory m) {
         }
         // This is the same global halfword main tests. When it is nonzero, this whole update is
         // skipped for the frame, but main still makes its own check.
-        c.V0 = e.ReadU16(c.V0 - 27876u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+        uint address2 = c.V0 - 27876u;
+        c.V0 = e.ReadU16(address2);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address2, c.V0);
         if (c.V0 != 0u) {
             return true;
         }
@@ -270,8 +272,9 @@ public static void func_801148B4(CpuContext c, IMemory m) {
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
                 e.WriteU32(c.S0 + 144u, c.V1);
                 if (Pgxp.CpuTracking) PgxpCpu.Sw(3, c.S0 + 144u, c.V1);
-                c.V0 = e.ReadU32(c.V0 - 22520u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                uint address3 = c.V0 - 22520u;
+                c.V0 = e.ReadU32(address3);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                 c.V1 = e.ReadU32(c.S0 + 88u);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88u, c.V1);
                 lhs = c.V0;
@@ -633,8 +636,9 @@ public static void func_801148B4(CpuContext c, IMemory m) {
                 if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.A1 + 15u, c.V0);
                 c.A2 = e.ReadU16(c.A0 + 4u);
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(6, c.A0 + 4u, c.A2);
-                c.A0 = e.ReadU16(c.A0 + 6u);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.A0 + 6u, c.A0);
+                uint address4 = c.A0 + 6u;
+                c.A0 = e.ReadU16(address4);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(4, address4, c.A0);
                 // The <<16, >>16, >>31, add, >>1 sequence sign-extends the halfword and halves it
                 // toward zero, so -3 gives -1, not -2.
                 prev = c.A2;

@@ -317,8 +317,9 @@ namespace Recompiled {
                                     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.A1 + 15, c.V0); // sb $v0, 0xF($a1)
                                     c.A2 = e.ReadU16(c.A0 + 4);
                                     if (Pgxp.CpuTracking) PgxpCpu.Lh(6, c.A0 + 4, c.A2); // lh $a2, 0x4($a0)
-                                    c.A0 = e.ReadU16(c.A0 + 6);
-                                    if (Pgxp.CpuTracking) PgxpCpu.Lh(4, c.A0 + 6, c.A0); // lh $a0, 0x6($a0)
+                                    uint address = c.A0 + 6;
+                                    c.A0 = e.ReadU16(address);
+                                    if (Pgxp.CpuTracking) PgxpCpu.Lh(4, address, c.A0); // lh $a0, 0x6($a0)
                                     old = c.A2;
                                     // Shifting left then arithmetic-right by 16 sign-extends the
                                     // zero-extended halfword. Adding the sign bit before the final

@@ -428,8 +428,9 @@ public static partial class CastlevaniaChronicles_stage8
                             c.V1 = c.V1 + 255u;
                             if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, 255, c.V1, ad);
                         }
-                        c.V0 = e.ReadU32(c.V0 - 22520u);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                        uint address = c.V0 - 22520u;
+                        c.V0 = e.ReadU32(address);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                         if (unchecked((int)c.V0) >= 0)
                         {
                             ae = c.V1;

@@ -79,8 +79,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                 if (Pgxp.CpuTracking) { PgxpCpu.Sw(3, c.S0 + 144, c.V1); }
                 c.V1 = 2147876864;
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(3, c.V1); }
-                c.V1 = em.ReadU32((c.V1 - 22520));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.V1 - 22520, c.V1); }
+                uint _address1 = c.V1 - 22520;
+                c.V1 = em.ReadU32(_address1);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, _address1, c.V1); }
                 uint _p5 = c.V0;
                 uint _p6 = c.V1;
                 // Signed compare of +88 against a global word. +96 becomes -65536 when +88 is less
@@ -139,8 +140,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                     c.A1 = c.A0 + 2047;
                     if (Pgxp.CpuTracking) { PgxpCpu.Addi(5, 4, (short)2047, c.A1, _p7); }
                 }
-                c.V1 = (uint)(short)(em.ReadU16((c.V1 - 26310)));
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1 - 26310, c.V1); }
+                uint _address2 = c.V1 - 26310;
+                c.V1 = (uint)(short)(em.ReadU16(_address2));
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, _address2, c.V1); }
                 c.V0 = em.ReadU32((c.S0 + 92));
                 if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.S0 + 92, c.V0); }
                 uint _p8 = c.A1;

@@ -25,10 +25,11 @@ namespace Recompiled
             }
             // The halfword is only tested against zero, so sign extension does not matter. Any
             // nonzero value skips the whole update and only unwinds the frame.
-            c.V0 = e.ReadU16(c.V0 - 27876u);
+            var address = c.V0 - 27876u;
+            c.V0 = e.ReadU16(address);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+                PgxpCpu.Lh(2, address, c.V0);
             }
             var u1 = c.SP;
             c.SP = c.SP - 32u;

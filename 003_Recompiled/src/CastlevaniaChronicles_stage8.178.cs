@@ -24,8 +24,9 @@ public static partial class CastlevaniaChronicles_stage8 {
         c.V0 = 0x8006_0000U;
         if (CpuTracking) { Lui(2, c.V0); }
         // 0x80116B94: lh          $v0, -0x6CE4($v0)
-        c.V0 = p.ReadU16(c.V0 + 0xFFFF_931C);
-        if (CpuTracking) { Lh(2, 0xFFFF_931C + c.V0, c.V0); }
+        uint address = c.V0 + 0xFFFF_931C;
+        c.V0 = p.ReadU16(address);
+        if (CpuTracking) { Lh(2, address, c.V0); }
         // 0x80116B98: addiu       $sp, $sp, -0x20
         old = c.SP;
         // 0x20-byte frame: S0 at 0x18, RA at 0x1C, and two halfword slots at 0x10 and 0x12 for

@@ -155,7 +155,7 @@ namespace Recompiled
             else
             {
                 c.V0 = 2147876864u;                if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = e.ReadU32(c.V0 - 22516u);                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22516u, c.V0);
+                { uint address = c.V0 - 22516u; c.V0 = e.ReadU32(address);                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0); }
                 // Adding 255 to a negative value makes the shift by 8 round toward zero, so -1
                 // gives 0. The add happens before the V1 test, so it applies on both paths.
                 if ((int )c.V0 < 0)

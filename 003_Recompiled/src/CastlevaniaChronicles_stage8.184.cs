@@ -65,8 +65,9 @@ namespace Recompiled
 }
             }
             // 0x80117580: lw          $v0, -0x57F8($v0)
-            c.V0 = bp.ReadU32(c.V0 - 22520);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520, c.V0);
+            uint address = c.V0 - 22520;
+            c.V0 = bp.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             if ((int)c.V0 >= 0)
             {
             {

@@ -163,7 +163,7 @@ public static void func_80117CE4(CpuContext c, IMemory m)
     // 0x80117CE4: lui $v0, 0x8012
     c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
     // 0x80117CE8: lw $a1, 0x8C($a1)
-    c.A1 = rdram.ReadU32(c.A1 + 0x0000008Cu); if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 + 0x0000008Cu, c.A1);
+    { uint address = c.A1 + 0x0000008Cu; c.A1 = rdram.ReadU32(address); if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1); }
     // 0x80117CEC: addiu $v0, $v0, -0x66C4
     c.V0 = (uint)((ulong)((long)(int)c.V0 + -26308) & 0xFFFFFFFFUL); if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, unchecked((short)(-26308)), c.V0, unchecked(0x80120000u));
     // 0x80117CF0: sll $a1, $a1, 3
@@ -188,7 +188,7 @@ public static void func_80117CE4(CpuContext c, IMemory m)
     // 0x80117D10: lh $t0, 0x4($a1)
     c.T0 = rdram.ReadU16(c.A1 + 0x00000004u); if (Pgxp.CpuTracking) PgxpCpu.Lh(8, c.A1 + 0x00000004u, c.T0);
     // 0x80117D14: lh $a1, 0x6($a1)
-    c.A1 = rdram.ReadU16(c.A1 + 0x00000006u); if (Pgxp.CpuTracking) PgxpCpu.Lh(5, c.A1 + 0x00000006u, c.A1);
+    { uint address = c.A1 + 0x00000006u; c.A1 = rdram.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(5, address, c.A1); }
     // 0x80117D18: sll $v0, $t0, 16
     c.V0 = (uint)((uint)(int)c.T0 << 16); if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 8, 16, c.V0, c.T0);
     // 0x80117D1C: sra $v1, $v0, 16

@@ -153,11 +153,12 @@ namespace Recompiled
 
                     // 0x80060000 - 22520 addresses the global word at 0x8005A808. That word is
                     // subtracted from this object's +88.
-                    c.V0 = memory.ReadU32(c.V0 - 22520u);
+                    uint address = c.V0 - 22520u;
+                    c.V0 = memory.ReadU32(address);
 
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+                        PgxpCpu.Lw(2, address, c.V0);
                     }
 
                     temp_t5 = c.V1;

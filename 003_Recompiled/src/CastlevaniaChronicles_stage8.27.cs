@@ -537,8 +537,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 248U, c.V0);
                         // x and y are the base point plus the entry's signed offsets. For example,
                         // entry 2 takes its offsets from base+76 and base+80.
-                        c.V1 = mem.ReadU16(c.V1);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+                        uint address1 = c.V1;
+                        c.V1 = mem.ReadU16(address1);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
                         uint var_801034E8 = c.S3;
                         c.S3 = (uint)((int)c.S3 + 1);
                         if (Pgxp.CpuTracking) PgxpCpu.Addi(19, 19, unchecked((short)1), c.S3, var_801034E8);
@@ -815,8 +816,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                         if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 31U, c.V0);
                         c.V0 = mem.ReadU16(c.SP + 248U);
                         if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 248U, c.V0);
-                        c.V1 = mem.ReadU16(c.V1);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+                        uint address2 = c.V1;
+                        c.V1 = mem.ReadU16(address2);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
                         uint var_80103904 = c.S1;
                         c.S1 = (uint)((int)c.S1 + 28);
                         if (Pgxp.CpuTracking) PgxpCpu.Addi(17, 17, unchecked((short)28), c.S1, var_80103904);
@@ -937,8 +939,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(3, 3, unchecked((short)16), c.V1, var_80103B0C);
                 c.V0 = 2147876864U;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-                c.V0 = mem.ReadU32(c.V0 - 27912U);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912U, c.V0);
+                uint address3 = c.V0 - 27912U;
+                c.V0 = mem.ReadU32(address3);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
                 // Adding 3 to a negative counter before the arithmetic shift by 2 makes it a
                 // signed division by 4 that rounds toward zero.
                 if ((int)c.V0 < 0) {
@@ -1032,8 +1035,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                 uint var_80103C38 = c.V0;
                 c.V0 = var_80103C34 + var_80103C38;
                 if (Pgxp.CpuTracking) PgxpCpu.Add(2, 16, 2, c.V0, var_80103C34, var_80103C38);
-                c.V0 = mem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                uint address4 = c.V0;
+                c.V0 = mem.ReadU16(address4);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
                 c.A1 = mem.ReadU32(c.SP + 304U);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.SP + 304U, c.A1);
                 uint var_80103C44 = c.V1;
@@ -1054,8 +1058,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                 if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.SP + 20U, c.V1);
                 c.V1 = mem.ReadU16(c.SP + 252U);
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.SP + 252U, c.V1);
-                c.V0 = mem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                uint address5 = c.V0;
+                c.V0 = mem.ReadU16(address5);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
                 // S1 = 16 is callee-saved, so the second sprite can reuse it for its size after
                 // the sort call.
                 c.S1 = 16U;

@@ -623,9 +623,10 @@ public static partial class CastlevaniaChronicles_stage8 {
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                         RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.SP + 248, c.V0);
                     }
-                    c.V1 = em.ReadU16((uint)(c.V1));
+                    uint address1 = (uint)(c.V1);
+                    c.V1 = em.ReadU16(address1);
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1, c.V1);
+                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, address1, c.V1);
                     }
                     uint t50 = c.S3;
                     c.S3 = c.S3 + 1;
@@ -1086,9 +1087,10 @@ public static partial class CastlevaniaChronicles_stage8 {
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                         RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.SP + 248, c.V0);
                     }
-                    c.V1 = em.ReadU16((uint)(c.V1));
+                    uint address2 = (uint)(c.V1);
+                    c.V1 = em.ReadU16(address2);
                     if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.V1, c.V1);
+                        RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, address2, c.V1);
                     }
                     uint t104 = c.S1;
                     c.S1 = c.S1 + 28;
@@ -1293,9 +1295,10 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                 RecompOne.Runtime.Pgxp.PgxpCpu.Lui(2, c.V0);
             }
-            c.V0 = em.ReadU32(c.V0 - 27912);
+            uint address3 = c.V0 - 27912;
+            c.V0 = em.ReadU32(address3);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, c.V0 - 27912, c.V0);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lw(2, address3, c.V0);
             }
             if ((int)c.V0 < 0) {
                 uint t123 = c.V0;
@@ -1446,9 +1449,10 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                 RecompOne.Runtime.Pgxp.PgxpCpu.Add(2, 16, 2, c.V0, t139, t140);
             }
-            c.V0 = em.ReadU16((uint)(c.V0));
+            uint address4 = (uint)(c.V0);
+            c.V0 = em.ReadU16(address4);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0, c.V0);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address4, c.V0);
             }
             c.A1 = em.ReadU32((uint)(c.SP + 304));
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
@@ -1484,9 +1488,10 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
                 RecompOne.Runtime.Pgxp.PgxpCpu.Lh(3, c.SP + 252, c.V1);
             }
-            c.V0 = em.ReadU16((uint)(c.V0));
+            uint address5 = (uint)(c.V0);
+            c.V0 = em.ReadU16(address5);
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {
-                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, c.V0, c.V0);
+                RecompOne.Runtime.Pgxp.PgxpCpu.Lh(2, address5, c.V0);
             }
             c.S1 = 16;
             if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) {

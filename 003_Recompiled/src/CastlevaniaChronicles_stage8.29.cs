@@ -245,8 +245,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 31u, c.V0);
             c.V0 = mem.ReadU16(c.SP + 248u);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 248u, c.V0);
-            c.V1 = mem.ReadU16(c.V1);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+            var address1 = c.V1;
+            c.V1 = mem.ReadU16(address1);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
             prev = c.S3; c.S3 = c.S3 + 1u;
             if (Pgxp.CpuTracking) PgxpCpu.Addi(19, 19, (short)1, c.S3, prev);
             lhs = c.V0; rhs = c.V1; c.V0 = lhs + rhs;
@@ -459,8 +460,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                     if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 31u, c.V0);
                     c.V0 = mem.ReadU16(c.SP + 248u);
                     if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 248u, c.V0);
-                    c.V1 = mem.ReadU16(c.V1);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+                    var address2 = c.V1;
+                    c.V1 = mem.ReadU16(address2);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address2, c.V1);
                     prev = c.S1; c.S1 = c.S1 + 28u;
                     if (Pgxp.CpuTracking) PgxpCpu.Addi(17, 17, (short)28, c.S1, prev);
                     lhs = c.V0; rhs = c.V1; c.V0 = lhs + rhs;
@@ -566,8 +568,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             // division, and S3 = 5k is that entry's word offset. w = 37 gives k = 1 and the entry
             // at SP+108. w = -6 gives k = 7 and the entry at SP+228. The & 7 keeps k inside the
             // eight copied entries.
-            c.V0 = mem.ReadU32(c.V0 - 27912u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+            var address3 = c.V0 - 27912u;
+            c.V0 = mem.ReadU32(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
             if ((int)c.V0 < 0) {
                 prev = c.V0; c.V0 = c.V0 + 3u;
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, (short)3, c.V0, prev);
@@ -638,8 +641,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (Pgxp.CpuTracking) PgxpCpu.Sll(2, 2, 2, c.V0, prev);
             lhs = c.S0; rhs = c.V0; c.V0 = lhs + rhs;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 16, 2, c.V0, lhs, rhs);
-            c.V0 = mem.ReadU16(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+            var address4 = c.V0;
+            c.V0 = mem.ReadU16(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
             c.A1 = mem.ReadU32(c.SP + 304u);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.SP + 304u, c.A1);
             lhs = c.V1; rhs = c.V0; c.V1 = lhs + rhs;
@@ -654,8 +658,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.SP + 20u, c.V1);
             c.V1 = mem.ReadU16(c.SP + 252u);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.SP + 252u, c.V1);
-            c.V0 = mem.ReadU16(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+            var address5 = c.V0;
+            c.V0 = mem.ReadU16(address5);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address5, c.V0);
             c.S1 = 16u;
             if (Pgxp.CpuTracking) PgxpCpu.Const(17, c.S1);
             mem.WriteU16(c.SP + 24u, (ushort)c.S1);

@@ -232,10 +232,11 @@ public static void func_801012E0_stage8(CpuContext ctx, IMemory mem) {
                 
                 if (CpuTracking)
                     PgxpCpu.Add(2, 17, 2, ctx.V0, s1_20, v0_228); 
-                ctx.V0 = m.ReadU16(ctx.V0);
+                uint address1 = ctx.V0;
+                ctx.V0 = m.ReadU16(address1);
                 
                 if (CpuTracking)
-                    PgxpCpu.Lh(2, ctx.V0, ctx.V0); 
+                    PgxpCpu.Lh(2, address1, ctx.V0); 
                 uint a0_75 = ctx.A0; 
                 uint s4_23 = ctx.S4; 
                 ctx.A0 = a0_75 + s4_23;
@@ -293,10 +294,11 @@ public static void func_801012E0_stage8(CpuContext ctx, IMemory mem) {
                 
                 if (CpuTracking)
                     PgxpCpu.Add(2, 17, 2, ctx.V0, s1_13, v0_193); 
-                ctx.V0 = m.ReadU16(ctx.V0);
+                uint address2 = ctx.V0;
+                ctx.V0 = m.ReadU16(address2);
                 
                 if (CpuTracking)
-                    PgxpCpu.Lh(2, ctx.V0, ctx.V0); 
+                    PgxpCpu.Lh(2, address2, ctx.V0); 
                 uint a0_52 = ctx.A0; 
                 uint s4_16 = ctx.S4; 
                 ctx.A0 = a0_52 + s4_16;
@@ -328,10 +330,11 @@ public static void func_801012E0_stage8(CpuContext ctx, IMemory mem) {
             
             if (CpuTracking)
                 PgxpCpu.Add(2, 17, 2, ctx.V0, s1_23, v0_245); 
-            ctx.V0 = m.ReadU16(ctx.V0);
+            uint address3 = ctx.V0;
+            ctx.V0 = m.ReadU16(address3);
             
             if (CpuTracking)
-                PgxpCpu.Lh(2, ctx.V0, ctx.V0); 
+                PgxpCpu.Lh(2, address3, ctx.V0); 
             m.WriteU16(ctx.A0 + 2, (ushort)ctx.V0);
             
             if (CpuTracking)
@@ -848,10 +851,11 @@ public static void func_801012E0_stage8(CpuContext ctx, IMemory mem) {
                 
                 if (CpuTracking)
                     PgxpCpu.Add(3, 2, 20, ctx.V1, v0_372, s4_33); 
-                ctx.V1 = m.ReadU16(ctx.V1);
+                uint address4 = ctx.V1;
+                ctx.V1 = m.ReadU16(address4);
                 
                 if (CpuTracking)
-                    PgxpCpu.Lh(3, ctx.V1, ctx.V1); 
+                    PgxpCpu.Lh(3, address4, ctx.V1); 
                 uint v0_377 = ctx.V0; 
                 uint t2_20 = ctx.T2; 
                 ctx.V0 = v0_377 + t2_20;
@@ -901,10 +905,11 @@ public static void func_801012E0_stage8(CpuContext ctx, IMemory mem) {
                     
                     if (CpuTracking)
                         PgxpCpu.Add(3, 2, 20, ctx.V1, v0_392, s4_35); 
-                    ctx.V1 = m.ReadU16(ctx.V1 + 0x400);
+                    uint address5 = ctx.V1 + 0x400;
+                    ctx.V1 = m.ReadU16(address5);
 
                     if (CpuTracking)
-                        PgxpCpu.Lh(3, ctx.V1 + 1024, ctx.V1); 
+                        PgxpCpu.Lh(3, address5, ctx.V1); 
                     uint v0_397 = ctx.V0; 
                     uint t2_22 = ctx.T2; 
                     ctx.V0 = v0_397 + t2_22;

@@ -274,8 +274,9 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) { PgxpCpu.InvalidateMem(c.SP + 31, c.V0); }
                 c.V0 = mem.ReadU16(c.SP + 248);
                 if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.SP + 248, c.V0); };
-                c.V1 = mem.ReadU16(c.V1);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); };
+                uint address1 = c.V1;
+                c.V1 = mem.ReadU16(address1);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address1, c.V1); };
                 uint old28 = c.S3;
                 c.S3 = c.S3 + 1;
                 if (Pgxp.CpuTracking) { PgxpCpu.Addi(19, 19, 1, c.S3, old28); };
@@ -554,8 +555,9 @@ namespace Recompiled {
                         if (Pgxp.CpuTracking) { PgxpCpu.InvalidateMem(c.SP + 31, c.V0); }
                         c.V0 = mem.ReadU16(c.SP + 248);
                         if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.SP + 248, c.V0); };
-                        c.V1 = mem.ReadU16(c.V1);
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); };
+                        uint address2 = c.V1;
+                        c.V1 = mem.ReadU16(address2);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address2, c.V1); };
                         uint old58 = c.S1;
                         c.S1 = c.S1 + 28;
                         if (Pgxp.CpuTracking) { PgxpCpu.Addi(17, 17, 28, c.S1, old58); };
@@ -677,8 +679,9 @@ namespace Recompiled {
                 c.V0 = 2147876864;
                 if (Pgxp.CpuTracking) { PgxpCpu.Lui(2, c.V0); };
                 // Reads a global counter word that drives the animation.
-                c.V0 = mem.ReadU32(c.V0 - 27912);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0 - 27912, c.V0); };
+                uint address3 = c.V0 - 27912;
+                c.V0 = mem.ReadU32(address3);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, address3, c.V0); };
                 // Signed division by 4, rounded toward zero: add 3 when the value is negative,
                 // then shift arithmetically. For example, -5 gives (-5+3)>>2 = -1 and 22 gives 5.
                 if ((int)c.V0 < 0) {
@@ -774,8 +777,9 @@ namespace Recompiled {
                 uint rhs26 = c.V0;
                 c.V0 = lhs26 + rhs26;
                 if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 16, 2, c.V0, lhs26, rhs26); };
-                c.V0 = mem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); };
+                uint address4 = c.V0;
+                c.V0 = mem.ReadU16(address4);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address4, c.V0); };
                 c.A1 = mem.ReadU32(c.SP + 304);
                 if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, c.SP + 304, c.A1); };
                 uint lhs27 = c.V1;
@@ -796,8 +800,9 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) { PgxpCpu.Sh(3, c.SP + 20, c.V1); }
                 c.V1 = mem.ReadU16(c.SP + 252);
                 if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.SP + 252, c.V1); };
-                c.V0 = mem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); };
+                uint address5 = c.V0;
+                c.V0 = mem.ReadU16(address5);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, address5, c.V0); };
                 c.S1 = 16;
                 if (Pgxp.CpuTracking) { PgxpCpu.Const(17, c.S1); };
                 mem.WriteU16(c.SP + 24, (ushort)c.S1);

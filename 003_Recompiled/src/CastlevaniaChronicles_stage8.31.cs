@@ -128,8 +128,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                 if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.SP + 0x0000001F, c.V0);
                 c.V0 = cpu.ReadU16(c.SP + 0x000000F8);
                 if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.SP + 0x000000F8, c.V0);
-                c.V1 = cpu.ReadU16(c.V1);
-                if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+                uint address1 = c.V1;
+                c.V1 = cpu.ReadU16(address1);
+                if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address1, c.V1);
                 prev = c.S1;
                 c.S1 = prev + 28;
                 if (Pgxp.CpuTracking) PgxpCpu.Addi(17, 17, (short)28, c.S1, prev);
@@ -251,8 +252,9 @@ public static partial class CastlevaniaChronicles_stage8 {
 
             c.V0 = 0x80060000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-            c.V0 = cpu.ReadU32(c.V0 - 27912u);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 27912u, c.V0);
+            uint address2 = c.V0 - 27912u;
+            c.V0 = cpu.ReadU32(address2);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
             // Adding 3 before the arithmetic shift makes negative values round toward zero, like a
             // signed divide by 4. For -5: -5 + 3 = -2, and -2 >> 2 = -1. Without the add it would
             // give -2.
@@ -339,8 +341,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             rhs = c.V0;
             c.V0 = c.S0 + rhs;
             if (Pgxp.CpuTracking) PgxpCpu.Add(2, 16, 2, c.V0, c.S0, rhs);
-            c.V0 = cpu.ReadU16(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+            uint address3 = c.V0;
+            c.V0 = cpu.ReadU16(address3);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address3, c.V0);
             c.A1 = cpu.ReadU32(c.SP + 0x00000130);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.SP + 0x00000130, c.A1);
             lhs = c.V1;
@@ -358,8 +361,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.SP + 0x00000014, c.V1);
             c.V1 = cpu.ReadU16(c.SP + 0x000000FC);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.SP + 0x000000FC, c.V1);
-            c.V0 = cpu.ReadU16(c.V0);
-            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+            uint address4 = c.V0;
+            c.V0 = cpu.ReadU16(address4);
+            if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address4, c.V0);
             c.S1 = 16;
             if (Pgxp.CpuTracking) PgxpCpu.Const(17, c.S1);
             // Both marker sprites get 16 at SP+0x18 and SP+0x1A. The table loop instead takes

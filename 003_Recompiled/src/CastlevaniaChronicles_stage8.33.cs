@@ -231,8 +231,9 @@ namespace Recompiled
                 // points at the halfword at offset 2 of a 4-byte entry. S3 is rebuilt on every
                 // outer pass from S6 and the counter only, so while the counter is unchanged the
                 // three FP passes of one row read the same sixteen entries.
-                c.V0 = e.ReadU32(c.V0 + 56);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 56, c.V0);
+                uint address = c.V0 + 56;
+                c.V0 = e.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                 c.V1 = e.ReadU32(c.T2 - 26092);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.T2 - 26092, c.V1);
                 uint am;

@@ -63,8 +63,9 @@ namespace Recompiled {
                 if (Pgxp.CpuTracking) PgxpCpu.Move(23, 0, c.S7);
                 c.T2 = unchecked(2148663296);
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(10, c.T2);
-                c.V0 = e.ReadU32(c.V0 + unchecked((uint)unchecked((short)56)));
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + unchecked((uint)unchecked((short)56)), c.V0);
+                uint address = c.V0 + unchecked((uint)unchecked((short)56));
+                c.V0 = e.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                 c.V1 = e.ReadU32(c.T2 + unchecked((uint)unchecked((short)-26092)));
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.T2 + unchecked((uint)unchecked((short)-26092)), c.V1);
                 // S3 = word at T2-26092 + 4*entry + 2. It points at the halfword at offset 2 of

@@ -33,8 +33,9 @@ namespace Recompiled
             if (Pgxp.CpuTracking) PgxpCpu.Move(23, 0, c.S7);
             c.T2 = 0x80120000u;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(10, c.T2);
-            c.V0 = mem.ReadU32(c.V0+0x38);
-            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0+0x38, c.V0);
+            var address = c.V0+0x38;
+            c.V0 = mem.ReadU32(address);
+            if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
             // 0x80120000 - 0x65EC addresses 0x80119A14.
             c.V1 = mem.ReadU32(c.T2-0x65EC);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.T2-0x65EC, c.V1);

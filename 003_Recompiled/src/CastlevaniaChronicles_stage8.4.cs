@@ -141,8 +141,9 @@ public static partial class CastlevaniaChronicles_stage8
                         c.V0 = __lhs + __rhs;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 17, 2, c.V0, __lhs, __rhs); }
                     }
-                    c.V0 = mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                    uint __address1 = c.V0;
+                    c.V0 = mem.ReadU16(__address1);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, __address1, c.V0); }
                     {
                         uint __lhs = c.A0, __rhs = c.S4;
                         c.A0 = __lhs + __rhs;
@@ -192,8 +193,9 @@ public static partial class CastlevaniaChronicles_stage8
                         c.V0 = __lhs + __rhs;
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 17, 2, c.V0, __lhs, __rhs); }
                     }
-                    c.V0 = mem.ReadU16(c.V0);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                    uint __address2 = c.V0;
+                    c.V0 = mem.ReadU16(__address2);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, __address2, c.V0); }
                     {
                         uint __lhs = c.A0, __rhs = c.S4;
                         c.A0 = __lhs + __rhs;
@@ -221,8 +223,9 @@ public static partial class CastlevaniaChronicles_stage8
                     c.V0 = __lhs + __rhs;
                     if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 17, 2, c.V0, __lhs, __rhs); }
                 }
-                c.V0 = mem.ReadU16(c.V0);
-                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, c.V0, c.V0); }
+                uint __address3 = c.V0;
+                c.V0 = mem.ReadU16(__address3);
+                if (Pgxp.CpuTracking) { PgxpCpu.Lh(2, __address3, c.V0); }
                 mem.WriteU16((uint)(c.A0 + 0x2), (ushort)(c.V0));
                 if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, (uint)(c.A0 + 0x2), c.V0); }
                 {
@@ -651,8 +654,9 @@ public static partial class CastlevaniaChronicles_stage8
                         if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 2, 20, c.V1, __lhs, __rhs); }
                     }
                     // Puts back the colour from the S4 table at the same index.
-                    c.V1 = mem.ReadU16(c.V1);
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); }
+                    uint __address4 = c.V1;
+                    c.V1 = mem.ReadU16(__address4);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, __address4, c.V1); }
                     {
                         uint __lhs = c.V0, __rhs = c.T2;
                         c.V0 = __lhs + __rhs;
@@ -690,8 +694,9 @@ public static partial class CastlevaniaChronicles_stage8
                             c.V1 = __lhs + __rhs;
                             if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 2, 20, c.V1, __lhs, __rhs); }
                         }
-                        c.V1 = mem.ReadU16((uint)(c.V1 + 0x400));
-                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, (uint)(c.V1 + 0x400), c.V1); }
+                        uint __address5 = (uint)(c.V1 + 0x400);
+                        c.V1 = mem.ReadU16(__address5);
+                        if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, __address5, c.V1); }
                         {
                             uint __lhs = c.V0, __rhs = c.T2;
                             c.V0 = __lhs + __rhs;

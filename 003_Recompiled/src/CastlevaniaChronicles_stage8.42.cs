@@ -120,8 +120,9 @@ namespace Recompiled
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(8, c.SP + 72, c.T0);
                 // A1 becomes the pointer word at this fixed address. S0 starts at that pointer +
                 // row * 64 + 2, which is 16 entries of 4 bytes per row.
-                c.A1 = psm.ReadU32(c.A1 - 26084);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1 - 26084, c.A1);
+                uint _address = c.A1 - 26084;
+                c.A1 = psm.ReadU32(_address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(5, _address, c.A1);
                 { uint _pre = c.V1; c.V1 = c.V1 + c.T0; if (Pgxp.CpuTracking) PgxpCpu.Add(3, 3, 8, c.V1, _pre, c.T0); }
                 { uint _pre = c.V1; c.V1 = c.V1 & 127; if (Pgxp.CpuTracking) PgxpCpu.Andi(3, 3, 127, c.V1, _pre); }
                 c.A0 = c.V1 + 384;

@@ -135,8 +135,9 @@ namespace Recompiled
                 c.T0 = ps.ReadU32(c.SP + 0x48);
                 if (Pgxp.CpuTracking) PgxpCpu.Lw(8, c.SP+0x48, c.T0);
                 // $a1 = lw[$a1 - 0x65e4]
-                c.A1 = ps.ReadU32(c.A1 - 0x65E4);
-                if (Pgxp.CpuTracking) PgxpCpu.Lw(5, c.A1-0x65E4, c.A1);
+                uint address = c.A1 - 0x65E4;
+                c.A1 = ps.ReadU32(address);
+                if (Pgxp.CpuTracking) PgxpCpu.Lw(5, address, c.A1);
                 // $v1 = $v1 + $t0
                 {
                     uint x = c.V1;

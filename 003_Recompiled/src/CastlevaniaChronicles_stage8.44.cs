@@ -21,8 +21,9 @@ namespace Recompiled {
             if(Pgxp.CpuTracking) { PgxpCpu.Lw(8, c.SP + 72, c.T0); }
             // A1 holds only the upper half here; the negative offset is applied at the read, so
             // the uint subtraction lands below that base.
-            c.A1 = mem.ReadU32(c.A1 - 26084);
-            if(Pgxp.CpuTracking) { PgxpCpu.Lw(5, c.A1 - 26084, c.A1); }
+            uint __address = c.A1 - 26084;
+            c.A1 = mem.ReadU32(__address);
+            if(Pgxp.CpuTracking) { PgxpCpu.Lw(5, __address, c.A1); }
             uint __t0 = c.V1;
             uint __t1 = c.T0;
             c.V1 = __t0 + __t1;

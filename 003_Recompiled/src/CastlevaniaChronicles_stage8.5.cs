@@ -184,9 +184,10 @@ public static partial class CastlevaniaChronicles_stage8 {
 				if (CpuTracking) {
 					PgxpCpu.Add(3, 2, 20, c.V1, tmp_1397, tmp_1398);
 				}
-				c.V1 = mem.ReadU16((uint)(c.V1));
+				uint address1 = (uint)(c.V1);
+				c.V1 = mem.ReadU16(address1);
 				if (CpuTracking) {
-					PgxpCpu.Lh(3, (uint)(c.V1), c.V1);
+					PgxpCpu.Lh(3, address1, c.V1);
 				}
 				uint tmp_1403 = c.V0;
 				uint tmp_1404 = c.T2;
@@ -236,9 +237,10 @@ public static partial class CastlevaniaChronicles_stage8 {
 					if (CpuTracking) {
 						PgxpCpu.Add(3, 2, 20, c.V1, tmp_1443, tmp_1444);
 					}
-					c.V1 = mem.ReadU16((uint)(c.V1 + 1024));
+					uint address2 = (uint)(c.V1 + 1024);
+					c.V1 = mem.ReadU16(address2);
 					if (CpuTracking) {
-						PgxpCpu.Lh(3, (uint)(c.V1 + 1024), c.V1);
+						PgxpCpu.Lh(3, address2, c.V1);
 					}
 					uint tmp_1449 = c.V0;
 					uint tmp_1450 = c.T2;

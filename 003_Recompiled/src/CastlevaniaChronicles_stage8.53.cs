@@ -79,8 +79,9 @@ public static partial class CastlevaniaChronicles_stage8
         if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
         // A non-zero halfword here selects the fixed colour set 151, 103, 64. Zero selects values
         // driven by the timer.
-        c.V0 = e.ReadU16(c.V0 - 27876u);
-        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 27876u, c.V0);
+        uint address = c.V0 - 27876u;
+        c.V0 = e.ReadU16(address);
+        if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0);
         if (c.V0 == 0u)
         {
             spNoFlag = c.SP;

@@ -258,10 +258,11 @@ public static partial class CastlevaniaChronicles_stage8
                 }
                 else
                 {
-                    c.V0 = e.ReadU16(c.V0 - 27876u);
+                    uint address1 = c.V0 - 27876u;
+                    c.V0 = e.ReadU16(address1);
                     if (CpuTracking)
                     {
-                        Lh(2, c.V0 - 27876u, c.V0);
+                        Lh(2, address1, c.V0);
                     }
                     // Movement runs only while the global halfword is 0.
                     if (c.V0 == 0)
@@ -582,10 +583,11 @@ public static partial class CastlevaniaChronicles_stage8
                                     {
                                         Addi(3, 2, unchecked((short)(-22520)), c.V1, tableAddr);
                                     }
-                                    c.V0 = e.ReadU32(c.V0 - 22520u);
+                                    uint address2 = c.V0 - 22520u;
+                                    c.V0 = e.ReadU32(address2);
                                     if (CpuTracking)
                                     {
-                                        Lw(2, c.V0 - 22520u, c.V0);
+                                        Lw(2, address2, c.V0);
                                     }
                                     c.A3 = e.ReadU32(c.V1 + 4u);
                                     if (CpuTracking)

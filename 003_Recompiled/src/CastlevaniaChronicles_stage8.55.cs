@@ -129,8 +129,9 @@ public static partial class CastlevaniaChronicles_stage8 {
         if (Pgxp.CpuTracking) { PgxpCpu.Lw(4, c.A1 + 88u, c.A0); }
         c.S0 = e.ReadU8(c.A1 + 8u);
         if (Pgxp.CpuTracking) { PgxpCpu.Invalidate(16); }
-        c.A1 = e.ReadU32(c.A1 + 92u);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, c.A1 + 92u, c.A1); }
+        uint address = c.A1 + 92u;
+        c.A1 = e.ReadU32(address);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(5, address, c.A1); }
         {
             uint val = c.S0;
             // The low four bits of the byte at A1+8 select the starting entry k (0..15) in both

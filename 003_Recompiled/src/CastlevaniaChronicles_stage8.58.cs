@@ -226,10 +226,11 @@ namespace Recompiled
                             PgxpCpu.Add(2, 2, 19, ctx.V0, temp_a1, temp_s3);
                         }
 
-                        ctx.V0 = ram.ReadU32(ctx.V0);
+                        var address1 = ctx.V0;
+                        ctx.V0 = ram.ReadU32(address1);
                         if (Pgxp.CpuTracking)
                         {
-                            PgxpCpu.Lw(2, ctx.V0, ctx.V0);
+                            PgxpCpu.Lw(2, address1, ctx.V0);
                         }
 
                         var jumptbl_func_80104D18_2_outer_switch = ctx.V0;
@@ -726,10 +727,11 @@ namespace Recompiled
                                 PgxpCpu.Add(2, 2, 20, ctx.V0, temp_v0_8, temp_s4);
                             }
 
-                            ctx.V0 = ram.ReadU32(ctx.V0);
+                            var address2 = ctx.V0;
+                            ctx.V0 = ram.ReadU32(address2);
                             if (Pgxp.CpuTracking)
                             {
-                                PgxpCpu.Lw(2, ctx.V0, ctx.V0);
+                                PgxpCpu.Lw(2, address2, ctx.V0);
                             }
 
                             // Every in-range entry here goes through jumpTarget and is handled in

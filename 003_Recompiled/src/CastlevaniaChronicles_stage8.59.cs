@@ -82,8 +82,9 @@ public static partial class CastlevaniaChronicles_stage8 {
             if (Pgxp.CpuTracking) { PgxpCpu.Add(2, 2, 19, c.V0, __tmp, c.S3); }
         }
         // 80104D7C:	lw	$v0, ($v0)
-        c.V0 = ps.ReadU32(c.V0);
-        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.V0, c.V0); }
+        uint __address = c.V0;
+        c.V0 = ps.ReadU32(__address);
+        if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, __address, c.V0); }
         // 80104D80:	nop
         // 80104D84:	jr	$v0
         // 80104D88:	nop

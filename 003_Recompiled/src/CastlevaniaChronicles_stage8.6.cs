@@ -62,8 +62,9 @@ uint offset2 = c.V0;
 uint srcBase = c.S4;
 c.V1 = offset2 + srcBase;
 if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 2, 20, c.V1, offset2, srcBase); }
-c.V1 = e.ReadU16(c.V1);
-if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1, c.V1); }
+uint address1 = c.V1;
+c.V1 = e.ReadU16(address1);
+if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address1, c.V1); }
 uint dstOffset = c.V0;
 uint dstBase = c.T2;
 c.V0 = dstOffset + dstBase;
@@ -101,8 +102,9 @@ c.V1 = offset + srcBase;
 if (Pgxp.CpuTracking) { PgxpCpu.Add(3, 2, 20, c.V1, offset, srcBase); }
 // Copies the S4 halfword 1024 bytes on, at the same index, into the matching slot 1024 bytes into
 // the T2 table.
-c.V1 = e.ReadU16(c.V1+1024);
-if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, c.V1+1024, c.V1); }
+uint address2 = c.V1+1024;
+c.V1 = e.ReadU16(address2);
+if (Pgxp.CpuTracking) { PgxpCpu.Lh(3, address2, c.V1); }
 uint dstOffset = c.V0;
 uint dstBase = c.T2;
 c.V0 = dstOffset + dstBase;

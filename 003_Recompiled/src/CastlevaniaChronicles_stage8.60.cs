@@ -96,8 +96,9 @@ namespace Recompiled
                         if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 20, c.V0, _in_v0_3, _in_s4);
                         // The table holds guest code addresses, and the switch maps each known
                         // address to its handler.
-                        c.V0 = mem.ReadU32(c.V0);
-                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0, c.V0);
+                        uint _address = c.V0;
+                        c.V0 = mem.ReadU32(_address);
+                        if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);
 
                         // Jump table on the object's type
                         switch (c.V0)

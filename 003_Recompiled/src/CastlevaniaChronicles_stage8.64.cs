@@ -258,8 +258,9 @@ public static partial class CastlevaniaChronicles_stage8 {
                     if (Pgxp.CpuTracking) { PgxpCpu.Sw(2, c.S2 + 92, c.V0); }
                     c.V0 = psMemory.ReadU32((c.S2 + 88));
                     if (Pgxp.CpuTracking) { PgxpCpu.Lw(2, c.S2 + 88, c.V0); }
-                    c.V1 = psMemory.ReadU32((c.V1 - 22520));
-                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, c.V1 - 22520, c.V1); }
+                    uint _address = c.V1 - 22520;
+                    c.V1 = psMemory.ReadU32(_address);
+                    if (Pgxp.CpuTracking) { PgxpCpu.Lw(3, _address, c.V1); }
                     uint _v377 = c.V0;
                     uint _v378 = c.V1;
                     // The comparison is signed. +6 becomes 0 when the new X is at or past that

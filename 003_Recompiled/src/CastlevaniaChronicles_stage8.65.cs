@@ -251,10 +251,11 @@ namespace Recompiled
                     }
                     // Reads a global word at a fixed address built from the upper half in V1 and
                     // the offset -22520.
-                    c.V1 = e.ReadU32(c.V1 - 22520);
+                    uint address1 = c.V1 - 22520;
+                    c.V1 = e.ReadU32(address1);
                     if (Pgxp.CpuTracking)
                     {
-                        PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                        PgxpCpu.Lw(3, address1, c.V1);
                     }
                     // int comparison
                     uint left = c.V0;
@@ -461,10 +462,11 @@ namespace Recompiled
             {
                 PgxpCpu.Lw(2, c.S2 + 88, c.V0);
             }
-            c.V1 = e.ReadU32(c.V1 - 22520);
+            uint address2 = c.V1 - 22520;
+            c.V1 = e.ReadU32(address2);
             if (Pgxp.CpuTracking)
             {
-                PgxpCpu.Lw(3, c.V1 - 22520, c.V1);
+                PgxpCpu.Lw(3, address2, c.V1);
             }
             // int comparison
             uint left = c.V0;

@@ -93,8 +93,9 @@ namespace Recompiled {
             if (CpuTracking) Sw(2, c.SP + 16u, c.V0);
             // From here A0 holds the value read from +92, not the object, and nothing on this path
             // reads the object again.
-            c.A0 = mem.ReadU32(c.A0 + 92u);
-            if (CpuTracking) Lw(4, c.A0 + 92u, c.A0);
+            uint _address = c.A0 + 92u;
+            c.A0 = mem.ReadU32(_address);
+            if (CpuTracking) Lw(4, _address, c.A0);
             uint _src11 = c.A0;
             c.V0 = unchecked(_src11 + 0xFFFFD800u);
             if (CpuTracking) Addi(2, 4, unchecked((short)(0xD800)), c.V0, _src11);

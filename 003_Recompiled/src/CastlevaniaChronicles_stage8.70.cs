@@ -276,8 +276,9 @@ namespace Recompiled {
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lui(3, c.V1);
                 e.WriteU32(c.S3 + 88u, c.V0);
                 if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Sw(2, c.S3 + 88u, c.V0);
-                c.V1 = e.ReadU32(c.V1 - 22520u);
-                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, c.V1 - 22520u, c.V1);
+                uint address = c.V1 - 22520u;
+                c.V1 = e.ReadU32(address);
+                if (RecompOne.Runtime.Pgxp.Pgxp.CpuTracking) RecompOne.Runtime.Pgxp.PgxpCpu.Lw(3, address, c.V1);
                 uint temp3_value2 = c.V0;
                 uint oldV1_90 = c.V1;
                 // This is a signed compare of the new value against the word at 0x80060000 - 22520

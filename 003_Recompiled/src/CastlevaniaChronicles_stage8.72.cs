@@ -25,8 +25,9 @@ public static partial class CastlevaniaChronicles_stage8 {
 		// Each Pgxp call repeats the operation above it, using MIPS register numbers (2 = V0, 3 =
 		// V1, 4 = A0, 16-20 = S0-S4, 29 = SP, 31 = RA). Change the two together.
 		if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-		c.V0 = e.ReadU32(c.V0 - 22520u);
-		if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 22520u, c.V0);
+		uint address1 = c.V0 - 22520u;
+		c.V0 = e.ReadU32(address1);
+		if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address1, c.V0);
 		// src keeps the old SP for the Pgxp record of the frame adjust.
 		src = c.SP;
 		c.SP = c.SP - 56u;
@@ -1639,8 +1640,9 @@ public static partial class CastlevaniaChronicles_stage8 {
 			// When count/8 is below 4, only the slot's byte +3 is cleared.
 			c.V0 = 2148663296u;
 			if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-			c.V0 = e.ReadU32(c.V0 + 6840u);
-			if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 6840u, c.V0);
+			uint address2 = c.V0 + 6840u;
+			c.V0 = e.ReadU32(address2);
+			if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address2, c.V0);
 			src = c.A0;
 			c.A0 = c.A0 - 22456u;
 			if(Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, -22456, c.A0, src);
@@ -1673,8 +1675,9 @@ public static partial class CastlevaniaChronicles_stage8 {
 		// new counter is (func_80014754 result & 31), and +136 is cleared.
 		c.V0 = 2148663296u;
 		if(Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
-		c.V0 = e.ReadU32(c.V0 + 6840u);
-		if(Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 + 6840u, c.V0);
+		uint address3 = c.V0 + 6840u;
+		c.V0 = e.ReadU32(address3);
+		if(Pgxp.CpuTracking) PgxpCpu.Lw(2, address3, c.V0);
 		src = c.A0;
 		c.A0 = c.A0 - 22456u;
 		if(Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, -22456, c.A0, src);

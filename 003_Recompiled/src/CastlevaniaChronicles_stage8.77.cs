@@ -171,9 +171,10 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) {
                 PgxpCpu.Lw(4, c.A1 + 88u, c.A0);
             }
-            c.A1 = mem.ReadU32(c.A1 + 92u);
+            uint address = c.A1 + 92u;
+            c.A1 = mem.ReadU32(address);
             if (Pgxp.CpuTracking) {
-                PgxpCpu.Lw(5, c.A1 + 92u, c.A1);
+                PgxpCpu.Lw(5, address, c.A1);
             }
             uint loc_80107040 = c.SP;
             c.A3 = c.SP + 84u;

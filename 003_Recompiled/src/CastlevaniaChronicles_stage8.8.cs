@@ -47,7 +47,7 @@ namespace Recompiled
             // The word at A1-30788 is incremented once per call and not read again in this method.
             c.V1 = e.ReadU32(__pc); if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.A1 - 30788, c.V1);
             __pc = c.V0 - 28088;
-            c.V0 = (uint)(short)e.ReadU16(__pc); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 28088, c.V0);
+            c.V0 = (uint)(short)e.ReadU16(__pc); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, __pc, c.V0);
             __pc = c.S4;
             c.S4 = __pc | 18725; if (Pgxp.CpuTracking) PgxpCpu.Ori(20, 20, (ushort)18725, c.S4, __pc);
             e.WriteU32(c.SP + 100, (uint)(c.RA)); if (Pgxp.CpuTracking) PgxpCpu.Sw(31, c.SP + 100, c.RA);

@@ -489,7 +489,7 @@ public static partial class CastlevaniaChronicles_stage8 {
         e.WriteU32(c.S0 + 92u, c.V0);
         if(Pgxp.CpuTracking){PgxpCpu.Sw(2,c.S0+92,c.V0);}
         c.V0 = e.ReadU32(c.S0 + 88u);if(Pgxp.CpuTracking){PgxpCpu.Lw(2,c.S0+88,c.V0);}
-        c.V1 = e.ReadU32(c.V1 - 22520u);if(Pgxp.CpuTracking){PgxpCpu.Lw(3,c.V1-22520,c.V1);}
+        {uint _address=c.V1 - 22520u;c.V1 = e.ReadU32(_address);if(Pgxp.CpuTracking){PgxpCpu.Lw(3,_address,c.V1);}}
         // Signed compare of S0+88 against the word at 2147876864 - 22520. The byte at S0+6 becomes
         // 1 when S0+88 is smaller and 0 otherwise.
         _eas = c.V0;_eat = c.V1;c.V0 = (uint)(((int)(_eas) < (int)(_eat)) ? 1 : 0);if(Pgxp.CpuTracking){PgxpCpu.Slt(2,2,3,c.V0,_eas,_eat);}
@@ -618,7 +618,7 @@ public static partial class CastlevaniaChronicles_stage8 {
         e.WriteU32(c.V1 + 0u, c.T0);
         if(Pgxp.CpuTracking){PgxpCpu.Sw(8,c.V1+0,c.T0);}
         c.A0 = e.ReadU32(c.A1 + 88u);if(Pgxp.CpuTracking){PgxpCpu.Lw(4,c.A1+88,c.A0);}
-        c.A1 = e.ReadU32(c.A1 + 92u);if(Pgxp.CpuTracking){PgxpCpu.Lw(5,c.A1+92,c.A1);}
+        {uint _address=c.A1 + 92u;c.A1 = e.ReadU32(_address);if(Pgxp.CpuTracking){PgxpCpu.Lw(5,_address,c.A1);}}
         uint _ebg=c.SP;c.A3 = (uint)(_ebg) + (uint)(148u);if(Pgxp.CpuTracking){PgxpCpu.Addi(7,29,unchecked((short)(148)),c.A3,_ebg);}
         c.RA = 2148569188u;if(Pgxp.CpuTracking){PgxpCpu.Const(31,c.RA);}
         // This call receives pointers to the words at SP+144 and SP+148. They are read below as

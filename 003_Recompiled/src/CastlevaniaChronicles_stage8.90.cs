@@ -255,9 +255,10 @@ namespace Recompiled {
                             if (Pgxp.CpuTracking) {
                                 PgxpCpu.Lw(4, c.A1 + 88U, c.A0);
                             }
-                            c.A1 = e.ReadU32(c.A1 + 92U);
+                            uint address = c.A1 + 92U;
+                            c.A1 = e.ReadU32(address);
                             if (Pgxp.CpuTracking) {
-                                PgxpCpu.Lw(5, c.A1 + 92U, c.A1);
+                                PgxpCpu.Lw(5, address, c.A1);
                             }
                             temp_v0_11 = c.SP;
                             c.A3 = c.SP + 148;

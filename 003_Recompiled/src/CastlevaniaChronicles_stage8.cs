@@ -19,7 +19,7 @@ namespace Recompiled
         {
             var e = (PSMemory)m;
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, 2148663296u);
-            c.V0 = e.ReadU32(c.V0 - 26012u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 26012u, c.V0);
+            {var _address=c.V0 - 26012u;c.V0 = e.ReadU32(_address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);}
             // Frame layout: SP+16 holds the rect, SP+24..535 the tile pixels, SP+536..567 the 16
             // colors, SP+568 the sprite, SP+608 the slice end, and SP+616..652 the saved
             // registers.
@@ -40,7 +40,7 @@ namespace Recompiled
             // S3 becomes the tile-record table, read through the word at 0x80120000 - 26012.
             c.S3 = e.ReadU32(c.V0 + 8u); if (Pgxp.CpuTracking) PgxpCpu.Lw(19, c.V0 + 8u, c.S3);
             c.V0 = 2148663296u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, 2148663296u);
-            c.V0 = e.ReadU32(c.V0 - 30792u); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 30792u, c.V0);
+            {var _address=c.V0 - 30792u;c.V0 = e.ReadU32(_address); if (Pgxp.CpuTracking) PgxpCpu.Lw(2, _address, c.V0);}
             // A nonzero flag means the build has already run, so only the slice step and the
             // sprite follow.
             if (c.V0 != 0)
@@ -135,7 +135,7 @@ namespace Recompiled
                                 {
                                     {var _a=c.S6;var _b=c.V1;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,22,3,c.V1,_a,_b);}}c.V0 = e.ReadU8(c.V1); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                                     {var _d=c.A1;c.A0 = c.A1 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(4,5,1,c.A0,_d);}}{var _d=c.V0;c.V0 = c.V0 >> 4; if(Pgxp.CpuTracking){PgxpCpu.Srl(2,2,4,c.V0,_d);}}{var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}
-                                    {var _a=c.S1;var _b=c.V0;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,17,2,c.V0,_a,_b);}}c.V0 = e.ReadU16(c.V0); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                                    {var _a=c.S1;var _b=c.V0;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,17,2,c.V0,_a,_b);}}{var _address=c.V0;c.V0 = e.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address, c.V0);}
                                     {var _a=c.A0;var _b=c.S4;c.A0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(4,4,20,c.A0,_a,_b);}}
                                     e.WriteU16(c.A0, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.A0, c.V0);
                                     c.V0 = e.ReadU8(c.V1); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
@@ -146,13 +146,13 @@ namespace Recompiled
                                     {var _a=c.S2;var _b=c.T1;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,18,9,c.V1,_a,_b);}}
                                     {var _a=c.S6;var _b=c.V1;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,22,3,c.V1,_a,_b);}}c.V0 = e.ReadU8(c.V1); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                                     {var _d=c.A1;c.A0 = c.A1 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(4,5,1,c.A0,_d);}}{var _d=c.V0;c.V0 = (uint)((int)c.V0 & 15u); if(Pgxp.CpuTracking){PgxpCpu.Andi(2,2,15,c.V0,_d);}}{var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}
-                                    {var _a=c.S1;var _b=c.V0;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,17,2,c.V0,_a,_b);}}c.V0 = e.ReadU16(c.V0); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                                    {var _a=c.S1;var _b=c.V0;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,17,2,c.V0,_a,_b);}}{var _address=c.V0;c.V0 = e.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address, c.V0);}
                                     {var _a=c.A0;var _b=c.S4;c.A0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(4,4,20,c.A0,_a,_b);}}
                                     e.WriteU16(c.A0, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.A0, c.V0);
                                     c.V0 = e.ReadU8(c.V1); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                                     {var _d=c.V0;c.V0 = c.V0 >> 4; if(Pgxp.CpuTracking){PgxpCpu.Srl(2,2,4,c.V0,_d);}}
                                 }
-                                {var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}{var _a=c.S1;var _b=c.V0;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,17,2,c.V0,_a,_b);}}c.V0 = e.ReadU16(c.V0); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0, c.V0);
+                                {var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}{var _a=c.S1;var _b=c.V0;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,17,2,c.V0,_a,_b);}}{var _address=c.V0;c.V0 = e.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, _address, c.V0);}
                                 e.WriteU16(c.A0 + 2u, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.A0 + 2u, c.V0);
                                 {var _d=c.S2;c.S2 = c.S2+ 1u; if(Pgxp.CpuTracking){PgxpCpu.Addi(18,18,unchecked((short)1),c.S2,_d);}}c.V0 = (uint)((int)c.S2 < 16 ? 1 : 0); if(Pgxp.CpuTracking){PgxpCpu.Slti(2,18,unchecked((short)16),c.V0,c.S2);}
                                 {var _d=c.A1;c.A1 = c.A1+ 2u; if(Pgxp.CpuTracking){PgxpCpu.Addi(5,5,unchecked((short)2),c.A1,_d);}}
@@ -351,7 +351,7 @@ namespace Recompiled
                         e.WriteU16(c.V0 + 1024u, (ushort)c.V1); if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.V0 + 1024u, c.V1);
                         c.V0 = e.ReadU8(c.S1); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                         c.V1 = e.ReadU8(c.S1 - 1u); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(3);
-                        {var _d=c.V0;c.V0 = c.V0 << 8; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,8,c.V0,_d);}}{var _a=c.V0;var _b=c.V1;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,2,3,c.V0,_a,_b);}}{var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}{var _a=c.V0;var _b=c.S4;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,2,20,c.V1,_a,_b);}}c.V1 = e.ReadU16(c.V1); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1, c.V1);
+                        {var _d=c.V0;c.V0 = c.V0 << 8; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,8,c.V0,_d);}}{var _a=c.V0;var _b=c.V1;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,2,3,c.V0,_a,_b);}}{var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}{var _a=c.V0;var _b=c.S4;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,2,20,c.V1,_a,_b);}}{var _address=c.V1;c.V1 = e.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, _address, c.V1);}
                         {var _a=c.V0;var _b=c.T2;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,2,10,c.V0,_a,_b);}}
                         e.WriteU16(c.V0, (ushort)c.V1); if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.V0, c.V1);
                         c.V0 = e.ReadU8(c.S3); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
@@ -359,7 +359,7 @@ namespace Recompiled
                         {
                             c.V0 = e.ReadU8(c.S1); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                             c.V1 = e.ReadU8(c.S1 - 1u); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(3);
-                            {var _d=c.V0;c.V0 = c.V0 << 8; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,8,c.V0,_d);}}{var _a=c.V0;var _b=c.V1;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,2,3,c.V0,_a,_b);}}{var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}{var _a=c.V0;var _b=c.S4;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,2,20,c.V1,_a,_b);}}c.V1 = e.ReadU16(c.V1 + 1024u); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 + 1024u, c.V1);
+                            {var _d=c.V0;c.V0 = c.V0 << 8; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,8,c.V0,_d);}}{var _a=c.V0;var _b=c.V1;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,2,3,c.V0,_a,_b);}}{var _d=c.V0;c.V0 = c.V0 << 1; if(Pgxp.CpuTracking){PgxpCpu.Sll(2,2,1,c.V0,_d);}}{var _a=c.V0;var _b=c.S4;c.V1 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(3,2,20,c.V1,_a,_b);}}{var _address=c.V1 + 1024u;c.V1 = e.ReadU16(_address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, _address, c.V1);}
                             {var _a=c.V0;var _b=c.T2;c.V0 = _a + _b; if(Pgxp.CpuTracking){PgxpCpu.Add(2,2,10,c.V0,_a,_b);}}
                             // When the countdown reaches zero, the pixel just written below is
                             // also restored from the S4 copy, so the entry leaves no trail before

@@ -40,8 +40,8 @@ namespace Recompiled
             c.A2 = 16u; if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
             c.V0 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V0 = ps.ReadU16(c.V0 - 0x6DB8u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB8u, c.V0);
-            c.V1 = ps.ReadU16(c.V1 - 0x6DB6u); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x6DB6u, c.V1);
+            { uint address = c.V0 - 0x6DB8u; c.V0 = ps.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); }
+            { uint address = c.V1 - 0x6DB6u; c.V1 = ps.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1); }
             c.A3 = 4u; if (Pgxp.CpuTracking) PgxpCpu.Const(7, c.A3);
             ps.WriteU16(c.A0 + 12u, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.A0 + 12u, c.V0);
             ps.WriteU16(c.A0 + 14u, (ushort)c.V1); if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.A0 + 14u, c.V1);
@@ -59,8 +59,8 @@ namespace Recompiled
             c.A2 = 16u; if (Pgxp.CpuTracking) PgxpCpu.Const(6, c.A2);
             c.V0 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(3, c.V1);
-            c.V0 = ps.ReadU16(c.V0 - 0x6DB8u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB8u, c.V0);
-            c.V1 = ps.ReadU16(c.V1 - 0x6DB6u); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x6DB6u, c.V1);
+            { uint address = c.V0 - 0x6DB8u; c.V0 = ps.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); }
+            { uint address = c.V1 - 0x6DB6u; c.V1 = ps.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1); }
             c.A3 = 4u; if (Pgxp.CpuTracking) PgxpCpu.Const(7, c.A3);
             ps.WriteU16(c.A0 + 12u, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.A0 + 12u, c.V0);
             ps.WriteU16(c.A0 + 14u, (ushort)c.V1); if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.A0 + 14u, c.V1);
@@ -80,7 +80,7 @@ namespace Recompiled
             c.S1 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(17, c.S1);
             c.V0 = 0x80060000u; if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
             c.V1 = ps.ReadU16(c.S1 - 0x6DB8u); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S1 - 0x6DB8u, c.V1);
-            c.V0 = ps.ReadU16(c.V0 - 0x6DB6u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.V0 - 0x6DB6u, c.V0);
+            { uint address = c.V0 - 0x6DB6u; c.V0 = ps.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, address, c.V0); }
             c.A3 = 4u; if (Pgxp.CpuTracking) PgxpCpu.Const(7, c.A3);
             ps.WriteU16(c.S0 + 12u, (ushort)c.V1); if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.S0 + 12u, c.V1);
             ps.WriteU16(c.S0 + 14u, (ushort)c.V0); if (Pgxp.CpuTracking) PgxpCpu.Sh(2, c.S0 + 14u, c.V0);
@@ -136,7 +136,7 @@ namespace Recompiled
             c.T0 = ps.ReadU8(c.V0 - 0x6DAEu); if (Pgxp.CpuTracking) PgxpCpu.Invalidate(8);
             c.V0 = ps.ReadU16(c.A3 - 0x6DB6u); if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.A3 - 0x6DB6u, c.V0);
             c.A3 = 4u; if (Pgxp.CpuTracking) PgxpCpu.Const(7, c.A3);
-            c.V1 = ps.ReadU16(c.V1 - 0x6DB8u); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.V1 - 0x6DB8u, c.V1);
+            { uint address = c.V1 - 0x6DB8u; c.V1 = ps.ReadU16(address); if (Pgxp.CpuTracking) PgxpCpu.Lh(3, address, c.V1); }
             // On this path the byte at 0x80060000 - 0x6DAE is added to the second halfword before
             // it is stored.
             t = c.V0; c.V0 = c.V0 + c.T0; if (Pgxp.CpuTracking) PgxpCpu.Add(2, 2, 8, c.V0, t, c.T0);

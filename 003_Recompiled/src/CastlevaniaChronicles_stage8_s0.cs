@@ -298,8 +298,9 @@ namespace Recompiled
                     // The signed word at 0x8005A808 is compared with the word at S0+88. The
                     // sequence starts only once the global is below it. After func_80104518, S0+88
                     // is 0, so the global must go negative.
-                    c.V0 = p.ReadU32(c.V0 - 0x57F8);
-                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.V0 - 0x57F8, c.V0);
+                    uint address = c.V0 - 0x57F8;
+                    c.V0 = p.ReadU32(address);
+                    if (Pgxp.CpuTracking) PgxpCpu.Lw(2, address, c.V0);
                     c.V1 = p.ReadU32(c.S0 + 88);
                     if (Pgxp.CpuTracking) PgxpCpu.Lw(3, c.S0 + 88, c.V1);
                     uint left = c.V0;

@@ -327,9 +327,10 @@ func_801177A4_Main(c, (PSMemory)m);
         }
 
         // 0x80060000 - 27876 = 0x8005931C. Only zero versus nonzero is tested.
-        c.V0 = m.ReadU16((c.V0 - 27876U));
+        uint address = c.V0 - 27876U;
+        c.V0 = m.ReadU16(address);
         if(Pgxp.Pgxp.CpuTracking) {
-            PgxpCpu.Lh(2, (c.V0 - 27876U), (c.V0));
+            PgxpCpu.Lh(2, address, (c.V0));
         }
 
         uint 
