@@ -12,7 +12,7 @@ public sealed class WindowTests
     {
         // Play as built beside the tests, from its own output folder, with a fresh data folder and
         // the update check pointed at a closed loopback port.
-        var folder = AppContext.BaseDirectory.Replace(Path.Combine("tests", "Chronicles.Tests"), "001_part");
+        var folder = AppContext.BaseDirectory.Replace(Path.Combine("tests", "Chronicles.Tests"), "ChroniclesLauncher");
         var data = Directory.CreateTempSubdirectory("window-tests-").FullName;
         var start = new ProcessStartInfo(Path.Combine(folder, "Play")) { WorkingDirectory = folder };
         start.Environment["CHRONICLES_DATA_DIR"] = data;
