@@ -19,7 +19,7 @@ rid=linux-x64
 # Play is one file (its native libraries included), so the update helper's copy of it is complete.
 dotnet publish "$here/ChroniclesLauncher/Play.csproj" -c Release -r $rid --self-contained \
     -p:PublishSingleFile=true -p:IncludeNativeLibrariesForSelfExtract=true -p:DebugType=none -p:Version="$version" -o "$out"
-dotnet publish "$here/003_Recompiled/CastlevaniaChronicles.csproj" -c Release -r $rid --self-contained \
+dotnet publish "$here/Recompiled/CastlevaniaChronicles.csproj" -c Release -r $rid --self-contained \
     -p:DebugType=none -p:Version="$version" -o "$out/runtime"
 
 # The manifest lists every file but itself: {"Version":..,"Rid":..,"Files":[{"Path":..,"Size":..}]}.
