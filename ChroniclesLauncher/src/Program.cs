@@ -296,10 +296,10 @@ static int Run(string[] args)
         ImGui.TextColored(accent, "PLAYSTATION RECOMPILATION");
         var logoWidth = 300f;
         // The logo is scaled to 300 wide, keeping its aspect ratio.
-        var logoSize2 = new Vector2(logoWidth, logoWidth * logoSize.Y / logoSize.X);
+        var logoDrawSize = new Vector2(logoWidth, logoWidth * logoSize.Y / logoSize.X);
         // This centres the logo in the 480 px column starting at x 36: 36 + (480 - 300) / 2 = 126.
-        var logoPosition = new Vector2(36 + (480 - logoSize2.X) / 2f, 52);
-        drawList.AddImage((nint)logoTexture, logoPosition, logoPosition + logoSize2);
+        var logoPosition = new Vector2(36 + (480 - logoDrawSize.X) / 2f, 52);
+        drawList.AddImage((nint)logoTexture, logoPosition, logoPosition + logoDrawSize);
         ImGui.SetCursorPosY(268);
         ImGui.TextColored(muted, "Your disc. The classic, on your desktop.");
         ImGui.SetCursorPosY(312);
