@@ -83,8 +83,8 @@ public static class UpdateHelper
         var root = InstallationLease.CanonicalRoot(AppContext.BaseDirectory);
         var pending = Pending(root);
         if (!File.Exists(pending)) return null;
-        var text = File.ReadAllText(pending);
-        var req = ReadRequest(text);
+        var requestPath = File.ReadAllText(pending);
+        var req = ReadRequest(requestPath);
         if (req.InstallationRoot != root) throw new InvalidDataException("Recovery installation mismatch.");
         // The lease is only probed here and released at once, so the helper can take it.
         using (var busy = InstallationLease.TryAcquire(root))
@@ -92,8 +92,8 @@ public static class UpdateHelper
         using var recoveryParent = Process.GetCurrentProcess();
         // The helper waits for this process, not the launcher that wrote the request.
         var updated = req with { ParentPid = recoveryParent.Id, ParentStartUtc = recoveryParent.StartTime.ToUniversalTime() };
-        File.WriteAllText(text, JsonSerializer.Serialize(updated));
-        LaunchHelper(text, true, updated.TransactionDirectory);
+        File.WriteAllText(requestPath, JsonSerializer.Serialize(updated));
+        LaunchHelper(requestPath, true, updated.TransactionDirectory);
         return 0;
     }
     static UpdateRequest ReadRequest(string path)
