@@ -9,7 +9,7 @@ namespace RecompOne.Runtime.Sdk;
 public static class LibEtc
 {
     private static readonly Stopwatch Clock = Stopwatch.StartNew();
-    private static readonly long TickTicks = Stopwatch.Frequency / 60;
+    private static readonly long TicksPerVSync = Stopwatch.Frequency / 60;
 
     /// <summary>Runs on the game thread just before each VSync wait.</summary>
     public static Action<CpuContext, IMemory>? BeforeVSync { get; set; }
@@ -18,7 +18,7 @@ public static class LibEtc
     {
         BeforeVSync?.Invoke(c, m);
         long now = Clock.ElapsedTicks;
-        long next = (now / TickTicks + 1) * TickTicks;
+        long next = (now / TicksPerVSync + 1) * TicksPerVSync;
         var wait = TimeSpan.FromSeconds((double)(next - now) / Stopwatch.Frequency);
         if (wait > TimeSpan.Zero) Thread.Sleep(wait);
     }
