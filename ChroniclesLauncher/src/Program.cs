@@ -63,7 +63,7 @@ static int Run(string[] args)
     Task<int>? session = null;
     // A first argument starting with "--" is a switch, not a disc path. Without a usable argument,
     // the saved path is used, then an empty string.
-    string disc = (args.FirstOrDefault() is { } first && !first.StartsWith("--") ? first : null) ?? LauncherStorage.LoadSelectedPath(LauncherStorage.DataDirectory) ?? "";
+    string disc = (args.FirstOrDefault() is { } first && !first.StartsWith("--") ? first : null) ?? LauncherStorage.LoadSelectedPath(data) ?? "";
     bool error = false;
     using var updateLifetime = new CancellationTokenSource();
     using var client = ChroniclesLauncher.Updates.ReleaseClient.CreateHttpClient();

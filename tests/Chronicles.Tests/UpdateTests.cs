@@ -160,7 +160,7 @@ public sealed class UpdateTests : IDisposable
 
     const string Asset = "{\"name\":\"CastlevaniaChronicles-1.0.1-linux-x64.tar.gz\",\"state\":\"uploaded\",\"size\":10,"
         + "\"digest\":\"sha256:aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa\",\"browser_download_url\":"
-        + "\"https://github.com/" + ReleaseClient.Repository + "/releases/download/v1.0.1/CastlevaniaChronicles-1.0.1-linux-x64.tar.gz\"}";
+        + "\"" + ReleaseClient.RepositoryUrl + "/releases/download/v1.0.1/CastlevaniaChronicles-1.0.1-linux-x64.tar.gz\"}";
     const string Release = "{\"draft\":false,\"prerelease\":false,\"tag_name\":\"v1.0.1\",\"assets\":[" + Asset + "]}";
 
     [Theory]

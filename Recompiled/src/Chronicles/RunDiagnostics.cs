@@ -99,7 +99,7 @@ public static class RunDiagnostics
                 // figures precede the exit.
                 if (!stop && now - lastReport < 5000) return;
                 lastReport = now;
-                Console.WriteLine(FormattableString.Invariant($"[Performance] t={now}ms cpuCore%={(cpu-lastCpu)*100/elapsed:F1} ramMiB={process.WorkingSet64/1048576.0:F1} privateMiB={process.PrivateMemorySize64/1048576.0:F1} managedMiB={GC.GetTotalMemory(false)/1048576.0:F1} vsyncCalls/s={(calls-lastCalls)*1000.0/elapsed:F1} lastVSyncAgeMs={(latest==null?-1:now-latest.At)}"));
+                Console.WriteLine(FormattableString.Invariant($"[Performance] t={now}ms cpuCore%={(cpu-lastCpu)*100/elapsed:F1} ramMiB={process.WorkingSet64/1048576.0:F1} privateMiB={process.PrivateMemorySize64/1048576.0:F1} managedMiB={GC.GetTotalMemory(false)/1048576.0:F1} vsyncCalls/s={(calls-lastCalls)*1000.0/elapsed:F1} lastVSyncAgeMs={age}"));
                 if (latest != null) Console.WriteLine("[Snapshot] " + Describe(latest));
                 Console.WriteLine("[GpuWork] " + GpuWorkDiagnostics.Describe());
                 Console.WriteLine("[Audio] " + RecompOne.Runtime.Runtime.AudioStatus);
