@@ -6,9 +6,6 @@ using RecompOne.Runtime.Pgxp;
 
 
 namespace Recompiled {
-    /// <summary>
-    /// Functions extracted from: CastlevaniaChronicles_stage8.cs
-    /// </summary>
     public static partial class CastlevaniaChronicles_stage8 {
         /// <summary>
         /// Updates each active object record. There are 84 records of 180 bytes from the base in
