@@ -24,7 +24,7 @@ public static partial class CastlevaniaChronicles_stage4
     {
         // Throws InvalidCastException if the IMemory passed in is not a PSMemory.
         var mem = (PSMemory)m;
-        uint ret;
+        uint previous;
         c.V1 = 0x80060000;
         // The numbers passed to PgxpCpu are MIPS register indices (2 = V0, 3 = V1, 4 = A0, 5 = A1,
         // 16 = S0, 17 = S1, 31 = RA). They must match the register written on the line above.
@@ -58,20 +58,20 @@ public static partial class CastlevaniaChronicles_stage4
             if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.S0 - 4108, c.A0);
             c.A1 = c.S1;
             if (Pgxp.CpuTracking) PgxpCpu.Move(5, 17, c.A1);
-            ret = c.A0;
+            previous = c.A0;
             // The step becomes a byte offset of 4 per step, e.g. step 5 gives A0 = 20.
             c.A0 = c.A0 << 2;
-            if (Pgxp.CpuTracking) PgxpCpu.Sll(4, 4, 2, c.A0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Sll(4, 4, 2, c.A0, previous);
             // RA is set to the return address a jal would leave, before every call.
             c.RA = 0x80101318;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
             CastlevaniaChronicles_main.func_80014240(c, m);
             c.A0 = 0x80060000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(4, c.A0);
-            ret = c.A0;
+            previous = c.A0;
             // A0 = 0x80060000 - 22520 = 0x8005A808. It is passed with a size of 16384.
             c.A0 = (uint)(c.A0 + -22520);
-            if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, -22520, c.A0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, -22520, c.A0, previous);
             c.A1 = 16384;
             if (Pgxp.CpuTracking) PgxpCpu.Const(5, c.A1);
             c.RA = 0x80101328;
@@ -79,16 +79,16 @@ public static partial class CastlevaniaChronicles_stage4
             CastlevaniaChronicles_main.func_8001CC04(c, m);
             c.V0 = mem.ReadU32(c.S0 - 4108);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 - 4108, c.V0);
-            ret = c.V0;
+            previous = c.V0;
             c.V0 = c.V0 + 1;
-            if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, previous);
             mem.WriteU32(c.S0 - 4108, c.V0);
             if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 - 4108, c.V0);
-            ret = c.V0;
+            previous = c.V0;
             // Signed compare. The phase ends when the incremented step reaches 64, so steps 0 to
             // 63 each make one pair of calls.
             c.V0 = (uint)((int)c.V0 < 64 ? 1 : 0);
-            if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 64, c.V0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 64, c.V0, previous);
             if (c.V0 != 0) {
                 c.V0 = 0x80060000;
                 if (Pgxp.CpuTracking) PgxpCpu.Lui(2, c.V0);
@@ -106,14 +106,14 @@ public static partial class CastlevaniaChronicles_stage4
                 if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                 c.A0 = mem.ReadU8(c.A0 - 27964);
                 if (Pgxp.CpuTracking) PgxpCpu.Invalidate(4);
-                ret = c.V0;
+                previous = c.V0;
                 c.V0 = c.V0 + 1;
-                if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, ret);
+                if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, previous);
                 mem.WriteU8(c.V1 - 27952, (byte)c.V0);
                 if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V1 - 27952, c.V0);
-                ret = c.V0;
+                previous = c.V0;
                 c.A1 = c.V0 & 0xFF;
-                if (Pgxp.CpuTracking) PgxpCpu.Andi(5, 2, 0xFF, c.A1, ret);
+                if (Pgxp.CpuTracking) PgxpCpu.Andi(5, 2, 0xFF, c.A1, previous);
                 c.RA = 0x80101364;
                 if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
                 CastlevaniaChronicles_main.func_80018720(c, m);
@@ -145,18 +145,18 @@ public static partial class CastlevaniaChronicles_stage4
             if (Pgxp.CpuTracking) PgxpCpu.Lw(4, c.S0 - 4108, c.A0);
             c.A1 = c.S1;
             if (Pgxp.CpuTracking) PgxpCpu.Move(5, 17, c.A1);
-            ret = c.A0;
+            previous = c.A0;
             // This phase uses 8 bytes per step and a size of 4096, e.g. step 31 gives A0 = 248.
             c.A0 = c.A0 << 3;
-            if (Pgxp.CpuTracking) PgxpCpu.Sll(4, 4, 3, c.A0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Sll(4, 4, 3, c.A0, previous);
             c.RA = 0x80101398;
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
             CastlevaniaChronicles_main.func_80014240(c, m);
             c.A0 = 0x80060000;
             if (Pgxp.CpuTracking) PgxpCpu.Lui(4, c.A0);
-            ret = c.A0;
+            previous = c.A0;
             c.A0 = (uint)(c.A0 + -22520);
-            if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, -22520, c.A0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Addi(4, 4, -22520, c.A0, previous);
             c.A1 = 4096;
             if (Pgxp.CpuTracking) PgxpCpu.Const(5, c.A1);
             c.RA = 0x801013A8;
@@ -164,15 +164,15 @@ public static partial class CastlevaniaChronicles_stage4
             CastlevaniaChronicles_main.func_8001CC04(c, m);
             c.V0 = mem.ReadU32(c.S0 - 4108);
             if (Pgxp.CpuTracking) PgxpCpu.Lw(2, c.S0 - 4108, c.V0);
-            ret = c.V0;
+            previous = c.V0;
             c.V0 = c.V0 + 1;
-            if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, previous);
             mem.WriteU32(c.S0 - 4108, c.V0);
             if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.S0 - 4108, c.V0);
-            ret = c.V0;
+            previous = c.V0;
             // This phase ends when the step reaches 32.
             c.V0 = (uint)((int)c.V0 < 32 ? 1 : 0);
-            if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 32, c.V0, ret);
+            if (Pgxp.CpuTracking) PgxpCpu.Slti(2, 2, 32, c.V0, previous);
             if (c.V0 != 0)
             {
                 c.V1 = 0x80060000;
@@ -188,14 +188,14 @@ public static partial class CastlevaniaChronicles_stage4
                 if (Pgxp.CpuTracking) PgxpCpu.Invalidate(2);
                 c.A0 = mem.ReadU8(c.A0 - 27964);
                 if (Pgxp.CpuTracking) PgxpCpu.Invalidate(4);
-                ret = c.V0;
+                previous = c.V0;
                 c.V0 = c.V0 + 1;
-                if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, ret);
+                if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, previous);
                 mem.WriteU8(c.V1 - 27952, (byte)c.V0);
                 if (Pgxp.CpuTracking) PgxpCpu.InvalidateMem(c.V1 - 27952, c.V0);
-                ret = c.V0;
+                previous = c.V0;
                 c.A1 = c.V0 & 0xFF;
-                if (Pgxp.CpuTracking) PgxpCpu.Andi(5, 2, 0xFF, c.A1, ret);
+                if (Pgxp.CpuTracking) PgxpCpu.Andi(5, 2, 0xFF, c.A1, previous);
                 c.RA = 0x801013E0;
                 if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
                 CastlevaniaChronicles_main.func_80018720(c, m);
@@ -243,14 +243,14 @@ public static partial class CastlevaniaChronicles_stage4
         if (Pgxp.CpuTracking) PgxpCpu.Lw(17, c.SP + 20, c.S1);
         c.S0 = mem.ReadU32(c.SP + 16);
         if (Pgxp.CpuTracking) PgxpCpu.Lw(16, c.SP + 16, c.S0);
-        ret = c.V0;
+        previous = c.V0;
         c.V0 = c.V0 + 1;
-        if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, ret);
+        if (Pgxp.CpuTracking) PgxpCpu.Addi(2, 2, 1, c.V0, previous);
         mem.WriteU32(c.V1 - 27912, c.V0);
         if (Pgxp.CpuTracking) PgxpCpu.Sw(2, c.V1 - 27912, c.V0);
-        ret = c.SP;
+        previous = c.SP;
         c.SP = c.SP + 32;
-        if (Pgxp.CpuTracking) PgxpCpu.Addi(29, 29, 32, c.SP, ret);
+        if (Pgxp.CpuTracking) PgxpCpu.Addi(29, 29, 32, c.SP, previous);
     }
     
 #pragma warning restore CS0109

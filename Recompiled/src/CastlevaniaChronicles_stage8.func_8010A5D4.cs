@@ -11,9 +11,9 @@ namespace Recompiled {
         public static void func_8010A5D4(CpuContext c, IMemory m) {
             var ram = (PSMemory)m;
 
-            uint ret = c.SP;
+            uint previous = c.SP;
             c.SP = c.SP - 128;
-            if (Pgxp.CpuTracking) { PgxpCpu.Addi(29, 29, unchecked((short)(-128)), c.SP, ret); }
+            if (Pgxp.CpuTracking) { PgxpCpu.Addi(29, 29, unchecked((short)(-128)), c.SP, previous); }
 
             // $sp+116 = S1
             ram.WriteU32(c.SP + 116, c.S1);
