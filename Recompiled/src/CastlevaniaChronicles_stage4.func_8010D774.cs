@@ -111,7 +111,7 @@ public static partial class CastlevaniaChronicles_stage4 {
             func_8010D810(c, m);
             return;
         }
-        // j 0x8010D800
-        Dispatcher.Call(c, m, 2148587520U);
+        // j 0x8010D7FC
+        Dispatcher.Call(c, m, 2148587516U);
     }
 }

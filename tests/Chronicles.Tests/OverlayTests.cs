@@ -114,4 +114,29 @@ public class OverlayTests
         Assert.Equal(0x80012345u, cpu.RA);
         Assert.Equal(0x801FFF48u, cpu.SP);
     }
+
+    [Fact]
+    public void EntryBelowTheVerticalReferenceTakesTheSubtractStep()
+    {
+        // func_8010D774: A2 (shifted) is below the entry's +4, so the vertical step must subtract
+        // the offset at T2+4 from +12 (0x2000 - 0x1000, under the limit at T2+12).
+        var memory = new PSMemory();
+        var cpu = new CpuContext { A0 = 0x80090000, A1 = 0, A2 = 0, A3 = 0x8011B7B8, T1 = 0, T2 = 0x8011B7A8, T3 = 0x80120000 };
+        memory.WriteU32(0x800900A0, 1);
+        memory.WriteU32(0x8011B7A8, 0x100);
+        memory.WriteU32(0x8011B7AC, 0x1000);
+        memory.WriteU32(0x8011B7B0, 0x10000);
+        memory.WriteU32(0x8011B7B4, 0x10000);
+        memory.WriteU32(0x8011B7BC, 0x50000);
+        memory.WriteU32(0x8011B7C4, 0x2000);
+        Dispatcher.Register(new Stage4DispatchTable());
+        Dispatcher.MakeResident("stage4");
+
+        Dispatcher.Call(cpu, memory, 0x8010D774u);
+
+        Assert.Equal(0x100u, memory.ReadU32(0x8011B7C0));
+        Assert.Equal(0x1000u, memory.ReadU32(0x8011B7C4));
+    }
+
+
 }
