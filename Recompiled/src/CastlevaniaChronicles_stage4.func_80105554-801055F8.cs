@@ -260,7 +260,7 @@ public static partial class CastlevaniaChronicles_stage4
         var tmp_80105748 = c.V1;
         c.V1 = (int)c.V1 < unchecked((int)(2049)) ? 1u : 0u;
         if (Pgxp.CpuTracking) { PgxpCpu.Slti(3, 3, unchecked((short)2049), c.V1, tmp_80105748); }
-        if (c.V1 != 0)
+        if (c.V1 == 0)
         {
             psMem.WriteU16(c.A0 + unchecked((uint)((short)(-19128))), unchecked((ushort)c.V0));
             if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, c.A0 + unchecked((uint)((short)(-19128))), c.V0); }
@@ -269,9 +269,9 @@ public static partial class CastlevaniaChronicles_stage4
         {
             psMem.WriteU16(c.A0 + unchecked((uint)((short)(-19128))), unchecked((ushort)c.V0));
             if (Pgxp.CpuTracking) { PgxpCpu.Sh(2, c.A0 + unchecked((uint)((short)(-19128))), c.V0); }
-            // Only the branch with a signed step of 2049 or more returns early on an unchanged
-            // slot. With a smaller step and equal slots, the copy loop below runs through all
-            // eight slots before (A2+1)&7 comes back to A3.
+            // Only a signed step below 2049 returns early on an unchanged slot. With a step of
+            // 2049 or more and equal slots, the copy loop below runs through all eight slots
+            // before (A2+1)&7 comes back to A3.
             if (c.A3 == c.A2) return;
         }
         c.V0 = unchecked((uint)((int)(32786 & 0xFFFF) << 16));

@@ -138,5 +138,28 @@ public class OverlayTests
         Assert.Equal(0x1000u, memory.ReadU32(0x8011B7C4));
     }
 
+    [Fact]
+    public void SmallStepWithinOneSlotLeavesTheHistoryAlone()
+    {
+        // func_801055F8: the step at 0x8011B544 (64) equals its target, and moving the
+        // accumulator at 0x8011B548 from 0x10 to 0x50 stays in slot 0, so no history slot at
+        // 0x8011B188 may be rewritten.
+        var memory = new PSMemory();
+        var cpu = new CpuContext { A0 = 0x80090000 };
+        memory.WriteU16(0x8011B544, 64);
+        memory.WriteU16(0x8011B546, 64);
+        memory.WriteU16(0x8011B548, 0x10);
+        memory.WriteU16(0x8009007C, 0x1234);
+        memory.WriteU16(0x8011B188, 0x5555);
+        memory.WriteU16(0x8011B194, 0x6666);
+        Dispatcher.Register(new Stage4DispatchTable());
+        Dispatcher.MakeResident("stage4");
+
+        Dispatcher.Call(cpu, memory, 0x801055F8u);
+
+        Assert.Equal(0x50, memory.ReadU16(0x8011B548));
+        Assert.Equal(0x5555, memory.ReadU16(0x8011B188));
+        Assert.Equal(0x6666, memory.ReadU16(0x8011B194));
+    }
 
 }
