@@ -30,7 +30,7 @@ namespace Recompiled {
             e.WriteU16(c.SP + 0x00000014U, (ushort)c.V1);
             if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.SP + 0x00000014U, c.V1);
             // LH $v1, 0x54($s0)
-            c.V1 = e.ReadU16(c.S0 + 0x00000054U);
+            c.V1 = (uint)(short)e.ReadU16(c.S0 + 0x00000054U);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S0 + 0x00000054U, c.V1);
             // ADDIU $v0, $v1, -0x10
             uint v1Before = c.V1;
@@ -123,7 +123,7 @@ namespace Recompiled {
             // 0x1A are refreshed, so its other fields carry over from the caller.
             CastlevaniaChronicles_main.GsSortFastSprite(c, m);
             // LH $v0, 0x54($s0)
-            c.V0 = e.ReadU16(c.S0 + 0x00000054U);
+            c.V0 = (uint)(short)e.ReadU16(c.S0 + 0x00000054U);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 0x00000054U, c.V0);
             // LH $v1, 0x38($sp)
             c.V1 = e.ReadU16(c.SP + 0x00000038U);
@@ -146,7 +146,7 @@ namespace Recompiled {
             e.WriteU16(c.SP + 0x00000014U, (ushort)c.V1);
             if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.SP + 0x00000014U, c.V1);
             // LH $v0, 0x54($s0)
-            c.V0 = e.ReadU16(c.S0 + 0x00000054U);
+            c.V0 = (uint)(short)e.ReadU16(c.S0 + 0x00000054U);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 0x00000054U, c.V0);
             // MULT $v0, $v0
             uint multLhs2 = c.V0;
@@ -215,7 +215,7 @@ namespace Recompiled {
             if (Pgxp.CpuTracking) PgxpCpu.Const(31, c.RA);
             CastlevaniaChronicles_main.GsSortFastSprite(c, m);
             // LH $v0, 0x54($s0)
-            c.V0 = e.ReadU16(c.S0 + 0x00000054U);
+            c.V0 = (uint)(short)e.ReadU16(c.S0 + 0x00000054U);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(2, c.S0 + 0x00000054U, c.V0);
             // LH $v1, 0x38($sp)
             c.V1 = e.ReadU16(c.SP + 0x00000038U);
@@ -238,7 +238,7 @@ namespace Recompiled {
             e.WriteU16(c.SP + 0x00000014U, (ushort)c.V1);
             if (Pgxp.CpuTracking) PgxpCpu.Sh(3, c.SP + 0x00000014U, c.V1);
             // LH $v1, 0x54($s0)
-            c.V1 = e.ReadU16(c.S0 + 0x00000054U);
+            c.V1 = (uint)(short)e.ReadU16(c.S0 + 0x00000054U);
             if (Pgxp.CpuTracking) PgxpCpu.Lh(3, c.S0 + 0x00000054U, c.V1);
             // MULT $v1, $v1
             uint multLhs3 = c.V1;

@@ -162,4 +162,24 @@ public class OverlayTests
         Assert.Equal(0x6666, memory.ReadU16(0x8011B194));
     }
 
+    [Fact]
+    public void Stage5SpriteOffsetsReadTheHalfwordAtS0Plus54AsSigned()
+    {
+        // func_801041F8_stage5: LH loads the halfword at S0+0x54 sign-extended, so h = -8
+        // places the last sprite at X = [SP+0x38] + (h >>> 3) - 6 and
+        // Y = [SP+0x3C] - 8 + h*h/16 + (h >>> 3), whose low halfwords are 93 and 95.
+        var memory = new PSMemory();
+        var cpu = new CpuContext { S0 = 0x80090000, SP = 0x801FFF00 };
+        memory.WriteU16(0x80090054, 0xFFF8);
+        memory.WriteU16(0x801FFF38, 100);
+        memory.WriteU16(0x801FFF3C, 100);
+        Dispatcher.Register(new Stage5DispatchTable());
+        Dispatcher.MakeResident("stage5");
+
+        Dispatcher.Call(cpu, memory, 0x801041F8u);
+
+        Assert.Equal(93, memory.ReadU16(0x801FFF14));
+        Assert.Equal(95, memory.ReadU16(0x801FFF16));
+        Assert.Equal(0x801FFF50u, cpu.SP);
+    }
 }
